@@ -1,0 +1,254 @@
+using UnityEngine;
+
+/// <summary>
+/// Layer 0 is the only animator layer consulted, so animations on other layers never affect the
+/// count.
+/// </summary>
+public class ADC_Animator : AutoDestructChecker
+{
+	public Animator checkTarget;
+	private bool target_has;
+
+	public override void RefreshAndCount()
+	{
+		// Each hook re-reads whether an Animator is assigned before touching the count. A
+		// component with no checkTarget therefore never contributes to DestructTarget.count.
+		target_has = (checkTarget != null);
+		// The count hooks add 1 each time they run. Calling several of them on the same object
+		// stacks the increments, so the total depends on which hooks the checker base invokes and
+		// how often.
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void MidEarlyIncrement()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshAndCount3()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly()
+	{
+		target_has = (checkTarget != null);
+		// This adds 0, so the hook only refreshes target_has. That refresh still matters: it
+		// resets the flag that Update toggles, which decides whether Update's next change is +1 or
+		// -1.
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshAndCount4()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly2()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void MidStageIncrement()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly3()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshOnly4()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void OnLateFrameHook()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshOnly6()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshOnly7()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshAndCount6()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly8()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public ADC_Animator()
+	{
+	}
+
+	void Update()
+	{
+		// Both references are checked on every frame because either field can be cleared at
+		// runtime. Without the early return, the count would be written through a missing target.
+		if (DestructTarget == null)
+			return;
+		if (checkTarget == null)
+			return;
+		// Fires on every frame the normalized time stays at or above 1, not only once. A
+		// non-looping state holds there, so target_has flips each frame and count alternates up
+		// and down.
+		if (checkTarget.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f)
+		{
+			// The flip pairs each decrement with the next increment. Starting from true, the
+			// frames add -1, +1, -1, and so on, so count is only one lower on frames that end with
+			// target_has false.
+			target_has = !target_has;
+			DestructTarget.count += (target_has ? 1 : -1);
+		}
+	}
+
+	public override void RefreshAndCount7()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly9()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void AdTargetInit()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly10()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshAndCount8()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshAndCount9()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void HoldStageFive()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void OnStartHook()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void OnThresholdHook()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshAndCount11()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void OnTargetAssigned()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void OnEnableHook()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshOnly15()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+
+	public override void RefreshAndCount12()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshAndCount13()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 1;
+	}
+
+	public override void RefreshOnly16()
+	{
+		target_has = (checkTarget != null);
+		if (DestructTarget != null && target_has)
+			DestructTarget.count += 0;
+	}
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public abstract class BaseScene : MonoBehaviour
+{
+	private static BaseScene pendingScene;
+
+	public AppState CurrentSceneType { get; private set; }
+
+	protected virtual void Awake()
+	{
+		pendingScene = this;
+	}
+
+	public virtual void Init(Dictionary<string, object> data)
+	{
+		if (data != null)
+		{
+			CurrentSceneType = ParamReader.DNEIPADMFPB<AppState>(data, "scene_type", AppState.None);
+		}
+	}
+
+	public virtual void OnExit()
+	{
+	}
+
+	public static IEnumerator LoadSceneCoroutine(AppState targetScene, Action<BaseScene> onLoaded)
+	{
+		// A non-null value means a loaded scene has not yet been handed to its caller.
+		if (pendingScene != null)
+		{
+			Debug.LogError("overlapping load coroutine");
+			yield break;
+		}
+		ResourceManager.AllReleaseForce();
+		bool loadedFadeOut = false;
+		BlankScene.LoadScene(delegate
+		{
+			loadedFadeOut = true;
+		});
+		yield return new WaitWhile(() => !loadedFadeOut);
+		SceneLoader.LoadSceneByNameIota(UnitySceneManager.GetSceneNamge(targetScene));
+		// Waits for the loaded scene's Awake to register itself here; this never finishes if the
+		// target scene has no BaseScene.
+		yield return new WaitWhile(() => pendingScene == null);
+		(onLoaded ?? ((Action<BaseScene>)delegate
+		{
+		}))(pendingScene);
+		// Cleared after the handoff so the next load is not rejected as overlapping.
+		pendingScene = null;
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty subclass; all behaviour comes from the generic singleton base.
+/// </summary>
+public class CriObjectSingleton : SingletonMonoBehaviour<CriObjectSingleton>
+{
+}

@@ -1,0 +1,330 @@
+using UnityEngine;
+using System.Collections;
+using System.Collections.Generic;
+
+public partial class MenuCoopReward : BaseMenu
+{
+	private sealed partial class CardSpriteLoader : IEnumerator, System.IDisposable, IEnumerator<object>
+	{
+		private sealed partial class CardLoadContext
+		{
+			/// <summary>
+			/// Runs when a reward card's picture has loaded. The display name and picture are
+			/// cached once per card in the owning menu, so the ranking and points tabs reuse them.
+			/// The entry is then given its picture and label, and the key is recorded. The name
+			/// argument is shown as passed unless the item matches the type checked here.
+			/// </summary>
+			internal void ApplyRewardCardA6(string name, ulong key, Sprite sprite)
+			{
+				// Only this tertiary value takes the card path. Any other item skips the caches
+				// and keeps the caller's name, but still gets the picture, the label and the key.
+				if (Item.GetTertiaryIntB() == 6)
+				{
+					// The master table is keyed by the id's decimal string, so the uint is turned
+					// into text before the lookup.
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintC().ToString());
+					// The sprite cache is the only guard for all three caches. Dictionary.Add
+					// throws on a key that is already present, so the rank and point name lists
+					// must not already hold their keys when this check passes.
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintC()))
+					{
+						// When the nickname is empty, only the card name is stored. Otherwise the
+						// nickname and card name go through string.Format.
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintE(), string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("biteMarkFinish", card.Nickname, card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("open_menu", card.GetNicknameText(), card.CardName));
+						// The sprite is stored last, after both names. If a name Add throws, this
+						// card never reaches the cache and the whole block runs again on its next
+						// load.
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
+					}
+					// The indexer throws KeyNotFoundException if the key was never added. This
+					// read depends on an earlier Add, in this call or a previous one, under the
+					// same key.
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintF()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintE()];
+				}
+				Item.Image = sprite;
+				Item.SetLabelText(name);
+				// The key is recorded after the picture and label are set, on every call,
+				// including when the type check fails. A key is added again each time the same
+				// card loads.
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Same flow as the other handlers, but with tertiary value 3 and its own choice of id
+			/// accessors and label setter.
+			/// </summary>
+			internal void ApplyRewardCardA3(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryIntB() == 3)
+				{
+					// Here the master lookup uses PresentValue rather than a secondary id.
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintB()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("0", card.GetNicknameText(), card.GetCardNameRaw()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUint(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("eventSupporter/statusUpdate", card.GetNicknameText(), card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintB(), sprite);
+					}
+					// An All display mode reads the point-name cache. Every other mode reads the
+					// rank-name cache.
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUint()];
+				}
+				Item.Image = sprite;
+				Item.SetLabelTextB(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Branches on PresentType 2 instead of a tertiary value.
+			/// </summary>
+			internal void ApplyRewardCardB2(string name, ulong key, Sprite sprite)
+			{
+				if (Item.PresentType == 2)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUint().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintE()))
+					{
+						// The rank-name key here is PresentValue. A repeat Add under that key
+						// throws even when the sprite check passed.
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.GetCardNameRaw() : string.Format("IDToken", card.GetNicknameRaw(), card.GetCardNameRaw()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintF(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("/", card.GetNickname(), card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+					}
+					// Here the Point mode, rather than All, selects the point-name cache.
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintD()];
+				}
+				Item.SetIconImageD(sprite);
+				// The label is set through the Text property rather than a setter method.
+				Item.Text = name;
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Branches on PresentType 8.
+			/// </summary>
+			internal void ApplyRewardCardB8(string name, ulong key, Sprite sprite)
+			{
+				if (Item.PresentType == 8)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintH().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUint()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("[log] ", card.GetNicknameText(), card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintF(), string.IsNullOrEmpty(card.GetNicknameValue()) ? card.GetCardNameRaw() : string.Format("open_menu", card.Nickname, card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintF(), sprite);
+					}
+					// The point-name read is keyed by PresentValue. It only succeeds if some
+					// earlier Add used that same value as its key.
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintC()];
+				}
+				Item.Image = sprite;
+				Item.SetLabelTextB(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Tertiary value 7. The picture goes through SetIconImageD and the label through
+			/// SetLabelTextB.
+			/// </summary>
+			internal void ApplyRewardCardA7(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryIntB() == 7)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintC().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUint()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("achive_type", card.GetNicknameText(), card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintB(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardNameRaw() : string.Format("abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789<>=/().,", card.GetNicknameText(), card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintC(), sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintC()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintB()];
+				}
+				Item.SetIconImageD(sprite);
+				Item.SetLabelTextB(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Branches on GetTertiaryInt, not GetTertiaryIntB, equal to 5.
+			/// </summary>
+			internal void ApplyRewardCardC5(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryInt() == 5)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintB().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintH()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("missionDataList", card.GetNicknameRaw(), card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintE(), string.IsNullOrEmpty(card.GetNicknameValue()) ? card.GetCardName() : string.Format("data_takeover_regist_faild_content", card.GetNicknameRaw(), card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+					}
+					// Both branches read under the same GetSecondaryUintD key, one from each
+					// cache.
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintD()];
+				}
+				Item.SetIconImageD(sprite);
+				Item.SetLabelTextD(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// GetTertiaryInt equal to 2. The check is guarded on PresentValue being absent from
+			/// the sprite cache.
+			/// </summary>
+			internal void ApplyRewardCardC2(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryInt() == 2)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintE().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("this path is unavailable.check CPKFileNeme : \n", card.GetNickname(), card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUint(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardName() : string.Format("startTime", card.GetNicknameValue(), card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintE(), sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintE()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintB()];
+				}
+				Item.SetIconImageB(sprite);
+				Item.Text = name;
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// GetTertiaryInt equal to 4. ApplyRewardCardC4B tests the same value with different
+			/// accessors.
+			/// </summary>
+			internal void ApplyRewardCardC4(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryInt() == 4)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintD().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintF()))
+					{
+						// PresentValue keys both the rank name and the sprite, so these two caches
+						// share a key for this item.
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("card_list_thum/ca_list_thum_", card.GetNicknameText(), card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintB(), string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.GetCardName() : string.Format("selected_card_id", card.Nickname, card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintF()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintE()];
+				}
+				Item.SetIconImageE(sprite);
+				Item.SetLabelTextC(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Branches on PresentType 1.
+			/// </summary>
+			internal void ApplyRewardCardB1(string name, ulong key, Sprite sprite)
+			{
+				if (Item.PresentType == 1)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUint().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintC()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.CardName : string.Format("level", card.GetNicknameText(), card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("chara_name", card.GetNickname(), card.GetCardNameRaw()));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintE(), sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUint()];
+				}
+				Item.SetIconImageB(sprite);
+				Item.SetLabelText(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Tertiary value 4 via GetTertiaryIntB. The master lookup is by PresentValue.
+			/// </summary>
+			internal void ApplyRewardCardA4(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryIntB() == 4)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintB()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintH(), string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.GetCardNameRaw() : string.Format("gachaDisplayId", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameValue()) ? card.GetCardName() : string.Format("event/", card.GetNicknameValue(), card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintH()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintF()];
+				}
+				Item.Image = sprite;
+				Item.SetLabelTextD(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Tertiary value 5 via GetTertiaryIntC.
+			/// </summary>
+			internal void ApplyRewardCardD5(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryIntC() == 5)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintE().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("subheadName", card.GetNicknameRaw(), card.CardName));
+						// Both name caches are keyed by GetSecondaryUintC, so one id gives the
+						// rank and points tabs matching keys.
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.CardName : string.Format("downloadType", card.GetNickname(), card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintE()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintF()];
+				}
+				Item.SetIconImageC(sprite);
+				Item.SetLabelText(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// GetTertiaryInt equal to 4, like ApplyRewardCardC4, but the sprite cache is guarded
+			/// and filled under PresentValue.
+			/// </summary>
+			internal void ApplyRewardCardC4B(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryInt() == 4)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintD().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintH(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardNameRaw() : string.Format("user_name", card.GetNickname(), card.GetCardNameRaw()));
+						// RECEIVE_TITLE_CONF is the format string here. Its nickname and card name
+						// are passed as format arguments.
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintF(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format(RECEIVE_TITLE_CONF, card.Nickname, card.GetCardName()));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintH()];
+				}
+				Item.SetIconImageE(sprite);
+				Item.SetLabelTextB(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// GetTertiaryInt equal to 2, like ApplyRewardCardC2. The sprite cache is checked under
+			/// GetSecondaryUintH but filled under GetSecondaryUint.
+			/// </summary>
+			internal void ApplyRewardCardC2B(string name, ulong key, Sprite sprite)
+			{
+				if (Item.GetTertiaryInt() == 2)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintE().ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintH()))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUint(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardName() : string.Format("profile_name_change_popup_success", card.GetNicknameText(), card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintE(), string.IsNullOrEmpty(card.GetNickname()) ? card.CardName : string.Format("MenuStillStory", card.GetNicknameValue(), card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUint(), sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintC()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintH()];
+				}
+				// The label goes through SetLabelTextF, unlike the other handlers.
+				Item.SetIconImage(sprite);
+				Item.SetLabelTextF(name);
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+		}
+	}
+}

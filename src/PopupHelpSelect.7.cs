@@ -1,0 +1,6 @@
+/// <summary>
+/// Created from the "PopupBattleHelpSelect" prefab, not one named after this class.
+/// </summary>
+public class PopupHelpSelect : PopupBase
+{
+}

@@ -1,0 +1,962 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// ポップアップのマネージャー
+/// </summary>
+public partial class PopupManager : CommonBehaviour<PopupManager>
+{
+	/// <summary>
+	/// Shared by every caller. An entry is added only through SetFrontHierarchy, and it is removed
+	/// when that popup fires onEndCloseEvent. So a popup that is only created through
+	/// InstantiatePopup is not counted here.
+	/// </summary>
+	private static List<PopupBase> openPopups = new List<PopupBase>();
+	
+	public static PopupMultiSelect ShowTwoSelect(string title, string message, System.Action<bool, System.Action> onSelect, string firstOption, string secondOption)
+	{
+		// The delegate passed to Access fills in the result. The method returns whatever the
+		// delegate has stored by the time Access returns, and null if the delegate has not run.
+		PopupMultiSelect result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
+			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
+			popupMultiSelect.Message = message;
+			popupMultiSelect.Choices.Clear();
+			// The second option is added first, so it appears first. Picking it reports true to
+			// onSelect, and picking firstOption reports false.
+			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(secondOption, delegate
+			{
+				// The popup does not close by itself. The caller receives a close action and
+				// decides when to invoke it, for example after a request finishes.
+				onSelect(true, delegate
+				{
+					// Unity treats a destroyed object as equal to null, so the close action does
+					// nothing if the popup has already been destroyed.
+					if (popupMultiSelect != null)
+					{
+						popupMultiSelect.Close();
+					}
+				});
+			}));
+			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(firstOption, delegate
+			{
+				onSelect(false, delegate
+				{
+					if (popupMultiSelect != null)
+					{
+						popupMultiSelect.Close();
+					}
+				});
+			}));
+			popupMultiSelect.SetChoiceAlign(TextAnchor.MiddleCenter);
+			popupMultiSelect.Show();
+			result = popupMultiSelect;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// フレンドリストの表示設定
+	/// </summary>
+	public static PopupFriendListSort ShowPopupFriendListSort(string caption, int index, System.Action<int> onSelect)
+	{
+		PopupFriendListSort result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupFriendListSort popupFriendListSort = InstantiatePopup<PopupFriendListSort>(PopupPath.FriendListSort, manager);
+			popupFriendListSort.Message = caption;
+			popupFriendListSort.SetView(index);
+			popupFriendListSort.OnChangeDisplay = onSelect;
+			popupFriendListSort.Show();
+			result = popupFriendListSort;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 有効になっているPopupUIBaseを外す
+	/// </summary>
+	private static void RemoveClosedPopup(PopupBase popup)
+	{
+		// List.Remove does nothing when the popup was never tracked, so closing an untracked popup
+		// is harmless.
+		openPopups.Remove(popup);
+	}
+
+	/// <summary>
+	/// なんの入力もできない一時的なポップアップ
+	/// </summary>
+	public static PopupCommonConfirmMessage ShowPopupCommonConfirmMessage(string title, string message, System.Action onClose = null, bool isFlash = true)
+	{
+		PopupCommonConfirmMessage result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupCommonConfirmMessage popupCommonConfirmMessage = InstantiatePopup<PopupCommonConfirmMessage>(PopupPath.CommonConfirmMessage, manager);
+			popupCommonConfirmMessage.Title = title;
+			popupCommonConfirmMessage.Message = message;
+			popupCommonConfirmMessage.OnClose = onClose;
+			popupCommonConfirmMessage.IsFlash = isFlash;
+			popupCommonConfirmMessage.Show();
+			result = popupCommonConfirmMessage;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// フレンドリストの表示設定
+	/// </summary>
+	public static PopupFriendListSort ShowPopupFriendListSortAlt(string caption, int index, System.Action<int> onSelect)
+	{
+		PopupFriendListSort result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupFriendListSort popupFriendListSort = InstantiatePopup<PopupFriendListSort>(PopupPath.FriendListSort, manager);
+			popupFriendListSort.Message = caption;
+			popupFriendListSort.SetView(index);
+			popupFriendListSort.OnChangeDisplay = onSelect;
+			popupFriendListSort.Show();
+			result = popupFriendListSort;
+		});
+		return result;
+	}
+
+	
+	/// <summary>
+	/// 離隔リスト
+	/// </summary>
+	public static PopupSkinShipBreakAwayList ShowSkinShipBreakAwayList(string title, string description, System.Action callback)
+    {
+		PopupSkinShipBreakAwayList result = null;
+		Access(delegate(PopupManager manager)
+		{
+		PopupSkinShipBreakAwayList popupSkinShipBreakAwayList = InstantiatePopup<PopupSkinShipBreakAwayList>(PopupPath.SkinShipBreakAwayList, manager);
+		// The data is set before Init and Show, so the popup has its description and callback by
+		// the time it is initialized.
+		popupSkinShipBreakAwayList.SetData(description, callback);
+		popupSkinShipBreakAwayList.Init();
+		popupSkinShipBreakAwayList.Show();
+			result = popupSkinShipBreakAwayList;
+		});
+		return result;
+	}
+
+	
+	/// <summary>
+	/// 有効になっているPopupUIBaseを前列に持ってくる
+	/// </summary>
+	public static void SetFrontHierarchy(PopupBase popup)
+	{
+		Access(delegate(PopupManager manager)
+		{
+			// Reparents without passing worldPositionStays as false, so Unity keeps the popup's
+			// world position rather than its local layout.
+			popup.transform.SetParent(manager.m_FrontRoot);
+			// This is the only place that adds to openPopups. Calling it twice for one popup adds
+			// two entries, while Remove takes out only one per close.
+			openPopups.Add(popup);
+		});
+	}
+
+	/// <summary>
+	/// インベントリのフィルターポップアップを表示する
+	/// </summary>
+	public static PopupPresentFilter ShowPopupPresentFilter(System.Action<List<PresentBoxList.PresentBoxEntry>> callback)
+	{
+		PopupPresentFilter result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupPresentFilter popupPresentFilter = InstantiatePopup<PopupPresentFilter>(PopupPath.PresentFilter, manager);
+			// The callback is set before Init. The popup is then initialized a second time here,
+			// after InstantiatePopup already called Init once.
+			popupPresentFilter.SetProgress(callback);
+			popupPresentFilter.Init();
+			popupPresentFilter.Show();
+			result = popupPresentFilter;
+		});
+		return result;
+	}
+
+	public static PopupOptionSns ShowOptionSns(System.Action onClose)
+	{
+		PopupOptionSns result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupOptionSns popupOptionSns = InstantiatePopup<PopupOptionSns>(PopupPath.OptionSns, manager);
+			popupOptionSns.SetProgress(onClose);
+			popupOptionSns.Show();
+			result = popupOptionSns;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ユーザー登録ポップアップ
+	/// </summary>
+	public static PopupUserRegist ShowPopupUserRegist(string title, System.Action<string, string, string> callback)
+	{
+		PopupUserRegist result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupUserRegist popupUserRegist = InstantiatePopup<PopupUserRegist>(PopupPath.UserRegist, manager);
+			popupUserRegist.Message = title;
+			popupUserRegist.OnRegist = callback;
+			popupUserRegist.Show();
+			result = popupUserRegist;
+		});
+		return result;
+	}
+
+	public static PopupBattleMenu ShowPopupBattleMenu(BattleManager.BattleType battleType, System.Action onConfirm, System.Action onCancel)
+	{
+		PopupBattleMenu result = null;
+		Access(delegate(PopupManager manager)
+		{
+			// The battle menu is placed on the front root, above the ordinary popup layer.
+			PopupBattleMenu popupBattleMenu = InstantiatePopup<PopupBattleMenu>(PopupPath.BattleMenu, manager, true);
+			// The flag is true only for Mission battles; every other battle type passes false.
+			bool inFlag = battleType == BattleManager.BattleType.Mission;
+			popupBattleMenu.SetProgress(inFlag, onConfirm, onCancel);
+			popupBattleMenu.Show();
+			result = popupBattleMenu;
+		});
+		return result;
+	}
+
+	public static PopupGachaDisChargeList ShowPopupGachaDisChargeList2(string title, EmissionSettings options)
+	{
+		PopupGachaDisChargeList result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupGachaDisChargeList popupGachaDisChargeList = InstantiatePopup<PopupGachaDisChargeList>(PopupPath.GachaDisChargeList, manager);
+			popupGachaDisChargeList.Message = title;
+			popupGachaDisChargeList.SetProgress(options);
+			popupGachaDisChargeList.Show();
+			result = popupGachaDisChargeList;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// アイテム回復ポップアップ
+	/// </summary>
+	public static PopupRecovery ShowRecovery(BuildConfig.PointType data, System.Action<int> callback)
+	{
+		PopupRecovery result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupRecovery popupRecovery = InstantiatePopup<PopupRecovery>(PopupPath.Recovery, manager);
+			popupRecovery.SetProgress(data, callback);
+			popupRecovery.Show();
+			result = popupRecovery;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ガチャ組み合わせ変更ポップアップ
+	/// </summary>
+	public static PopupGachaUnionChange ShowPopupGachaUnionChange(string message, int amount, List<UnionItemInfo> items, System.Action<int> callback)
+	{
+		PopupGachaUnionChange result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupGachaUnionChange popupGacha = InstantiatePopup<PopupGachaUnionChange>(PopupPath.GachaUnionChange, manager);
+			popupGacha.Message = message;
+			popupGacha.SetProgress(amount, items, callback);
+			popupGacha.Show();
+			result = popupGacha;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ゲームオプションポップアップ
+	/// </summary>
+	public static PopupGameOption ShowPopupGameOption2(System.Action onClose)
+	{
+		PopupGameOption result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupGameOption popupGameOption = InstantiatePopup<PopupGameOption>(PopupPath.GameOption, manager);
+			popupGameOption.SetProgress(onClose);
+			popupGameOption.Show();
+			result = popupGameOption;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ADVリワードの表示
+	/// </summary>
+	public static PopupADVReward ShowPopupADVReward(string title, string message, List<RewardPresentEntry> rewards, System.Action onClose)
+	{
+		PopupADVReward result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupADVReward popup = InstantiatePopup<PopupADVReward>(PopupPath.ADVReward, manager);
+			popup.Title = title;
+			popup.Message = message;
+			popup.SetItemDataArray(rewards, onClose);
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 原石分解ポップアップ
+	/// </summary>
+	public static PopupShopStoneBreakDown ShowPopupShopStoneBreakDown(string message, int level, int amount, int index, System.Action onClose = null)
+	{
+		PopupShopStoneBreakDown result = null;
+		Access(delegate(PopupManager manager)
+		{
+		PopupShopStoneBreakDown popupStoneBreakDown = InstantiatePopup<PopupShopStoneBreakDown>(PopupPath.ShopStoneBreakDown, manager);
+			popupStoneBreakDown.Message = message;
+			// Init runs before SetProduct, so the product values are applied after this second
+			// initialization rather than being reset by it.
+			popupStoneBreakDown.Init();
+			popupStoneBreakDown.SetProduct(level, amount, index, onClose);
+			popupStoneBreakDown.Show();
+			result = popupStoneBreakDown;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ３択以上のポップアップを表示(popupRecruitReview)
+	/// </summary>
+	public static PopupMultiSelect ShowMultiSelect(string title, string message, System.Action<int, System.Action> onSelect, params string[] options)
+	{
+		PopupMultiSelect result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
+			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
+			popupMultiSelect.Title = title;
+			popupMultiSelect.Message = message;
+			popupMultiSelect.Choices.Clear();
+			for (int i = 0; i < options.Length; i++)
+			{
+				// Copies the loop variable so each choice's closure keeps its own index instead of
+				// sharing the final value of i.
+				int index = i;
+				popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(options[i], delegate
+				{
+					// Choices are reported 1-based, so the first entry in options arrives as 1 and
+					// the third as 3.
+					onSelect(index + 1, delegate
+					{
+						if (popupMultiSelect != null)
+						{
+							popupMultiSelect.Close();
+						}
+					});
+				}));
+			}
+			popupMultiSelect.Show();
+			result = popupMultiSelect;
+		});
+		return result;
+	}
+
+	public static PopupGachaDisChargeDetail ShowGachaDisChargeDetail(string text, uint itemId, string subtitle, string caption)
+	{
+		PopupGachaDisChargeDetail result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupGachaDisChargeDetail popupGachaDisChargeDetail = InstantiatePopup<PopupGachaDisChargeDetail>(PopupPath.GachaDisChargeDetail, manager);
+			popupGachaDisChargeDetail.Message = text;
+			// Passes how many popups are currently tracked, counting hidden ones as well as
+			// visible ones.
+			popupGachaDisChargeDetail.SetProgress(itemId, subtitle, caption, openPopups.Count);
+			popupGachaDisChargeDetail.Show();
+			result = popupGachaDisChargeDetail;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// キューブ不足
+	/// </summary>
+	public static PopupLackCube ShowPopupLackCube(string text, int index)
+	{
+		PopupLackCube result = null;
+		Access(delegate(PopupManager manager)
+		{
+			// Only the text is applied; index is not passed to the popup.
+			PopupLackCube popup = InstantiatePopup<PopupLackCube>(PopupPath.LackCube, manager);
+			popup.Message = text;
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// アイテム回復ポップアップ
+	/// </summary>
+	public static PopupRecovery ShowPopupRecovery(BuildConfig.PointType data, System.Action<int> callback)
+	{
+		PopupRecovery result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupRecovery popupRecovery = InstantiatePopup<PopupRecovery>(PopupPath.Recovery, manager);
+			popupRecovery.SetProgress(data, callback);
+			popupRecovery.Show();
+			result = popupRecovery;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ストーリーアンロックポップアップを表示
+	/// </summary>
+	public static PopupUnlockStory ShowPopupUnlockStory(int storyId, int index, System.Action onConfirm, System.Action onCancel)
+	{
+		PopupUnlockStory result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupUnlockStory popupUnlockStory = InstantiatePopup<PopupUnlockStory>(PopupPath.UnlockStory, manager);
+			// The story data is set before Init, and the callbacks are attached only after Init.
+			popupUnlockStory.SetData(storyId, index);
+			popupUnlockStory.Init();
+			popupUnlockStory.SetCallback(onConfirm, onCancel);
+			popupUnlockStory.Show();
+			result = popupUnlockStory;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// スキン艦娘 パワーアップアニメ用
+	/// </summary>
+	public static PopupSkinShipParamUpResult ShowSkinShipParamUpResult(string title, string body, System.Action onClose = null)
+	{
+		PopupSkinShipParamUpResult result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupSkinShipParamUpResult popup = InstantiatePopup<PopupSkinShipParamUpResult>(PopupPath.SkinShipParamUpResult, manager);
+			// The title is shown as the message; body is not passed to the popup.
+			popup.Message = title;
+			popup.SetCallBack(onClose);
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 2択ポップアップを表示
+	/// </summary>
+	public static PopupMultiSelect ShowMessage(Vector2 size, string title, string message, System.Action<System.Action> callback)
+	{
+		// Builds the one-button message with its default size, then overrides the window size with
+		// the one given.
+		PopupMultiSelect popupMultiSelect = ShowMessage(title, message, callback, null);
+		popupMultiSelect.SetWindowSize(size);
+		return popupMultiSelect;
+	}
+
+	public static PopupRewardItem ShowPopupLoginReward(string title, RewardPresentEntry rewardData, string charaName)
+	{
+		string text = string.Empty;
+		if (!string.IsNullOrEmpty(charaName))
+		{
+			string format = TextLocalizer.GetText("loginbonus_reward_from_chara", string.Empty);
+			// Slots 1 and 2 of the format are filled with the literal text "{0}" and "{1}". Those
+			// placeholders survive this call so they can be filled by a later Format with the
+			// reward details. For example, "{0}: {1} x{2}" becomes "Name: {0} x{1}".
+			text = string.Format(format, charaName, "{0}", "{1}");
+		}
+		else
+		{
+			text = TextLocalizer.GetText("loginbonus_reward_received", string.Empty);
+		}
+		return ShowPopupRewardItem(title, text, rewardData);
+	}
+
+	/// <summary>
+	/// 原石分解ポップアップ
+	/// </summary>
+	public static PopupShopStoneBreakDown ShowShopStoneBreakDown(string message, int level, int amount, int index, System.Action onClose = null)
+	{
+		PopupShopStoneBreakDown result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupShopStoneBreakDown popupStoneBreakDown = InstantiatePopup<PopupShopStoneBreakDown>(PopupPath.ShopStoneBreakDown, manager);
+			popupStoneBreakDown.Message = message;
+			popupStoneBreakDown.Init();
+			popupStoneBreakDown.SetProduct(level, amount, index, onClose);
+			popupStoneBreakDown.Show();
+			result = popupStoneBreakDown;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// Asks every tracked popup to close through OnForcedClose. The null check skips entries whose
+	/// objects Unity has already destroyed.
+	/// </summary>
+	public static void OnPopupAllClose()
+	{
+		for (int i = 0; i < openPopups.Count; i++)
+		{
+			if (null != openPopups[i])
+			{
+				openPopups[i].OnForcedClose();
+			}
+		}
+	}
+
+	/// <summary>
+	/// singleの場合は、OnSubMitにコールバックを設定しておく。
+	/// </summary>
+	public static PopupDataConfirm ShowPopupData(string title, string message, int optionA, int optionB, System.Action onConfirm, System.Action onCancel)
+	{
+		PopupDataConfirm result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupDataConfirm popup = InstantiatePopup<PopupDataConfirm>(PopupPath.DataConfirm, manager);
+			popup.Title = title;
+			popup.Message = message;
+			// The int is cast to the enum without a range check, so any value is accepted,
+			// including one that matches no named member.
+			popup.CotType = (PopupDataConfirm.CotTypes)optionA;
+			popup.OnCancel = onCancel;
+			popup.OnSubmit = onConfirm;
+			// optionB is handed to SetButtonType as a raw number.
+			popup.SetButtonType(optionB);
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ストーリーリスト確認
+	/// </summary>
+	public static PopupSkinShipReleaseStoryList ShowPopupSkinShipReleaseStoryList(string title, string message, System.Action onSubmit, System.Action onCheckDetail)
+    {
+		PopupSkinShipReleaseStoryList result = null;
+		Access(delegate(PopupManager manager)
+		{
+		PopupSkinShipReleaseStoryList popup = InstantiatePopup<PopupSkinShipReleaseStoryList>(PopupPath.SkinShipReleaseStoryList, manager);
+			popup.Title = title;
+			popup.Message = message;
+			popup.OnSubmit = onSubmit;
+			popup.OnCheckDetail = onCheckDetail;
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	public static PopupDescription ShowDescription(string description, System.Action onClose, string[] arguments)
+	{
+		PopupDescription result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupDescription popupDescription = InstantiatePopup<PopupDescription>(PopupPath.Description, manager);
+			// The description and its arguments are set before Init runs.
+			popupDescription.SetDescription(description, onClose, arguments);
+			popupDescription.Init();
+			popupDescription.Show();
+			result = popupDescription;
+		});
+		return result;
+	}
+
+	public static PopupBattleMissionDic ShowPopupBattleMissionDic(string message, GameRecord battleMissionData)
+	{
+		PopupBattleMissionDic result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupBattleMissionDic popupBattleMissionDic = InstantiatePopup<PopupBattleMissionDic>(PopupPath.BattleMissionDic, manager);
+			popupBattleMissionDic.Message = message;
+			popupBattleMissionDic.SetProgress(battleMissionData);
+			popupBattleMissionDic.Show();
+			result = popupBattleMissionDic;
+		});
+		return result;
+	}
+
+	public static int ActivePopupCount()
+	{
+		// Caches the method-group delegate so that each call does not allocate a new one.
+		if (activeFilter == null)
+		{
+			activeFilter = IsPopupActive;
+		}
+		// Counts only the tracked popups whose GameObject is active in the hierarchy. Hidden or
+		// deactivated popups stay in the list but are not counted.
+		return openPopups.Count(activeFilter);
+	}
+
+	/// <summary>
+	/// 原石分解ポップアップ
+	/// </summary>
+	public static PopupShopStoneBreakDown ShowShopStoneBreakDownConfirmed(string message, int level, int amount, int index, System.Action onClose = null)
+	{
+		PopupShopStoneBreakDown result = null;
+		Access(delegate(PopupManager manager)
+		{
+		PopupShopStoneBreakDown popupStoneBreakDown = InstantiatePopup<PopupShopStoneBreakDown>(PopupPath.ShopStoneBreakDown, manager);
+			popupStoneBreakDown.Message = message;
+			popupStoneBreakDown.Init();
+			popupStoneBreakDown.SetProduct(level, amount, index, onClose);
+			popupStoneBreakDown.Show();
+			result = popupStoneBreakDown;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 2択ポップアップを表示
+	/// </summary>
+	public static PopupMultiSelect ShowMessage(string title, string message, System.Action<System.Action> callback, string buttonLabel = null)
+	{
+		PopupMultiSelect result = null;
+		Access(delegate(PopupManager manager)
+		{
+			// Uses the MessageSelect prefab, not MultiSelect, and does not set a window size here.
+			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MessageSelect, manager);
+			popupMultiSelect.Title = title;
+			popupMultiSelect.Message = message;
+			popupMultiSelect.Choices.Clear();
+			// When buttonLabel is null, the localized default label is used. An empty string is
+			// still used as the label as it stands.
+			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(buttonLabel ?? TextLocalizer.GetText("popup_use_button_text", string.Empty), delegate
+			{
+				callback(delegate
+				{
+					if (popupMultiSelect != null)
+					{
+						popupMultiSelect.Close();
+					}
+				});
+			}));
+			popupMultiSelect.Show();
+			result = popupMultiSelect;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 年齢確認ポップアップ
+	/// </summary>
+	public static PopupShopAgeCheck ShowShopAgeCheck(string message, System.Action<int> onSelected, System.Action onClosed = null)
+    {
+		PopupShopAgeCheck result = null;
+		Access(delegate(PopupManager manager)
+        {
+			PopupShopAgeCheck popupShopAgeCheck = InstantiatePopup<PopupShopAgeCheck>(PopupPath.ShopAgeCheck, manager);
+			popupShopAgeCheck.Message = message;
+			// Init runs before the selection and close callbacks are attached.
+			popupShopAgeCheck.Init();
+			popupShopAgeCheck.SetProduct(onSelected, onClosed);
+			popupShopAgeCheck.Show();
+			result = popupShopAgeCheck;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// スタミナ回復用アイテム回復ポップアップ
+	/// </summary>
+	public static PopupRecovery ShowPopupLackStamina(BuildConfig.PointType data, System.Action<int> callback)
+	{
+		PopupRecovery result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupRecovery popupRecovery = InstantiatePopup<PopupRecovery>(PopupPath.Recovery, manager);
+			popupRecovery.SetProgress(data, callback);
+			popupRecovery.Show();
+			result = popupRecovery;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// エリアの詳細ポップアップを表示
+	/// </summary>
+	public static PopupAreaDetail ShowPopupAreaDetail(GameRecord context)
+	{
+		PopupAreaDetail result = null;
+		Access(delegate(PopupManager manager)
+		{
+			// The area detail is placed on the front root. Any reset handler left on the prefab is
+			// cleared before the popup is configured.
+			PopupAreaDetail popup = InstantiatePopup<PopupAreaDetail>(PopupPath.AreaDetail, manager, true);
+			popup.OnReset = null;
+			popup.SetProgress(context);
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	public static PopupBattleMissionDic ShowBattleMissionDic(string message, GameRecord battleMissionData)
+	{
+		PopupBattleMissionDic result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupBattleMissionDic popupBattleMissionDic = InstantiatePopup<PopupBattleMissionDic>(PopupPath.BattleMissionDic, manager);
+			popupBattleMissionDic.Message = message;
+			popupBattleMissionDic.SetProgress(battleMissionData);
+			popupBattleMissionDic.Show();
+			result = popupBattleMissionDic;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// Every Show method builds its popup through this method. The steps run in a fixed order:
+	/// parent, Init, close subscription, then move to the top.
+	/// </summary>
+	private static T InstantiatePopup<T>(string path, PopupManager manager, bool isFront = false) where T : PopupBase
+	{
+		T prefab = LoadPopupPrefab<T>(path);
+		T popup = Instantiate(prefab);
+		// Passing false keeps the prefab's local position and scale under the new root. Front
+		// popups go under m_FrontRoot, all others under m_Root.
+		popup.transform.SetParent(isFront ? manager.m_FrontRoot : manager.m_Root, false);
+		popup.Init();
+		// Closing the popup removes it from openPopups. Popups that never entered the list are
+		// unaffected by this.
+		popup.onEndCloseEvent += RemoveClosedPopup;
+		// Moves the popup to the last sibling under its root, so it draws above the popups already
+		// there.
+		popup.transform.SetAsLastSibling();
+		return popup;
+	}
+
+	/// <summary>
+	/// 離隔確認
+	/// </summary>
+	public static PopupSkinShipBreakAwayConfirm ShowSkinShipBreakAwayConfirm(string title, string body, System.Action callback)
+	{
+		PopupSkinShipBreakAwayConfirm result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupSkinShipBreakAwayConfirm popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>(PopupPath.SkinShipBreakAwayConfirm, manager);
+			popup.Title = title;
+			popup.Message = body;
+			// The single callback is stored as the cancel handler.
+			popup.OnCancel = callback;
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ３択のメッセージウィンドウを表示
+	/// </summary>
+	public static PopupMultiSelect ShowMessageDialog(string title, string message, System.Action<System.Action> callback, string buttonLabel = null)
+	{
+		PopupMultiSelect result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
+			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
+			popupMultiSelect.Title = title;
+			popupMultiSelect.Message = message;
+			popupMultiSelect.Choices.Clear();
+			// Loads the MultiSelect prefab with a fixed size of 600x360 but adds only one choice.
+			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(buttonLabel ?? TextLocalizer.GetText("popup_use_button_text", string.Empty), delegate
+			{
+				callback(delegate
+				{
+					if (popupMultiSelect != null)
+					{
+						popupMultiSelect.Close();
+					}
+				});
+			}));
+			popupMultiSelect.Show();
+			result = popupMultiSelect;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 自動出撃の編成変更ポップアップ
+	/// </summary>
+	public static PopupAutoUnitEdit ShowAutoUnitEdit(System.Action<List<CardData4>> callback)
+	{
+		PopupAutoUnitEdit result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupAutoUnitEdit popup = InstantiatePopup<PopupAutoUnitEdit>(PopupPath.AutoUnitEdit, manager);
+			popup.SetProgress(callback);
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ３択以上のポップアップを表示
+	/// </summary>
+	public static PopupMultiSelect ShowMultiSelect(Vector2 size, string title, string message, System.Action<int, System.Action> onSelect, params string[] options)
+	{
+		// Creates the popup at 600x360, then replaces that size with the one given.
+		PopupMultiSelect popupMultiSelect = ShowMultiSelect(title, message, onSelect, options);
+		popupMultiSelect.SetWindowSize(size);
+		return popupMultiSelect;
+	}
+
+	public static PopupOptionSns ShowPopupOptionSns(System.Action onClose)
+	{
+		PopupOptionSns result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupOptionSns popupOptionSns = InstantiatePopup<PopupOptionSns>(PopupPath.OptionSns, manager);
+			popupOptionSns.SetProgress(onClose);
+			popupOptionSns.Show();
+			result = popupOptionSns;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 2択ポップアップを表示
+	/// </summary>
+	public static PopupMultiSelect ShowTwoSelect(Vector2 size, string title, string message, System.Action<bool, System.Action> onSelect)
+	{
+		// Same as the wrapper above: the popup is created first, then resized.
+		PopupMultiSelect popupMultiSelect = ShowTwoSelect(title, message, onSelect);
+		popupMultiSelect.SetWindowSize(size);
+		return popupMultiSelect;
+	}
+
+	/// <summary>
+	/// ゲームを終了する時のポップアップを表示
+	/// </summary>
+	public static PopupCommonConfirmMessage ShowPopupAppExit(string title, string message, string confirmMessage = null, int confirmType = 1, System.Action onClose = null, System.Action onCancel = null, int cancelType = 1)
+	{
+		PopupCommonConfirmMessage result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupCommonConfirmMessage popupCommonConfirmMessage = InstantiatePopup<PopupCommonConfirmMessage>(PopupPath.CommonConfirmMessage, manager);
+			popupCommonConfirmMessage.Title = title;
+			// The localized exit text is appended directly after the caller's message, with no
+			// separator in between.
+			string m = message + TextLocalizer.GetText("popup_confirm_exit_game", string.Empty);
+			popupCommonConfirmMessage.Message = m;
+			popupCommonConfirmMessage.ConfirmMessage = confirmMessage;
+			// confirmType defaults to 1 and is passed through unchanged.
+			popupCommonConfirmMessage.ConfirmType = confirmType;
+			popupCommonConfirmMessage.OnClose = onClose;
+			string text = TextLocalizer.GetText("popup_exit_game_cancel", string.Empty);
+			// A cancelType of 2 switches the cancel label to the terms-of-service text. Any other
+			// value keeps the exit-cancel label.
+			if (cancelType == 2)
+			{
+				text = TextLocalizer.GetText("popup_show_termsofservice_cancel_button_text", string.Empty);
+			}
+			// The buttons are passed negative first, then positive. Only the positive button's
+			// action is fixed here; onCancel may be null.
+			popupCommonConfirmMessage.Show(new PopupCommonConfirmMessage.ButtonData
+			{
+				ColorType = ButtonColorType.Negative,
+				Text = text,
+				OnClick = onCancel
+			}, new PopupCommonConfirmMessage.ButtonData
+			{
+				ColorType = ButtonColorType.Positive,
+				Text = TextLocalizer.GetText("popup_exit_game_open", string.Empty),
+				OnClick = delegate
+				{
+					// The positive button always quits the application, whatever onClose was
+					// given.
+					AppManager.Instance.Quit();
+				}
+			});
+			result = popupCommonConfirmMessage;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// ガチャ詳細ポップアップを表示
+	/// </summary>
+	public static PopupGachaDisChargeDetail ShowPopupGachaDisChargeDetail(string text, uint itemId, string subtitle, string caption)
+	{
+		PopupGachaDisChargeDetail result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupGachaDisChargeDetail popupGachaDisChargeDetail = InstantiatePopup<PopupGachaDisChargeDetail>(PopupPath.GachaDisChargeDetail, manager);
+			popupGachaDisChargeDetail.Message = text;
+			popupGachaDisChargeDetail.SetProgress(itemId, subtitle, caption, openPopups.Count);
+			popupGachaDisChargeDetail.Show();
+			result = popupGachaDisChargeDetail;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 戦闘終了ポップアップ
+	/// </summary>
+	public static PopupBattleRetireConf ShowPopupBattleRetireConf(System.Action onSubmit, System.Action onCancel, System.Action onSubSubmit)
+	{
+		PopupBattleRetireConf result = null;
+		Access(delegate(PopupManager manager)
+		{
+			// The retire confirmation is also placed on the front root so it shows above battle UI
+			// under m_Root.
+			PopupBattleRetireConf popup = InstantiatePopup<PopupBattleRetireConf>(PopupPath.BattleRetireConf, manager, true);
+			popup.OnSubmit = onSubmit;
+			popup.OnCancel = onCancel;
+			popup.OnSubSubmit = onSubSubmit;
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	/// <summary>
+	/// 新着助っ人選択ポップアップ
+	/// </summary>
+	public static PopupRaidHelpSelect ShowPopupRaidHelpSelect(List<FriendProfile> entries, Dictionary<uint, Sprite> sprites, System.Action<int> onChosen)
+	{
+		PopupRaidHelpSelect result = null;
+		Access(delegate(PopupManager manager)
+		{
+			PopupRaidHelpSelect popup = InstantiatePopup<PopupRaidHelpSelect>(PopupPath.RaidHelpSelect, manager);
+			popup.SetProgress(entries, sprites, onChosen);
+			popup.Show();
+			result = popup;
+		});
+		return result;
+	}
+
+	private static bool IsPopupActive(PopupBase popup)
+	{
+		// activeInHierarchy is false when the popup or any of its parents is inactive, not just
+		// when the popup itself is inactive.
+		return popup.gameObject.activeInHierarchy;
+	}
+
+	/// <summary>
+	/// 利用規約ポップアップ
+	/// </summary>
+	public static PopupTermsOfService ShowPopupTermsOfService(System.Action onConfirm)
+    {
+		PopupTermsOfService result = null;
+		Access(delegate(PopupManager manager)
+		{
+		PopupTermsOfService popupTermsOfService = InstantiatePopup<PopupTermsOfService>(PopupPath.TermsOfService, manager);
+			// Show receives the confirm callback directly instead of the callback being set as a
+			// property.
+			popupTermsOfService.Show(onConfirm);
+			result = popupTermsOfService;
+		});
+		return result;
+	}
+}

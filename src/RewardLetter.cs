@@ -1,0 +1,59 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System;
+
+/// <summary>
+/// Letter popup; alpha on m_CanvasGroup is its only visibility control, so Hide and the fades all
+/// act through that one value.
+/// </summary>
+public class RewardLetter : MonoBehaviour
+{
+	[Header("--手紙画像")]
+	[SerializeField]
+	private Image m_LetterImage;
+
+	[Header("--CanvasGroup")]
+	[SerializeField]
+	private CanvasGroup m_CanvasGroup;
+
+	private Action OnEndEvent;
+
+	public YieldInstruction FadeIn(Sprite sprite, Action onEnd)
+	{
+		ImageHelper.SetAtlasSprite(m_LetterImage, sprite, false);
+		OnEndEvent = onEnd;
+		ScreenManager.FNOHEOJKIOF = true;
+		return StartCoroutine(TweenRunner.IAENOHHLJEI(1f, delegate(float value)
+		{
+			m_CanvasGroup.alpha = value;
+		}, delegate
+		{
+			ScreenManager.FNOHEOJKIOF = false;
+		}));
+	}
+
+	public YieldInstruction FadeOut()
+	{
+		ScreenManager.FNOHEOJKIOF = true;
+		return StartCoroutine(TweenRunner.IAENOHHLJEI(1f, delegate(float value)
+		{
+			// Reversed tween value so the letter goes from opaque to transparent over the same
+			// duration as FadeIn.
+			m_CanvasGroup.alpha = 1f - value;
+		}, delegate
+		{
+			ScreenManager.FNOHEOJKIOF = false;
+		}));
+	}
+
+	public void Hide()
+	{
+		m_CanvasGroup.alpha = 0f;
+	}
+
+	public void OnOK()
+	{
+		// Stored by FadeIn; stays null-safe when no callback was given.
+		OnEndEvent?.Invoke();
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// A Graphic subclass with no mesh override, so it can sit over UI as a raycast target.
+/// </summary>
+public class UtilTouchCheck : Graphic
+{
+
+}

@@ -9,7 +9,7 @@ public class ADC_Animator : AutoDestructChecker
 	public Animator checkTarget;
 	private bool target_has;
 
-	public override void RefreshAndCount()
+	public void RefreshAndCount()
 	{
 		// Each hook re-reads whether an Animator is assigned before touching the count. A
 		// component with no checkTarget therefore never contributes to DestructTarget.count.
@@ -21,21 +21,21 @@ public class ADC_Animator : AutoDestructChecker
 			DestructTarget.count += 1;
 	}
 
-	public override void MidEarlyIncrement()
+	public void MidEarlyIncrement()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshAndCount3()
+	public void RefreshAndCount3()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly()
+	public void RefreshOnly()
 	{
 		target_has = (checkTarget != null);
 		// This adds 0, so the hook only refreshes target_has. That refresh still matters: it
@@ -45,70 +45,70 @@ public class ADC_Animator : AutoDestructChecker
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshAndCount4()
+	public void RefreshAndCount4()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly2()
+	public void RefreshOnly2()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void MidStageIncrement()
+	public void MidStageIncrement()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly3()
+	public void RefreshOnly3()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshOnly4()
+	public void RefreshOnly4()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void OnLateFrameHook()
+	public void OnLateFrameHook()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshOnly6()
+	public void RefreshOnly6()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshOnly7()
+	public void RefreshOnly7()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshAndCount6()
+	public void RefreshAndCount6()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly8()
+	public void RefreshOnly8()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
@@ -140,14 +140,14 @@ public class ADC_Animator : AutoDestructChecker
 		}
 	}
 
-	public override void RefreshAndCount7()
+	public void RefreshAndCount7()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly9()
+	public void RefreshOnly9()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
@@ -161,91 +161,91 @@ public class ADC_Animator : AutoDestructChecker
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly10()
+	public void RefreshOnly10()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshAndCount8()
+	public void RefreshAndCount8()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshAndCount9()
+	public void RefreshAndCount9()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void HoldStageFive()
+	public void HoldStageFive()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void OnStartHook()
+	public void OnStartHook()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void OnThresholdHook()
+	public void OnThresholdHook()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshAndCount11()
+	public void RefreshAndCount11()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void OnTargetAssigned()
+	public void OnTargetAssigned()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void OnEnableHook()
+	public void OnEnableHook()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshOnly15()
+	public void RefreshOnly15()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
 
-	public override void RefreshAndCount12()
+	public void RefreshAndCount12()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshAndCount13()
+	public void RefreshAndCount13()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 1;
 	}
 
-	public override void RefreshOnly16()
+	public void RefreshOnly16()
 	{
 		target_has = (checkTarget != null);
 		if (DestructTarget != null && target_has)

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using P31RestKit;
 using System.Security.Cryptography;
 
 public partial class Api : SingletonMonoBehaviour<Api>

@@ -457,16 +457,4 @@ public partial class BattleCutInHeal : BattleCutInBase {
 		End ();
 		yield break;
 	}
-	/*-----------------------------------------
-		ボイス再生待ち
-	-----------------------------------------*/
-	IEnumerator PlayVoiceWait(BattleConfig.VoiceCue voiceId, uint charaId) {
-		// 再生中ボイスの終了待ち
-		do {
-			// Always yields at least one frame before checking m_IsPlayVoice.
-			yield return null;
-		} while (m_IsPlayVoice);
-
-		UtilBattle.PlayVoice( voiceId , charaId );
-	}
 }

@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
-using ExtraWhiteDatas;
-using ExtraWhiteAssembly;
 
 public partial class BattleCutInHeal : BattleCutInBase
 {

@@ -3,12 +3,9 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Core;
-using DG.Tweening.Plugins.Options;
 using UnityEngine.UI;
 
-public class BattleCutInHeal : BattleCutInBase
+public partial class BattleCutInHeal : BattleCutInBase
 {
 	[SerializeField] private CutInChild m_StartAnimCutInChild = null;
 	[SerializeField] private UtilLongPress m_CharaLongButton;
@@ -481,12 +478,6 @@ public class BattleCutInHeal : BattleCutInBase
 	{
 		m_TapButton.gameObject.SetActive(true);
 		m_Arrow.UpDown(new Vector3(m_Arrow.transform.localPosition.x, -320f), new Vector3(m_Arrow.transform.localPosition.x, -330f), 0.7f);
-	}
-
-	private IEnumerator CloseTextArea()
-	{
-		CloseText();
-		yield break;
 	}
 
 	private void CloseText()

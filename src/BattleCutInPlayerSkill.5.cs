@@ -4,7 +4,7 @@ using System.Collections;
 /// <summary>
 /// プレイヤースキルの発動演出
 /// </summary>
-public class BattleCutInPlayerSkill : BattleCutInBase
+public partial class BattleCutInPlayerSkill : BattleCutInBase
 {
 	/// <summary>
 	/// Cut-in timeline for one skill. The steps run strictly in order: icon motion, sound and

@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// Plays a skill cut-in: the attacker's icon is moved under a local parent, the screen darkens, the
 /// portrait and skill name show, then the skill effect runs with timed hits, shakes and sounds.
 /// </summary>
-public class BattleCutInPlayerSkill : BattleCutInBase
+public partial class BattleCutInPlayerSkill : BattleCutInBase
 {
 	[SerializeField]
 	private CanvasGroup m_BlackBG;

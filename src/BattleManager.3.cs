@@ -5,42 +5,6 @@ using System.Collections.Generic;
 
 public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 {
-  // Game Object
-  [NonSerialized]
-  public StoryChara[] m_CharaObjList;
-  [NonSerialized]
-  public Sprite[] m_CharaThumSprList;
-  [NonSerialized]
-  public Sprite[] m_CharaCardSprList;
-  [NonSerialized]
-  public Sprite[] m_CardStandSprList;
-  [NonSerialized]
-  public GameObject[] m_CharaAtkEffList;
-  [NonSerialized]
-  public GameObject[] m_CharaCrtAtkEffList;
-  [NonSerialized]
-  public GameObject[] m_CharaCardSkillEffList;
-  [NonSerialized]
-  public List<Sprite[]> m_EnemySprList;
-  [NonSerialized]
-  public List<Sprite[]> m_EnemyThumSprList;
-  [NonSerialized]
-  public List<GameObject[]> m_EnemyAtkEffList;
-
-  [NonSerialized]
-  public StoryChara[] m_PvPEnemyCharaObjList;
-  [NonSerialized]
-  public Sprite[] m_PvPEnemyCharaThumSprList;
-  [NonSerialized]
-  public GameObject[] m_PvPEnemyCardSkillEffList;
-  [NonSerialized]
-  public GameObject[] m_PvPEnemyAtkEffList;
-  [NonSerialized]
-  public GameObject[] m_PvPEnemyCrtAtkEffList;
-  [NonSerialized]
-  public Sprite[] m_PvPEnemyCardStandSprList;
-  [NonSerialized]
-  public Sprite[] m_PvPEnemyCardSprList;
 
   /// <summary>
   /// Coroutine that fills every battle resource array, then switches to CreateResourceFirst. Each

@@ -7,6 +7,11 @@ using UnityEngine;
 
 public partial class CardSelectBase : CharaSelectBase
 {
+    private IEnumerator CreateList()
+    {
+        return new CardSelectFlow { Owner = this };
+    }
+
     private sealed partial class BackgroundEventLoader : IEnumerator, IDisposable, IEnumerator<object>
     {
         [DebuggerHidden]

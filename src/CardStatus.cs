@@ -4,7 +4,6 @@ using UnityEngine;
 using System.Linq;
 using UnityEngine.UI;
 using System;
-using App;
 
 /// <summary>
 /// カードステータス.

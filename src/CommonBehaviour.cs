@@ -35,34 +35,29 @@ public abstract class CommonBehaviour<T> : MonoBehaviour where T : MonoBehaviour
     {
         if (!IsHaveInstance())
         {
-            // The lookup result is cached but the action is not run on this call, even when an
-            // instance is found; only a later call reaches the else branch.
+            // The lookup result is cached, so later calls skip the search.
             mInstance = (T)FindObjectOfType(typeof(T));
             if (!IsHaveInstance())
             {
                 Debug.LogError("missing " + typeof(T) + " instance");
+                return;
             }
         }
-        else
-        {
-            // A null action is swapped for a no-op so callers may pass null just to force the
-            // lookup.
-            if (action == null) action = (a) => { };
-            action(mInstance);
-        }
+        // A null action is swapped for a no-op so callers may pass null just to force the
+        // lookup.
+        if (action == null) action = (a) => { };
+        action(mInstance);
     }
     public static T Access()
     {
         if (!IsHaveInstance())
         {
-            // The lookup result is cached but this call still returns null; the next call returns
-            // the cached instance.
+            // The lookup result is cached, so later calls skip the search.
             mInstance = (T)FindObjectOfType(typeof(T));
             if (!IsHaveInstance())
             {
                 Debug.LogError("missing " + typeof(T) + " instance");
             }
-            return null;
         }
         return mInstance;
     }

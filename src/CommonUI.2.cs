@@ -540,12 +540,12 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 	private static string GetTitleLabel(ContentCategory category)
 	{
 		TextLookup lookup = new TextLookup();
-		lookup.HIEGEMPMLPD = category;
+		lookup.LabelId = category;
 		// Defaults to the "other" icon (index 2), so a category that the lookup does not match
 		// still gets a valid icon name.
-		lookup.KKAPCBPMCJE = AreaIconNames[2];
-		Access(lookup.JCIMJMJNKPB);
-		return lookup.KKAPCBPMCJE;
+		lookup.LabelText = AreaIconNames[2];
+		Access(lookup.SetLabelText01);
+		return lookup.LabelText;
 	}
 	#endregion
 
@@ -568,9 +568,9 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 	public static void ShowTitle(ContentCategory category, string title)
 	{
 		TitleContext context = new TitleContext();
-		context.CMFDADIOKNI = title;
-		context.GHIIFLILLDK = category;
-		Access(context.LJMOKEHGAHJ);
+		context.Title = title;
+		context.TitleId = category;
+		Access(context.ShowTitledIcon);
 	}
 	#endregion
 
@@ -607,12 +607,12 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 	private static string GetAreaLabel(ContentCategory category)
 	{
 		TextLookup lookup = new TextLookup();
-		lookup.HIEGEMPMLPD = category;
+		lookup.LabelId = category;
 		// Same default as GetTitleLabel: the "other" area icon is kept when the category finds no
 		// match.
-		lookup.KKAPCBPMCJE = AreaIconNames[2];
-		Access(lookup.LJMOKEHGAHJ);
-		return lookup.KKAPCBPMCJE;
+		lookup.LabelText = AreaIconNames[2];
+		Access(lookup.SetLabelText01);
+		return lookup.LabelText;
 	}
 
 	public static void SetTimeAndRatio(long value, float fraction)
@@ -840,7 +840,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		ButtonEnableContext context = new ButtonEnableContext();
 		context.ButtonIds = buttonIds;
 		context.IsVisible = isVisible;
-		Access(context.ApplyButtonVisibility21);
+		Access(context.ApplyButtonStateAllShowHome);
 	}
 
 	public static void NoOpD()

@@ -37,6 +37,23 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 
     private sealed partial class BpRecoveryState : IDisposable, IEnumerator, IEnumerator<object>
     {
+    	private IEnumerator pointUI;
+    	object IEnumerator.Current => current;
+    	object IEnumerator<object>.Current => current;
+    	public void Reset() => throw new NotSupportedException();
+    	/// <summary>
+    	/// Runs the BP/SP countdown (UpdatePointUI) and yields what it yields.
+    	/// </summary>
+    	public bool MoveNext()
+    	{
+    		pointUI = pointUI ?? owner.UpdatePointUI();
+    		if (Disposing || !pointUI.MoveNext())
+    		{
+    			return false;
+    		}
+    		current = pointUI.Current;
+    		return true;
+    	}
         internal DateTime LastBpTick;
 
         internal DateTime LastSpTick;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using P31RestKit;
 using System;
 using UnityEngine.UI;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CodeStage.AntiCheat.ObscuredTypes;
 
 public partial class CommonUI : CommonBehaviour<CommonUI>
 {

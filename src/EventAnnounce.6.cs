@@ -5,8 +5,19 @@ using UnityEngine;
 using UnityEngine.UI;
 public partial class EventAnnounce : BaseMenu
 { private sealed partial class AssetLoadEnumerator : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
- { private sealed partial class AssetCallbackHolder 
+ { internal EventAnnounce Owner;
+private object current;
+private System.Collections.IEnumerator body;
+/// <summary>Steps the background load (SetBackground).</summary>
+public bool MoveNext() { if (body == null) body = Owner.SetBackground(null); bool more = body.MoveNext(); current = body.Current; return more; }
+object System.Collections.IEnumerator.Current => current;
+object System.Collections.Generic.IEnumerator<object>.Current => current;
+public void Reset() { throw new System.NotSupportedException(); }
+public void Dispose() { }
+private sealed partial class AssetCallbackHolder 
 { 
+internal AssetLoadEnumerator loader;
+internal UnityEngine.Sprite loadedSprite;
 /// <summary>
 /// Shows the loaded sprite on the back image and records its id. Every BackImage, CardImage and
 /// PanelImage handler below has this same body, so a change here must be repeated in each one.
@@ -331,6 +342,10 @@ private object GetCurrentValue()
 { 
 return Current;
 }
+
+public bool MoveNext() => MoveNext27();
+object System.Collections.IEnumerator.Current => Current;
+object System.Collections.Generic.IEnumerator<object>.Current => Current;
 
 [System.Diagnostics.DebuggerHiddenAttribute]
 public AnnounceFlowEnumerator() 

@@ -9,6 +9,37 @@ public partial class EventAnnounce : BaseMenu
 {
 	private sealed partial class AnnounceSequence : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal EventAnnounce Owner;
+
+		internal int CardIndex;
+
+		internal object Current;
+
+		internal bool IsDisposed;
+
+		internal int State;
+
+		internal CardVoice CurrentEntry;
+
+		internal CardMaster RareData;
+
+		private IEnumerator body;
+
+		/// <summary>Steps the per-card announcement (AnnounceCard).</summary>
+		public bool MoveNext()
+		{
+			if (body == null) body = Owner.AnnounceCard(CardIndex);
+			bool more = !IsDisposed && body.MoveNext();
+			Current = body.Current;
+			return more;
+		}
+
+		object IEnumerator.Current => Current;
+
+		object IEnumerator<object>.Current => Current;
+
+		public void Dispose() => Dispose22();
+
 		/// <summary>
 		/// Advances the per-card announcement sequence by one step. State selects where to resume,
 		/// Current holds what the caller should yield next, and the return value is what this pass

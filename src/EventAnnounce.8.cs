@@ -16,7 +16,7 @@ public partial class EventAnnounce : BaseMenu
 	/// </summary>
 	/// <param name="cardIndex">表示するカードの番号</param>
 	/// <returns></returns>
-	private IEnumerator AnnounceSequence(int cardIndex)
+	private IEnumerator AnnounceCard(int cardIndex)
 	{
 		//既存破棄
 		if (m_RareIconRoot.childCount != 0)

@@ -113,13 +113,6 @@ public partial class EventAnnounce : BaseMenu {
 		return sequence;
 	}
 
-	private IEnumerator LoadChara()
-	{
-		AnnounceIterator iterator = new AnnounceIterator();
-		iterator.Owner = this;
-		return iterator;
-	}
-
 	private IEnumerator LoadBG()
 	{
 		AssetLoadEnumerator enumerator = new AssetLoadEnumerator();
@@ -142,17 +135,6 @@ public partial class EventAnnounce : BaseMenu {
 		AnnounceSequence sequence = new AnnounceSequence();
 		sequence.CardIndex = count;
 		sequence.Owner = this;
-		return sequence;
-	}
-
-	/// <summary>
-	/// With the default delay of 0, the sound effect is not delayed.
-	/// </summary>
-	private IEnumerator PlaySE(uint _no, float _time = 0f)
-	{
-		DelaySoundSequence sequence = new DelaySoundSequence();
-		sequence.delaySeconds = _time;
-		sequence.seId = _no;
 		return sequence;
 	}
 
@@ -226,6 +208,21 @@ public partial class EventAnnounce : BaseMenu {
 		internal int State;
 
 		private static Action fadeInCallback;
+
+		private IEnumerator body;
+
+		/// <summary>Steps the announcement load (LoadElnotecAnnounce).</summary>
+		public bool MoveNext()
+		{
+			if (body == null) body = Owner.LoadElnotecAnnounce();
+			bool more = !Stopped && body.MoveNext();
+			LastCoroutine = body.Current;
+			return more;
+		}
+
+		object IEnumerator<object>.Current => LastCoroutine;
+
+		public void Reset() => ResetUnsupported();
 
 		public void ResetDisposal()
 		{

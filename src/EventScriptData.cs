@@ -168,6 +168,8 @@ public class EventScriptData : DataReader
         return userPoint;
     }
 
+    public ScriptValue FNKPLMLDOPF => userPoint;
+
     public bool GetBossFlag()
     {
         return this.appearBossFlag;

@@ -2,12 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
-using RestNet;
-using P31;
 using UnityEngine;
 using UnityEngine.UI;
-using DatabaseTable;
-using RestNet.Result;
 using Text = UnityEngine.UI.Text;
 using Image = UnityEngine.UI.Image;
 

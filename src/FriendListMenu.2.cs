@@ -5,7 +5,7 @@ using System.Diagnostics;
 using UnityEngine;
 
 public partial class FriendListMenu : BaseMenu {
-    public override void InitSimpleList(Dictionary<string, object> parameters) {
+    public void InitSimpleList(Dictionary<string, object> parameters) {
         base.Init(parameters);
         PendingCallbacks = null;
         DataChanged = null;
@@ -260,7 +260,7 @@ public partial class FriendListMenu : BaseMenu {
         SendAllReversed();
     }
 
-    protected override void CloseWithFade() {
+    protected void CloseWithFade() {
         base.OnBack();
         ScreenManager.NNCPIHMHKJI(false);
         // The delegate is created on first use and kept in the field, so repeated back presses
@@ -269,7 +269,7 @@ public partial class FriendListMenu : BaseMenu {
         ScreenManager.OEBOPNNKIHG(mainMenuAction);
     }
 
-    protected override void CloseAndRestore() {
+    protected void CloseAndRestore() {
         base.OnBack();
         ScreenManager.NNCPIHMHKJI(true);
         mainMenuAction ??= LoadMainMenu2;
@@ -642,7 +642,7 @@ public partial class FriendListMenu : BaseMenu {
         return left.LastLoginTime.CompareTo(right.LastLoginTime);
     }
 
-    public override void InitBackground(Dictionary<string, object> parameters) {
+    public void InitBackground(Dictionary<string, object> parameters) {
         base.Init(parameters);
         PendingCallbacks = null;
         DataChanged = null;
@@ -715,7 +715,7 @@ public partial class FriendListMenu : BaseMenu {
         UnitySceneManager.LoadMenu(SceneId.LoginBonus, null, false);
     }
 
-    public override void InitWithToken(Dictionary<string, object> parameters) {
+    public void InitWithToken(Dictionary<string, object> parameters) {
         base.Init(parameters);
         PendingCallbacks = null;
         DataChanged = null;

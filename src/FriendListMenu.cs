@@ -106,7 +106,7 @@ public partial class FriendListMenu : BaseMenu
     }
 
 
-    protected override void HandleBackKey()
+    protected void HandleBackKey()
     {
         base.OnBack();
 
@@ -368,7 +368,7 @@ public partial class FriendListMenu : BaseMenu
 
 
 
-    public override void InitWithBanner(Dictionary<string, object> parameters)
+    public void InitWithBanner(Dictionary<string, object> parameters)
     {
         base.Init(parameters);
 
@@ -388,7 +388,7 @@ public partial class FriendListMenu : BaseMenu
 
 
 
-    public override void InitWithAuth(Dictionary<string, object> parameters)
+    public void InitWithAuth(Dictionary<string, object> parameters)
     {
         base.Init(parameters);
 
@@ -406,7 +406,7 @@ public partial class FriendListMenu : BaseMenu
 
 
 
-    public override void InitWithDetail(Dictionary<string, object> parameters)
+    public void InitWithDetail(Dictionary<string, object> parameters)
     {
         base.Init(parameters);
 
@@ -447,7 +447,7 @@ public partial class FriendListMenu : BaseMenu
 
 
 
-    protected override void HandleBackWithLock()
+    protected void HandleBackWithLock()
     {
         base.OnBack();
 
@@ -616,7 +616,7 @@ public partial class FriendListMenu : BaseMenu
         CommonUI.ShowHome();
         CommonUI.SetButtonLayout(CommonUI.LayoutKind.LayoutB);
     }
-    public override void ExitMenu()
+    public void ExitMenu()
     {
         base.OnExit();
 
@@ -962,22 +962,12 @@ public partial class FriendListMenu : BaseMenu
     /// handler twice makes it run twice. Each removal takes out the last matching entry, and
     /// removing a handler that was never added does nothing.
     /// </summary>
-    private void AddPendingCallback(Action handler)
-    {
-        PendingCallbacks += handler;
-    }
-
     private void BindTabChanged(Action handler)
     {
         PendingCallbacks += handler;
     }
 
     private void RemoveTabChangedHandler(Action handler)
-    {
-        PendingCallbacks -= handler;
-    }
-
-    private void RemovePendingCallback(Action handler)
     {
         PendingCallbacks -= handler;
     }

@@ -3,7 +3,6 @@ using UnityEngine.Events;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine;
-using PrincessGraphicsPipeline;
 
 public partial class GachaResultAnimation : BaseMenu
 {

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using omf;
 using UnityEngine;
 using UnityEngine.UI;
-using com.lanretro.mukuge;
 
 public partial class GachaResultAnimation : BaseMenu
 {

@@ -13,24 +13,6 @@ public partial class GachaResultAnimation : BaseMenu
         {
         }
 
-        object System.Collections.Generic.IEnumerator<object>.Current
-        {
-            [System.Diagnostics.DebuggerHiddenAttribute]
-            get
-            {
-                return this.Current;
-            }
-        }
-
-        object System.Collections.IEnumerator.Current
-        {
-            [System.Diagnostics.DebuggerHiddenAttribute]
-            get
-            {
-                return this.Current;
-            }
-        }
-
         [System.Diagnostics.DebuggerHiddenAttribute]
         public void Reset()
         {

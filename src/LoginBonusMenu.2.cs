@@ -120,7 +120,7 @@ public partial class LoginBonusMenu : BaseMenu
 	/// The Open*Bonus entry points share one order: base init, set the letter's alpha, hide the
 	/// common root, then send the request for that bonus kind.
 	/// </summary>
-	public override void OpenBeginnerBonus(Dictionary<string, object> args)
+	public void OpenBeginnerBonus(Dictionary<string, object> args)
 	{
 		base.Init(args);
 		m_Letter.SetAlphaTo1110();
@@ -128,7 +128,7 @@ public partial class LoginBonusMenu : BaseMenu
 		RequestPointText();
 	}
 
-	public override void OpenNormalBonus(Dictionary<string, object> args)
+	public void OpenNormalBonus(Dictionary<string, object> args)
 	{
 		base.Init(args);
 		m_Letter.SetAlphaTo1034();
@@ -136,7 +136,7 @@ public partial class LoginBonusMenu : BaseMenu
 		RequestNormalBonus();
 	}
 
-	public override void OpenSpecialBonus(Dictionary<string, object> args)
+	public void OpenSpecialBonus(Dictionary<string, object> args)
 	{
 		base.Init(args);
 		m_Letter.SetAlphaTo1543();

@@ -40,7 +40,7 @@ public partial class LoginBonusMenu : BaseMenu
 	/// Entry point: Init runs before the letter and common UI are touched, and the request goes out
 	/// last, so its response handler finds the menu already set up.
 	/// </summary>
-	public override void DOJMNOHDJHN(System.Collections.Generic.Dictionary<string, object> args)
+	public void DOJMNOHDJHN(System.Collections.Generic.Dictionary<string, object> args)
 	{
 		Init(args);
 		m_Letter.SetAlphaTo1110();
@@ -114,7 +114,7 @@ public partial class LoginBonusMenu : BaseMenu
 	/// Same order as the other entry points, but this one hides only the common root and sends the
 	/// silent ribbon request.
 	/// </summary>
-	public override void CJHCKOCMMDM(System.Collections.Generic.Dictionary<string, object> args)
+	public void CJHCKOCMMDM(System.Collections.Generic.Dictionary<string, object> args)
 	{
 		Init(args);
 		m_Letter.SetAlphaTo1110();
@@ -128,7 +128,7 @@ public partial class LoginBonusMenu : BaseMenu
 	/// <summary>
 	/// Same setup order, with a different letter alpha step, then the event movie request.
 	/// </summary>
-	public override void IPELGNDLKJG(System.Collections.Generic.Dictionary<string, object> args)
+	public void IPELGNDLKJG(System.Collections.Generic.Dictionary<string, object> args)
 	{
 		Init(args);
 		m_Letter.SetAlphaTo877();
@@ -143,7 +143,7 @@ public partial class LoginBonusMenu : BaseMenu
 	/// Shares the ribbon request with the entry above and differs only in letter alpha and how
 	/// common UI is hidden.
 	/// </summary>
-	public override void LNMHEMHDFDA(System.Collections.Generic.Dictionary<string, object> args)
+	public void LNMHEMHDFDA(System.Collections.Generic.Dictionary<string, object> args)
 	{
 		Init(args);
 		m_Letter.SetAlphaTo70();
@@ -153,32 +153,6 @@ public partial class LoginBonusMenu : BaseMenu
 	}
 
 
-	private void HandleMainMenuResponse(System.Object response)
-	{
-		ScreenManager.AGAOHOGBGHB(true);
-		
-		
-		LoginBonusResponse loginBonus = new LoginBonusResponse(response);
-		// Same rule as the battle handler: the scene changes only when all three lists pass the
-		// check. Otherwise the board is shown.
-		if(loginBonus == null 
-			||
-			(
-				ArrayUtility.JKBEBHHCBAD<MasterDataRecord2>(loginBonus.ResolveRookieList()) 
-				&& ArrayUtility.JKBEBHHCBAD<MasterDataRecord2>(loginBonus.FetchNormalList())
-				&& ArrayUtility.JKBEBHHCBAD<MasterDataRecord2>(loginBonus.LoadEventList())
-			))
-		{
-			UnitySceneManager.LoadScene(AppState.TestIphone5MainMenu, null, true);
-			
-		}
-		else
-		{
-			
-			pendingResponse = loginBonus;
-			StartCoroutine(WaitPage());
-		}
-	}
 	private void HandleEventResponse(System.Object response)
 	{
 		ScreenManager.AAGADFMMIJK(true);
@@ -321,7 +295,7 @@ public partial class LoginBonusMenu : BaseMenu
 	/// <summary>
 	/// Same setup order, then asks for the character reward data.
 	/// </summary>
-	public override void OOFCDANBIJD(System.Collections.Generic.Dictionary<string, object> args)
+	public void OOFCDANBIJD(System.Collections.Generic.Dictionary<string, object> args)
 	{
 		Init(args);
 		m_Letter.SetAlphaTo1543();
@@ -368,19 +342,6 @@ public partial class LoginBonusMenu : BaseMenu
 	/// Each icon callback overwrites the held sprite and id. A later load therefore replaces an
 	/// earlier one, and only the latest id is released.
 	/// </summary>
-	void OnIconLoaded(ulong id, ResourceHandle handle,Sprite sprite)
-	{
-		pendingIcon = sprite;
-		pendingIconId = id;
-		
-	}
-
-	void CacheIcon(ulong id, ResourceHandle handle,Sprite sprite)
-	{
-		pendingIcon = sprite;
-		pendingIconId = id;
-	}
-
 	void StoreIcon(ulong id, ResourceHandle handle, Sprite sprite)
 	{
 		pendingIcon = sprite;
@@ -588,12 +549,6 @@ public partial class LoginBonusMenu : BaseMenu
 	}
 
 	
-	void ReleaseIcon()
-	{
-		if(pendingIcon != null)
-			SpriteLoader.ReleaseAsset(pendingIconId);
-	}
-
 	void StoreIconAlt(ulong id, ResourceHandle handle,Sprite sprite)
 	{
 		pendingIcon = sprite;

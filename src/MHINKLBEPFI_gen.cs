@@ -457,6 +457,13 @@ private sealed class UnionBattleLoader: IEnumerator, IEnumerator<object>
 }
 private sealed partial class SkillIconLoader: IEnumerator, IDisposable, IEnumerator<object>
 {
+	object IEnumerator.Current => Current;
+	public void Reset() => throw new NotSupportedException();
+	public void Dispose()
+	{
+		CompletedSynchronously = true;
+		State = -1;
+	}
 	internal ulong AssetHash;
 		
 	internal string AssetName;

@@ -1,4 +1,3 @@
-using StoryScene;
 using System;
 using System.Collections;
 using System.Collections.Generic;

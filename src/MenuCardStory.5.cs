@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CruFramework;
 using UnityEngine;
 using UnityEngine.UI;
 

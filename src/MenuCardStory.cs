@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 
-public class MenuCardStory : BaseMenu
+public partial class MenuCardStory : BaseMenu
 {
 	private static readonly string CRESTFORMAT = "com_symbol_{0}";
 	private static readonly string NICKNAMEFORMAT = "cardstory_nickname";

@@ -715,5 +715,10 @@ public partial class MenuCoopMain : BaseMenu
         {
             return current;
         }
+        public bool MoveNext() => ApplyStoryProgressDisplay();
+        object IEnumerator.Current => current;
+        object IEnumerator<object>.Current => current;
+        public void Reset() { throw new NotSupportedException(); }
+        public void Dispose() { isDisposed = true; state = -1; }
     }
 }

@@ -10,7 +10,7 @@ public partial class MenuCoopMain : BaseMenu
 	/// Coroutine that fills the screen from m_Data; onComplete is invoked only after the fade-in
 	/// finishes, and only if it is not null.
 	/// </summary>
-	public override IEnumerator Initialize(Action onComplete)
+	public IEnumerator Initialize(Action onComplete)
 	{
 		// 人
 		m_PersonPointText.text = string.Format(TextLocalizer.GetText(POINT_KEY_36, "{0}<size=36>pt</size>"), NumberFormatter.NCLBKHLNDNG(m_Data.FNKPLMLDOPF.HPLGDFANCEK));

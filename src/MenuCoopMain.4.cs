@@ -1,4 +1,3 @@
-using jp.zenvitia.p31.rest.entity.multi;
 using System;
 using System.Collections;
 using UnityEngine;

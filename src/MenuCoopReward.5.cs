@@ -315,6 +315,12 @@ public partial class MenuCoopReward : BaseMenu
 			}
 		}
 
+		public bool MoveNext() => MoveNextPointEntries();
+
+		object IEnumerator.Current => Current;
+
+		public void Dispose() { LoadFlag = true; State = -1; }
+
 		[DebuggerHidden]
 		public void Reset()
 		{
@@ -516,7 +522,11 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				Index = 0;
 			}
-			else if (state != 1)
+			else if (state == 1)
+			{
+				Index++;
+			}
+			else
 			{
 				return false;
 			}

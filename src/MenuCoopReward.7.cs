@@ -6,6 +6,29 @@ public partial class MenuCoopReward : BaseMenu
 {
 	private sealed partial class CardSpriteLoader : IEnumerator, System.IDisposable, IEnumerator<object>
 	{
+		internal MenuCoopReward Owner;
+
+		internal RewardPresentEntry Entry;
+
+		internal MenuRewardListItem.RewardCategory Kind;
+
+		internal System.Action OnLoaded;
+
+		private IEnumerator body;
+
+		/// <summary>Steps the item load (SetLoadItemData).</summary>
+		public bool MoveNext()
+		{
+			if (body == null) body = Owner.SetLoadItemData(Entry, Kind, OnLoaded);
+			return body.MoveNext();
+		}
+
+		public object Current => body?.Current;
+
+		public void Reset() { throw new System.NotSupportedException(); }
+
+		public void Dispose() { }
+
 		private sealed partial class CardLoadContext
 		{
 			/// <summary>

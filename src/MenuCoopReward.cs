@@ -222,14 +222,41 @@ public partial class MenuCoopReward : BaseMenu
 		return iterator;
 	}
 
-	private IEnumerator SetLoadItemData(RewardPresentEntry _data, MenuRewardListItem.RewardCategory _type, System.Action endCall = null)
+	/// <summary>Loads every ranking reward item, one ranking entry at a time.</summary>
+	private sealed class RankingResourceIterator : IEnumerator
 	{
-		CardSpriteLoader loader = new CardSpriteLoader();
-		loader.Entry = _data;
-		loader.Kind = _type;
-		loader.OnLoaded = endCall;
-		loader.Owner = this;
-		return loader;
+		internal List<AchievementRankReward> Groups;
+
+		internal System.Action OnComplete;
+
+		internal MenuCoopReward Owner;
+
+		private IEnumerator body;
+
+		public bool MoveNext()
+		{
+			if (body == null) body = Run();
+			return body.MoveNext();
+		}
+
+		public object Current => body?.Current;
+
+		public void Reset() { throw new System.NotSupportedException(); }
+
+		private IEnumerator Run()
+		{
+			if (Groups == null) yield break;
+			for (int i = 0; i < Groups.Count; i++)
+			{
+				int remaining = Groups[i].Items.Count;
+				for (int j = 0; j < Groups[i].Items.Count; j++)
+				{
+					Owner.StartCoroutine(Owner.SetLoadItemData(Groups[i].Items[j], MenuRewardListItem.RewardCategory.Ranking, () => remaining--));
+				}
+				yield return new WaitUntil(() => remaining <= 0);
+			}
+			if (OnComplete != null) OnComplete();
+		}
 	}
 
 	private sealed partial class CoopRewardEnumerator : IEnumerator, System.IDisposable, IEnumerator<object>
@@ -330,6 +357,12 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				return Current;
 			}
+		}
+
+		public void Dispose()
+		{
+			IsDisposed = true;
+			State = -1;
 		}
 
 		object IEnumerator<object>.Current

@@ -7,6 +7,22 @@ public partial class MenuRanking : BaseMenu
 {
     private sealed partial class ItemRefreshCoroutine : IEnumerator, System.IDisposable, IEnumerator<object>
     {
+        internal MenuRanking Owner;
+
+        internal GameObject ItemObject;
+
+        internal int ItemIndex;
+
+        internal int State;
+
+        internal object Current;
+
+        object IEnumerator.Current => Current;
+
+        object IEnumerator<object>.Current => Current;
+
+        public void Reset() { throw new System.NotSupportedException(); }
+
         /// <summary>
         /// Runs once per refresh: the body is reached only from state 0 and always returns false,
         /// so the row is filled or hidden in a single step.

@@ -9,7 +9,7 @@ public partial class MenuRanking : BaseMenu
 	/// <summary>
 	/// Coroutine run for a list row coming into view; the row's GameObject is renamed to its index.
 	/// </summary>
-	private IEnumerator ItemRefreshCoroutine(GameObject ItemObject, int ItemIndex)
+	private IEnumerator ItemRefreshRoutine(GameObject ItemObject, int ItemIndex)
 	{
 		if (ItemObject != null)
 		{

@@ -6,9 +6,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine.UI;
-using SimpleJson;
-using MathUtility;
-using SettingData;
 
 public partial class MenuRanking : BaseMenu
 {
@@ -52,6 +49,18 @@ public partial class MenuRanking : BaseMenu
         {
             throw new NotSupportedException();
         }
+
+        internal MenuRanking Owner;
+
+        internal object Current;
+
+        internal bool IsStopped;
+
+        internal int State;
+
+        object IEnumerator.Current => Current;
+
+        object IEnumerator<object>.Current => Current;
     }
 
     private sealed partial class CardListHandler

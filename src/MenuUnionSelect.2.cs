@@ -26,7 +26,7 @@ public partial class MenuUnionSelect : BaseMenu
 	/// Builds one tab icon per ARMY_ID entry; the icon index i is the tab index used by MovePage
 	/// and TabButtonActiveChange.
 	/// </summary>
-	public IEnumerator InitUnionMoveCoro()
+	private IEnumerator InitCoro()
 	{
 		for (int i = 0; i < ARMY_ID.Length; i++)
 		{

@@ -5,6 +5,15 @@ using System.Collections.Generic;
 public partial class MenuUnionSelect : BaseMenu
 {
 	private sealed partial class ArmyIconLoader : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object> {
+		internal MenuUnionSelect Owner;
+		internal object Current;
+		internal bool IsDisposed;
+		internal int State;
+		internal int ArmyIndex;
+		internal ArmyIcon CurrentIcon;
+		private ArmyLoadContext context;
+		object System.Collections.IEnumerator.Current => Current;
+		public void Reset() { throw new System.NotSupportedException(); }
 		private sealed partial class ArmyLoadContext {
 			/// <summary>
 			/// Hides the story character before it is stored, so collected characters are not shown
@@ -291,6 +300,10 @@ public partial class MenuUnionSelect : BaseMenu
 		/// 0 before the first step, 1 between loads, -1 once finished or disposed.
 		/// </summary>
 		internal int State;
+
+		object System.Collections.Generic.IEnumerator<object>.Current => Current;
+
+		public void Reset() => ThrowNotSupported1();
 
 		/// <summary>
 		/// Calling this always throws NotSupportedException.

@@ -28,6 +28,13 @@ public partial class MenuUnionSelect : BaseMenu
         public BattleCoroutine()
         {
         }
+        internal MenuUnionSelect Owner;
+        internal object Current;
+        internal bool IsStarted;
+        internal int State;
+        public bool MoveNext() => MoveNext67();
+        public void Dispose() => Dispose65();
+        object IEnumerator<object>.Current => Current;
         public void Dispose65()
         {
             IsStarted = true;

@@ -133,13 +133,6 @@ public partial class MenuUnionSelect : BaseMenu
         this.m_TextImage.gameObject.SetActive(this.m_Type == MenuUnionSelect.MenuKind.Tutorial);
     }
     [DebuggerHidden]
-    private IEnumerator InitCoro()
-    {
-        MenuUnionSelect.ArmyIconCoroutine coroutine = new MenuUnionSelect.ArmyIconCoroutine();
-        coroutine.Owner = this;
-        return coroutine;
-    }
-    [DebuggerHidden]
     private IEnumerator InitUnionMoveCoro()
     {
         MenuUnionSelect.ArmyIconLoader coroutine = new MenuUnionSelect.ArmyIconLoader();
@@ -390,6 +383,17 @@ public partial class MenuUnionSelect : BaseMenu
         internal object Current;
         internal bool disposed;
         internal int state;
+        private IEnumerator body;
+        /// <summary>Steps the union list handler (Init(object)).</summary>
+        public bool MoveNext()
+        {
+            if (this.body == null) this.body = this.Menu.Init(this.source);
+            bool more = !this.disposed && this.body.MoveNext();
+            this.Current = this.body.Current;
+            return more;
+        }
+        object IEnumerator.Current => this.Current;
+        public void Reset() { throw new NotSupportedException(); }
         [DebuggerHidden]
         public void Dispose()
         {

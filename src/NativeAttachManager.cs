@@ -1,4 +1,3 @@
-using pbm_client;
 using System;
 using System.Collections;
 using System.Collections.Generic;

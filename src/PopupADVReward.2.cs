@@ -1,6 +1,6 @@
 /// <summary>
 /// Opened only through PopupManager, with the title, message, rewards and a close callback.
 /// </summary>
-public class PopupADVReward : PopupBase
+public partial class PopupADVReward : PopupBase
 {
 }

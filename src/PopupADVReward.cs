@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 
 
-public class PopupADVReward : PopupBase {
+public partial class PopupADVReward : PopupBase {
 
 	[SerializeField][Header("--報酬アイテム")]
 	GameObject m_Item;

@@ -84,6 +84,10 @@ public abstract class PopupBase : MonoBehaviour
 	/// ポップアップ画面を閉じた
 	/// </summary>
 	public event Action<PopupBase> Closed;
+	/// <summary>
+	/// 閉じる処理が終わった
+	/// </summary>
+	public event Action<PopupBase> onEndCloseEvent;
 	#endregion
 
 	#region protected method
@@ -179,6 +183,7 @@ public abstract class PopupBase : MonoBehaviour
 		hidden(this);
 		this.IsInteractable = false;
 		this.IsClosing = false;
+		onEndCloseEvent?.Invoke(this);
 		if (isDestroy)
 		{
 			Destroy(this.gameObject);

@@ -51,7 +51,7 @@ public class PopupCardFilter : FilterPopupBase
 		m_FilterAction = Func;
 	}
 
-	protected override void OnClearPressed(int _index)
+	protected void OnClearPressed(int _index)
 	{
 		base.OnButtonPressed(_index);
 		switch(_index)
@@ -69,7 +69,7 @@ public class PopupCardFilter : FilterPopupBase
 		Close();
 	}
 
-	protected override void OnConfirmPressed(int _index)
+	protected void OnConfirmPressed(int _index)
 	{
 		base.OnButtonPressed(_index);
 		switch(_index)
@@ -87,7 +87,7 @@ public class PopupCardFilter : FilterPopupBase
 		Close();
 	}
 
-	protected override void OnResetPressed(int _index)
+	protected void OnResetPressed(int _index)
 	{
 		base.OnButtonPressed(_index);
 		switch(_index)

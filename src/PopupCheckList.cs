@@ -35,7 +35,7 @@ public class PopupCheckList : PopupBase
 	/// The paths that report "not confirmed" pass true when button 0 was pressed. The "confirmed"
 	/// paths and OnDestroy pass true when button 1 was pressed.
 	/// </summary>
-	protected override void ReportNotConfirmed()
+	protected void ReportNotConfirmed()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -49,7 +49,7 @@ public class PopupCheckList : PopupBase
 		OnButtonPressed(1);
 	}
 
-	protected override void ReportNotConfirmedOnHide()
+	protected void ReportNotConfirmedOnHide()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -102,7 +102,7 @@ public class PopupCheckList : PopupBase
 		Open(title, PressFirstItemOnDismiss);
 	}
 
-	public override void FinishOpening()
+	public void FinishOpening()
 	{
 		OpenEnd();
 	}
@@ -116,7 +116,7 @@ public class PopupCheckList : PopupBase
 	/// The base handler runs before _selectItemId is updated, so anything the base does at that
 	/// point still sees the previous selection.
 	/// </summary>
-	protected override void ChooseFirst(int buttonIndex)
+	protected void ChooseFirst(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -131,7 +131,7 @@ public class PopupCheckList : PopupBase
 		Close();
 	}
 
-	protected override void ReportConfirmed()
+	protected void ReportConfirmed()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -140,7 +140,7 @@ public class PopupCheckList : PopupBase
 		}
 	}
 
-	protected override void ReportNotConfirmedOnBack()
+	protected void ReportNotConfirmedOnBack()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -158,7 +158,7 @@ public class PopupCheckList : PopupBase
 		Open(title, PressSecondItemOnConfirm);
 	}
 
-	protected override void ReportConfirmedOnBack()
+	protected void ReportConfirmedOnBack()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -172,7 +172,7 @@ public class PopupCheckList : PopupBase
 		OnButtonPressed(0);
 	}
 
-	public override void FinishOpeningDeferred()
+	public void FinishOpeningDeferred()
 	{
 		OpenEnd();
 	}
@@ -186,7 +186,7 @@ public class PopupCheckList : PopupBase
 	/// The Choose handlers share one pattern: record the index, play a sound chosen by that index,
 	/// then close. Only the sound ids and the extra flag differ.
 	/// </summary>
-	protected override void ChooseSecond(int buttonIndex)
+	protected void ChooseSecond(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -201,7 +201,7 @@ public class PopupCheckList : PopupBase
 		Close();
 	}
 
-	public override void FinishOpeningFromTimer()
+	public void FinishOpeningFromTimer()
 	{
 		OpenEnd();
 	}
@@ -211,7 +211,7 @@ public class PopupCheckList : PopupBase
 		OnButtonPressed(0);
 	}
 
-	protected override void ChooseThird(int buttonIndex)
+	protected void ChooseThird(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -235,7 +235,7 @@ public class PopupCheckList : PopupBase
 		Open(title, PressSecondItem);
 	}
 
-	protected override void ChooseFourth(int buttonIndex)
+	protected void ChooseFourth(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -255,7 +255,7 @@ public class PopupCheckList : PopupBase
 		OnButtonPressed(1);
 	}
 
-	protected override void ChooseFifth(int buttonIndex)
+	protected void ChooseFifth(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -270,7 +270,7 @@ public class PopupCheckList : PopupBase
 		Close();
 	}
 
-	protected override void ReportConfirmedOnHide()
+	protected void ReportConfirmedOnHide()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -279,17 +279,17 @@ public class PopupCheckList : PopupBase
 		}
 	}
 
-	public override void FinishOpeningAfterFade()
+	public void FinishOpeningAfterFade()
 	{
 		OpenEnd();
 	}
 
-	public override void FinishOpeningImmediate()
+	public void FinishOpeningImmediate()
 	{
 		OpenEnd();
 	}
 
-	public override void FinishOpeningOnShow()
+	public void FinishOpeningOnShow()
 	{
 		OpenEnd();
 	}
@@ -337,12 +337,12 @@ public class PopupCheckList : PopupBase
 		Open(title, PressFirstItem);
 	}
 
-	public override void FinishOpeningOnEnable()
+	public void FinishOpeningOnEnable()
 	{
 		OpenEnd();
 	}
 
-	protected override void ChooseSixth(int buttonIndex)
+	protected void ChooseSixth(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -357,7 +357,7 @@ public class PopupCheckList : PopupBase
 		Close();
 	}
 
-	protected override void ChooseSeventh(int buttonIndex)
+	protected void ChooseSeventh(int buttonIndex)
 	{
 		base.OnButtonPressed(buttonIndex);
 		_selectItemId = buttonIndex;
@@ -372,7 +372,7 @@ public class PopupCheckList : PopupBase
 		Close();
 	}
 
-	protected override void ReportNotConfirmedOnSkip()
+	protected void ReportNotConfirmedOnSkip()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)
@@ -381,7 +381,7 @@ public class PopupCheckList : PopupBase
 		}
 	}
 
-	protected override void ReportNotConfirmedOnEnd()
+	protected void ReportNotConfirmedOnEnd()
 	{
 		base.OnDestroy();
 		if(_onClosed != null)

@@ -393,7 +393,7 @@ public class PopupCommonConfirmMessage : PopupBase
 	/// Same dispatch as OnDestroy. If both run, the callbacks fire twice, because nothing here
 	/// clears them.
 	/// </summary>
-	protected override void OnDialogResultClosed()
+	protected void OnDialogResultClosed()
 	{
 		base.OnDestroy();
 		if (_selectButtonType == PopupCommonConfirmMessage.ConfirmResult.Enter)

@@ -198,7 +198,7 @@ public class PopupFriendSearchResult : PopupBase
 	/// Same order as the destroy handler: base teardown, then the friend callback on Enter only,
 	/// then the close callback on every exit.
 	/// </summary>
-	protected override void OnDismissA()
+	protected void OnDismissA()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -221,7 +221,7 @@ public class PopupFriendSearchResult : PopupBase
 		Close();
 	}
 
-	protected override void OnDismissB()
+	protected void OnDismissB()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -261,7 +261,7 @@ public class PopupFriendSearchResult : PopupBase
 	/// This handler reports the id and name when the exit reason is Close, not Enter. It still runs
 	/// the close callback on every exit.
 	/// </summary>
-	protected override void OnDismissC()
+	protected void OnDismissC()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Close && m_OnFriendRemove != null)
@@ -275,7 +275,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 	}
 
-	protected override void OnDismissD()
+	protected void OnDismissD()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Close && m_OnFriendRemove != null)
@@ -303,7 +303,7 @@ public class PopupFriendSearchResult : PopupBase
 		Close();
 	}
 
-	protected override void OnDismissE()
+	protected void OnDismissE()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -382,7 +382,7 @@ public class PopupFriendSearchResult : PopupBase
 	/// Reports on Close and sets the input lock on before calling back. The close callback still
 	/// runs last on every exit.
 	/// </summary>
-	protected override void OnDismissF()
+	protected void OnDismissF()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Close && m_OnFriendRemove != null)
@@ -507,7 +507,7 @@ public class PopupFriendSearchResult : PopupBase
 	/// Reports on Close with input locked. The close callback runs afterwards, regardless of the
 	/// exit reason.
 	/// </summary>
-	protected override void OnDismissG()
+	protected void OnDismissG()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Close && m_OnFriendRemove != null)
@@ -586,7 +586,7 @@ public class PopupFriendSearchResult : PopupBase
 		Close();
 	}
 
-	protected override void OnDismissH()
+	protected void OnDismissH()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -722,7 +722,7 @@ public class PopupFriendSearchResult : PopupBase
 	/// <summary>
 	/// Reports on Close, with input unlocked first.
 	/// </summary>
-	protected override void OnDismissI()
+	protected void OnDismissI()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Close && m_OnFriendRemove != null)
@@ -815,7 +815,7 @@ public class PopupFriendSearchResult : PopupBase
 	/// <summary>
 	/// Reports on Enter with input locked, and then always runs the close callback.
 	/// </summary>
-	protected override void OnDismissJ()
+	protected void OnDismissJ()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -909,7 +909,7 @@ public class PopupFriendSearchResult : PopupBase
 		Close();
 	}
 
-	protected override void OnDismissK()
+	protected void OnDismissK()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -923,7 +923,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 	}
 
-	protected override void OnDismissL()
+	protected void OnDismissL()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)
@@ -996,7 +996,7 @@ public class PopupFriendSearchResult : PopupBase
 		Close();
 	}
 
-	protected override void OnDismissM()
+	protected void OnDismissM()
 	{
 		base.OnDestroy();
 		if (m_ExitReason == PopupExitReason.Enter && m_OnFriendRemove != null)

@@ -158,11 +158,6 @@ public partial class PopupGachaDisChargeList : PopupBase
             return true;
         }
 
-        object IEnumerator.Current
-        {
-            get { return Current; }
-        }
-
         /// <summary>
         /// Like ScrollOffPlaySe7, but the final fall-through reports false.
         /// </summary>

@@ -22,7 +22,7 @@ public partial class PopupHelpSelect : PopupBase {
         this.Close();
     }
     
-    public override void PrepareOpen() {
+    public void PrepareOpen() {
         m_ScrollSe.SetScrollEnabledC(true);
         base.Init();
     }
@@ -57,7 +57,7 @@ public partial class PopupHelpSelect : PopupBase {
         return loader;
     }
 
-    protected override void ReleaseHandles() {
+    protected void ReleaseHandles() {
         base.OnDestroy();
         for (int i = 1; i < loadedHandles.Count; i++) {
             SpriteLoader.ReleaseAsset(loadedHandles[i]);
@@ -80,7 +80,7 @@ public partial class PopupHelpSelect : PopupBase {
         return loader;
     }
 
-    public override void OnBackKeyPressed() {
+    public void OnBackKeyPressed() {
         if (TutorialManager.IsNotEnded) {
             // Scrolling is disabled so the list stays still while the tutorial points at the first
             // item.
@@ -97,7 +97,7 @@ public partial class PopupHelpSelect : PopupBase {
         }
     }
 
-    public override void PrepareForShow() {
+    public void PrepareForShow() {
         m_ScrollSe.SetScrollEnabledE(true);
         base.Init();
     }

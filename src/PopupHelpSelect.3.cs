@@ -102,23 +102,4 @@ public partial class PopupHelpSelect : PopupBase
         this.m_ScrollSe.SetScrollEnabled(false);
         yield break;
     }
-    public IEnumerator StartHelpRoutineD()
-    {
-        for (int index = 0; index < this.helpResults.Count; index++)
-        {
-            HelpSelectItem item = MonoBehaviour.Instantiate<GameObject>(this.m_HelperPref).GetComponent<HelpSelectItem>();
-            item.transform.SetParent(this.m_HelpParent);
-            ArrayUtility.SetLocalPosition(item.transform, new Vector3(1179f, 1763f, 498f));
-            ArrayUtility.SetLocalScale(item.transform, new Vector3(1518f, 1191f, 1837f));
-            this.helpItems.Add(item);
-            yield return base.StartCoroutine(SpriteLoader.LoadSprite(this.helpResults[index].ReadCardId(), delegate(ulong id, ResourceHandle handle, Sprite sprite)
-            {
-                item.SetPreboxItem(this.helpResults[index], this.OnClickHelpItem, sprite);
-            }));
-        }
-        this.ButtonGroup.ResetChildReference();
-        yield return null;
-        this.m_ScrollSe.SetScrollbarVisible(true);
-        yield break;
-    }
 }

@@ -7,8 +7,32 @@ public partial class PopupHelpSelect : PopupBase
 {
     private sealed partial class ItemLoader : IEnumerator, IDisposable, IEnumerator<object>
     {
+    	internal PopupHelpSelect Popup;
+    	internal int Index;
+    	private IEnumerator<object> spawn;
+    	private object current;
+    	object IEnumerator.Current => current;
+    	object IEnumerator<object>.Current => current;
+    	public void Reset() => throw new NotSupportedException();
+    	public void Dispose() => spawn?.Dispose();
+    	/// <summary>
+    	/// Builds the rows through SpawnHelpItems and yields what it yields.
+    	/// </summary>
+    	public bool MoveNext()
+    	{
+    		spawn = spawn ?? Popup.SpawnHelpItems();
+    		if (!spawn.MoveNext())
+    		{
+    			return false;
+    		}
+    		current = spawn.Current;
+    		return true;
+    	}
         private sealed partial class ItemBinder
         {
+        	internal ItemLoader Owner;
+        	internal ItemLoader Slot;
+        	internal GameObject ItemObject;
             /// <summary>
             /// Runs once this slot's sprite has loaded. The handle argument is never read, so the
             /// caller keeps ownership of it and nothing here releases it.

@@ -1,6 +1,6 @@
 /// <summary>
 /// Created from the "PopupBattleHelpSelect" prefab, not one named after this class.
 /// </summary>
-public class PopupHelpSelect : PopupBase
+public partial class PopupHelpSelect : PopupBase
 {
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Gp;
 using RectTransform = UnityEngine.RectTransform;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using C2d;
 using UnityEngine;
 
 public partial class PopupManager : CommonBehaviour<PopupManager> {

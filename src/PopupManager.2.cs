@@ -14,6 +14,16 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 	/// InstantiatePopup is not counted here.
 	/// </summary>
 	private static List<PopupBase> openPopups = new List<PopupBase>();
+
+	private static Func<PopupBase, bool> activeFilter;
+
+	/// <summary>
+	/// Loads "PopupPrefabs/{name}", puts it under m_Root and initialises it.
+	/// </summary>
+	private T ShowPopup<T>(string name) where T : PopupBase
+	{
+		return InstantiatePopup<T>(name, this);
+	}
 	
 	public static PopupMultiSelect ShowTwoSelect(string title, string message, System.Action<bool, System.Action> onSelect, string firstOption, string secondOption)
 	{
@@ -556,21 +566,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		return result;
 	}
 
-	public static PopupDescription ShowDescription(string description, System.Action onClose, string[] arguments)
-	{
-		PopupDescription result = null;
-		Access(delegate(PopupManager manager)
-		{
-			PopupDescription popupDescription = InstantiatePopup<PopupDescription>(PopupPath.Description, manager);
-			// The description and its arguments are set before Init runs.
-			popupDescription.SetDescription(description, onClose, arguments);
-			popupDescription.Init();
-			popupDescription.Show();
-			result = popupDescription;
-		});
-		return result;
-	}
-
 	public static PopupBattleMissionDic ShowPopupBattleMissionDic(string message, GameRecord battleMissionData)
 	{
 		PopupBattleMissionDic result = null;
@@ -733,25 +728,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		// there.
 		popup.transform.SetAsLastSibling();
 		return popup;
-	}
-
-	/// <summary>
-	/// 離隔確認
-	/// </summary>
-	public static PopupSkinShipBreakAwayConfirm ShowSkinShipBreakAwayConfirm(string title, string body, System.Action callback)
-	{
-		PopupSkinShipBreakAwayConfirm result = null;
-		Access(delegate(PopupManager manager)
-		{
-			PopupSkinShipBreakAwayConfirm popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>(PopupPath.SkinShipBreakAwayConfirm, manager);
-			popup.Title = title;
-			popup.Message = body;
-			// The single callback is stored as the cancel handler.
-			popup.OnCancel = callback;
-			popup.Show();
-			result = popup;
-		});
-		return result;
 	}
 
 	/// <summary>

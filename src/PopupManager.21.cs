@@ -1,7 +1,4 @@
 using System;
-using DeviceKit;
-using DeviceKit.Editor;
-using MasterDataTable;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -359,8 +359,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 
 		internal void OpenBoundRule(PopupManager manager)
 		{
-			// The name comes from PrefabPathFormat and is passed without formatting.
-			Popup = PopupManager.InstantiatePopup<PopupEventRule>(PrefabPathFormat, manager, true);
+			// The name comes from FMT_PREFAB_PATH and is passed without formatting.
+			Popup = PopupManager.InstantiatePopup<PopupEventRule>(FMT_PREFAB_PATH, manager, true);
 			Popup.StartPageLoading(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}

@@ -39,18 +39,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         return popup;
     }
 
-    /// <summary>Show an alert popup. If successful popup includes PopupAlert.</summary>
-    /// <param name="title">Title</param>
-    /// <param name="message">Message</param>
-    /// <param name="callback">Did select</param>
-    /// <param name="labels">Button strings</param>
-    public static PopupAlert ShowPopupAlert(string title, string message, Action<int> callback, string[] labels)
-    {
-        var context = new AlertContext { Title = title, Message = message, Callback = callback, Labels = labels };
-        CommonBehaviour<PopupManager>.Access(context.AddUserNameAlert);
-        return context.Alert;
-    }
-
     /// <summary>Brings the given popup to the front.</summary>
     /// <param name="popup">Popup to bring forward</param>
     public static void BringPopupToFront(PopupBase popup)
@@ -121,9 +109,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
     // Prefab path
     private static T LoadPopupPrefab<T>(string name) where T : PopupBase
     {
-        // PrefabPathFormat gets the name as argument {0}. Resources.Load returns null when no
+        // FMT_PREFAB_PATH gets the name as argument {0}. Resources.Load returns null when no
         // asset of type T exists at that path.
-        return Resources.Load<T>(string.Format(PrefabPathFormat, name));
+        return Resources.Load<T>(string.Format(FMT_PREFAB_PATH, name));
     }
 
     /// <summary>Shows a popup listing the possible acquisition parameters. If successful, popup contains PopupGachaDisChargeList.</summary>
@@ -144,15 +132,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
     {
         // It reads the shared static list, so the count covers popups opened by every launcher.
         get { return openPopups.Count; }
-    }
-
-    /// <summary>Show a option popup. If successful popup includes PopupGameOption.</summary>
-    /// <param name="onClose">Did update option</param>
-    public static PopupGameOption ShowPopupGameOption(Action onClose)
-    {
-        var context = new GameOptionContext { OnClose = onClose };
-        CommonBehaviour<PopupManager>.Access(context.AddRenderPopup);
-        return context.GameOption;
     }
 
     /// <summary>Shows a data confirmation popup. If successful popup includes PopupDataConfirm.</summary>

@@ -39,7 +39,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupBattleContinue popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupBattleContinue>("PopupBattleContinue");
-				popup.SetCallBack(callbackRetire, callbackRestore, callbackItemError);
+				popup.Open(callbackRetire, callbackRestore, callbackItemError);
 		});
 		return popup;
 	}
@@ -49,7 +49,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupEventRule popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupEventRule>("PopupEventRule");
-				popup.SetParam(param);
+				popup.Init(param);
 		});
 		return popup;
 	}
@@ -65,9 +65,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupShopAgeCheck popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupShopAgeCheck>("PopupShopAgeCheck");
-				popup.SetTitle(title);
 				// callbackCancel defaults to null, so the popup may receive no cancel action.
-				popup.SetCallBack(callbackOk, callbackCancel);
+				popup.Open(title, callbackOk, callbackCancel);
 		});
 		return popup;
 	}
@@ -82,8 +81,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupEvolutionConfirmation popup = null;
 		PopupManager.Access((manager) => {
 			popup = manager.ShowPopup<PopupEvolutionConfirmation>("PopupEvolutionConfirmation");
-			popup.SetText(title, message);
-			popup.SetCallBack(callbackOk);
+			popup.Open(title, message, callbackOk);
 		});
 		return popup;
 	}
@@ -109,8 +107,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupCorrelationRead popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupCorrelationRead>("PopupCorrelationRead");
-				popup.SetParam(param);
-				popup.SetCallback(callback);
+				popup.Open(param, callback);
 		});
 		return popup;
 	}
@@ -123,11 +120,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupAlert popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupAlert>("PopupAlert");
-				popup.SetText(title, message);
-				popup.SetCallBack(callback);
 				// Because buttonTexts is a params array, it is an empty array when no texts are
 				// passed. It is null only if a caller passes null explicitly.
-				popup.SetButtonText(buttonTexts);
+				popup.Open(title, message, callback, buttonTexts);
 		});
 		return popup;
 	}
@@ -141,7 +136,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access( (manager) =>
 				{
 					popup = manager.ShowPopup<PopupOptionMain>("PopupOptionMain");
-					popup.SetCallBack(callbackTitle);
+					popup.Open(callbackTitle);
 				});
 		return popup;
 	}
@@ -155,7 +150,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupDescription>("PopupDescription");
 				// With no message arguments, messages is an empty array rather than null.
-				popup.SetText(title, callback, messages);
+				popup.Open(title, callback, messages);
 		});
 		return popup;
 	}
@@ -169,8 +164,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access((Manager) =>
 			{
 				popup = Manager.ShowPopup<PopupCheckList>("PopupCheckList");
-				popup.SetText(title, message);
-				popup.SetCallBack(callbackYes);
+				popup.Open(title, message, string.Empty, string.Empty, callbackYes);
 			});
 		return popup;
 	}
@@ -181,7 +175,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access((Manager) =>
 				{
 					popup = Manager.ShowPopup<PopupCharaFilter>("PopupCharaFilter");
-					popup.SetCallBack(callbackYes);
+					popup.Open(callbackYes);
 				});
 
 		return popup;
@@ -197,7 +191,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 				popup = manager.ShowPopup<PopupTransferPerfumeSlider>("PopupTransferPerfumeSlider");
 				// The counts are passed through unchecked. For example, currentInjectNum 5 with
 				// maxInjectNum 3 is not rejected at this point.
-				popup.SetParam(title, currentInjectNum, maxInjectNum, maxTransferNum, perfumeIconSprites, callbackOk);
+				popup.Open(title, currentInjectNum, maxInjectNum, maxTransferNum, perfumeIconSprites, callbackOk);
 		});
 		return popup;
 	}
@@ -211,7 +205,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupNews>("PopupNews");
 				// callbackClose is optional and may be passed on as null.
-				popup.SetCallBack(callbackClose);
+				popup.Closed += _ => callbackClose?.Invoke();
+				popup.Open();
 		});
 		return popup;
 	}
@@ -237,7 +232,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupTakeOver popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupTakeOver>("PopupTakeOver");
-				popup.SetInitialize(title, message,
+				popup.Open(title, message,
 				                    callbackStamina, callbackStone, callbackCancel);
 		});
 		return popup;
@@ -251,7 +246,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupAutoUnitEdit popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupAutoUnitEdit>("PopupAutoUnitEdit");
-				popup.SetParam(OnRevert);
+				popup.Open(OnRevert);
 		});
 		return popup;
 	}
@@ -267,7 +262,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 					popup = manager.ShowPopup<PopupCardSort>("PopupCardSort");
 					// The list is passed by reference and not copied here, so later changes by the
 					// caller are visible through the same object.
-					popup.SetParam(charaDatas, callbackOk);
+					popup.Open(charaDatas, callbackOk);
 				});
 		return popup;
 	}
@@ -282,8 +277,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			popup = manager.ShowPopup<PopupNameList>("PopupNameList");
 			// The title is always empty here. ADD_ALBUM is what sets this use apart from the
 			// leave-member use of the same prefab.
-			popup.SetText("", message, PopupNameList.EditType.ADD_ALBUM);
-			popup.SetCallBack(callbackOk);
+			popup.Open("", message, string.Empty, callbackOk, false);
 		});
 		return popup;
 	}
@@ -297,7 +291,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access( (manager) =>
 		{
 			popup = manager.ShowPopup<PopupBattleMissionDic>("PopupBattleMissionDic");
-			popup.SetParam(title, listData);
+			popup.Open(title, listData);
 		});
 		return popup;
 	}
@@ -311,7 +305,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			popup = manager.ShowPopup<PopupFriendSearchResult>("PopupFriendSearchResult");
 			// buttonCallback defaults to null. okCallback receives a uint and a string.
-			popup.SetParam(title, searchResultData, resultSprite, okCallback, buttonCallback);
+			popup.Open(title, searchResultData, resultSprite, okCallback, buttonCallback);
 		});
 		return popup;
 	}
@@ -323,7 +317,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupRewardItem popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupRewardItem>("PopupRewardItem");
-				popup.SetParam(title, message, param);
+				popup.Open(title, message, param);
 		});
 		return popup;
 	}
@@ -338,7 +332,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupRankingSort popup = null;
 		PopupManager.Access((manager)=>{
 				popup = manager.ShowPopup<PopupRankingSort>("PopupRankingSort");
-				popup.SetType(type, keyType, callback);
+				popup.Open(type, keyType, callback);
 		});
 		return popup;
 	}
@@ -424,7 +418,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 				popup = manager.ShowPopup<PopupCommonConfirmMessage>("PopupCommonConfirmMessage");
 				// The defaults are okBtnTxt null, entireColumn 1, justifyType 1 and no callbacks.
 				// Both callbacks may therefore be null when they reach SetParam.
-				popup.SetParam(title, message, okBtnTxt, entireColumn, callbackOk, callbackCancel, justifyType);
+				popup.Open(title, message, okBtnTxt, entireColumn, callbackOk, callbackCancel, justifyType);
 		});
 		return popup;
 	}
@@ -450,7 +444,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 				popup = manager.ShowPopup<PopupGachaConsumeConfirm>("PopupGachaConsumeConfirm");
 				// entireColumn defaults to 0 here, unlike the common confirm message where it
 				// defaults to 1.
-				popup.SetParam(title, popupGachaConsumeConfirmType, consumeItemId, consumeItemStockNum, consumeJewelStockNum, consumeJewelNum, message, gachaExecNum, callbackOk, okBtnTxt , entireColumn);
+				popup.Open(title, popupGachaConsumeConfirmType, consumeItemId, consumeItemStockNum, consumeJewelStockNum, consumeJewelNum, message, gachaExecNum, callbackOk, okBtnTxt , entireColumn);
 		});
 		return popup;
 	}
@@ -467,7 +461,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 				// The prefab name given here differs from the type name, so it must match the
 				// prefab asset rather than the class.
 				popup = manager.ShowPopup<PopupSkinShipBreakAwayConfirm>("PopupSkinShipBreakAway");
-				popup.SetParam(title, message, callbackOk);
+				popup.Open(title, message, callbackOk);
 		});
 		return popup;
 	}
@@ -483,9 +477,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			popup = manager.ShowPopup<PopupNameList>("PopupNameList");
 			// The title is the fixed text "Leave" with EditType.NONE. The user name is set by id
 			// after the text and callback.
-			popup.SetText("Leave", message, PopupNameList.EditType.NONE);
-			popup.SetCallBack(callbackOk);
-			popup.SetUserName(userId);
+			popup.Open("Leave", message, userId.ToString(), callbackOk, false);
 		});
 		return popup;
 	}

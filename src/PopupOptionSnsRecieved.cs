@@ -91,7 +91,7 @@ public class PopupOptionSnsRecieved : PopupBase
 	// オーバーライド
 	//
 
-	protected override void OnYesSelected(int idx)
+	protected void OnYesSelected(int idx)
 	{
 		// Yes and No share the pressed sound; the other overrides each use a different sound
 		// label.
@@ -99,25 +99,25 @@ public class PopupOptionSnsRecieved : PopupBase
 		this.Close();
 	}
 
-	protected override void OnNoSelected(int idx)
+	protected void OnNoSelected(int idx)
 	{
 		SoundManager.PlaySE(Define.SoundLabel.SE_MENU_PRESSED, true);
 		this.Close();
 	}
 
-	protected override void OnCloseSelected(int idx)
+	protected void OnCloseSelected(int idx)
 	{
 		SoundManager.PlaySE(Define.SoundLabel.SE_MENU_CANCEL, false);
 		this.Close();
 	}
 
-	protected override void OnOptionFourSelected(int idx)
+	protected void OnOptionFourSelected(int idx)
 	{
 		SoundManager.PlaySE(Define.SoundLabel.SE_MENU_SELECT, false);
 		this.Close();
 	}
 
-	protected override void OnOptionThreeSelected(int idx)
+	protected void OnOptionThreeSelected(int idx)
 	{
 		SoundManager.PlaySE(Define.SoundLabel.SE_MENU_ENTER, false);
 		this.Close();

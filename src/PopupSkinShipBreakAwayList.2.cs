@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class PopupSkinShipBreakAwayList : PopupBase {
+public partial class PopupSkinShipBreakAwayList : PopupBase {
 	// Inspectorからｾｯﾄ
 	[SerializeField] private Text m_CardNameLbl;
 

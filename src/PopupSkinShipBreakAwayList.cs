@@ -1,6 +1,6 @@
 /// <summary>
 /// Opened only through PopupManager, from the prefab of the same name.
 /// </summary>
-public class PopupSkinShipBreakAwayList : PopupBase
+public partial class PopupSkinShipBreakAwayList : PopupBase
 {
 }

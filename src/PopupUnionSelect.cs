@@ -16,7 +16,7 @@ public class PopupUnionSelect : PopupBase
 
     private Action<PopupBase> m_DecideAction;
 
-    protected override void OnDecisionSelected(int buttonIndex)
+    protected void OnDecisionSelected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
 		if (buttonIndex == 0) {
@@ -30,7 +30,7 @@ public class PopupUnionSelect : PopupBase
         this.Close();
     }
 
-    protected override void OnAlternateDecision(int buttonIndex)
+    protected void OnAlternateDecision(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
 		if (buttonIndex == 0) {
@@ -80,7 +80,7 @@ public class PopupUnionSelect : PopupBase
         base.Close();
     }
 
-    protected override void OnSecondaryOption(int buttonIndex)
+    protected void OnSecondaryOption(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
 		if (buttonIndex == 0) {
@@ -92,7 +92,7 @@ public class PopupUnionSelect : PopupBase
         this.Close();
     }
 
-    protected override void OnTertiaryOption(int buttonIndex)
+    protected void OnTertiaryOption(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
 		if (buttonIndex == 0) {
@@ -158,7 +158,7 @@ public class PopupUnionSelect : PopupBase
                 });
     }
 
-    protected override void OnQuaternaryOption(int buttonIndex)
+    protected void OnQuaternaryOption(int buttonIndex)
     {
 		base.OnButtonPressed(buttonIndex);
 		if (buttonIndex == 1) {
@@ -200,7 +200,7 @@ public class PopupUnionSelect : PopupBase
                 });
     }
 
-    protected override void OnQuinaryOption(int buttonIndex)
+    protected void OnQuinaryOption(int buttonIndex)
     {
 		base.OnButtonPressed(buttonIndex);
 		if (buttonIndex == 1) {

@@ -2,7 +2,6 @@ using System.Collections;
 using System.Text;
 using System.Collections.Generic;
 using System;
-using Network;
 using System.Linq;
 using UnityEngine.UI;
 using UnityEngine;

@@ -10,7 +10,7 @@ public partial class ProfilePageMenu : BaseMenu {
     /// login bonus scene. Each target delegate is created on the first press and cached in a field,
     /// so later presses reuse the same delegate instead of allocating a new one.
     /// </summary>
-    protected override void OnBackPressed()
+    protected void OnBackPressed()
     {
         base.OnBack();
         // The back path clears this flag, while OnHome sets it to true before its fade.
@@ -180,11 +180,6 @@ public partial class ProfilePageMenu : BaseMenu {
         // by the state's OHNENHHMBKI callback.
         Api.SendRequestTypeOne("userID", requestParams, new Action<object>(state.OHNENHHMBKI), new Func<IEnumerator>(EmptyRoutineTwo), false);
     }
-    private IEnumerator IdleRoutine()
-    {
-        CloseRoutineState state = new CloseRoutineState();
-        return state;
-    }
     public void DoNothing()
     {
     }
@@ -353,7 +348,7 @@ public partial class ProfilePageMenu : BaseMenu {
         state.OwnerMenu = this;
         return state;
     }
-    public override void InitKamonTitle(Dictionary<string, object> args)
+    public void InitKamonTitle(Dictionary<string, object> args)
     {
         base.Init(args);
         ShowHomeLayoutA();

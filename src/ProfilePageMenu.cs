@@ -124,13 +124,6 @@ public partial class ProfilePageMenu : BaseMenu {
         return routine;
     }
 
-    private System.Collections.IEnumerator CreateRequestRoutine( object response ) {
-        RequestRoutineState routine = new RequestRoutineState();
-        routine.SourceData = response;
-        routine.OwnerMenu = this;
-        return routine;
-    }
-
     private System.Collections.IEnumerator CreateEmptyRoutine() {
         return new IdleRoutineState();
     }
@@ -708,7 +701,7 @@ public partial class ProfilePageMenu : BaseMenu {
     /// This shares its static fields with OnBack. If OnBack ran first, the friend path here reuses
     /// the friend-list loader instead of GoToBootScene, and the reverse holds too.
     /// </summary>
-    protected override void OnBackToFriendOrMain() {
+    protected void OnBackToFriendOrMain() {
         base.OnBack();
         ScreenManager.EACMHFJMLGK(true);
         if (pageMode == PageMode.Friend) {
@@ -741,12 +734,12 @@ public partial class ProfilePageMenu : BaseMenu {
         CommonUI.ShowFooter();
     }
 
-    public override void OnExitAndShowFooter() {
+    public void OnExitAndShowFooter() {
         base.OnExit();
         CommonUI.ShowFooter();
     }
 
-    public override void OnExitRestoreFooter() {
+    public void OnExitRestoreFooter() {
         base.OnExit();
         CommonUI.ShowFooter();
     }

@@ -92,26 +92,6 @@ public static partial class PurchaseFlow
 
 	private sealed partial class PurchaseEnumerator : IEnumerator, IDisposable, IEnumerator<object>
 	{
-		internal bool ShowPopup;
-
-		internal ArrayList StoredItems;
-
-		internal object FoundPurchase;
-
-		internal GooglePurchase Purchase;
-
-		internal Action ConfirmAction;
-
-		internal Action FallbackAction;
-
-		internal object CurrentValue;
-
-		internal bool IsDisposed;
-
-		internal int State;
-
-		private PurchaseFlow.PurchaseContext item;
-
 		object IEnumerator.Current
 		{
 			[DebuggerHidden]
@@ -153,7 +133,7 @@ public static partial class PurchaseFlow
 					PurchaseFlow.FinishRestore();
 					return this.Finish();
 				}
-				this.item = new PurchaseFlow.PurchaseContext();
+				this.item = new PurchaseContext();
 				PurchaseFlow.IsFromCache = false;
 				this.item.ItemId = (string)this.StoredItems[0];
 				this.FoundPurchase = PurchaseFlow.FindPurchase(this.item.ItemId);

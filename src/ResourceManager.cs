@@ -1,3 +1,4 @@
+global using SpriteLoadKind = ResourceHandle;
 using UnityEngine;
 
 using Object = UnityEngine.Object;

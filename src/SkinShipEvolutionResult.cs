@@ -13,7 +13,7 @@ using UnityEngine.UI;
 
 
 
-public class SkinShipEvolutionResult : BaseMenu
+public partial class SkinShipEvolutionResult : BaseMenu
 {
 	static CardData4 m_UserCardParamData;
 

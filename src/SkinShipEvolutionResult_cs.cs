@@ -1,19 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using KCV;
-using KCV.Battle;
-using KCV.Battle.Utils;
-using KCV.Scene.Battle;
-using KCV.Scene.Port;
-using KCV.SortieBattle;
-using KCV.Utils;
-using local.models;
-using local.models.battleData.combinedBattle;
-using local.models.battleData.support;
-using local.utils;
-using Librariable;
-using LT.Tweening;
 using UnityEngine;
 
 public partial class SkinShipEvolutionResult : BaseMenu

@@ -6,6 +6,7 @@ public static partial class SpriteLoader
 {
 	private sealed partial class SpriteLoadEnumerator5 : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		public void Reset() => throw new NotSupportedException();
 		public bool MoveNext50()
 		{
 			// The state is cast to uint so that -1 and any other negative value fall into the

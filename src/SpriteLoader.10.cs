@@ -452,6 +452,8 @@ public static partial class SpriteLoader
 
     private sealed partial class SpriteLoadEnumerator3 : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
     {
+    	object System.Collections.IEnumerator.Current => CoroutineHandle;
+    	public bool MoveNext() => MoveNext44();
         internal ulong AssetId;
 
         internal uint ItemIndex;

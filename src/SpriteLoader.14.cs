@@ -81,6 +81,7 @@ public static partial class SpriteLoader {
     }
     
     private sealed partial class CaiIconLoadIterator : IEnumerator, IDisposable, IEnumerator<object> {
+    	object IEnumerator.Current => CurrentValue;
         internal ulong AssetKey;
         internal uint EntryId;
         internal string AssetPath;

@@ -54,6 +54,7 @@ public static partial class SpriteLoader {
 	}
 
 	private sealed partial class SpriteLoadEnumerator4 : IEnumerator, IDisposable, IEnumerator<object> {
+		public void Reset() => throw new NotSupportedException();
 		internal ulong ResourceId;
 		internal uint Seed;
 		internal string Path;

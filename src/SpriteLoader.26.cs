@@ -193,6 +193,8 @@ public static partial class SpriteLoader
 
 	private sealed partial class ResourceLoadStateMachine : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		object IEnumerator.Current => CoroutineHandle;
+		public void Dispose() => MarkStopped1();
 		internal ulong AssetKey;
 
 		internal uint CardId;

@@ -6,6 +6,16 @@ public static partial class SpriteLoader
 {
 	private sealed partial class AssetLoadIterator2 : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal ulong ResourceKey;
+		internal uint ResourceId;
+		internal string AssetPath;
+		internal Action<ulong, ResourceHandle, Sprite> OnLoaded;
+		internal object CoroutineHandle;
+		internal bool IsDisposed;
+		internal int State;
+		object IEnumerator.Current => CoroutineHandle;
+		object IEnumerator<object>.Current => CoroutineHandle;
+		public void Reset() => throw new NotSupportedException();
 		public bool MoveNext()
 		{
 			uint num = (uint)State;

@@ -155,6 +155,14 @@ public static partial class SpriteLoader {
         }
     }
     private sealed partial class BatchSpriteLoader : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object> {
+    	object System.Collections.IEnumerator.Current => CoroutineHandle;
+    	object System.Collections.Generic.IEnumerator<object>.Current => CoroutineHandle;
+    	public void Reset() => throw new System.NotSupportedException();
+    	public void Dispose()
+    	{
+    		IsDisposed = true;
+    		State = -1;
+    	}
         internal ulong LoadKey;
         internal int Index;
         internal string AssetName;

@@ -109,6 +109,11 @@ public static partial class SpriteLoader {
     }
 
     private sealed partial class SpriteLoadEnumerator7 : IEnumerator, IDisposable, IEnumerator<object> {
+    	object IEnumerator.Current => CoroutineHandle;
+    	object IEnumerator<object>.Current => CoroutineHandle;
+    	public void Reset() => throw new NotSupportedException();
+    	public void Dispose() => RequestStop();
+    	public bool MoveNext() => RunUserNicknameLoad();
         internal ulong AssetKey;
 
         internal string AssetPath;

@@ -4,6 +4,19 @@ using System.Collections;
 
 public static partial class SpriteLoader {
 	private sealed partial class AssetLoadEnumerator5 : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object> {
+		internal ulong AssetKey;
+		internal uint AssetId;
+		internal string AssetName;
+		internal string AssetPath;
+		internal System.Action<ulong, ResourceHandle, UnityEngine.Sprite> OnLoaded;
+		internal object CoroutineHandle;
+		internal bool IsStopped;
+		internal int State;
+		private BackMenuSpriteHolder CallbackScope;
+		object System.Collections.IEnumerator.Current => CoroutineHandle;
+		object System.Collections.Generic.IEnumerator<object>.Current => CoroutineHandle;
+		public void Reset() => throw new System.NotSupportedException();
+		public bool MoveNext() => MoveNext56();
 
 		public bool MoveNextCardData() {
 			// State is read as unsigned, so -1 becomes uint.MaxValue and matches no case; a

@@ -9,6 +9,21 @@ public static partial class SpriteLoader
 {
     private sealed partial class DataLoadRoutine : IEnumerator, IDisposable, IEnumerator<object>
     {
+    	internal ulong AssetKey;
+    	internal uint Index;
+    	internal string AssetPath;
+    	internal Action<ulong, ResourceHandle, Sprite> OnLoaded;
+    	internal object Coroutine;
+    	internal bool IsStopped;
+    	internal int State;
+    	object IEnumerator.Current => Coroutine;
+    	object IEnumerator<object>.Current => Coroutine;
+    	public void Reset() => throw new NotSupportedException();
+    	public void Dispose()
+    	{
+    		IsStopped = true;
+    		State = -1;
+    	}
         public bool MoveNext()
         {
             uint state = (uint)State;

@@ -28,24 +28,6 @@ public static partial class SpriteLoader
 				State = -1;
 			}
 
-			object IEnumerator<object>.Current
-			{
-				[DebuggerHidden]
-				get
-				{
-					return CurrentHandle;
-				}
-			}
-
-			object IEnumerator.Current
-			{
-				[DebuggerHidden]
-				get
-				{
-					return CurrentHandle;
-				}
-			}
-
 			public bool MoveNext()
 			{
 				// Any State other than 0 ends enumeration, so the loader is started at most once

@@ -364,6 +364,8 @@ public static partial class SpriteLoader
 
 	private sealed partial class CardLoadIterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		object IEnumerator<object>.Current => CoroutineHandle;
+		public void Dispose() => Dispose37();
 		/// <summary>
 		/// Clears cancellation and parks the iterator in the finished state (-1). No step runs
 		/// until state is set back to 0.

@@ -572,6 +572,21 @@ public static partial class SpriteLoader
     }
     private sealed partial class SpriteLoadIterator : IEnumerator, IDisposable, IEnumerator<object>
     {
+    	private IEnumerator mainBackground;
+    	object IEnumerator.Current => CurrentValue;
+    	/// <summary>
+    	/// Runs the main-menu background load (LoadMainBackground) and yields what it yields.
+    	/// </summary>
+    	public bool MoveNext()
+    	{
+    		mainBackground = mainBackground ?? LoadMainBackground(AssetName, Callback);
+    		if (IsActive || !mainBackground.MoveNext())
+    		{
+    			return false;
+    		}
+    		CurrentValue = mainBackground.Current;
+    		return true;
+    	}
         internal ulong AssetId;
         internal uint LevelIndex;
         internal string AssetName;

@@ -409,6 +409,27 @@ public static partial class SpriteLoader
 
 	private sealed partial class LoadCoroutineState : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		private IEnumerator downloadObject;
+		object IEnumerator<object>.Current => Coroutine;
+		public void Reset() => throw new NotSupportedException();
+		public void Dispose()
+		{
+			StopRequested = true;
+			State = -1;
+		}
+		/// <summary>
+		/// Runs the downloaded-object load (LoadDownloadObject) and yields what it yields.
+		/// </summary>
+		public bool MoveNext()
+		{
+			downloadObject = downloadObject ?? LoadDownloadObject(KeySuffix, LoadId, OnComplete);
+			if (StopRequested || !downloadObject.MoveNext())
+			{
+				return false;
+			}
+			Coroutine = downloadObject.Current;
+			return true;
+		}
 		/// <summary>
 		/// Appended after a fixed prefix to form ResourcePath, e.g. "quest/" + "12" gives
 		/// "quest/12". No separator is inserted, so a suffix for the bare prefixes must carry its

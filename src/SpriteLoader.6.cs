@@ -7,6 +7,15 @@ public static partial class SpriteLoader
 {
     private sealed partial class PreloadEnumerator : IEnumerator, IDisposable, IEnumerator<object>
     {
+    	internal uint Index;
+    	internal ulong AssetKey;
+    	internal string AssetName;
+    	internal Action<ulong, ResourceHandle, Sprite> OnLoaded;
+    	internal object Current;
+    	internal bool StopRequested;
+    	internal int State;
+    	private PreloadClosure Relay;
+    	object IEnumerator.Current => Current;
         /// <summary>
         /// Coroutine step for preloading a letter sprite. Yields once per started load and returns
         /// false when finished; a state other than 0, 1 or 2 ends it at once.

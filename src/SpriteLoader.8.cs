@@ -5,6 +5,21 @@ using System.Collections.Generic;
 
 public static partial class SpriteLoader {
 	private sealed partial class SpriteLoadEnumerator2 : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object> {
+		internal uint Index;
+		internal ulong ResourceId;
+		internal string ResourcePath;
+		internal Action<ulong, ResourceHandle, Sprite> LoadedCallback;
+		internal object CurrentValue;
+		internal bool StopRequested;
+		internal int State;
+		private SpriteCallbackHolder Relay;
+		object IEnumerator.Current => CurrentValue;
+		object IEnumerator<object>.Current => CurrentValue;
+		public void Dispose()
+		{
+			StopRequested = true;
+			State = -1;
+		}
 		/// <summary>
 		/// Steps through the thumbnail load: state 0 picks the path and starts the first load,
 		/// state 1 retries with thumbnail 1 when built-in loading produced no sprite. State is set

@@ -75,12 +75,13 @@ public static partial class SpriteLoader
     /// </summary>
     public static void ReleaseResource(ulong id)
     {
-        // If GetRes returns null, both null-conditional calls below are skipped and the method
+        // If GetRes returns null, the null-conditional call below is skipped and the method
         // does nothing.
         var res = ResourceManager.GetRes(id);
         res?.ReleaseHandle();
-        res?.ReleaseHandle();
     }
+
+    public static void ReleaseAsset(ulong id) => ReleaseResource(id);
 
     /// <summary>
     /// 异步加载Sprite

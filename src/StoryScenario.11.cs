@@ -80,17 +80,4 @@ public partial class StoryScenario : MonoBehaviour
         }
     }
 
-    public enum TextState
-    {
-        None,
-        Play,
-        End
-    }
-
-    public enum PlaybackState
-    {
-        None,
-        Play,
-        End
-    }
 }

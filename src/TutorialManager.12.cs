@@ -9,6 +9,24 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 {
 	private sealed partial class ProgressStepIterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal TutorialManager Manager;
+
+		internal object CurrentValue;
+
+		internal bool StopRequested;
+
+		internal int State;
+
+		public bool MoveNext() => AdvanceAfterLongWait();
+
+		object IEnumerator.Current => CurrentValue;
+
+		object IEnumerator<object>.Current => CurrentValue;
+
+		public void Reset() => ResetUnsupported();
+
+		public void Dispose() => SetRepeatTrueA();
+
 		public bool AdvanceAfterLongWait()
 		{
 			switch (State)
@@ -16,9 +34,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			default:
 				return false;
 			case 0:
-				CurrentValue = new WaitForSeconds(263f);
+				CurrentValue = new WaitForSeconds(1.5f);
 				// Only while no stop is requested does State move to 1, so a stopped iterator
-				// keeps yielding the same 263-second wait and never shows the popup.
+				// keeps yielding the same wait and never shows the popup.
 				if (!StopRequested)
 				{
 					State = 1;
@@ -31,6 +49,12 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				State = -1;
 				return false;
 			}
+		}
+
+		internal void AdvanceFromBattle()
+		{
+			Manager.SetFirstProgress(TutorialProgress.BattleResultMission, null, true);
+			Manager.HideTouchGuard();
 		}
 
 		[SpecialName]

@@ -8,8 +8,47 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 {
 	private sealed partial class BuildStepState : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal object stepArgument;
+
+		internal TutorialManager owner;
+
+		private object current;
+
+		private int state;
+
+		/// <summary>Waits one frame for the target, then shows the step popup; closing it applies the middle hint.</summary>
+		public bool MoveNext()
+		{
+			int previousState = state;
+			state = -1;
+			if (previousState == 0)
+			{
+				current = null;
+				state = 1;
+				return true;
+			}
+			if (previousState == 1)
+			{
+				StepActions actions = new StepActions();
+				actions.owner = this;
+				actions.stepArgument = stepArgument;
+				owner.ShowStepPopup(actions.ApplyMiddleHint);
+			}
+			return false;
+		}
+
+		public object Current => current;
+
+		public void Reset() { throw new NotSupportedException(); }
+
+		public void Dispose() { state = -1; }
+
 		private sealed partial class StepActions
 		{
+			internal BuildStepState owner;
+
+			internal object stepArgument;
+
 			/// <summary>
 			/// Shows a middle-size popup for the step and saves progress 19 with no callback.
 			/// </summary>

@@ -11,7 +11,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 {
 	private void QueueDeferredStep(object[] args)
 	{
-		DeferredStepContext context = new DeferredStepContext();
+		DeferredFadeContext context = new DeferredFadeContext();
 		context.Arguments = args;
 		context.Manager = this;
 		ShowStepPopup(context.ActivateFirstTipSmall);
@@ -129,7 +129,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	/// <summary> 連合艦隊編成説明 </summary>
 	private void RunFadeTutorialStep()
 	{
-		FadeStepContext context = new FadeStepContext();
+		NavigationHandlers context = new NavigationHandlers();
 		SetFirstProgress(TutorialProgress.UnionSelectDesc, null, true);
 		context.Callback = LoadMainMenuUnionSelect;
 
@@ -139,14 +139,14 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 		else
 		{
-			ScreenManager.FadeOut(context.InvokeAfterFade);
+			ScreenManager.FadeOut(context.RunCallbackOne);
 		}
 	}
 
 	/// <summary> 連合艦隊の編成 </summary>
 	private void RunFadeOutStep()
 	{
-		FadeStepContext context = new FadeStepContext();
+		NavigationHandlers context = new NavigationHandlers();
 		SetFirstProgress(TutorialProgress.Union_02, null, true);
 		context.Callback = LoadMainMenuUnionSelect;
 
@@ -158,7 +158,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 		else
 		{
-			ScreenManager.FadeOut(context.InvokeAfterFadeIn);
+			ScreenManager.FadeOut(context.RunCallbackTwo);
 		}
 	}
 
@@ -260,7 +260,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 	private void StartMissionStep()
 	{
-		SetFirstProgress(TutorialProgress.MissionProgress, RunTutorialProcess2, true);
+		SetFirstProgress(TutorialProgress.StoryTypeSelect, RunTutorialProcess2, true);
 	}
 
 	public static bool CheckBackKeyAllowed()

@@ -164,7 +164,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         return routine;
     }
 
-    private void OnDownloadCheck( params object[] args )
+    private void HandleDateDownload( params object[] args )
     {
         // Download popup opens only when args is usable and its first element parses as "True" or
         // "False"; bool.Parse throws FormatException on any other text, and a null element throws
@@ -183,7 +183,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void OnDownloadCheckSecond( object[] args )
     {
-        // Same check as OnDownloadCheck but reads args[1], so args needs at least two elements or
+        // Same check as HandleDateDownload but reads args[1], so args needs at least two elements or
         // IndexOutOfRangeException is thrown.
         bool showDownload = !ArrayUtility.JKBEBHHCBAD( args ) && bool.Parse( args[ 1 ].ToString() );
 
@@ -197,7 +197,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
     }
 
-    private void OnDownloadEndToMainMenu( object[] args )
+    private void HandleDateDownload2( object[] args )
     {
         SetFirstProgress( TutorialProgress.DLEnd2, null, true );
         RunConditionalStep( 3, SceneId.MainMenu, null, args );
@@ -205,7 +205,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void FadeOutToUnitEdit()
     {
-        CardSelectContext context = new CardSelectContext();
+        ConditionalSceneLoader context = new ConditionalSceneLoader();
         RefreshCommonUiStats();
         RemoveOverlayCanvas( creditObject );
         SetFirstProgress( TutorialProgress.UnitEditStart, null, false );
@@ -220,7 +220,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         SetFirstProgress( TutorialProgress.ProgressPaused, null, true );
     }
 
-    private void BindProgressStepButton( object[] args )
+    private void HandleBattleTypeSelectDesc( object[] args )
     {
         ProgressActions actions = new ProgressActions();
         actions.ItemArgs = args;
@@ -238,7 +238,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         return routine;
     }
 
-    private void OnSkinshipItemTransfer( object[] args )
+    private void OnItemTransferAfter( object[] args )
     {
         SkinshipTransferState state = new SkinshipTransferState();
         state.Arguments = args;
@@ -306,7 +306,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         effect.RestartRoutine1( false );
     }
 
-    private bool TryShowProgressStep( ProgressStepInfo stepId, Action onComplete )
+    private bool TryRunSecondTutorial( ProgressStepInfo stepId, Action onComplete )
     {
         ProgressRequest request = new ProgressRequest();
         request.StepId = stepId;
@@ -320,14 +320,14 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             ShowTouchGuard();
             // Returns true only when the popup was shown; a step already flagged complete returns
             // false and shows nothing, with no touch guard raised.
-            ShowStepPopup( request.StepId.ToString(), request.SetSecondProgressDownload );
+            ShowStepPopup( request.StepId.ToString(), request.SetSecondProgressComplete );
             return true;
         }
 
         return false;
     }
 
-    private void OnSmallGachaFinished( object[] args )
+    private void HandleBattleTypeSelect( object[] args )
     {
         NavigationHandlers handlers = new NavigationHandlers();
         handlers.Manager = this;
@@ -360,7 +360,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     //--------------------------------------------------
     //好感度を送信する
-    private void SendSkinshipProcess( Action<SkinshipResultData, CardData4> callback )
+    private void RequestSkinshipResult( Action<SkinshipResultData, CardData4> callback )
     {
         ResourceLoadHandlers handlers = new ResourceLoadHandlers();
         handlers.Callback = callback;
@@ -501,7 +501,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
     }
 
-    private void OnStoryChapterOpen( object[] args )
+    private void HandleStoryChapterSelect( object[] args )
     {
         SetFirstProgress( TutorialProgress.StoryChapterOpen, null, true );
         RemoveOverlayCanvas( args[ 0 ] );
@@ -510,7 +510,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         Destroy( buttonAnimInstance );
     }
 
-    private void HighlightBattleStartButton( params object[] args )
+    private void HandleSkinshipMenuStartDesc( params object[] args )
     {
         ShowStepPopup( (Action)null );
         HighlightTarget( args[ 0 ], null, PopupSize.Middle );
@@ -518,7 +518,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         this.StartCoroutine( CreateButtonBindingIterator( args[ 0 ], AdvanceAfterSe ) );
     }
 
-    private void OnBattleSupportSelect( params object[] args )
+    private void HandleBattleStageSelectOk( params object[] args )
     {
         SetFirstProgress( TutorialProgress.BattleSupportSelect, null, true );
         RemoveOverlayCanvas( args[ 0 ] );
@@ -627,7 +627,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void ShowBattleCommonUi()
     {
-        SetFirstProgress( TutorialProgress.BattleCommonUi, ReturnToTutorialProcess, true );
+        SetFirstProgress( TutorialProgress.UnionSelectStart, ReturnToTutorialProcess, true );
     }
 
     private void ShowTouchGuardDescription()
@@ -636,7 +636,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         // Progress is saved only after the popup closes, and the scene changes after that.
         ShowStepPopup( () =>
         {
-            SetFirstProgress( TutorialProgress.TouchGuardDesc, LoadMenuEmptyAfterFade, true );
+            SetFirstProgress( TutorialProgress.BattleTypeSelect, LoadMenuEmptyAfterFade, true );
         } );
     }
 
@@ -779,7 +779,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         UnitySceneManager.LoadScene( AppState.Boot, parameters, true );
     }
 
-    private void ShowStoryChapterSelectDesc( params object[] args )
+    private void HandleStoryArmySelectDesc( params object[] args )
     {
         AnchoredBubbleHandlers handlers = new AnchoredBubbleHandlers();
         handlers.Arguments = args;

@@ -791,15 +791,15 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void OnSkinshipCardMap(object[] args)
     {
-        TutorialManager.ProgressStepActions actions = new TutorialManager.ProgressStepActions();
-        actions.Args = args;
-        actions.Owner = this;
+        TutorialManager.ProgressActions actions = new TutorialManager.ProgressActions();
+        actions.ItemArgs = args;
+        actions.Manager = this;
         ShowStepPopup(new Action(actions.TransferMiddleOne));
     }
 
     private void ShowSkinshipCardSelectStart()
     {
-        TutorialManager.CardSelectContext context = new TutorialManager.CardSelectContext();
+        TutorialManager.ConditionalSceneLoader context = new TutorialManager.ConditionalSceneLoader();
         // The common UI stones are refreshed and the credit object activated before progress moves
         // on and the fade begins.
         RefreshCommonUiStones();
@@ -863,7 +863,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void ShowBattleStartWait(object[] args)
     {
-        TutorialManager.ItemTransferContext context = new TutorialManager.ItemTransferContext();
+        TutorialManager.DeferredFadeContext context = new TutorialManager.DeferredFadeContext();
         context.Arguments = args;
         context.Manager = this;
         ShowStepPopup(new Action(context.ShowBattleStartOkTip));
@@ -1074,4 +1074,91 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     }
 
     #endregion
+
+    private void HandleCreditMenuDesc(object[] args)
+    {
+        ShowTouchGuard();
+        ShowStepPopup(() => { SetFirstProgress(TutorialManager.TutorialProgress.CreditEnd, null, true); HideTouchGuard(); });
+    }
+
+    private sealed partial class ProgressActions
+    {
+        internal void TransferMiddleOne()
+        {
+            Manager.HighlightTarget(ItemArgs[0], null, PopupSize.Middle);
+            Manager.SetFirstProgress(TutorialProgress.SkinshipItemTransfer, null, true);
+        }
+    }
+
+    private sealed partial class DeferredFadeContext
+    {
+        internal void ActivateFirstTipSmall() { Manager.HighlightTarget(Arguments[0], null, PopupSize.Small); }
+
+        internal void ShowBattleStartWaitTip()
+        {
+            Manager.HighlightTarget(Arguments[0], null, PopupSize.Small);
+            Manager.SetFirstProgress(TutorialProgress.BattleStartWait, null, true);
+        }
+
+        internal void ShowBattleStartOkTip()
+        {
+            Manager.HighlightTarget(Arguments[0], null, PopupSize.Middle);
+            Manager.SetFirstProgress(TutorialProgress.BattleStartOK, null, true);
+        }
+    }
+
+    private sealed partial class ConditionalSceneLoader
+    {
+        internal void LoadMainMenu() { UnitySceneManager.LoadScene(AppState.MainMenu, SceneParams, false); }
+
+        internal void LoadLength() { UnitySceneManager.LoadScene(AppState.Length, SceneParams, false); }
+    }
+
+    private sealed class DialogCallbacks
+    {
+        internal object[] Args;
+        internal TutorialManager Owner;
+
+        internal void PlaySmallDialogA() { Owner.HighlightTarget(Args[0], null, PopupSize.Small); }
+
+        internal void PlayDialogSize7C() { Owner.HighlightTarget(Args[0], null, (PopupSize)7); }
+
+        internal void PlayDialogSize7D() { Owner.HighlightTarget(Args[0], null, (PopupSize)7); }
+
+        internal void PlayBigSkinshipDialog()
+        {
+            Owner.SetFirstProgress(TutorialProgress.SkinshipCardSelectOK, null, true);
+            Owner.HighlightTarget(Args[0], null, PopupSize.Big);
+        }
+    }
+
+    /// <summary>Union pick confirmed: record GachaResult, then run it with the picked union id.</summary>
+    private sealed class TutorialStepCallbacks
+    {
+        internal TutorialManager Owner;
+        internal string StepKey;
+
+        internal void RegisterStepProgressGacha()
+        {
+            Owner.SetFirstProgress(TutorialProgress.GachaResult, () => TutorialProcessRun(StepKey), true);
+        }
+    }
+
+    /// <summary>Waits one frame for the menu, then shows the step description; closing it drops the guard.</summary>
+    private sealed class BattleStartState : IEnumerator
+    {
+        internal TutorialManager Owner;
+        private int state;
+
+        public object Current => null;
+
+        public bool MoveNext()
+        {
+            if (state++ == 0) return true;
+            if (state == 2) Owner.ShowStepPopup(Owner.HideTouchGuard);
+            return false;
+        }
+
+        public void Reset() { state = 0; }
+    }
 }

@@ -455,7 +455,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal object currentValue;
 		internal bool skipFlag;
 		internal int stateIndex;
-		private ClickClosure actionClosure;
+		private ButtonClickRelay actionClosure;
 
 		object IEnumerator<object>.Current
 		{

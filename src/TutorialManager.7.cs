@@ -3,8 +3,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 
-using XUI;
-using P31RestKit;
 
 
 public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
@@ -497,6 +495,22 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal bool IsDisposing;
 		internal int State;
 		private WaitStepState StepHolder;
+
+		object IEnumerator.Current => CurrentWait;
+
+		object IEnumerator<object>.Current => CurrentWait;
+
+		/// <summary>True once the download is no longer pending.</summary>
+		internal bool LJMOKEHGAHJ() => !Owner.downloadPending;
+
+		/// <summary>Holds the "download menu is ready" flag that ShowDownloadMenu's callback sets.</summary>
+		private sealed class WaitStepState
+		{
+			internal EmptyRoutineState EANCNPHGPLN;
+			internal bool COLHEIOJKMB;
+			internal void LJMOKEHGAHJ() { COLHEIOJKMB = true; }
+			internal bool DMEEKNFBBDD() => COLHEIOJKMB;
+		}
 
 		public void ThrowUnsupportedSetter()
 		{

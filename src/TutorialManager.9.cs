@@ -82,7 +82,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// running the process. It also plays its sound with false as the second argument.
         /// </summary>
         internal void PlaySeAndShowStepNeg4() { SoundManager.PlaySE(4, false); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.InfoRaidEvent, StopTutorialFlowC, true); }
-        internal void PlaySeAndShowStep403001() { SoundManager.PlaySE(2, false); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.RaidDetail, RunProcessCallbackH, true); }
+        internal void PlaySeAndShowStep403001() { SoundManager.PlaySE(2, false); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunProcessCallbackH, true); }
         /// <summary>
         /// Like ShowItemMiddleSecond, this reads ItemArgs[1], so the array needs at least two
         /// entries.

@@ -462,7 +462,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 	void ShowPopupWithArgs(object[] args)
 	{
-		var context = new DeferredStepContext();
+		var context = new DeferredFadeContext();
 		context.Arguments = args;
 		context.Manager = this;
 		ShowStepPopup(context.ShowBattleStartWaitTip);

@@ -7,6 +7,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 {
 	private sealed partial class EventFlowEnumerator : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		public bool MoveNext() => MoveNext74();
+
 		public void Reset75()
 		{
 			throw new NotSupportedException();

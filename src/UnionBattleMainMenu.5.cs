@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public partial class UnionBattleMainMenu : BaseMenu
 {
-    public override SceneId GetMenuName()
+    public SceneId GetMenuName()
     {
         return SceneId.MissionEvent;
     }
@@ -17,7 +17,7 @@ public partial class UnionBattleMainMenu : BaseMenu
     /// with yield break, so the artwork, ranking, music and fade-in below only run when the event
     /// screen itself is shown.
     /// </summary>
-    protected override IEnumerator OnInitMenu(object sender, Dictionary<string, object> argument = null)
+    protected IEnumerator OnInitMenu(object sender, Dictionary<string, object> argument = null)
     {
         // The indexer throws if the argument has no entry named after EventDataSet; a present
         // entry of another type becomes null through the as cast.

@@ -7,6 +7,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 {
 	private sealed partial class UnionBattleMenuCoroutine : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		object IEnumerator.Current => CoroutineHandle;
+
+		object IEnumerator<object>.Current => CoroutineHandle;
+
+		public void Reset() => Reset6();
+
 		internal void OnBannerLoaded3(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
 			ImageHelper.SetAtlasSprite(Owner.m_BannerImg, sprite, false);

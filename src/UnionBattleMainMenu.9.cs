@@ -1,4 +1,3 @@
-using Cute;
 using DG.Tweening;
 using System;
 using System.Collections;

@@ -183,7 +183,7 @@ public class UnionBattleUnionRewardMenu : MenuEventRewardListBase
     /// <summary>
     /// あいてむのデータを設定（enumerator）
     /// </summary>
-    protected override IEnumerator SetLoadItemData(RewardPresentEntry _data, RewardListType _rewardType, System.Action endCall = null)
+    protected override IEnumerator SetLoadItemData(RewardPresentEntry _data, MenuEventRewardListBase.RewardListType _rewardType, System.Action endCall = null)
     {
         // A card is served from the cache only when it has been loaded before. Its name is cached
         // together with its sprite, so both lookups hit.

@@ -16,7 +16,7 @@ using System.Collections.Generic;
 *@brief バトル用ユーティリティクラス
 */
 //==============================================
-public class UtilBattle
+public partial class UtilBattle
 {
     public UtilBattle()
     {

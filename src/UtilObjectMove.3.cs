@@ -9,30 +9,6 @@ public partial class UtilObjectMove : MonoBehaviour
 {
     #region コルーチンのモジュール
 
-    private IEnumerator FlashCor(float SecTime, Action OptionFunc, bool isFunctionWait)
-    {
-        if (!m_isPlay) yield break;
-
-        // The tween handle is kept in m_nowCol so that a stop from outside can end it partway
-        // through.
-        var cor = StartCoroutine(TweenRunner.GameObjectAnimationIE(SecTime, t => SetAlpha(1f - t), null));
-        m_nowCol.Add(cor);
-        yield return cor;
-
-        SetAlpha(1f);
-        yield return new WaitForSeconds(0.1f);
-
-        if (OptionFunc != null)
-            OptionFunc();
-
-        if (!isFunctionWait || !m_isPlay) yield break;
-        yield return new WaitForSeconds(1f);
-
-
-        // The repeat is a new coroutine, so the handle of this one will not stop later cycles.
-        StartCoroutine(FlashCor(SecTime, OptionFunc, isFunctionWait));
-    }
-
     // コルーチン内にはどうしてもActionの為参照渡しがあり、開放を行うには外から指定する必要がある
     // ex)CanvasGroup => 開放、 Animation => 開放 , Rigidbody =>　開放 
     //  Action => 開放 , Float? =>開放 , Transform =>開放 , GameObject =>開放

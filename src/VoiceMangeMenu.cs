@@ -68,7 +68,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.OEBOPNNKIHG(primaryTransition);
 	}
 
-	public override void InitMstGachaMenu(Dictionary<string, object> data)
+	public void InitMstGachaMenu(Dictionary<string, object> data)
 	{
 		// The base Init runs first so the shared UI calls below act on an initialised menu.
 		base.Init(data);
@@ -78,7 +78,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.LGLHMDAMHPJ(null);
 	}
 
-	public override void InitBattleTutorialMenu(Dictionary<string, object> data)
+	public void InitBattleTutorialMenu(Dictionary<string, object> data)
 	{
 		base.Init(data);
 		CommonUI.ShowTitle(CommonUI.ContentCategory.Battle, TextLocalizer.GetText(HelpTextKind.TutorialText, "file://", string.Empty));
@@ -87,7 +87,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.FadeIn((Action)null);
 	}
 
-	public override void InitSignatureMenu(Dictionary<string, object> data)
+	public void InitSignatureMenu(Dictionary<string, object> data)
 	{
 		base.Init(data);
 		CommonUI.ShowTitle(CommonUI.ContentCategory.CardShopFVP, TextLocalizer.GetText(HelpTextKind.Menu, "signature", string.Empty));
@@ -137,7 +137,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.FadeOut(primaryTransition);
 	}
 
-	public override void InitAccessTokenMenu(Dictionary<string, object> data)
+	public void InitAccessTokenMenu(Dictionary<string, object> data)
 	{
 		base.Init(data);
 		CommonUI.ShowTitle(CommonUI.ContentCategory.Relation, TextLocalizer.GetText(HelpTextKind.Menu, "access_token", string.Empty));
@@ -146,7 +146,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.KJFDAJEEMFJ(null);
 	}
 
-	public override void InitCorrelationMenu(Dictionary<string, object> data)
+	public void InitCorrelationMenu(Dictionary<string, object> data)
 	{
 		base.Init(data);
 		CommonUI.ShowTitle(CommonUI.ContentCategory.CardShopFVP, TextLocalizer.GetText(HelpTextKind.TutorialText, "correlationTxt", string.Empty));
@@ -155,7 +155,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.KJFDAJEEMFJ(null);
 	}
 
-	public override void InitOutlineMenu(Dictionary<string, object> data)
+	public void InitOutlineMenu(Dictionary<string, object> data)
 	{
 		base.Init(data);
 		CommonUI.ShowTitle(CommonUI.ContentCategory.CharaFVP, TextLocalizer.GetText(HelpTextKind.TutorialText, "_Outline", string.Empty));
@@ -170,7 +170,7 @@ public class VoiceMangeMenu : BaseMenu
 		UnitySceneManager.LoadMenu(SceneId.MainStoryVoiceMenu, null, false);
 	}
 
-	protected override void HandleBackToTop()
+	protected void HandleBackToTop()
 	{
 		// Same handling as OnBack: base back handling, then the top screen.
 		base.OnBack();
@@ -216,7 +216,7 @@ public class VoiceMangeMenu : BaseMenu
 		StartCoroutine(VoiceDataManager.RunDeleteVoices(title, message, null, categories));
 	}
 
-	public override void InitColorMenu(Dictionary<string, object> data)
+	public void InitColorMenu(Dictionary<string, object> data)
 	{
 		base.Init(data);
 		CommonUI.ShowTitle(CommonUI.ContentCategory.CharaTraining, TextLocalizer.GetText(HelpTextKind.TutorialText, "color", string.Empty));
@@ -225,7 +225,7 @@ public class VoiceMangeMenu : BaseMenu
 		ScreenManager.FadeIn((Action)null);
 	}
 
-	protected override void HandleBackNavigation()
+	protected void HandleBackNavigation()
 	{
 		base.OnBack();
 		OnMoveTop();

@@ -1,0 +1,142 @@
+// Stand-in for the Unity engine (plain, nothing is drawn): Resources, AssetBundle, and the building of objects
+// for a scene or a prefab. No scene/prefab data is written, so a prefab path gives an inactive template carrying
+// the component whose class name is the path's last segment (or a type the host registered), and the empty
+// serialized fields of what the stand-in builds are filled with blank placeholders (see Engine.Fill).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        static readonly Dictionary<string, Object> loaded = new();
+        public static Object Load(string path) => Load(path, typeof(Object));
+        public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (!loaded.TryGetValue(path, out var asset) || !asset)
+            {
+                var type = Engine.PrefabType(path);
+                if (type == null && typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract) type = systemTypeInstance;
+                if (type != null) asset = Engine.Build(path.Substring(path.LastIndexOf('/') + 1), type, true);
+                else if (systemTypeInstance != typeof(Object) && !typeof(Component).IsAssignableFrom(systemTypeInstance) && systemTypeInstance != typeof(GameObject))
+                    asset = Engine.Placeholder(systemTypeInstance, path.Substring(path.LastIndexOf('/') + 1));
+                if (asset == null) return null;
+                loaded[path] = asset;
+            }
+            if (asset is GameObject go && typeof(Component).IsAssignableFrom(systemTypeInstance)) return go.GetComponent(systemTypeInstance);
+            return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
+        }
+        public static AsyncOperation UnloadUnusedAssets() { foreach (var k in loaded.Where(p => !p.Value).Select(p => p.Key).ToArray()) loaded.Remove(k); return new AsyncOperation(() => 1f); }
+    }
+
+    public sealed class AssetBundle : Object
+    {
+        internal readonly Dictionary<string, Object> assets = new(StringComparer.OrdinalIgnoreCase);
+        public Object LoadAsset(string name) => assets.TryGetValue(name, out var a) ? a : null;
+        public T LoadAsset<T>(string name) where T : Object => LoadAsset(name) as T;
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            if (unloadAllLoadedObjects) foreach (var a in assets.Values) Destroy(a);
+            assets.Clear();
+            Destroy(this);
+        }
+    }
+}
+
+namespace UnityEngine.StandIn
+{
+    public static partial class Engine
+    {
+        /// <summary>The component type a Resources path names: a registered alias (full path or last segment), else the Component class of that name.</summary>
+        public static Type PrefabType(string path)
+        {
+            var last = path.Substring(path.LastIndexOf('/') + 1);
+            if (PrefabAliases.TryGetValue(path, out var t) || PrefabAliases.TryGetValue(last, out t)) return t;
+            return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null); } })
+                .FirstOrDefault(x => x.Name == last && typeof(Component).IsAssignableFrom(x) && !x.IsAbstract);
+        }
+
+        /// <summary>
+        /// Builds a root GameObject carrying a component of the type, fills its empty serialized fields, then (unless a template)
+        /// wakes it as a scene object is woken (Awake, OnEnable). A template stays asleep until instantiated.
+        /// </summary>
+        public static GameObject Build(string name, Type type, bool template = false)
+        {
+            var go = new GameObject(name, false, true) { isTemplate = true };
+            AddRoot(go);
+            var c = type == typeof(GameObject) ? null : go.AddComponent(type);
+            if (c != null) Fill(c);
+            if (!template) Activate(go);
+            return go;
+        }
+        public static T Build<T>(string name = null) where T : Component => Build(name ?? typeof(T).Name, typeof(T)).GetComponent<T>();
+
+        /// <summary>A blank engine asset (Sprite, Texture, AudioClip, Material…) named after its path, or null if the type has no blank form.</summary>
+        public static Object Placeholder(Type type, string name)
+        {
+            if (type.IsAbstract || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) return null;
+            var o = (Object)Activator.CreateInstance(type, true);
+            o.name = name;
+            return o;
+        }
+
+        static bool IsEngine(Type t) => t.Namespace?.StartsWith("UnityEngine") == true;
+        static bool Serialized(FieldInfo f) => !f.IsStatic && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsInitOnly;
+
+        /// <summary>
+        /// Fills the empty serialized fields ([SerializeField] or public) of a project component: an engine component gets a
+        /// blank child GameObject named after the field carrying it; a project component gets an inactive template
+        /// (as a prefab asset would be); an engine asset gets a blank placeholder; arrays and lists become empty;
+        /// strings become ""; [Serializable] classes are made and filled. Depth is bounded by FillDepth.
+        /// </summary>
+        public static void Fill(Component c) => Fill(c, c, 0);
+        static void Fill(Component owner, object target, int depth)
+        {
+            if (depth > FillDepth) return;
+            foreach (var f in Object.InstanceFields(target.GetType()))
+            {
+                if (IsEngine(f.DeclaringType) || !Serialized(f)) continue;
+                var ft = f.FieldType;
+                var v = f.GetValue(target);
+                if (typeof(Object).IsAssignableFrom(ft))
+                {
+                    if (v is Object o && o) continue;
+                    f.SetValue(target, Filler(owner, ft, f.Name, depth));
+                }
+                else if (v != null) continue;
+                else if (ft == typeof(string)) f.SetValue(target, "");
+                else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+                else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+                else if (ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && !ft.IsAbstract && !typeof(Delegate).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null && ft.Assembly != typeof(int).Assembly)
+                {
+                    var inner = Activator.CreateInstance(ft);
+                    f.SetValue(target, inner);
+                    Fill(owner, inner, depth + 1);
+                }
+            }
+        }
+        static Object Filler(Component owner, Type ft, string name, int depth)
+        {
+            bool engineType = IsEngine(ft) || ft.Assembly != owner.GetType().Assembly;   // engine and plugin types are live parts
+            if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
+            {
+                bool template = !engineType;
+                var go = new GameObject(name, false, true) { isTemplate = true };
+                if (template) AddRoot(go); else go.transform.SetParentRaw(owner.transform);
+                if (ft == typeof(GameObject)) return go;
+                var c = ft == typeof(Transform) ? go.transform : go.AddComponent(ft);
+                if (c != null && !engineType) Fill(c, c, depth + 1);
+                if (template) return c;
+                go.isTemplate = owner.go.isTemplate;
+                if (!go.isTemplate && go.activeInHierarchy) Activate(go);
+                return c;
+            }
+            return IsEngine(ft) ? Placeholder(ft, name) : null;
+        }
+    }
+}

@@ -1,0 +1,149 @@
+// Stand-in for the Unity engine (plain, nothing is drawn): UnityEngine.Object — names, ids, Instantiate
+// (clones a GameObject tree, remapping references inside the clone), Destroy (end of frame), and the engine's
+// == that makes a destroyed object equal null.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+    public class Object
+    {
+        static int nextId;
+        readonly int id = ++nextId;
+        internal bool destroyed;
+        string _name;
+        public string name
+        {
+            get => this is Component c ? c.go?._name : _name;
+            set { if (this is Component c) { if (c.go != null) c.go._name = value; } else _name = value; }
+        }
+        public HideFlags hideFlags { get; set; }
+
+        public override string ToString() => name + " (" + GetType().Name + ")";
+        public override int GetHashCode() => id;
+        public override bool Equals(object other) => other is Object o ? this == o : other == null && destroyed;
+
+        static bool Alive(Object o) => (object)o != null && !o.destroyed;
+        public static implicit operator bool(Object o) => Alive(o);
+        public static bool operator ==(Object a, Object b)
+        {
+            if (!Alive(a) && (object)a == null) return !Alive(b);
+            if (!Alive(b) && (object)b == null) return !Alive(a);
+            return ReferenceEquals(a, b);
+        }
+        public static bool operator !=(Object a, Object b) => !(a == b);
+
+        public static void Destroy(Object obj) => Destroy(obj, 0f);
+        public static void Destroy(Object obj, float t) { if (Alive(obj)) Engine.QueueDestroy(obj, t); }
+        public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
+        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);
+        public static void DontDestroyOnLoad(Object target)
+        {
+            var go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null) go.transform.root.gameObject.dontDestroy = true;
+        }
+
+        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
+        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+        public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
+        public static Object[] FindObjectsOfType(Type type)
+        {
+            var found = new List<Object>();
+            foreach (var go in Engine.Roots.ToArray())
+            {
+                if (go.isTemplate) continue;
+                foreach (var c in go.GetComponentsInChildren(typeof(Component), false))
+                    if (type.IsInstanceOfType(c)) found.Add(c);
+                    else if (type == typeof(GameObject) && !found.Contains(c.gameObject)) found.Add(c.gameObject);
+            }
+            return found.ToArray();
+        }
+
+        public static Object Instantiate(Object original) => Clone(original, null, true, null);
+        public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null);
+        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Clone(original, parent, instantiateInWorldSpace, null);
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, (position, rotation));
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, true, (position, rotation));
+        public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, true, null);
+        public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null);
+        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays, null);
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, (position, rotation));
+        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, true, (position, rotation));
+
+        static Object Clone(Object original, Transform parent, bool worldStays, (Vector3, Quaternion)? at)
+        {
+            if (!Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
+            var srcGo = original as GameObject ?? (original as Component)?.gameObject;
+            if (srcGo == null)
+            {   // assets (ScriptableObject, placeholders): shallow copy
+                var copy = (Object)original.MemberwiseClone();
+                copy.name = original.name + "(Clone)";
+                Engine.Renew(copy);
+                return copy;
+            }
+            var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+            var newGo = CloneTree(srcGo, map);
+            newGo.name = srcGo.name + "(Clone)";
+            foreach (var pair in map.ToArray())
+                if (pair.Key is Component sc && pair.Value is Component dc && !(sc is Transform)) CopyFields(sc, dc, map);
+                else if (pair.Key is Transform st) ((Transform)pair.Value).CopyLocal(st);
+            var t = newGo.transform;
+            if (parent != null) t.SetParent(parent, worldStays); else Engine.AddRoot(newGo);
+            if (at.HasValue) { t.position = at.Value.Item1; t.rotation = at.Value.Item2; }
+            newGo.isTemplate = false;
+            Engine.Activate(newGo);
+            return map[original] as Object;
+        }
+
+        static GameObject CloneTree(GameObject src, Dictionary<object, object> map)
+        {
+            var go = new GameObject(src.name, src.transform is RectTransform, src.activeSelf) { layer = src.layer, tag = src.tag, isTemplate = true };
+            map[src] = go;
+            map[src.transform] = go.transform;
+            foreach (var c in src.components)
+                if (!(c is Transform)) map[c] = go.AttachRaw(c.GetType());
+            foreach (Transform child in src.transform)
+                CloneTree(child.gameObject, map).transform.SetParentRaw(go.transform);
+            return go;
+        }
+
+        static readonly Dictionary<Type, FieldInfo[]> fieldCache = new();
+        internal static FieldInfo[] InstanceFields(Type t)
+        {
+            if (fieldCache.TryGetValue(t, out var f)) return f;
+            var list = new List<FieldInfo>();
+            for (var x = t; x != null && x != typeof(Object); x = x.BaseType)
+                list.AddRange(x.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly));
+            return fieldCache[t] = list.ToArray();
+        }
+
+        static void CopyFields(Component from, Component to, Dictionary<object, object> map)
+        {
+            foreach (var f in InstanceFields(from.GetType()))
+            {
+                if (IsCoreState(f)) continue;
+                var v = f.GetValue(from);
+                if (v != null && map.TryGetValue(v, out var mapped)) v = mapped;
+                else if (v != null && v.GetType().Namespace == "UnityEngine.Events") v = Activator.CreateInstance(v.GetType()); // runtime listeners stay with the original
+                else if (v is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
+                {
+                    var na = (Array)arr.Clone();
+                    for (int i = 0; i < na.Length; i++) { var e = na.GetValue(i); if (e != null && map.TryGetValue(e, out var m)) na.SetValue(m, i); }
+                    v = na;
+                }
+                else if (v is System.Collections.IList list && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
+                {
+                    var nl = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                    foreach (var e in list) nl.Add(e != null && map.TryGetValue(e, out var m) ? m : e);
+                    v = nl;
+                }
+                f.SetValue(to, v);
+            }
+        }
+        // engine bookkeeping of Component/Behaviour/MonoBehaviour is per instance, never copied
+        static bool IsCoreState(FieldInfo f) => f.DeclaringType == typeof(Component) || f.DeclaringType == typeof(Behaviour) || f.DeclaringType == typeof(MonoBehaviour);
+    }
+}

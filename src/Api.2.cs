@@ -477,7 +477,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		/// Resends only when the stored reply's value equals 1. Each resend lowers RetryCount by
 		/// one, so chained retries stop at the handler's threshold.
 		/// </summary>
-		internal void RetryIfCardListEmpty() {
+		internal void ResumeIfMasterMissing() {
 			DataReader reader = new DataReader(Api.LastResponse);
 
 			// リトライ
@@ -491,7 +491,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		/// The sub count follows the same pairing rule and is closed by EndLoadingSub in the second
 		/// and third handlers.
 		/// </summary>
-		internal IEnumerator StartLoadingSubRoutine(string payload) {
+		internal IEnumerator CreateRequestCoroutine(string payload) {
 			if(ShowLoading) {
 				ScreenManager.LoadingSubCount();
 			}
@@ -592,7 +592,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		}
 
 		/// <summary>
-		/// Same flow as HandleRequestResponse, for requests started with StartLoadingSubRoutine,
+		/// Same flow as HandleRequestResponse, for requests started with CreateRequestCoroutine,
 		/// which is why it closes the sub loading count. The retry threshold is again "&lt;= 1".
 		/// </summary>
 		internal void HandleSecondResponse2(UnityEngine.WWW www) {
@@ -668,7 +668,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		/// and the popup only appears once the count reaches 0. That gives one more attempt than
 		/// the other two handlers.
 		/// </summary>
-		internal void HandleThirdResponse2(UnityEngine.WWW www) {
+		internal void HandleThirdResponse(UnityEngine.WWW www) {
 			if(ShowLoading) {
 				ScreenManager.EndLoadingSub();
 			}

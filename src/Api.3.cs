@@ -312,7 +312,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 			}
 		}
 
-		internal void RetryIfUserIdZero()
+		internal void ResumeIfBattle()
 		{
 			DataReader reader = new DataReader( Api.LastResponse );
 

@@ -99,7 +99,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
             }
         }
 
-        internal IEnumerator StartLoadingRoutine2(string message)
+        internal IEnumerator StartLoadingRoutineSecondary(string message)
         {
             if (ShowLoading)
             {

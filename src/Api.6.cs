@@ -7,6 +7,16 @@ public partial class Api : SingletonMonoBehaviour<Api>
 {
 	private sealed partial class FlagCoroutineState : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal bool ShowLoading;
+		internal Api Owner;
+		internal object Current;
+		internal bool CompletedSynchronously;
+		internal int State;
+
+		object IEnumerator.Current { get { return Current; } }
+		public void Reset() { throw new NotSupportedException(); }
+		public void Dispose() { CompletedSynchronously = true; State = -1; }
+
 		object IEnumerator<object>.Current
 		{
 			get
@@ -63,6 +73,10 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		internal bool CompletedSynchronously;
 		internal int State;
 		private CallbackState dialogState;
+
+		object IEnumerator.Current { get { return CoroutineHandle; } }
+		public void Reset() { throw new NotSupportedException(); }
+		public void Dispose() { CompletedSynchronously = true; State = -1; }
 
 		object IEnumerator<object>.Current
 		{

@@ -4,6 +4,17 @@ public partial class Api : SingletonMonoBehaviour<Api>
     {
         private sealed partial class CallbackState
         {
+            internal ApiRoutine Session;
+            internal System.Func<System.Collections.IEnumerator> SuccessContinuation;
+            internal ulong SceneCode;
+            internal string PrimaryMessage;
+            internal string FallbackMessage;
+            internal string ErrorMessage;
+            internal bool IsSuccess;
+
+            /// <summary>Button handler of the server's popupData dialog (0 = right button, 1 = left button).</summary>
+            internal void HandleTitleResult(int buttonIndex) { HandleDialogResultA(buttonIndex); }
+
             /// <summary>
             /// Dialog callback: button 0 takes the primary path, button 1 the fallback path, any
             /// other index only updates the screen state. Sets IsSuccess to false on the primary

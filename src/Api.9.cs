@@ -82,5 +82,63 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		internal bool isDisposing;
 		internal int state;
 		private CallbackData CallbackState;
+
+		/// <summary>Holds the caller's button handler for the alert.</summary>
+		private sealed class CallbackData
+		{
+			internal Action<int> OnConfirm;
+			internal void OnButton(int index) { if (OnConfirm != null) OnConfirm(index); }
+		}
+
+		object IEnumerator<object>.Current { get { return CurrentItem; } }
+		object IEnumerator.Current { get { return CurrentItem; } }
+
+		/// <summary>
+		/// Shows the alert (ConfirmLabel = title, CancelLabel = message, Title/Message = the button
+		/// names, empty ones left out) and waits until it closes.
+		/// </summary>
+		public bool MoveNext()
+		{
+			int step = state;
+			state = -1;
+			if (step == 0)
+			{
+				CallbackState = new CallbackData { OnConfirm = OnConfirm };
+				Names = new List<string>();
+				if (!string.IsNullOrEmpty(Title)) Names.Add(Title);
+				if (!string.IsNullOrEmpty(Message)) Names.Add(Message);
+				popup = PopupManager.ShowPopupAlert(ConfirmLabel, CancelLabel, CallbackState.OnButton, Names.ToArray());
+				CurrentItem = popup.WaitClose();
+				if (!isDisposing) state = 1;
+				return true;
+			}
+			return false;
+		}
+
+		public void Reset() { throw new NotSupportedException(); }
+		public void Dispose() { isDisposing = true; state = -1; }
 	}
+
+	/// <summary>Downloads a texture (below the texture base URL when FlagMasterLoad is set) and hands it to OnSuccess.</summary>
+	private sealed class TextureDownloadState : IEnumerator
+	{
+		internal string Url;
+		internal Action<Texture2D> OnSuccess;
+		internal bool FlagMasterLoad;
+		internal string JGNBGPBBLJF { set { Url = value; } }
+		internal Action<Texture2D> BPJBJMGCPII { set { OnSuccess = value; } }
+		internal bool PMNCHDPJIKN { set { FlagMasterLoad = value; } }
+		private IEnumerator download;
+
+		public object Current { get { return download == null ? null : download.Current; } }
+		public bool MoveNext()
+		{
+			if (download == null) download = SingletonMonoBehaviour<Api>.Instance.DownloadTexture(Url, OnSuccess, FlagMasterLoad);
+			return download.MoveNext();
+		}
+		public void Reset() { throw new NotSupportedException(); }
+	}
+
+	/// <summary>Base URL of the downloadable textures (the CDN of the environment).</summary>
+	public static string BFLKDBKCGLO() { return WebviewManager.CdnBaseUrl; }
 }

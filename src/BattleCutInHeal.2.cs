@@ -158,6 +158,24 @@ public partial class BattleCutInHeal : BattleCutInBase {
 				return true;
 			}
 
+			internal BattleCutInHeal owner;
+			private int state;
+			private object current;
+			private bool disposed, cutInEnded, isStartAnimEnded, isFlickRejected;
+			private HealCallbacks healState;
+			private Coroutine voiceCoroutine;
+
+			private sealed class HealCallbacks {
+				internal HealCutInSequence Parent;
+				internal bool IsLongPressed;
+				internal void SetBackgroundAlphaG(float value) { Parent.owner.m_BackGroundGroup.alpha = value; }
+				internal void MarkLongPressedD() { IsLongPressed = true; }
+			}
+
+			object IEnumerator.Current => current;
+			void IEnumerator.Reset() { throw new NotSupportedException(); }
+			public void Dispose() { disposed = true; state = -1; }
+
 			object IEnumerator<object>.Current {
 				[DebuggerHidden]
 				get {

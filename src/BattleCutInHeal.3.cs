@@ -11,7 +11,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 	/// then a long press that sends the heal request. The character then thanks the player and is
 	/// hidden. A flick at either waiting stage hands over to RejectHealAction instead.
 	/// </summary>
-	public override IEnumerator Top()
+	public IEnumerator Top()
 	{
 		// While the tutorial is running, if the recovery description has not been checked, the
 		// tutorial is marked acknowledged before the cut-in starts.

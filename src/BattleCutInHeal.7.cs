@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 public partial class BattleCutInHeal : BattleCutInBase
 {
-	public override IEnumerator Enter( int team, int index )
+	public IEnumerator Enter( int team, int index )
 	{
 		GameObject tmp_CharaRawCacheGameObj = null;
 		RenderTextureCreate.CreateRenderTexture( m_Chara.gameObject,

@@ -8,6 +8,26 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 {
     private sealed partial class CutInEnumerator : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal BattleManager Owner;
+        internal bool IsEventRaid;
+        internal Action OnFinished;
+        private int State;
+        private object CurrentValue;
+        private bool IsDisposed;
+        private CutInContext Context;
+        private BattlePlayer ActingPlayer;
+        private Hashtable CutInArguments;
+
+        private sealed class CutInContext
+        {
+            internal CutInEnumerator Parent;
+            internal bool IsCutInActive;
+            internal void ClearCutInActive3() { IsCutInActive = false; }
+        }
+
+        object IEnumerator<object>.Current => CurrentValue;
+        void IEnumerator.Reset() { throw new NotSupportedException(); }
+
         object IEnumerator.Current
         {
             [DebuggerHidden]

@@ -5,8 +5,16 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 {
 	private sealed partial class FadeOutIterator : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
 	{
+		internal BattleManager Owner;
+		private System.Collections.IEnumerator routine;
+		public bool MoveNext() { if (routine == null) routine = Owner.GoBattle(); return routine.MoveNext(); }
+		public object Current => routine?.Current;
+		public void Reset() { throw new NotSupportedException(); }
+		public void Dispose() { routine = null; }
+
 		private sealed partial class FadeState
 		{
+			internal bool IsFadeDone;
 			/// <summary>
 			/// IsFadeDone is set by callbacks that share this state. The Arm methods set it, and
 			/// the Disarm methods clear it.

@@ -15,6 +15,17 @@ private sealed partial class BattleLoadEnumerator : IEnumerator, IDisposable, IE
 
    }
 
+   internal BattleManager Owner;
+   internal int State;
+   internal bool IsPaused;
+   private object CurrentHandle;
+   private CutInClosure LoadContext;
+   private IEnumerator routine;
+   // The readable loader is BattleManager._FinishBattle; this enumerator runs it.
+   public bool MoveNext() { routine ??= Owner._FinishBattle(); bool more = routine.MoveNext(); CurrentHandle = routine.Current; return more; }
+   object IEnumerator<object>.Current => CurrentHandle;
+   void IEnumerator.Reset() => ResetUnsupported();
+
    /// <summary>
    /// Runs one step of the enemy-result load. State is read and then set to -1 before the switch.
    /// If a step throws, or the switch has no case for that value, the next call falls to the

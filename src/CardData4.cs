@@ -5,7 +5,7 @@ using System.Collections.Generic;
 /// One card the user owns, read from a server reply (userCardData, userCardList, ...).
 /// Callers read the same values under several names; each value has one storage.
 /// </summary>
-public class CardData4 : DataReader
+public class CardData4 : DataReader, IRequestDataSource
 {
 	public uint UserCardId { get; private set; }
 	public uint MstCardId { get; private set; }

@@ -12,8 +12,15 @@ public partial class CardSelectBase : CharaSelectBase
         return new CardSelectFlow { Owner = this };
     }
 
+    // Nothing creates this loader and no piece holds its steps: it ends at once.
     private sealed partial class BackgroundEventLoader : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal object CurrentValue;
+        public bool MoveNext() { return false; }
+        object IEnumerator.Current { get { return this.CurrentValue; } }
+        public void Reset() { throw new NotSupportedException(); }
+        public void Dispose() { }
+
         [DebuggerHidden]
         public BackgroundEventLoader()
         {

@@ -8,8 +8,32 @@ using Text = UnityEngine.UI.Text;
 using Image = UnityEngine.UI.Image;
 
 public partial class FriendListMenu : BaseMenu {
+    // The icon slots and load ids the binder's callbacks write are the follower icon cache.
+    private Sprite[] iconSprites { get { return SpriteCache; } }
+    private List<ulong> loadedIconUserIds { get { return subscribedIds; } }
+
+    /// <summary>Loads the follower icons from StartIndex on: runs LoadSpriteCacheIcons.</summary>
     private sealed partial class FriendIconBinder : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal int StartIndex;
+        internal List<UserProfile> Entries;
+        internal FriendListMenu Owner;
+        private IEnumerator body;
+
+        private IEnumerator Body { get { return body ?? (body = Owner.LoadSpriteCacheIcons(StartIndex, Entries)); } }
+        public bool MoveNext() { return Body.MoveNext(); }
+        public object Current { get { return Body.Current; } }
+        public void Reset() { throw new NotSupportedException(); }
+        public void Dispose() { }
+
+        private sealed partial class IconCallbackHolder
+        {
+            internal FriendIconBinder parentBinder;
+            internal int index;
+        }
+
+        private FriendListMenu menu { get { return Owner; } }
+
         private sealed partial class IconCallbackHolder
         {
             /// <summary>

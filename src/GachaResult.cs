@@ -75,7 +75,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	public override void SetUpResultFromCards(Dictionary<string, object> param)
+	public void SetUpResultFromCards(Dictionary<string, object> param)
 	{
 		base.Init(param);
 
@@ -104,7 +104,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	public override void SetUpResultFromBanner(Dictionary<string, object> param)
+	public void SetUpResultFromBanner(Dictionary<string, object> param)
 	{
 		base.Init(param);
 		
@@ -133,7 +133,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	public override void SetUpResultFromStory(Dictionary<string, object> param)
+	public void SetUpResultFromStory(Dictionary<string, object> param)
 	{
 		base.Init(param);
 		
@@ -162,7 +162,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	public override void SetUpResultFromUnion(Dictionary<string, object> param)
+	public void SetUpResultFromUnion(Dictionary<string, object> param)
 	{
 		base.Init(param);
 		
@@ -191,7 +191,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	public override void SetUpResultFromRaid(Dictionary<string, object> param)
+	public void SetUpResultFromRaid(Dictionary<string, object> param)
 	{
 		base.Init(param);
 
@@ -220,7 +220,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 	
-	public override void SetUpResultFromMenu(Dictionary<string, object> param)
+	public void SetUpResultFromMenu(Dictionary<string, object> param)
 	{
 		base.Init(param);
 		
@@ -258,49 +258,49 @@ public class GachaResult : BaseMenu
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterOne()
+	public void ExitAndShowFooterOne()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterTwo()
+	public void ExitAndShowFooterTwo()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterThree()
+	public void ExitAndShowFooterThree()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterFour()
+	public void ExitAndShowFooterFour()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterFive()
+	public void ExitAndShowFooterFive()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterSix()
+	public void ExitAndShowFooterSix()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterSeven()
+	public void ExitAndShowFooterSeven()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
 	}
 
-	public override void ExitAndShowFooterEight()
+	public void ExitAndShowFooterEight()
 	{
 		base.OnExit();
 		CommonUI.ShowFooter();
@@ -1426,7 +1426,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	protected override void OnConfirmPressed()
+	protected void OnConfirmPressed()
 	{
 		ScreenManager.FNOHEOJKIOF = false;
 		var phase = currentPhase ;
@@ -1451,7 +1451,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	protected override void OnSubmitRequest()
+	protected void OnSubmitRequest()
 	{
 		ScreenManager.AGAOHOGBGHB(true);
 		var phase = currentPhase ;
@@ -1476,7 +1476,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 	
-	protected override void OnStatusCloseRequest()
+	protected void OnStatusCloseRequest()
 	{
 		ScreenManager.AGAOHOGBGHB(false);
 		var phase = currentPhase ;
@@ -1499,7 +1499,7 @@ public class GachaResult : BaseMenu
 		}
 	}
 
-	protected override void OnConfirmNext()
+	protected void OnConfirmNext()
 	{
 		ScreenManager.FNOHEOJKIOF = true;
 		var phase = currentPhase ;

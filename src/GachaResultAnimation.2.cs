@@ -177,6 +177,9 @@ public partial class GachaResultAnimation : BaseMenu
         /// -1 and CompletedSynchronously set to true. ResumeRoutine and RestartRoutine also set
         /// State to -1, but leave CompletedSynchronously false.
         /// </summary>
+        public void Dispose() => Dispose24();
+        void IEnumerator.Reset() => Reset26();
+
         public void Dispose24()
         {
             CompletedSynchronously = true;

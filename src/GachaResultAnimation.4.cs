@@ -237,6 +237,10 @@ public partial class GachaResultAnimation : BaseMenu
 		/// Has the same effect as Stop, Cancel, Abort and Terminate: the enumerator is marked
 		/// disposed and parked at -1, so no later step runs.
 		/// </summary>
+		object System.Collections.IEnumerator.Current => current;
+		object System.Collections.Generic.IEnumerator<object>.Current => current;
+		public void Dispose() => Dispose2();
+
 		public void Dispose2()
 		{
 			this.isDisposed = true;

@@ -91,6 +91,9 @@ public partial class GachaResultAnimation : BaseMenu
         {
         }
 
+        public void Reset() { throw new NotSupportedException(); }
+        public void Dispose() { this.disposed = true; this.State = -1; }
+
         object System.Collections.Generic.IEnumerator<object>.Current
         {
             [System.Diagnostics.DebuggerHiddenAttribute]

@@ -29,6 +29,12 @@ public class GameFlowController
         }
     }
 
+    /// <summary>Asks the player to confirm the download (the download-start popup), then goes on.</summary>
+    public static void ConfirmDownload(Action onConfirmed)
+    {
+        PopupManager.PopupDLStart(onConfirmed);
+    }
+
     public static void StartResourceDownload(Action onComplete)
     {
         DownloadResources(onComplete);

@@ -7,6 +7,21 @@ using UnityEngine.UI;
 
 public partial class LoginBonusMenu : BaseMenu {
 	private sealed partial class RequestState : IEnumerator, IDisposable, IEnumerator<object> {
+		internal string popupTitle;
+		internal LoadedSettings rewardDay;
+		internal string rewardCaption;
+		internal LoginBonusMenu menu;
+		private object current;
+		private int state;
+		private bool disposed;
+
+		[DebuggerHidden]
+		public void Dispose()
+		{
+			disposed = true;
+			state = -1;
+		}
+
 		[DebuggerHidden]
 		public void Reset()
 		{

@@ -254,7 +254,7 @@ public class MainMenu : BaseMenu
 			else
 			{
 				// ミッションボタンのセット
-				MissionButtonSet(main.MissionData.IKGFBBDDGOI, main.MissionData.JGEIJPGMABD);
+				MissionButtonSet(main.MissionData.MissionType, main.MissionData.ReceivableCount);
 
 				// プレゼント未受取アイコンのセット
 				m_PresentBadge.SetActive(main.IsPresentFlag);

@@ -2,6 +2,32 @@ public partial class MenuCardStory : BaseMenu
 {
 	private sealed partial class CardBuildIterator : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
 	{
+		internal MenuCardStory Owner;
+		internal object CardSource;
+		internal int State;
+		internal bool IsDisposed;
+		internal bool HasMiniIcon;
+		internal CharaMaster CharacterInfoValue;
+		internal UnityEngine.Coroutine CurrentCoroutine;
+		internal int IconIndex;
+		private IconCapture IconClosure;
+
+		private sealed partial class IconCapture
+		{
+			internal CardBuildIterator OwnerEnumerator;
+			internal UnityEngine.UI.Image TargetIcon;
+
+			internal void OnSpriteLoaded31(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) { ApplySpriteAndKey(key, handle, sprite); }
+		}
+
+		object System.Collections.IEnumerator.Current { get { return this.CurrentCoroutine; } }
+
+		public void Dispose()
+		{
+			this.IsDisposed = true;
+			this.State = -1;
+		}
+
 		public bool MoveNext()
 		{
 			// State is cleared to -1 on entry, so an exception thrown partway leaves the iterator

@@ -9,6 +9,36 @@ public partial class MenuEventStory : BaseMenu
 {
 	private sealed partial class BannerLoadEnumerator : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
 	{
+		internal MenuEventStory Owner;
+		internal int State;
+		internal bool IsDisposed;
+		internal object CurrentValue;
+		internal EventStoryRecord CurrentEvent;
+		internal BuildConfig.BattleType DisplayType;
+		internal Action End;
+		private BannerCallbackContext bannerContext;
+
+		/// <summary>Banner load callback of one event: caches the sprite under its list image, as MenuEventStory.3 does.</summary>
+		private sealed class BannerCallbackContext
+		{
+			internal BannerLoadEnumerator Loader;
+			internal int EventIndex;
+
+			internal void NoteBannerImage(ulong key, ResourceHandle handle, Sprite sprite)
+			{
+				this.Loader.Owner.m_BannerImageDic.Add(this.Loader.Owner.m_EventData[this.EventIndex].ListImage, sprite);
+				this.Loader.Owner.m_uKey.Add(key);
+			}
+		}
+
+		object System.Collections.IEnumerator.Current { get { return this.CurrentValue; } }
+
+		public void Dispose()
+		{
+			this.IsDisposed = true;
+			this.State = -1;
+		}
+
 		[DebuggerHidden]
 		public BannerLoadEnumerator()
 		{

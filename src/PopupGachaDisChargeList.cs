@@ -513,6 +513,8 @@ public partial class PopupGachaDisChargeList : PopupBase
 			}
 		}
 
+		object IEnumerator.Current => CurrentValue;
+
 		public bool MoveNext()
 		{
 			int step = State;

@@ -68,7 +68,7 @@ public partial class PopupGachaUnionChange : PopupBase
         Close();
     }
 
-    protected override void OnSe8Selected(int buttonIndex)
+    protected void OnSe8Selected(int buttonIndex)
     {
         // The base handler runs first, so the press is reported before the popup closes.
         base.OnButtonPressed(buttonIndex);
@@ -105,21 +105,21 @@ public partial class PopupGachaUnionChange : PopupBase
         base.Open(title, DismissSe3);
     }
 
-    protected override void OnSe3Selected(int buttonIndex)
+    protected void OnSe3Selected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(3, true);
         Close();
     }
 
-    protected override void OnSe5Selected(int buttonIndex)
+    protected void OnSe5Selected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(5, true);
         Close();
     }
 
-    protected override void OnSe2TrueSelected(int buttonIndex)
+    protected void OnSe2TrueSelected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(2, true);
@@ -170,7 +170,7 @@ public partial class PopupGachaUnionChange : PopupBase
         Close();
     }
 
-    protected override void OnSe4Selected(int buttonIndex)
+    protected void OnSe4Selected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(4, false);

@@ -41,14 +41,14 @@ public partial class PopupGachaUnionChange : PopupBase
         Close();
     }
 
-    protected override void OnSe2Selected(int buttonIndex)
+    protected void OnSe2Selected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(2, true);
         Close();
     }
 
-    protected override void OnSe7Selected(int buttonIndex)
+    protected void OnSe7Selected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(7, false);
@@ -185,7 +185,7 @@ public partial class PopupGachaUnionChange : PopupBase
         Close();
     }
 
-    protected override void OnSe4TrueSelected(int buttonIndex)
+    protected void OnSe4TrueSelected(int buttonIndex)
     {
         base.OnButtonPressed(buttonIndex);
         SoundManager.PlaySE(4, true);

@@ -173,7 +173,7 @@ public class PopupLackCube : PopupBase
     /// index, cached ShopManager call and closing method; the name gives the sound, the trigger
     /// index and whether it loops.
     /// </summary>
-    protected override void OnSound7Index0Loop(int idx)
+    protected void OnSound7Index0Loop(int idx)
     {
         SoundManager.PlaySE(7u, true);
         base.OnButtonPressed(idx);
@@ -190,7 +190,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0AltC();
     }
 
-    protected override void OnSound2Index0(int idx)
+    protected void OnSound2Index0(int idx)
     {
         SoundManager.PlaySE(2u, false);
         base.OnButtonPressed(idx);
@@ -205,7 +205,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound7Loop();
     }
 
-    protected override void OnSound6Index1(int idx)
+    protected void OnSound6Index1(int idx)
     {
         SoundManager.PlaySE(6u, false);
         base.OnButtonPressed(idx);
@@ -220,7 +220,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0LoopC();
     }
 
-    protected override void OnSound2Index0Loop(int idx)
+    protected void OnSound2Index0Loop(int idx)
     {
         SoundManager.PlaySE(2u, true);
         base.OnButtonPressed(idx);
@@ -235,7 +235,7 @@ public class PopupLackCube : PopupBase
         OnEnter();
     }
 
-    protected override void OnSound0Index1(int idx)
+    protected void OnSound0Index1(int idx)
     {
         SoundManager.PlaySE(0u, false);
         base.OnButtonPressed(idx);
@@ -250,7 +250,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound7LoopAlt();
     }
 
-    protected override void OnSound1Index12(int idx)
+    protected void OnSound1Index12(int idx)
     {
         SoundManager.PlaySE(1u, false);
         base.OnButtonPressed(idx);
@@ -265,7 +265,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound7Loop();
     }
 
-    protected override void OnSound7Index1Loop(int idx)
+    protected void OnSound7Index1Loop(int idx)
     {
         SoundManager.PlaySE(7u, true);
         base.OnButtonPressed(idx);
@@ -280,7 +280,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0();
     }
 
-    protected override void OnSound7Index1(int idx)
+    protected void OnSound7Index1(int idx)
     {
         SoundManager.PlaySE(7u, false);
         base.OnButtonPressed(idx);
@@ -295,7 +295,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0AltB();
     }
 
-    protected override void OnSound3Index1Loop(int idx)
+    protected void OnSound3Index1Loop(int idx)
     {
         SoundManager.PlaySE(3u, true);
         base.OnButtonPressed(idx);
@@ -310,7 +310,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound8Alt();
     }
 
-    protected override void OnSound3Index0(int idx)
+    protected void OnSound3Index0(int idx)
     {
         SoundManager.PlaySE(3u, false);
         base.OnButtonPressed(idx);
@@ -325,7 +325,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound8Alt();
     }
 
-    protected override void OnSound7Index1LoopAlt(int idx)
+    protected void OnSound7Index1LoopAlt(int idx)
     {
         SoundManager.PlaySE(7u, true);
         base.OnButtonPressed(idx);
@@ -340,7 +340,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound5();
     }
 
-    protected override void OnSound4Index0(int idx)
+    protected void OnSound4Index0(int idx)
     {
         SoundManager.PlaySE(4u, false);
         base.OnButtonPressed(idx);
@@ -355,7 +355,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound7LoopAlt();
     }
 
-    protected override void OnSound2Index0LoopAlt(int idx)
+    protected void OnSound2Index0LoopAlt(int idx)
     {
         SoundManager.PlaySE(2u, true);
         base.OnButtonPressed(idx);
@@ -370,7 +370,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound1();
     }
 
-    protected override void OnSound1Index1(int idx)
+    protected void OnSound1Index1(int idx)
     {
         SoundManager.PlaySE(1u, false);
         base.OnButtonPressed(idx);
@@ -385,7 +385,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0LoopC();
     }
 
-    protected override void OnSound4Index0Loop(int idx)
+    protected void OnSound4Index0Loop(int idx)
     {
         SoundManager.PlaySE(4u, true);
         base.OnButtonPressed(idx);
@@ -400,7 +400,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0Loop();
     }
 
-    protected override void OnSound2Index1Loop(int idx)
+    protected void OnSound2Index1Loop(int idx)
     {
         SoundManager.PlaySE(2u, true);
         base.OnButtonPressed(idx);
@@ -415,7 +415,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound2Loop();
     }
 
-    protected override void OnSound3Index0Loop(int idx)
+    protected void OnSound3Index0Loop(int idx)
     {
         SoundManager.PlaySE(3u, true);
         base.OnButtonPressed(idx);
@@ -430,7 +430,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0Loop();
     }
 
-    protected override void OnSound4Index1Loop(int idx)
+    protected void OnSound4Index1Loop(int idx)
     {
         SoundManager.PlaySE(4u, true);
         base.OnButtonPressed(idx);
@@ -445,7 +445,7 @@ public class PopupLackCube : PopupBase
         CloseWithSound0();
     }
 
-    protected override void OnSound2Index1Alt(int idx)
+    protected void OnSound2Index1Alt(int idx)
     {
         SoundManager.PlaySE(2u, false);
         base.OnButtonPressed(idx);

@@ -8,6 +8,18 @@ public partial class ProfilePageMenu : BaseMenu
 {
 	private sealed partial class FlagHolder : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal object SourceData;
+		internal ProfilePageMenu.FlowType EditField;
+		internal ProfilePageMenu OwnerMenu;
+		private int State;
+		private bool IsDisposed;
+		private object CurrentValue;
+		private DataReader RootData;
+		private DataReader UserData;
+		private string PopupTitle;
+
+		public bool MoveNext() { return AdvanceStoryNameFlow(); }
+
 		/// <summary>
 		/// Stepwise routine driven by repeated calls. Step 0 reads the response, stages the edit
 		/// and starts a request. Later steps fill the profile input and show the confirmation. Only

@@ -94,6 +94,10 @@ public static partial class PurchaseFlow
             return CoroutineHandle;
         }
 
+        public object Current => CoroutineHandle;
+        void IEnumerator.Reset() => Reset2();
+        public void Dispose() => Dispose32();
+
         public void Dispose32()
         {
             IsDisposed = false;

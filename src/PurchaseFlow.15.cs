@@ -373,6 +373,14 @@ public static partial class PurchaseFlow
 				return Current;
 			}
 		}
+		object IEnumerator.Current => Current;
+		internal object Current;
+		internal int State;
+		internal bool IsDisposed;
+		internal Func<IEnumerator> Fallback;
+		internal Action<object> OnCompleted;
+		private RequestState Capture;
+		private Hashtable Parameters;
 
 		[System.Runtime.CompilerServices.SpecialName]
 		private object ReadCurrentResult14()
@@ -987,7 +995,7 @@ public static partial class PurchaseFlow
 		}
 	}
 
-	private sealed partial class CompletionEnumerator : IEnumerator, IDisposable, IEnumerator<object>
+	private sealed partial class CompletionEnumerator
 	{
 		internal object CurrentResult;
 

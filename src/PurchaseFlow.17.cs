@@ -329,6 +329,10 @@ public static partial class PurchaseFlow
         private PurchaseFlow.InventoryQueryEnumerator.LoadingScope loadingScope;
         private PurchaseFlow.InventoryQueryEnumerator.CallbackScopeLink callbackLink;
 
+        // The readable copy of this flow is RestorePendingProducts; this enumerator runs it.
+        private IEnumerator routine;
+        public bool MoveNext() { routine ??= RestorePendingProducts(PendingProducts, OnCompleted); bool more = routine.MoveNext(); Current = routine.Current; return more; }
+
         // Methods
         public bool MoveNextLoadPurchases()
         {

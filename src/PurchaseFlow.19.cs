@@ -8,6 +8,18 @@ public static partial class PurchaseFlow
 {
     private sealed partial class InventoryQueryEnumerator2 : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal int Attempt;
+        internal Action OnDone;
+        internal Action OnFailed;
+        internal bool IsDisposed;
+        internal int State;
+        private object CurrentValue;
+        // The readable copy of this flow is RestoreTempPurchase; this enumerator runs it.
+        private IEnumerator routine;
+        public bool MoveNext() { routine ??= RestoreTempPurchase(Attempt, OnDone, OnFailed); bool more = routine.MoveNext(); CurrentValue = routine.Current; return more; }
+        public object Current => CurrentValue;
+        public void Reset() { throw new NotSupportedException(); }
+
         [DebuggerHidden]
         public void Dispose()
         {

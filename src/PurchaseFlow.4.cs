@@ -2,6 +2,17 @@ public static partial class PurchaseFlow
 {
     private sealed partial class CallbackIterator : System.Collections.IEnumerator, System.IDisposable, System.Collections.Generic.IEnumerator<object>
     {
+        internal string FirstKey, SecondKey, ThirdKey;
+        internal System.Action Callback;
+        internal int StateIndex;
+        private bool IsDisposed;
+        private object CurrentValue;
+        private CompletionFlag ActiveWorker;
+
+        public bool MoveNext() => MoveNextStep1();
+        object System.Collections.Generic.IEnumerator<object>.Current => CurrentValue;
+        public void Reset() { throw new System.NotSupportedException(); }
+
         public bool MoveNextStep1()
         {
             // The cast to uint sends every negative state to the default branch. For example, -1

@@ -28,6 +28,13 @@ public static partial class PurchaseFlow
 		/// All of the Current accessors return the last value passed to Suspend, either a Coroutine
 		/// or null, and Unity waits on that value.
 		/// </summary>
+		// The readable copy of this flow is RecoverPendingPurchase; this enumerator runs it.
+		private IEnumerator routine;
+		public bool MoveNext() { routine ??= RecoverPendingPurchase(OnComplete, ProductCounts); bool more = routine.MoveNext(); CoroutineHandle = routine.Current; return more; }
+		public object Current => CoroutineHandle;
+		void IEnumerator.Reset() => Reset2();
+		public void Dispose() { State = -1; }
+
 		private object GetCurrentYield()
 		{
 			return CoroutineHandle;

@@ -85,6 +85,17 @@ public static partial class PurchaseFlow
 			throw new NotSupportedException();
 		}
 
+		[DebuggerHidden]
+		public void Dispose() { this.IsLooping = true; this.StepState = -1; }
+
+		internal Dictionary<string, int> AssetIndex;
+		internal string AssetPath;
+		internal ulong RequestId;
+		internal int StepState;
+		internal bool IsLooping;
+		private object CurrentValue;
+		private LoadContext context;
+
 		private sealed partial class LoadContext
 		{
 			internal bool LoadSucceeded;

@@ -6,6 +6,21 @@ public static partial class PurchaseFlow
 {
     private sealed partial class CallbackEnumerator : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal ulong Flags;
+        internal Dictionary<string, int> NameToIndex;
+        internal Action<bool> OnCompleted;
+        internal int State;
+        private object CurrentValue;
+        private bool IsCancelled;
+        private FlowContext Context;
+        private LoadState Loading;
+        private CallbackScope Callbacks;
+        private ArrayList Items;
+        private string[] Names;
+
+        public bool MoveNext() => MoveNext36();
+        public object Current => CurrentValue;
+
         public bool MoveNext36()
         {
             int state = State;

@@ -1,4 +1,8 @@
 global using SpriteLoadKind = ResourceHandle;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 using Object = UnityEngine.Object;
@@ -633,5 +637,87 @@ public class ObjectResourceHandle : ResourceHandle
 	}
 	public virtual int CountHeldNine() {
 		return obj == null ? 0 : 0;
+	}
+}
+
+/// <summary>
+/// Loads resources (built-in ones through Resources, downloaded ones from files) into handles keyed by
+/// their id, counts the users of each handle and frees a handle when its last user releases it.
+/// </summary>
+public class ResourceManager : SingletonMonoBehaviour<ResourceManager>
+{
+	/// <summary>Where resources are read from; Release (the default) reads built-in "download/…" resources.</summary>
+	public enum LoadType { Release, Resources, Downloaded, InternalData, AssetBundle, BuildInAssets, All, WWW_A, WWW_B, WWW_C, WWW_FromPackTotalBackup }
+	public static LoadType loadType;
+
+	private static readonly Dictionary<ulong, ResourceHandle> handles = new Dictionary<ulong, ResourceHandle>();
+	private static readonly Dictionary<ulong, int> users = new Dictionary<ulong, int>();
+	private static readonly HashSet<ulong> requests = new HashSet<ulong>();
+
+	/// <summary>Free space, in MB, of the drive holding the persistent data folder.</summary>
+	public static long AvailableStorageMB {
+		get { return new DriveInfo(Path.GetPathRoot(Path.GetFullPath(Application.persistentDataPath))).AvailableFreeSpace / (1024 * 1024); }
+	}
+
+	public static int GetCount() { return handles.Count; }
+	public static bool IsRequest(ulong id) { return requests.Contains(id); }
+	public static ResourceHandle GetRes(ulong id) {
+		ResourceHandle handle;
+		return handles.TryGetValue(id, out handle) ? handle : null;
+	}
+
+	/// <summary>A resource below dirPath is a file there; without dirPath it is a built-in resource.</summary>
+	public static bool IsFileExists(string path, ulong id, string dirPath) {
+		if (string.IsNullOrEmpty(dirPath)) return Resources.Load(path) != null;
+		return File.Exists(Path.Combine(dirPath, path));
+	}
+
+	public static IEnumerator LoadFormResources(string path, ulong id, Action<ResourceHandle> onLoaded) {
+		return LoadFormWWW(path, id, string.Empty, onLoaded);
+	}
+
+	/// <summary>Loads the resource once per id (later loads of the same id share the handle and add a user).</summary>
+	public static IEnumerator LoadFormWWW(string path, ulong id, string dirPath, Action<ResourceHandle> onLoaded) {
+		while (requests.Contains(id)) yield return null;
+		ResourceHandle handle;
+		if (!handles.TryGetValue(id, out handle)) {
+			requests.Add(id);
+			object obj;
+			if (string.IsNullOrEmpty(dirPath)) {
+				obj = Resources.Load(path);
+			} else {
+				WWW www = new WWW("file://" + Path.Combine(dirPath, path));
+				yield return www;
+				obj = www.bytes;
+			}
+			handle = new ObjectResourceHandle(id, path, obj);
+			handles[id] = handle;
+			users[id] = 0;
+			requests.Remove(id);
+		}
+		users[id]++;
+		if (onLoaded != null) onLoaded(handle);
+	}
+
+	/// <summary>Drops one user of the handle (all with force); true when the handle is to be freed.</summary>
+	public static bool Release(ResourceHandle handle, bool force) {
+		ulong id = handle.PackedHandle;
+		if (!handles.ContainsKey(id)) return false;
+		if (!force && --users[id] > 0) return false;
+		handles.Remove(id);
+		users.Remove(id);
+		return true;
+	}
+
+	/// <summary>Frees every held resource (on scene change).</summary>
+	public static void AllReleaseForce() {
+		foreach (ResourceHandle handle in new List<ResourceHandle>(handles.Values)) {
+			handle.ReleaseAndDisposeForced();
+		}
+	}
+
+	/// <summary>The OS's low-memory message: engine assets no handle holds are unloaded.</summary>
+	public void DidReceiveMemoryWarning(string message) {
+		Resources.UnloadUnusedAssets();
 	}
 }

@@ -7,6 +7,17 @@ public partial class StoryScenario : MonoBehaviour
 {
 	private sealed partial class EndingSequence : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal StoryScenario Owner;
+		private int State;
+		private bool IsDisposed;
+		private object Yielded;
+		private EndTextContext endTextContext;
+
+		public bool MoveNext() { return StepEndingSeLoopTrue(); }
+		public object Current { get { return Yielded; } }
+		public void Reset() { ResetNotSupportedA(); }
+		public void Dispose() { DisposeRoutineA(); }
+
 		/// <summary>
 		/// Steps the closing sequence as a resumable state machine. Each call reads State, acts on
 		/// it, stores the next wait in Yielded and returns whether the routine is still running.

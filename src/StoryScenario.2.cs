@@ -8,6 +8,32 @@ public partial class StoryScenario : MonoBehaviour
 {
 	private sealed partial class ScenarioLoadIterator : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal StoryScenario Owner;
+		private int State;
+		private bool Disposing;
+		private CallbackHolder callbackHolder;
+
+		public object Current { get; private set; }
+
+		public void Dispose()
+		{
+			Disposing = true;
+			State = -1;
+		}
+
+		/// <summary>Takes the scenario list when it arrives and marks the load ready.</summary>
+		private sealed class CallbackHolder
+		{
+			internal ScenarioLoadIterator Parent;
+			internal bool IsReady;
+
+			internal void ApplyScenarioListReady02(List<ScenarioCommand> list)
+			{
+				Parent.Owner.m_scenario_list = list;
+				IsReady = true;
+			}
+		}
+
 		public bool MoveNext()
 		{
 			int state = State;

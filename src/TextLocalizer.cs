@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.IO;
 
-/// <summary>Which text table a text belongs to.</summary>
-public enum HelpTextKind { Menu, TutorialText, Tips, PushNotification, Option, BattleMenu }
-
 /// <summary>
 /// The downloaded text tables: "text/&lt;kind&gt;.csv" below the download root, key and text per line.
 /// A key missing from the tables gives the caller's default text.

@@ -6,6 +6,16 @@ using UnityEngine;
 using UnityEngine.UI;
 public partial class UnionBattleMainMenu : BaseMenu {
     private sealed partial class EventFlowEnumerator : IEnumerator, IDisposable, IEnumerator<object> {
+        internal UnionBattleMainMenu Owner;
+        internal Dictionary<string, object> Arguments;
+        internal int State;
+        internal bool Completed;
+        private object currentValue;
+        private static Action CachedCallback;
+        private List<string> AdvTextLines;
+        private EventDataSet.EventStatus AdvCharaId;
+        private ProfileData.TimingPhase AdvUnionId;
+        private uint EventId;
         /// <summary>
         /// Runs the success handler as a separate coroutine on Owner, so its lifetime follows
         /// Owner's MonoBehaviour and not this enumerator; if Owner is disabled or destroyed, the

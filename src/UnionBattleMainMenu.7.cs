@@ -7,6 +7,22 @@ public partial class UnionBattleMainMenu : BaseMenu
 {
 	private sealed partial class UnionBattleMenuCoroutine : IEnumerator, IDisposable, IEnumerator<object>
 	{
+		internal UnionBattleMainMenu Owner;
+		internal object RawMenuData;
+		internal int State;
+		internal bool IsSynchronous;
+		private object CoroutineHandle;
+		private UnionData CrestData;
+		private RewardClosure RewardHandler;
+		private static Action tutorialCallback;
+
+		private sealed partial class RewardClosure
+		{
+			internal UnionBattleMenuCoroutine Coroutine;
+			internal RewardItem RewardView;
+			private static Action<uint, uint> RewardCallback;
+		}
+
 		object IEnumerator.Current => CoroutineHandle;
 
 		object IEnumerator<object>.Current => CoroutineHandle;

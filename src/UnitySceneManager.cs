@@ -160,8 +160,8 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
     /// </summary>
     public static void DestroyMenu(SceneId _tInex)
     {
-        // Only the first menu with a matching MenuIndex is removed and destroyed.
-        BaseMenu tBaseMenu = s_MenuInstanceList.FirstOrDefault(_menu => _tInex == _menu.MenuIndex);
+        // Only the first menu with a matching MenuType is removed and destroyed.
+        BaseMenu tBaseMenu = s_MenuInstanceList.FirstOrDefault(_menu => _tInex == _menu.MenuType);
         if (tBaseMenu != null)
         {
             s_MenuInstanceList.Remove(tBaseMenu);
@@ -395,7 +395,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
                 BaseMenu oMenu = null;
 
                 // 非表示状態の場合はアクティブにする.
-                oMenu = s_MenuInstanceList.FirstOrDefault(menu => _Index == menu.MenuIndex);
+                oMenu = s_MenuInstanceList.FirstOrDefault(menu => _Index == menu.MenuType);
 
                 // An existing menu is reused rather than created again, and Init below runs on it
                 // again with the new arguments.

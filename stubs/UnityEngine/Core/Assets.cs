@@ -128,13 +128,10 @@ namespace UnityEngine.StandIn
                 bool template = !engineType;
                 var go = new GameObject(name, false, true) { isTemplate = true };
                 if (template) AddRoot(go); else go.transform.SetParentRaw(owner.transform);
-                if (ft == typeof(GameObject)) return go;
-                var c = ft == typeof(Transform) ? go.transform : go.AddComponent(ft);
+                var c = ft == typeof(GameObject) ? null : ft == typeof(Transform) ? go.transform : go.AddComponent(ft);
                 if (c != null && !engineType) Fill(c, c, depth + 1);
-                if (template) return c;
-                go.isTemplate = owner.go.isTemplate;
-                if (!go.isTemplate && go.activeInHierarchy) Activate(go);
-                return c;
+                if (!template && !owner.go.isTemplate) Activate(go);
+                return (Object)c ?? go;
             }
             return IsEngine(ft) ? Placeholder(ft, name) : null;
         }

@@ -13,7 +13,6 @@ namespace UnityEngine.StandIn
         // ---- settings the host sets ----
         public static float FrameTime = 1f / 30f;
         public static string DataFolder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "standin-data");
-        public static string TextAssetFolder;                     // Resources text assets are read from files here (null: none)
         public static RuntimePlatform Platform = RuntimePlatform.Android;
         public static string ServerBaseUrl;                       // every WWW/UnityWebRequest goes here, keeping path + query
         public static Func<string, IEnumerable<GameObject>> SceneTable;  // builds a scene's root objects by name
@@ -21,6 +20,7 @@ namespace UnityEngine.StandIn
         public static readonly Dictionary<string, Type> PrefabAliases = new(); // Resources path (or last segment) -> component type
         public static int FillDepth = 3;                          // depth of serialized-field filling
         public static double NetworkTimeoutSeconds = 60;          // real time the frame driver waits for an answer
+        public static bool DebugBuild;                            // Debug.isDebugBuild
         public static int ScreenWidth = 1334, ScreenHeight = 750;
         public static SystemLanguage Language = SystemLanguage.Japanese;
         public static NetworkReachability Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -75,7 +75,6 @@ namespace UnityEngine.StandIn
         }
         public static void ApplicationPause(bool paused) => Broadcast("OnApplicationPause", paused);
         public static void ApplicationFocus(bool focus) => Broadcast("OnApplicationFocus", focus);
-        public static void ApplicationQuit() => Broadcast("OnApplicationQuit", null);
         static void Broadcast(string method, object arg) { foreach (var b in Live()) Call(b, method, arg); }
 
         static IEnumerable<MonoBehaviour> Live() => behaviours.ToArray().Where(b => !b.destroyed && b.isActiveAndEnabled);
@@ -206,7 +205,6 @@ namespace UnityEngine.StandIn
             }
             c.destroyed = true;
         }
-        internal static void Renew(Object copy) => copy.GetType().GetField("id", BindingFlags.Instance | BindingFlags.NonPublic)?.SetValue(copy, 0);
 
         // ---- coroutines ----
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)

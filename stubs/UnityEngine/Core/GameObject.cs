@@ -17,15 +17,9 @@ namespace UnityEngine
         public int layer { get; set; }
         public string tag { get; set; } = "Untagged";
         public bool CompareTag(string tag) => this.tag == tag;
-        public SceneManagement.Scene scene => SceneManagement.SceneManager.GetActiveScene();
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, false, true) { Engine.AddRoot(this); }
-        public GameObject(string name, params Type[] components) : this(name, components.Any(t => typeof(RectTransform).IsAssignableFrom(t)), true)
-        {
-            Engine.AddRoot(this);
-            foreach (var t in components) if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
-        }
         internal GameObject(string name, bool rect, bool active)
         {
             this.name = name;

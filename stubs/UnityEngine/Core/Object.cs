@@ -12,7 +12,7 @@ namespace UnityEngine
     public class Object
     {
         static int nextId;
-        readonly int id = ++nextId;
+        int id = ++nextId;
         internal bool destroyed;
         string _name;
         public string name
@@ -39,7 +39,6 @@ namespace UnityEngine
         public static void Destroy(Object obj) => Destroy(obj, 0f);
         public static void Destroy(Object obj, float t) { if (Alive(obj)) Engine.QueueDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) => Engine.DestroyNow(obj);
-        public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);
         public static void DontDestroyOnLoad(Object target)
         {
             var go = target as GameObject ?? (target as Component)?.gameObject;
@@ -55,9 +54,7 @@ namespace UnityEngine
             foreach (var go in Engine.Roots.ToArray())
             {
                 if (go.isTemplate) continue;
-                foreach (var c in go.GetComponentsInChildren(typeof(Component), false))
-                    if (type.IsInstanceOfType(c)) found.Add(c);
-                    else if (type == typeof(GameObject) && !found.Contains(c.gameObject)) found.Add(c.gameObject);
+                found.AddRange(go.GetComponentsInChildren(type, false));
             }
             return found.ToArray();
         }
@@ -66,12 +63,9 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Transform parent) => Clone(original, parent, false, null);
         public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace) => Clone(original, parent, instantiateInWorldSpace, null);
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Clone(original, null, true, (position, rotation));
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) => Clone(original, parent, true, (position, rotation));
         public static T Instantiate<T>(T original) where T : Object => (T)Clone(original, null, true, null);
         public static T Instantiate<T>(T original, Transform parent) where T : Object => (T)Clone(original, parent, false, null);
         public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object => (T)Clone(original, parent, worldPositionStays, null);
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Clone(original, null, true, (position, rotation));
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object => (T)Clone(original, parent, true, (position, rotation));
 
         static Object Clone(Object original, Transform parent, bool worldStays, (Vector3, Quaternion)? at)
         {
@@ -81,7 +75,7 @@ namespace UnityEngine
             {   // assets (ScriptableObject, placeholders): shallow copy
                 var copy = (Object)original.MemberwiseClone();
                 copy.name = original.name + "(Clone)";
-                Engine.Renew(copy);
+                copy.id = ++nextId;
                 return copy;
             }
             var map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
@@ -91,10 +85,14 @@ namespace UnityEngine
                 if (pair.Key is Component sc && pair.Value is Component dc && !(sc is Transform)) CopyFields(sc, dc, map);
                 else if (pair.Key is Transform st) ((Transform)pair.Value).CopyLocal(st);
             var t = newGo.transform;
-            if (parent != null) t.SetParent(parent, worldStays); else Engine.AddRoot(newGo);
+            if (parent == null) Engine.AddRoot(newGo);
+            else
+            {
+                t.SetParentRaw(parent);
+                if (worldStays) { t.position = srcGo.transform.position; t.rotation = srcGo.transform.rotation; }
+            }
             if (at.HasValue) { t.position = at.Value.Item1; t.rotation = at.Value.Item2; }
-            newGo.isTemplate = false;
-            Engine.Activate(newGo);
+            if (parent == null || !parent.gameObject.isTemplate) Engine.Activate(newGo);   // Awake/OnEnable once placed
             return map[original] as Object;
         }
 
@@ -127,7 +125,7 @@ namespace UnityEngine
                 if (IsCoreState(f)) continue;
                 var v = f.GetValue(from);
                 if (v != null && map.TryGetValue(v, out var mapped)) v = mapped;
-                else if (v != null && v.GetType().Namespace == "UnityEngine.Events") v = Activator.CreateInstance(v.GetType()); // runtime listeners stay with the original
+                else if (v is Events.UnityEventBase) v = Activator.CreateInstance(v.GetType()); // runtime listeners stay with the original
                 else if (v is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
                 {
                     var na = (Array)arr.Clone();

@@ -30,7 +30,7 @@ namespace UnityEngine
     public static class Debug
     {
         public static ILogger logger { get; } = new Logger();
-        public static bool isDebugBuild => false;
+        public static bool isDebugBuild => Engine.DebugBuild;
         static void Write(LogType type, object message)
         {
             string text = message?.ToString() ?? "Null", stack = type == LogType.Log ? "" : Environment.StackTrace;
@@ -150,7 +150,7 @@ namespace UnityEngine
         public static void DeleteKey(string key) { P.Remove(key); Save(); }
         public static void DeleteAll() { P.Clear(); Save(); }
         public static void Save() => File.WriteAllText(file, System.Text.Json.JsonSerializer.Serialize(P));
-        public static void Reload() => prefs = null;
+        internal static void Reload() => prefs = null;
     }
 
     public struct Touch

@@ -14,20 +14,11 @@ namespace UnityEngine.SceneManagement
         internal string scene;
         public string name => scene;
         public int buildIndex => Engine.BuildScenes.IndexOf(scene);
-        public bool isLoaded => SceneManager.loaded.Contains(scene);
-        public bool IsValid() => scene != null && isLoaded;
-        public int rootCount => GetRootGameObjects().Length;
         public GameObject[] GetRootGameObjects() { var n = scene; return Engine.Roots.Where(g => !g.isTemplate && !g.dontDestroy && g.sceneName == n).ToArray(); }
-        public static bool operator ==(Scene a, Scene b) => a.scene == b.scene;
-        public static bool operator !=(Scene a, Scene b) => a.scene != b.scene;
-        public override bool Equals(object o) => o is Scene s && s == this;
-        public override int GetHashCode() => scene?.GetHashCode() ?? 0;
     }
 
     public static class SceneManager
     {
-        internal static readonly List<string> loaded = new();
-        public static event Action<Scene, LoadSceneMode> sceneLoaded;
         public static int sceneCountInBuildSettings => Engine.BuildScenes.Count;
         public static Scene GetActiveScene() => new Scene { scene = Engine.activeScene };
 
@@ -44,26 +35,20 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation UnloadSceneAsync(string sceneName)
         {
             foreach (var g in new Scene { scene = sceneName }.GetRootGameObjects()) Engine.DestroyNow(g);
-            loaded.Remove(sceneName);
             return new AsyncOperation(() => 1f);
         }
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(NameOf(sceneBuildIndex));
 
-        /// <summary>Loads a scene now (the host may call this for the first scene).</summary>
-        public static void Load(string sceneName, LoadSceneMode mode)
+        internal static void Load(string sceneName, LoadSceneMode mode)
         {
             if (mode == LoadSceneMode.Single)
             {
                 foreach (var g in Engine.Roots.ToArray()) if (!g.isTemplate && !g.dontDestroy) Engine.DestroyNow(g);
-                loaded.Clear();
                 Engine.activeScene = sceneName;
                 Time.levelLoadTime = Time.time;
             }
-            loaded.Add(sceneName);
             Engine.loadingScene = sceneName;
             try { Engine.SceneTable?.Invoke(sceneName)?.ToList(); }
             finally { Engine.loadingScene = null; }
-            sceneLoaded?.Invoke(new Scene { scene = sceneName }, mode);
         }
     }
 }

@@ -39,7 +39,6 @@ namespace UnityEngine
                 var ps = p == null ? new Vector3(1, 1, 1) : p.lossyScale;
                 localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
             }
-            if (p != null && p.gameObject.isTemplate != gameObject.isTemplate) Engine.MarkTemplate(gameObject, p.gameObject.isTemplate);
             Engine.HierarchyActiveChanged(gameObject, was);
         }
         internal void SetParentRaw(Transform p)
@@ -54,8 +53,6 @@ namespace UnityEngine
             if (from._parent != null) { int i = from.GetSiblingIndex(); from._parent.children[i] = this; _parent = from._parent; }
         }
         internal void CopyLocal(Transform t) { localPosition = t.localPosition; localRotation = t.localRotation; localScale = t.localScale; if (this is RectTransform a && t is RectTransform b) a.CopyRect(b); }
-        public void DetachChildren() { foreach (var c in children.ToArray()) c.SetParent(null); }
-        public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
 
         public int GetSiblingIndex() => _parent == null ? Math.Max(0, Engine.Roots.IndexOf(gameObject)) : _parent.children.IndexOf(this);
         public void SetSiblingIndex(int index)
@@ -80,7 +77,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) => Find(n);
 
         public Quaternion rotation
         {
@@ -96,7 +92,6 @@ namespace UnityEngine
             var v = Rot(localRotation, new Vector3(p.x * s.x, p.y * s.y, p.z * s.z)) + localPosition;
             return _parent == null ? v : _parent.TransformPoint(v);
         }
-        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             if (_parent != null) p = _parent.InverseTransformPoint(p);
@@ -104,10 +99,6 @@ namespace UnityEngine
             var s = localScale;
             return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
         }
-        public void Translate(Vector3 t) => localPosition = localPosition + Rot(localRotation, t);
-        public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
-        public void Rotate(Vector3 euler) => localRotation = Mul(localRotation, Quaternion.Euler(euler.x, euler.y, euler.z));
-        public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
 
         static float Div(float a, float b) => b == 0 ? 0 : a / b;
         internal static Quaternion Mul(Quaternion a, Quaternion b) => new Quaternion(
@@ -135,7 +126,6 @@ namespace UnityEngine
     public sealed class RectTransform : Transform
     {
         public enum Axis { Horizontal, Vertical }
-        public enum Edge { Left, Right, Top, Bottom }
         public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
         public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);

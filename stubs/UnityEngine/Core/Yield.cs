@@ -42,8 +42,6 @@ namespace UnityEngine
         public bool isDone => done;
         public float progress => done ? 1f : prog;
         public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
-        public event Action<AsyncOperation> completed;
         internal AsyncOperation(Func<float> poll) { this.poll = poll; Engine.Track(this); }
         internal bool Poll()
         {
@@ -51,7 +49,6 @@ namespace UnityEngine
             prog = poll();
             if (prog < 1f) return false;
             done = true;
-            completed?.Invoke(this);
             return true;
         }
     }

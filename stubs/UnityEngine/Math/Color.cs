@@ -13,6 +13,7 @@ namespace UnityEngine
         public static Color clear => new Color(0f, 0f, 0f, 0f);
         public static Color red => new Color(1f, 0f, 0f, 1f);
         public static Color green => new Color(0f, 1f, 0f, 1f);
+        public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1f);
         public static Color yellow => new Color(1f, 0.921568632f, 0.0156862754f, 1f);
         public static Color Lerp(Color x, Color y, float t)
         {
@@ -39,5 +40,21 @@ namespace UnityEngine
         public static implicit operator Color32(Color c) => new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
         public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
         public override string ToString() => $"RGBA({r}, {g}, {b}, {a})";
+    }
+
+    public static class ColorUtility
+    {
+        // "#RGB", "#RGBA", "#RRGGBB" or "#RRGGBBAA".
+        public static bool TryParseHtmlString(string htmlString, out Color color)
+        {
+            color = new Color(0f, 0f, 0f, 1f);
+            if (string.IsNullOrEmpty(htmlString) || htmlString[0] != '#') return false;
+            var h = htmlString.Substring(1);
+            if (h.Length == 3 || h.Length == 4) { var e = ""; foreach (char c in h) e += new string(c, 2); h = e; }
+            if ((h.Length != 6 && h.Length != 8) || !uint.TryParse(h, System.Globalization.NumberStyles.HexNumber, null, out uint v)) return false;
+            if (h.Length == 6) v = v << 8 | 0xFF;
+            color = new Color32((byte)(v >> 24), (byte)(v >> 16), (byte)(v >> 8), (byte)v);
+            return true;
+        }
     }
 }

@@ -1,6 +1,16 @@
 // Stand-in for Unity's Animator, Animation, ParticleSystem and AudioSource: they keep what the scripts set
 // and play nothing; an animation counts as finished at once, so code that waits for one goes on.
 using System.Collections.Generic;
+using UnityEngine.Experimental.Director;
+
+namespace UnityEngine.Experimental.Director
+{
+    // Unity 5's base of Animator.
+    public class DirectorPlayer : Behaviour
+    {
+        public void Stop() { }
+    }
+}
 
 namespace UnityEngine
 {
@@ -12,7 +22,7 @@ namespace UnityEngine
         public bool IsName(string name) => stateName != null && (name == stateName || name.EndsWith("." + stateName) || Animator.StringToHash(name) == fullPathHash);
     }
 
-    public class Animator : Behaviour
+    public class Animator : DirectorPlayer
     {
         readonly Dictionary<int, AnimatorStateInfo> layers = new Dictionary<int, AnimatorStateInfo>();
         readonly Dictionary<int, object> parameters = new Dictionary<int, object>();
@@ -37,7 +47,6 @@ namespace UnityEngine
         public void Play(int stateNameHash) => Play(stateNameHash, -1);
         public void Play(int stateNameHash, int layer, float normalizedTime = 0f) =>
             layers[layer < 0 ? 0 : layer] = new AnimatorStateInfo { fullPathHash = stateNameHash, normalizedTime = 1f };
-        public void Stop() { }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
             layers.TryGetValue(layerIndex, out var info) ? info : new AnimatorStateInfo { normalizedTime = 1f };

@@ -1,0 +1,11 @@
+/// <summary>
+/// A debug console command: DebugManager calls it for "//d &lt;name&gt; args…" and updates every registered
+/// command each frame with the frame's time.
+/// </summary>
+public abstract class DebugCommand
+{
+	public abstract string GetCommandName();
+	/// <summary>Runs the command; true when it took the arguments.</summary>
+	public abstract bool CallDebugCommand(string[] args);
+	public abstract void UpdateDebugCommand(float deltaTime);
+}

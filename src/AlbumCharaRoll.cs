@@ -90,22 +90,22 @@ public class AlbumCharaRoll : MonoBehaviour
     //--開始前に一番外側の使い回し直しとく
     int nextPoint = 0;
     if( 0 < direction ) {
-      nextPoint = m_PosRoll.PointNum-2;
+      nextPoint = m_PosRoll.ItemCount-2;
     }else {
       nextPoint = 2;
     }
     //--
-    for( int i = 0; i < m_PosRoll.PointNum; ++i ) {
+    for( int i = 0; i < m_PosRoll.ItemCount; ++i ) {
       // Hide the slot at nextPoint before rolling so the wrapped-around object is not seen sliding
-      // across; with PointNum 5 a forward roll hides slot 3, a backward roll hides slot 2.
+      // across; with ItemCount 5 a forward roll hides slot 3, a backward roll hides slot 2.
       m_PosRoll.GetMoveObjectFromPoint( i ).gameObject.SetActive( i != nextPoint );
     }
 
-    int nowNum = m_PosRoll.NowRollNum;
+    int nowNum = m_PosRoll.CurrentIndex;
     uint nowUnionID = GetNowUnionID( nowNum );
     m_PosRoll.Roll( direction );
 
-    int nextNum = m_PosRoll.NowRollNum;
+    int nextNum = m_PosRoll.CurrentIndex;
     uint nextUnionID = GetNowUnionID( nextNum );
 
     // フッターの色・家紋の切り替え
@@ -144,7 +144,7 @@ public class AlbumCharaRoll : MonoBehaviour
   {
     // Mathf.Repeat keeps the index in range for any roll count, negative ones too; -1 with three
     // characters gives index 2.
-    int current = (int)Mathf.Repeat( m_PosRoll.NowRollNum, charaList.Count );
+    int current = (int)Mathf.Repeat( m_PosRoll.CurrentIndex, charaList.Count );
     return charaList[current];
   }
 
@@ -207,14 +207,14 @@ public class AlbumCharaRoll : MonoBehaviour
       // later Inits keep the roll position and the cached sprites.
       m_CharaSprites = new Dictionary<uint, Sprite>();
       m_PosRoll.SetRollNum( 0 );
-      m_PosRoll.OnFinishRoll += UpdateRollCharas;
+      m_PosRoll.Rolled += UpdateRollCharas;
     }
 
     //--初期のキャラスプライトを取得
     yield return LoadCharaStand();    //--取得されるの待つ
 
     m_Root.SetActive(true);
-    for(int i = 0; i < m_PosRoll.PointNum; ++i)
+    for(int i = 0; i < m_PosRoll.ItemCount; ++i)
     {
       // With a single character only slot 0 is shown, so the same picture is not repeated in every
       // slot.
@@ -223,14 +223,14 @@ public class AlbumCharaRoll : MonoBehaviour
     UpdateRollCharas();
 
     //--家紋を変更
-    var nowCrest = GetFamilyCrestSprite(m_PosRoll.NowRollNum);
-    var nowColor = GetFamilyCrestColor(m_PosRoll.NowRollNum);
+    var nowCrest = GetFamilyCrestSprite(m_PosRoll.CurrentIndex);
+    var nowColor = GetFamilyCrestColor(m_PosRoll.CurrentIndex);
     m_Crest.MainImage.sprite = nowCrest;
     m_Crest.MainImage.color = nowColor;
     ArrayUtility.SetAlpha( m_Crest.MainImage, CREST_ALPHA );
 
     //--下地の色を変更
-    var familyID = GetNowUnionID(m_PosRoll.NowRollNum);
+    var familyID = GetNowUnionID(m_PosRoll.CurrentIndex);
     if(familyID == BuildConfig.MaxRankValue) {
       nowColor = UserSession.GetDefaultFamilyCrestColor();
     }
@@ -309,17 +309,17 @@ public class AlbumCharaRoll : MonoBehaviour
 
   void UpdateRollCharas()
   {
-    // Slots from 0 up to PointNum/2 show the current character and those after it; the rest show
-    // those before it, wrapping. With PointNum 5 and roll 7: slots 0–2 show 7, 8, 9 and slots 3–4
+    // Slots from 0 up to ItemCount/2 show the current character and those after it; the rest show
+    // those before it, wrapping. With ItemCount 5 and roll 7: slots 0–2 show 7, 8, 9 and slots 3–4
     // show 5, 6, all taken modulo the list count.
-    int maxCount = m_PosRoll.PointNum / 2 + 1;
+    int maxCount = m_PosRoll.ItemCount / 2 + 1;
     for(int i = 0; i < maxCount; ++i)
     {
-      SetItemState( i, m_PosRoll.NowRollNum + i );
+      SetItemState( i, m_PosRoll.CurrentIndex + i );
     }
-    for(int i = maxCount; i < m_PosRoll.PointNum; ++i)
+    for(int i = maxCount; i < m_PosRoll.ItemCount; ++i)
     {
-      SetItemState( i, m_PosRoll.NowRollNum - (m_PosRoll.PointNum - i) );
+      SetItemState( i, m_PosRoll.CurrentIndex - (m_PosRoll.ItemCount - i) );
     }
   }
 

@@ -22,7 +22,7 @@ public class AlbumCharaSelect : BaseMenu
     /// Read from the requester cache on every access, so it is only valid after InitCoroutine has
     /// loaded the cache and until OnMoveTop deletes it.
     /// </summary>
-    List<ListEntry2> albumList { get { return AlbumRequester.GetCache().AlbumList; } }
+    List<ListEntry2> albumList { get { return AlbumRequester.GetCache().AlbumEntries; } }
 
 
 
@@ -60,7 +60,7 @@ public class AlbumCharaSelect : BaseMenu
     /// </summary>
     public void OnClickChara()
     {
-        if (m_LastList.IsEmpty()) {
+        if (ArrayUtility.IsEmpty(m_LastList)) {
             return;
         }
 
@@ -69,7 +69,7 @@ public class AlbumCharaSelect : BaseMenu
         // 遷移時の情報
         var sendHash = new Dictionary<string, object>();
         {
-            sendHash.Add("albumListIndex", m_CharaRoll.GetNowCharaParam().ListIndex);
+            sendHash.Add("albumListIndex", m_CharaRoll.GetNowCharaParam().Index);
         }
 
         ScreenManager.FadeOut(delegate

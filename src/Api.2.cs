@@ -362,7 +362,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 	/// <param name="parameters">パラメータ</param>
 	/// <param name="onSuccess">レスポンスを受け取ったあとの処理</param>
 	/// <param name="retry">リトライ時のラムダ式</param>
-	public static void Request(string api, System.Collections.Hashtable parameters, Action<object> onSuccess, Func<IEnumerator> retry) {
+	public static void Request(string api, System.Collections.Hashtable parameters, Action<object> onSuccess, Func<IEnumerator> retry = null) {
 		// Shows the loading screen and uses the cache, with RetryCount 3.
 		SingletonMonoBehaviour<Api>.Instance.SendApiRequest(api, parameters, onSuccess, retry, true, false, true, 3);
 	}

@@ -17,6 +17,14 @@ public partial class Api : SingletonMonoBehaviour<Api>
 				Owner.SendApiRequest( RequestPath, Parameters, OnSuccess, Continuation, ShowLoading, IgnoreCache, AllowCache, RetryCount - 1 );
 			}
 		}
+		// the same resend under the names the other reply handlers give it
+		internal void ResumeIfTypeOne() { RetryOnFlag(); }
+		internal void RetryIfCountIsZero() { RetryOnFlag(); }
+		internal void RetryIfFlagThreeIsOne() { RetryOnFlag(); }
+		internal void RetryIfUnionDisplayIndexIsOne() { RetryOnFlag(); }
+		internal void RetryIfUserIdIsOne() { RetryOnFlag(); }
+		internal void CheckRewardTypeAndRetry() { RetryOnFlag(); }
+		internal void CheckShopBannerAndRetry() { RetryOnFlag(); }
 
 		internal void RetryIfLetterUnset()
 		{
@@ -534,7 +542,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 
 			if( json == null )
 			{
-				DebugLog.LogInfo( www.text );
+				DebugLog.Log( www.text );
 				Owner.ShowConfirmPopup( Api.ConnectFailedText );
 				Api.ApplyOfflineMode( true );
 				return;

@@ -30,7 +30,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 
             if (json == null)
             {
-                DebugLog.Error(www.text);
+                DebugLog.LogError(www.text);
                 Owner.ShowAlertPopup(Api.ConnectFailedText);
                 Api.IsOfflineMode = false;
                 return;

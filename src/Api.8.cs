@@ -588,7 +588,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 			switch (num)
 			{
 			case 0u:
-				if (ScreenManager.LDPFKFPJAJP != ScreenState.FadeIn)
+				if (ScreenManager.LDPFKFPJAJP != ScreenManager.ScreenState.FadeIn)
 				{
 					// The fade routine is yielded through CurrentItem, so the caller waits for it
 					// before the next step.
@@ -635,7 +635,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 			switch (num)
 			{
 			case 0u:
-				if (ScreenManager.LDPFKFPJAJP != ScreenState.FadeOut)
+				if (ScreenManager.LDPFKFPJAJP != ScreenManager.ScreenState.FadeOut)
 				{
 					// The cast to Action makes sure the FadeOut overload taking a callback is the
 					// one chosen. No callback is given, so completion is seen only through the

@@ -93,27 +93,22 @@ public partial class Api : SingletonMonoBehaviour<Api>
 		object IEnumerator<object>.Current { get { return CurrentItem; } }
 		object IEnumerator.Current { get { return CurrentItem; } }
 
-		/// <summary>
-		/// Shows the alert (ConfirmLabel = title, CancelLabel = message, Title/Message = the button
-		/// names, empty ones left out) and waits until it closes.
-		/// </summary>
+		/// <summary>Runs ShowAlertPopup (ConfirmLabel = title, CancelLabel = message, Title/Message = button names) until the alert closes.</summary>
 		public bool MoveNext()
 		{
-			int step = state;
-			state = -1;
-			if (step == 0)
+			if (isDisposing) return false;
+			if (state == 0)
 			{
 				CallbackState = new CallbackData { OnConfirm = OnConfirm };
-				Names = new List<string>();
-				if (!string.IsNullOrEmpty(Title)) Names.Add(Title);
-				if (!string.IsNullOrEmpty(Message)) Names.Add(Message);
-				popup = PopupManager.ShowPopupAlert(ConfirmLabel, CancelLabel, CallbackState.OnButton, Names.ToArray());
-				CurrentItem = popup.WaitClose();
-				if (!isDisposing) state = 1;
-				return true;
+				body = SingletonMonoBehaviour<Api>.Instance.ShowAlertPopup(Title, Message, ConfirmLabel, CancelLabel, CallbackState.OnButton);
+				state = 1;
 			}
-			return false;
+			bool running = body.MoveNext();
+			CurrentItem = body.Current;
+			if (!running) state = -1;
+			return running;
 		}
+		private IEnumerator body;
 
 		public void Reset() { throw new NotSupportedException(); }
 		public void Dispose() { isDisposing = true; state = -1; }

@@ -196,7 +196,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
         // The last argument is false here and true in ShowAlertPopup. That flag is the only option
         // that differs between the two popups.
         PopupCommonConfirmMessage popup = PopupManager.ShowPopupCommonConfirmMessage( title , known , popupCloseCallback , false );
-        PopupManager.MHDOLAAOKCE( popup );
+        PopupManager.SetFrontHierarchy( popup );
     }
     /// <summary>
     /// Same as ShowErrorPopup but with the alert title, and the popup is moved to the front of the

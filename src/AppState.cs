@@ -11,5 +11,15 @@ public enum AppState
     Battle,
     Download,
     TestIphone5MainMenu,
-    Length
+    Length,
+    // Other names the menus load scenes by (each one of the scenes above).
+    Home = MainMenu,
+    TestHudMainMenu = MainMenu,
+    TestMenu = MainMenu,
+    MaintenanceStop = MainMenu,
+    RunningBattle = Battle,
+    BattleTeamRecommended = Battle,
+    Scene8 = Story,
+    SceneEight = Story,
+    Login = Title
 }

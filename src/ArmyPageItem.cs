@@ -97,13 +97,13 @@ public class ArmyPageItem : MonoBehaviour
 		// can be swapped at once when the page index changes on scroll.
 		foreach( var armyData in UserSession.Current.unions )
 		{
-			var chapterDatas = StoryChapter.ListMainStoriesByUnion( armyData.id );
+			var chapterDatas = StoryChapter.ListMainStoriesByUnion( armyData.UnionId );
 			resourceLoadCount += chapterDatas.Count;
 			for( int i = 0; i < chapterDatas.Count; ++i )
 			{
 				// Copied into a local so each callback stores its sprite under its own chapter's
 				// name.
-				var backresKey1 = chapterDatas[ i ].backgroundName;
+				var backresKey1 = chapterDatas[ i ].ChapterBackgroundImage;
 
 				StartCoroutine( SpriteLoader.LoadAsync( backresKey1, ( key, handle, obj ) =>
 				{
@@ -178,14 +178,14 @@ public class ArmyPageItem : MonoBehaviour
 
 		if (item != null) {
 
-			var itemId = item.chapterData.entries [0].storyId;
+			var itemId = item.chapterData.Stories [0].MainStoryId;
 
 			var data = MasterTable<StoryChapter>.Lookup (itemId.ToString ());
 
 			// Expects the default background and every chapter's background to be among the
 			// preloaded keys; a missing one makes the lookup throw.
-			bgSprite = string.IsNullOrEmpty( data.backgroundName ) ? m_BGSprites[ DEFAULT_BG_NAME ] : m_BGSprites[ data.backgroundName ];
-			m_ChapterSummary.text = data.summary;
+			bgSprite = string.IsNullOrEmpty( data.ChapterBackgroundImage ) ? m_BGSprites[ DEFAULT_BG_NAME ] : m_BGSprites[ data.ChapterBackgroundImage ];
+			m_ChapterSummary.text = data.ChapterDesc;
 		} else {
 			bgSprite = m_BGSprites[ DEFAULT_BG_NAME ];
 		}

@@ -29,6 +29,22 @@ public class EventNotice : DataReader {
 		CardList = this.GetObjectList<CardVoice> ("cardList", null);
 	}
 
+	// the same values under the names the event announce screen uses
+	public List<CardVoice> m_DataCardList { get { return cardList; } }
+	public List<CardVoice> MBKMDEEOIGM { get { return cardList; } }
+	public List<CardVoice> GetAnnounceList () { return cardList; }
+	public List<CardVoice> GetCardVoiceList () { return cardList; }
+	public List<CardVoice> CJDOELJJKBH () { return cardList; }
+	public List<CardVoice> JHFKOKCGKLH () { return cardList; }
+	public List<CardVoice> PICAADMFGLN () { return cardList; }
+	public List<CardVoice> PNPANMPOEFC () { return cardList; }
+	public string m_KeyDataItemIDElnotec { get { return keyImageName; } }
+	public string HNIHDJIEMJI { get { return keyImageName; } }
+	public string DEHMLAMIBLH () { return keyImageName; }
+	public string MIKDAPPMKBP () { return keyImageName; }
+	public string m_TextDataItemIDElnotec { get { return eventText; } }
+	public string m_backSelectPicture { get { return bgImageName; } }
+
 	public string GetBgImageName ()
 	{
 		return bgImageName;

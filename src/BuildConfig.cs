@@ -1,3 +1,5 @@
+using Elnotec;
+
 public class BuildConfig
 {
 	/// <summary>

@@ -20,6 +20,22 @@ public class CardData : DataReader
 
 	public List<CardStoryRecord> CardStories { get; private set; }
 
+	public uint IJPNDJHMKIM { get { return CardId; } }
+
+	public uint FCFBANOOEGD { get { return CardId; } }
+
+	public uint LHIEBEKINMB() { return CardId; }
+
+	public uint GetCardId() { return CardId; }
+
+	public int GetCardRare3() { return CardRare; }
+
+	public string GetNickname() { return Nickname; }
+
+	public string GetCardName2() { return CardName; }
+
+	public List<uint> GetSubCharaIds4() { return SubCharaIds; }
+
 	public CardData()
 	{
 	}

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 
 public partial class CardSelectBase : CharaSelectBase {
 	private sealed partial class CardListRefresher {
+		internal System.Action PreChangeCallback;
+		internal CardSelectBase Owner;
+
 		/// <summary>
 		/// Each method here keeps one order: run the optional pre-change hook, redraw the list with
 		/// the given visibility, then set the sort-order flag. This one shows the list and sets the
@@ -100,7 +103,7 @@ public partial class CardSelectBase : CharaSelectBase {
 	/// <summary>
 	/// Each method opens one scene with MenuParams. The field starts as null, and whatever it holds
 	/// at call time is passed on, so assign it before calling. Names ending in Flagged pass
-	/// backHistoryValid: true and names ending in Plain pass false; the rest of the name does not
+	/// _isAllDestroy: true and names ending in Plain pass false; the rest of the name does not
 	/// decide the flag.
 	/// </summary>
 	private sealed class MenuLoaderFirst {
@@ -114,217 +117,217 @@ public partial class CardSelectBase : CharaSelectBase {
 		}
 
 		internal void OpenMenuNeg104Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.BattleSelectTop, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.BattleSelectTop, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg27Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MainStoryTop, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStoryTop, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg114Plain() {
-			UnitySceneManager.LoadMenu(SceneId.CardStoryTop, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.CardStoryTop, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg5Plain() {
-			UnitySceneManager.LoadMenu(SceneId.AlbumEventStoryList, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.AlbumEventStoryList, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg22Plain() {
-			UnitySceneManager.LoadMenu(SceneId.AlbumEventStoryDetail, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.AlbumEventStoryDetail, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuLengthPlain() {
-			UnitySceneManager.LoadMenu(SceneId.Length, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.Length, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg73Plain() {
-			UnitySceneManager.LoadMenu(SceneId.EventRanking, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.EventRanking, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenTestIphone5MainMenuFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.TestIphone5MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.TestIphone5MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode70Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.FriendList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.FriendList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg23Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ProfileTop, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ProfileTop, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenFriendSearchMenuPlain() {
-			UnitySceneManager.LoadMenu(SceneId.FriendSearchMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.FriendSearchMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode84Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.FriendSearchList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.FriendSearchList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode111Plain() {
-			UnitySceneManager.LoadMenu(SceneId.PvpBattleScene, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.PvpBattleScene, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg84Plain() {
-			UnitySceneManager.LoadMenu(SceneId.EventBattleSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.EventBattleSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode97Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.EventStoryList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.EventStoryList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode56Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.EventStoryDetail, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.EventStoryDetail, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenEventStoryVoiceMenuFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.EventStoryVoiceMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.EventStoryVoiceMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode104Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.GiftBox, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.GiftBox, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg16Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonusTop, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonusTop, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg63Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MissionPage, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MissionPage, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg69Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.QuestPage, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.QuestPage, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg40Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ArmyTop, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmyTop, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenCardStatusPlain() {
-			UnitySceneManager.LoadMenu(SceneId.CardStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.CardStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode77Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MuseumMainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MuseumMainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg32Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.EvolutionExec, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.EvolutionExec, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg118Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuEventBattleSelectPlain() {
-			UnitySceneManager.LoadMenu(SceneId.MenuEventBattleSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuEventBattleSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode95Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipActivation, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipActivation, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg95Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipActivationDetail, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipActivationDetail, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg64Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipCustom, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipCustom, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode90Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipArmedSpecialSkillEquip, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipArmedSpecialSkillEquip, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg14Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipArmSpecialSkillEntrySetting, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipArmSpecialSkillEntrySetting, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode66Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipArmedSkillEquipList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipArmedSkillEquipList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenProfilePageMenuPlain() {
-			UnitySceneManager.LoadMenu(SceneId.ProfilePageMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ProfilePageMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode121Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ArmSkillUnsplitList, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmSkillUnsplitList, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenBootFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.Boot, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.Boot, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode82Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.FriendProfile, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.FriendProfile, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg46Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipModChart, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipModChart, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg57Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MovieViewer, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MovieViewer, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode127Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipComposeWarn, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipComposeWarn, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode93Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipLevelupSelection, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipLevelupSelection, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuMovieFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.MenuMovie, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MenuMovie, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg9Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipGrowthExec, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipGrowthExec, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg39Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipGrowthExecLimit, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipGrowthExecLimit, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg117Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipGrowthMaterialSelectLimit, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipGrowthMaterialSelectLimit, MenuParams, _isAllDestroy: false);
 		}
 
 		/// <summary>
 		/// This opens the same scene as OpenMenuCode93Flagged; only backHistoryValid differs.
 		/// </summary>
 		internal void OpenMenuCode93Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipLevelupSelection, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipLevelupSelection, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg115Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipCustomEdit, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipCustomEdit, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg33Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipCustomEquipTutorial, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipCustomEquipTutorial, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode119Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.UnitEditMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.UnitEditMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg77Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipGrowth, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipGrowth, MenuParams, _isAllDestroy: true);
 		}
 
 		/// <summary>
 		/// This is the same call as OpenMenuCode66Flagged, with the same scene and the same flag.
 		/// </summary>
 		internal void OpenMenuCode66FlaggedAgain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipArmedSkillEquipList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipArmedSkillEquipList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg67Plain() {
-			UnitySceneManager.LoadMenu(SceneId.GameplayExtended, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.GameplayExtended, MenuParams, _isAllDestroy: false);
 		}
 	}
 
@@ -341,43 +344,43 @@ public partial class CardSelectBase : CharaSelectBase {
 		internal Dictionary<string, object> MenuParams;
 
 		internal void OpenMenuCode81Plain() {
-			UnitySceneManager.LoadMenu(SceneId.EvolutionPointTutorial, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.EvolutionPointTutorial, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg45Plain() {
-			UnitySceneManager.LoadMenu(SceneId.MissionStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MissionStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenPresentBoxPlain() {
-			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg80Plain() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonusHistory, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonusHistory, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenSkinShipCardStatusFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuBattleSelectPlain() {
-			UnitySceneManager.LoadMenu(SceneId.MenuBattleSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuBattleSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg100Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ArmyFormationSelection, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ArmyFormationSelection, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode112Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.PurchaseShopPurchase, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.PurchaseShopPurchase, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipCardStatusPlain() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		/// <summary>
@@ -385,390 +388,390 @@ public partial class CardSelectBase : CharaSelectBase {
 		/// this instance's MenuParams.
 		/// </summary>
 		internal void OpenMenuNeg57Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MovieViewer, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MovieViewer, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipCardStatusFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenStoryMenuSelectPlain() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenStoryMenuSelectPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode127Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipComposeWarn, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipComposeWarn, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipCardStatusFlaggedC() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipTransferPerfumePlain() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode99Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.CharaDetails, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.CharaDetails, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainMenuFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenArmySelectPlain() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuFlaggedC() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg82Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.Standby, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.Standby, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCardStorySelectPlain() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenPresentBoxPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenLoginBonusFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuNeg54Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MissionList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MissionList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenArmySelectPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg41Plain() {
-			UnitySceneManager.LoadMenu(SceneId.CardGrowthCfrmExec, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.CardGrowthCfrmExec, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenLoginBonusPlain() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode98Plain() {
-			UnitySceneManager.LoadMenu(SceneId.EvolutionLimitBreakMaterialSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.EvolutionLimitBreakMaterialSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg111Plain() {
-			UnitySceneManager.LoadMenu(SceneId.EvolutionLimitBreakExec, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.EvolutionLimitBreakExec, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenStoryMenuSelectFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipCardStatusPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenSkinShipTransferPerfumeFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenUnitEditPlain() {
-			UnitySceneManager.LoadMenu(SceneId.UnitEdit, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.UnitEdit, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuPlain() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenPresentBoxPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenSkinShipCardStatusFlaggedD() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipTransferPerfumePlainB() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode102Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShipLevelupExec, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShipLevelupExec, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainStorySelectPlain() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg45Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.MissionStatus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MissionStatus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenArmySelectFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenLoginBonusFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenLoginBonusFlaggedC() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipTransferPerfumeFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, _isAllDestroy: true);
 		}
 
 		public MenuLoaderSecond() {
 		}
 
 		internal void OpenMenuNeg77Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.ShipGrowth, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ShipGrowth, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenArmySelectPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenArmySelectPlainD() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuFlaggedD() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCardStorySelectPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuFlaggedE() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenCardSelectBaseFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.CardSelectBase, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.CardSelectBase, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainMenuFlaggedF() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCardStorySelectPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenStoryMenuSelectPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenAlbumCharaCardSelectFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.AlbumCharaCardSelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.AlbumCharaCardSelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenCardStatusPlain() {
-			UnitySceneManager.LoadMenu(SceneId.CardStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.CardStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode86Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.PurchaseShopOutbuilding, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.PurchaseShopOutbuilding, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode69Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.PurchaseShopCrystalShop, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.PurchaseShopCrystalShop, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipCardStatusPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenArmySelectPlainE() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCardStorySelectPlainD() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode80Plain() {
-			UnitySceneManager.LoadMenu(SceneId.ShopMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ShopMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenArmySelectFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCardStorySelectFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCardStorySelectFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainMenuPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCardStorySelectPlainE() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenNonePlain() {
-			UnitySceneManager.LoadMenu(SceneId.None, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.None, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg37Plain() {
-			UnitySceneManager.LoadMenu(SceneId.CaravanDeliveryList, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.CaravanDeliveryList, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuPlainD() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenSkinShipCardStatusFlaggedE() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCardStorySelectPlainF() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg121Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipList, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipList, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode120Plain() {
-			UnitySceneManager.LoadMenu(SceneId.PurchaseShop, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.PurchaseShop, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenArmySelectPlainF() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode74Plain() {
-			UnitySceneManager.LoadMenu(SceneId.AgeConfirmInfo, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.AgeConfirmInfo, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMainMenuFlaggedG() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenStoryMenuSelectPlainD() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenLoginBonusPlainB() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenLoginBonusFlaggedD() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenStoryMenuSelectFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenArmySelectFlaggedC() {
-			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.ArmySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCardStorySelectPlainG() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCardStorySelectPlainH() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenPresentBoxFlagged() {
-			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenSkinShipTransferPerfumeFlaggedC() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipTransferPerfume, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectFlaggedC() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectFlaggedD() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectFlaggedE() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenLoginBonusPlainC() {
-			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.LoginBonus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuNeg97Flagged() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipEditEquip, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipEditEquip, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainMenuFlaggedH() {
-			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainMenu, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMainStorySelectFlaggedF() {
-			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.MainStorySelect, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenMenuCode109Plain() {
-			UnitySceneManager.LoadMenu(SceneId.PurchaseShopPerfume, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.PurchaseShopPerfume, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCode72Plain() {
-			UnitySceneManager.LoadMenu(SceneId.EvolutionLimitBreakMaterialSelectionEx, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.EvolutionLimitBreakMaterialSelectionEx, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenStoryMenuSelectPlainE() {
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenPresentBoxFlaggedB() {
-			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, backHistoryValid: true);
+			UnitySceneManager.LoadMenu(SceneId.PresentBox, MenuParams, _isAllDestroy: true);
 		}
 
 		internal void OpenSkinShipCardStatusPlainD() {
-			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, MenuParams, _isAllDestroy: false);
 		}
 
 		internal void OpenMenuCardStorySelectPlainI() {
-			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, backHistoryValid: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, MenuParams, _isAllDestroy: false);
 		}
 	}
 

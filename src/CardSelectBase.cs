@@ -218,7 +218,7 @@ public partial class CardSelectBase : CharaSelectBase
 		{
 			ScreenManager.FadeOut(delegate
 			{
-				UnitySceneManager.LoadMenu(m_BackMenu, null, useTransition: true);
+				UnitySceneManager.LoadMenu(m_BackMenu, null, _isAllDestroy: true);
 			});
 		}
 		else
@@ -227,7 +227,7 @@ public partial class CardSelectBase : CharaSelectBase
 			dictionary.Add("cardSelectBase", 1);
 			ScreenManager.FadeOut(delegate
 			{
-				UnitySceneManager.LoadMenu(SceneId.UnitEdit, dictionary, useTransition: true);
+				UnitySceneManager.LoadMenu(SceneId.UnitEdit, dictionary, _isAllDestroy: true);
 			});
 		}
 	}
@@ -335,7 +335,7 @@ public partial class CardSelectBase : CharaSelectBase
 		ScreenManager.SuppressTransition = true;
 		ScreenManager.FadeOut(delegate
 		{
-			UnitySceneManager.LoadMenu(SceneId.Status, dictionary, useTransition: true);
+			UnitySceneManager.LoadMenu(SceneId.Status, dictionary, _isAllDestroy: true);
 		});
 	}
 
@@ -474,14 +474,14 @@ public partial class CardSelectBase : CharaSelectBase
 				d.Add("selected_card", cardData);
 				ScreenManager.FadeOut(delegate
 				{
-					UnitySceneManager.LoadMenu(SceneId.UnitEdit, d, useTransition: true);
+					UnitySceneManager.LoadMenu(SceneId.UnitEdit, d, _isAllDestroy: true);
 				});
 				break;
 			case CardSelectMode.CardStory:
 				d.Add("selected_card_param", cardData);
 				ScreenManager.FadeOut(delegate
 				{
-					UnitySceneManager.LoadMenu(SceneId.CardSelectBase, d, useTransition: true);
+					UnitySceneManager.LoadMenu(SceneId.CardSelectBase, d, _isAllDestroy: true);
 				});
 				break;
 			case CardSelectMode.SkinShip:
@@ -502,7 +502,7 @@ public partial class CardSelectBase : CharaSelectBase
 					d.Add("userCardParamData", cardData);
 					ScreenManager.FadeOut(delegate
 					{
-						UnitySceneManager.LoadMenu(SceneId.SkinShip, d, useTransition: true);
+						UnitySceneManager.LoadMenu(SceneId.SkinShip, d, _isAllDestroy: true);
 					});
 					break;
 				}
@@ -558,7 +558,7 @@ public partial class CardSelectBase : CharaSelectBase
 				StoryScene.Hash = dictionary;
 				ScreenManager.FadeOut(delegate
 				{
-					UnitySceneManager.LoadMenu(SceneId.Story, null, useTransition: true);
+					UnitySceneManager.LoadMenu(SceneId.Story, null, _isAllDestroy: true);
 				});
 			}
 		}

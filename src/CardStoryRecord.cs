@@ -132,6 +132,8 @@ public class CardStoryRecord : DataReader
     /// <summary>
     /// Leaves every field at its default: id 0, number 0, flags false, strings null.
     /// </summary>
+    public ulong JINPNBMGCCF { get { return StoryId; } }
+
     public CardStoryRecord()
     {
     }

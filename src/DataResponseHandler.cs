@@ -3,6 +3,10 @@ public class DataResponseHandler : DataReader
 	public System.Collections.Generic.List<StillData> ItemList { get; set; }
 
 	public System.Collections.Generic.List<MenuData> ValueList { get; set; }
+	// the main story list (one entry per army) under the names its readers use
+	public System.Collections.Generic.List<MenuData> MainStoryMenus { get { return ValueList; } set { ValueList = value; } }
+	public System.Collections.Generic.List<MenuData> Armies { get { return ValueList; } }
+	public System.Collections.Generic.List<MenuData> unions { get { return ValueList; } }
 
 	public System.Collections.Generic.List<EventStoryRecord> EntryList { get; set; }
 

@@ -32,10 +32,13 @@ public static class DataStorage
         FileOperations.ReadFile<TextFileReader>(path, PlainKey, onRead, onError, onFinish, isAsync);
     }
 
-    /// <summary>Writes a text file (the directory is created first).</summary>
-    public static void BKFKGGLHMGK(string path, Action<FileOperations.IFileWriter> onWrite, Action<FileOperations.FileErrorCode> onError, Action onFinish, bool isAsync, bool encrypt, bool backup)
+    /// <summary>
+    /// Writes a file on the calling thread (the directory is created first; an existing file is
+    /// replaced). The file is written plain; the backup and replace flags select nothing here.
+    /// </summary>
+    public static void BKFKGGLHMGK(string path, Action<FileOperations.IFileWriter> onWrite, Action<FileOperations.FileErrorCode> onError, Action onFinish, bool writeFile, bool backupFlag, bool replaceFlag)
     {
         FileOperations.EnsureDirectory(System.IO.Path.GetDirectoryName(path));
-        FileOperations.WriteFile<StreamTextWriter>(path, encrypt ? 0 : PlainKey, onWrite, onError, onFinish, isAsync);
+        FileOperations.WriteFile<StreamTextWriter>(path, PlainKey, onWrite, onError, onFinish, false);
     }
 }

@@ -8,6 +8,30 @@ public partial class DownloadMenu : MonoBehaviour
 {
     private sealed partial class DownloadProgressRoutine : IEnumerator, IDisposable, IEnumerator<object>
     {
+        internal DownloadMenu Owner;
+        internal int State;
+        internal object Current;
+        internal bool Disposed;
+        private LoadCounter LoadState;
+        private List<CharacterTip> Items;
+        private int PickIndex;
+        private int ItemIndex;
+        private SpriteCapture Callback;
+        private static Comparison<CharacterTip> SortComparison;
+
+        /// <summary>Tips in ascending id order.</summary>
+        private static int CompareBySortKeyAsc(CharacterTip a, CharacterTip b)
+        {
+            return a.EntryId.CompareTo(b.EntryId);
+        }
+
+        /// <summary>The hint image arrived: it is cached under HintSpriteKey and its handle kept for release.</summary>
+        private void SetThumbnailByState(ulong requestId, ResourceHandle resource, Sprite sprite)
+        {
+            Owner.spriteCache[HintSpriteKey] = sprite;
+            Owner.downloadHandles[HintSpriteKey] = requestId;
+        }
+
         /// <summary>
         /// Shared count of sprite loads started but not yet finished; every SpriteCapture of one
         /// run points at the same instance.

@@ -6,12 +6,15 @@ public partial class DownloadMenu : MonoBehaviour
 {
 	public enum DownloadCategory
 	{
+		Nothing = 0,
 		Chara = 1,
 		Hint,
 		Random,
 		/// <summary>
-		/// Values start at 1, so Length is 4, one past Random.
+		/// The real categories start at 1 (Nothing is 0), so Length is 4, one past Random.
 		/// </summary>
-		Length
+		Length,
+		/// <summary>Event tips (after Length, so loops over the real categories leave it out).</summary>
+		Event
 	}
 }

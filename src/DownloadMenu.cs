@@ -227,7 +227,7 @@ public partial class DownloadMenu : MonoBehaviour {
 
     private IEnumerator CreatePagingRoutineF()
     {
-        return new LoadingTextRoutine { Owner = this };
+        return LoadingTextRoutine();
     }
 
     private IEnumerator CreateResetRoutineB()
@@ -383,7 +383,7 @@ public partial class DownloadMenu : MonoBehaviour {
 
     private IEnumerator CreateShowRoutineLate()
     {
-        return new DataLoadRoutine { Owner = this };
+        return ReloadAllDataRoutine();
     }
 
     public void SetDispEnable(bool val)
@@ -675,75 +675,47 @@ public partial class DownloadMenu : MonoBehaviour {
 
     private IEnumerator CreateDownloadRoutineC(ScreenData dl_index, System.Action finished_proc, System.Action agree_proc, DownloadCategory dl_mode)
     {
-        return new DownloadSequence
-        {
-            Owner = this,
-            Request = dl_index,
-            CompletedCallback = finished_proc,
-            Finished = agree_proc,
-            Category = dl_mode
-        };
+        return DownloadSequence(finished_proc, dl_index, dl_mode, agree_proc);
     }
 
     private IEnumerator CreatePagingRoutine()
     {
-        return new LoadingTextRoutine { Owner = this };
+        return LoadingTextRoutine();
     }
 
     private IEnumerator CreateDownloadRoutineD(ScreenData dl_index, System.Action link_complete_proc, System.Action agree_proc, DownloadCategory dl_mode)
     {
-        return new DownloadSequence
-        {
-            Owner = this,
-            Request = dl_index,
-            CompletedCallback = link_complete_proc,
-            Finished = agree_proc,
-            Category = dl_mode
-        };
+        return DownloadSequence(link_complete_proc, dl_index, dl_mode, agree_proc);
     }
 
     private IEnumerator CreateDownloadRoutine(ScreenData dl_index, System.Action link_complete_proc, System.Action agree_proc, DownloadCategory dl_mode)
     {
-        return new DownloadSequence
-        {
-            Owner = this,
-            Request = dl_index,
-            CompletedCallback = link_complete_proc,
-            Finished = agree_proc,
-            Category = dl_mode
-        };
+        return DownloadSequence(link_complete_proc, dl_index, dl_mode, agree_proc);
     }
 
     private IEnumerator CreateDownloadRoutineB(ScreenData dl_index, System.Action link_complete_proc, System.Action agree_proc, DownloadCategory dl_mode)
     {
-        return new DownloadSequence
-        {
-            Owner = this,
-            Request = dl_index,
-            CompletedCallback = link_complete_proc,
-            Finished = agree_proc,
-            Category = dl_mode
-        };
+        return DownloadSequence(link_complete_proc, dl_index, dl_mode, agree_proc);
     }
 
     private IEnumerator CreatePagingRoutineC()
     {
-        return new LoadingTextRoutine { Owner = this };
+        return LoadingTextRoutine();
     }
 
     private IEnumerator CreatePagingRoutineB()
     {
-        return new LoadingTextRoutine { Owner = this };
+        return LoadingTextRoutine();
     }
 
     private IEnumerator CreatePagingRoutineD()
     {
-        return new LoadingTextRoutine { Owner = this };
+        return LoadingTextRoutine();
     }
 
     private IEnumerator CreatePagingRoutineE()
     {
-        return new LoadingTextRoutine { Owner = this };
+        return LoadingTextRoutine();
     }
 
     private IEnumerator CreateResetRoutine()
@@ -763,17 +735,17 @@ public partial class DownloadMenu : MonoBehaviour {
 
     private IEnumerator CreateShowRoutine()
     {
-        return new DataLoadRoutine { Owner = this };
+        return ReloadAllDataRoutine();
     }
 
     private IEnumerator CreateShowRoutineAlt()
     {
-        return new DataLoadRoutine { Owner = this };
+        return ReloadAllDataRoutine();
     }
 
     private IEnumerator CreateShowRoutineDebug()
     {
-        return new DataLoadRoutine { Owner = this };
+        return ReloadAllDataRoutine();
     }
 
     #endregion DownloadOnly

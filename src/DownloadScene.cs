@@ -25,7 +25,7 @@ public class DownloadScene : BaseScene {
 		else if (nextMenu != SceneId.None) {
 			ScreenManager.FadeOut(delegate
 			{
-				UnitySceneManager.LoadMenu(nextMenu, nextSceneParams, isAddHistory: true);
+				UnitySceneManager.LoadMenu(nextMenu, nextSceneParams, true);
 			});
 		}
 		else {
@@ -47,12 +47,12 @@ public class DownloadScene : BaseScene {
 		}
 	}
 	private void LoadNextScene() {
-		UnitySceneManager.LoadScene(nextScene, nextSceneParams, isAddHistory: true);
+		UnitySceneManager.LoadScene(nextScene, nextSceneParams, true);
 	}
 	public override void Init(System.Collections.Generic.Dictionary<string, object> param) {
 		base.Init(param);
 		SoundManager.UninstallMusic();
-		SoundManager.InstallMusic(enableLoop: true);
+		SoundManager.InstallMusic(true);
 		SoundManager.PlayBGM(BuildConfig.SceneId.MainMenu);
 		nextSceneParams = ParamReader.Get<System.Collections.Generic.Dictionary<string, object>>(param, "passHash", null);
 		nextScene = ParamReader.Get<AppState>(param, "nextScene", AppState.None);
@@ -72,6 +72,6 @@ public class DownloadScene : BaseScene {
 		else {
 			m_DownloadMenu.Init(downloadList, new System.Action(OnDownloadComplete), new System.Action(OnDownloadStart), tipsType);
 		}
-		m_DownloadMenu.SetDispEnable(bDisp: true);
+		m_DownloadMenu.SetDispEnable(true);
 	}
 }

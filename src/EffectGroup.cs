@@ -77,6 +77,12 @@ public class EffectGroup : MonoBehaviour
     /// 设置缩放功能。
     /// </summary>
     /// <param name="size">缩放大小。</param>
+    public void ScaleParticles3(float size) { SetSize(size); }
+    public void ScaleParticles6(float size) { SetSize(size); }
+    public void ScaleParticles8(float size) { SetSize(size); }
+    public void RestartRoutine1(bool isLoop) { Play(isLoop); }
+    public void RestartRoutine2(bool isLoop) { Play(isLoop); }
+
     public void SetSize(float size)
     {
         ForEachPlay(window =>

@@ -13,6 +13,10 @@ public class CardData3 : DataReader
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private bool isInAlbum;
 
+	// the ids under the names the costume select uses
+	public uint DFKIEODKANJ { get { return CardMasterId; } }
+	public uint PPPDIFCNPMN { get { return CardNumber; } }
+
 	public uint CardMasterId
 	{
 		[CompilerGenerated]

@@ -30,6 +30,7 @@ public class EventDataSet : DataReader
 
     public enum EventStatus
     {
+        STATUS_PRE_EVENT_MOVIE = 5,
         STATUS_FIRST_HALF = 10,
         STATUS_FOREVER_EVENT = 15,
         STATUS_FOREVER_EVENT_FINISH = 20,

@@ -175,6 +175,11 @@ public class EventRaidRanking : DataReader
 		}
 	}
 
+	/// <summary>The row's profile view: its icon is the row's card; the row carries no stamp (0 = none).</summary>
+	public EventRaidRanking Profile => this;
+	public uint IconId => CardId;
+	public uint StampId { get; set; }
+
 	public UnityEngine.Sprite Icon
 	{
 		get

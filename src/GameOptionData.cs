@@ -47,6 +47,9 @@ public class GameOptionData
     public uint ReadSpNoticeFlag() => SpNoticeFlag;
     public void SetSpNoticeFlag(uint v) => SpNoticeFlag = v;
     public void StoreSpNoticeFlag(uint v) => SpNoticeFlag = v;
+    public uint BpFullPush => BpNoticeFlag;
+    public uint GetBpFullPush() => BpNoticeFlag;
+    public uint SpFullPush => SpNoticeFlag;
 
     // ---- account ----
     public uint GEHIGCPNMJO { get; set; }      // user id
@@ -56,6 +59,15 @@ public class GameOptionData
     public string HOANHPMNBFA { get; set; }    // login hash
     public string PFJPBIAKKIA { get; set; }    // password
     public string ELGDFDAPFBN { get; set; }    // player id
+    // the names as the profile screens call them
+    public string UserName { get => CENINIPPBBC; set => CENINIPPBBC = value; }
+    public string DisplayName { get => CENINIPPBBC; set => CENINIPPBBC = value; }
+    public void SetDisplayName(string v) => CENINIPPBBC = v;
+    public string NickName { get => ECEKGPCMAPN; set => ECEKGPCMAPN = value; }
+    public string Comment { get => ECEKGPCMAPN; set => ECEKGPCMAPN = value; }
+    public void SetComment(string v) => ECEKGPCMAPN = v;
+    public void UpdateComment(string v) => ECEKGPCMAPN = v;
+    public void ApplyComment(string v) => ECEKGPCMAPN = v;
 
     // ---- server tokens ----
     public string AppIdToken { get; set; }
@@ -72,6 +84,26 @@ public class GameOptionData
     public string NLFDOJOAPNM() => AppAccessToken;
     public void EFELOHGGINK(string v) => AppAccessToken = v;
     public void EACAMOOPAGC(string v) => AppAccessToken = v;
+    // the tokens under the names the other reply handlers use (1st = id token, 2nd = access token)
+    public string GetScriptName() => AppIdToken;
+    public void SetScriptName(string v) => AppIdToken = v;
+    public string GetPeriod() => AppIdToken;
+    public void SetPeriod(string v) => AppIdToken = v;
+    public string NewsVersion { get => AppIdToken; set => AppIdToken = value; }
+    public string GetNewsVersion() => AppIdToken;
+    public void SetNewsVersion(string v) => AppIdToken = v;
+    public string GetBannerVersion() => AppIdToken;
+    public void SetBannerVersion(string v) => AppIdToken = v;
+    public string GetEventVersion() => AppIdToken;
+    public void SetEventVersion(string v) => AppIdToken = v;
+    public string GetStoryIds() => AppAccessToken;
+    public void SetStoryIds(string v) => AppAccessToken = v;
+    public void SetAreaName(string v) => AppAccessToken = v;
+    public string NoticeVersion { get => AppAccessToken; set => AppAccessToken = value; }
+    public string GetNoticeVersion() => AppAccessToken;
+    public void SetNoticeVersion(string v) => AppAccessToken = v;
+    public string GetNoticeId() => AppAccessToken;
+    public void SetNoticeId(string v) => AppAccessToken = v;
 
     // ---- persistence ----
     private static string FilePath => NumberFormatter.GetSaveFilePath(BuildConfig.UserSaveFileName);

@@ -71,7 +71,7 @@ public class HelpSelectItem : MonoBehaviour
 		m_Point.text = string.Format(TextLocalizer.GetText(TEXT_ID_PLUS, string.Empty), mst_r.ItemName, _help.HelpPoint);
 
 		// フレンド判定
-		if (_help.FriendType != (uint)BuildConfig.FollowState.NONE)
+		if (_help.FriendType != (uint)BuildConfig.FollowState.NotFollowAndFollower)
 		{
 			// フレンド用マークの管理
 			m_FriendObj.SetActive(true);

@@ -110,6 +110,22 @@ public class ItemListCreator : MonoBehaviour
         return m_ScrollRect.GetComponent<UtilScrollRectEx>();
     }
 
+    public ScrollRect GetScrollRect() { return m_ScrollRect; }
+    // The scroll rect and the list calls under the names the callers use.
+    public ScrollRect GetListScrollRect() { return m_ScrollRect; }
+    public ScrollRect GetCardScrollRect() { return m_ScrollRect; }
+    public ScrollRect GetMainScrollRect() { return m_ScrollRect; }
+    public ScrollRect GetTopScrollRect() { return m_ScrollRect; }
+    public ScrollRect GetEventScrollRect() { return m_ScrollRect; }
+    public ScrollRect GetShipScrollRect() { return m_ScrollRect; }
+    public ScrollRect GetSkinScrollRect() { return m_ScrollRect; }
+    public ScrollRect BGDOHJAELOC() { return m_ScrollRect; }
+    public ScrollRect CNFJBAGPJMD() { return m_ScrollRect; }
+    public void Initialize(int a_DataCount, RectTransform CopyItem_rect, System.Action<int, GameObject> a_OnCreated, System.Action OnInit = null, bool isCopyVisible = true) { Init(a_DataCount, CopyItem_rect, a_OnCreated, OnInit, isCopyVisible); }
+    public void SetItem(int a_DataCount, RectTransform CopyItem_rect, System.Action<int, GameObject> a_OnCreated, System.Action OnInit = null, bool isCopyVisible = true) { Init(a_DataCount, CopyItem_rect, a_OnCreated, OnInit, isCopyVisible); }
+    public void RemoveItem(int index) { MoveItem(index); }
+    public void DeleteItem(int index) { MoveItem(index); }
+
     public virtual void MoveItem(int index)
     {
         var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * index) : m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * index);

@@ -415,12 +415,11 @@ public class LoadedSettings : RewardPresentEntry
 	}
 
 	/// <summary>
-	/// Calls the base version of ReadCoopRankingData, not the override in this class, so the
-	/// "end_time" key is not read into effectType on this path.
+	/// Runs the base raw load, then reads the two keys below.
 	/// </summary>
-	public override void ReadDefaultEventData(object data)
+	public void ReadDefaultEventData(object data)
 	{
-		base.ReadCoopRankingData(data);
+		base.LoadRawValue(data);
 		this.SetSubtitleId(base.GetValue<int>("menu_prebox_list_subtitle"));
 		this.SetDecisionKey(base.GetValue<uint>("common_decision"));
 	}
@@ -437,12 +436,11 @@ public class LoadedSettings : RewardPresentEntry
 	}
 
 	/// <summary>
-	/// The base ReadEventStoryData runs first and the two keys below are read after it, so on this
-	/// path effectType ends as "end_time", whatever the base step stored.
+	/// The base raw load runs first and the two keys below are read after it.
 	/// </summary>
-	public override void ReadCoopRankingData(object data)
+	public void ReadCoopRankingData(object data)
 	{
-		base.ReadEventStoryData(data);
+		base.LoadRawValue(data);
 		this.SetEndTime(base.GetValue<int>("end_time"));
 		this.SetButtonKey(base.GetValue<uint>("com_btn_l_special{0}"));
 	}
@@ -453,14 +451,14 @@ public class LoadedSettings : RewardPresentEntry
 	/// </summary>
 	public virtual void LoadBackDataAndLevel(object data)
 	{
-		base.ReadCoopRankingData(data);
+		base.LoadRawValue(data);
 		this.SetBackData(base.GetValue<int>("back_data"));
 		this.SetUserLevel(base.GetValue<uint>("mst_user_level"));
 	}
 
 	public virtual void LoadCardAndRecovery(object data)
 	{
-		base.ReadCoopRankingData(data);
+		base.LoadRawValue(data);
 		this.SetCardCaId(base.GetValue<int>("card/ca_"));
 		this.SetPvpRecoveryKey(base.GetValue<uint>("pvp/recovery"));
 	}
@@ -471,7 +469,7 @@ public class LoadedSettings : RewardPresentEntry
 	/// </summary>
 	public virtual void LoadStoneAndLetterError(object data)
 	{
-		base.ReadSkinShipStoryData(data);
+		base.LoadRawValue(data);
 		this.SetFreeStoneCount(base.GetValue<int>("freeStoneCount"));
 		this.SetLetterId(base.GetValue<uint>("バックアップデータの読み込みに失敗しました。\n再度ユーザーの登録を行ってください。"));
 	}
@@ -481,14 +479,14 @@ public class LoadedSettings : RewardPresentEntry
 	/// </summary>
 	public virtual void LoadRankingRewardAndZero(object data)
 	{
-		base.ReadShopData(data);
+		base.LoadRawValue(data);
 		this.SetRewardListId(base.GetValue<int>("rankingAchieveRewardList"));
 		this.SetStatusKey(base.GetValue<uint>("0000"));
 	}
 
 	public virtual void LoadYellowAndFilter(object data)
 	{
-		base.ReadAchievementData(data);
+		base.LoadRawValue(data);
 		this.SetAccessKey(base.GetValue<int>("yellow"));
 		this.SetFilterKey(base.GetValue<uint>("common_filter"));
 	}
@@ -498,7 +496,7 @@ public class LoadedSettings : RewardPresentEntry
 	/// </summary>
 	public virtual void LoadAccessTokenAndUrl(object data)
 	{
-		base.ReadAchievementData(data);
+		base.LoadRawValue(data);
 		this.SetAccessKey(base.GetValue<int>("accessToken"));
 		this.SetStatusKey(base.GetValue<uint>("{0}{1}"));
 	}
@@ -508,53 +506,52 @@ public class LoadedSettings : RewardPresentEntry
 	/// </summary>
 	public virtual void LoadLineBreakAndDeck(object data)
 	{
-		base.ReadLevelData(data);
+		base.LoadRawValue(data);
 		this.SetLineBreakCount(base.GetValue<int>("\r\n"));
 		this.SetDeckEmptyText(base.GetValue<uint>("unitedit_deck_empty_text"));
 	}
 
 	public virtual void LoadDownloadAndScript(object data)
 	{
-		base.ReadShopData(data);
+		base.LoadRawValue(data);
 		this.SetFreeStoneCount(base.GetValue<int>("downloadList"));
 		this.SetFilterKey(base.GetValue<uint>("scriptName"));
 	}
 
 	public virtual void LoadStoryTitleAndWindow(object data)
 	{
-		base.ReadSkinShipStoryData(data);
+		base.LoadRawValue(data);
 		this.SetStoryTitleId(base.GetValue<int>("cardstory_story_title"));
 		this.SetWindowKey(base.GetValue<uint>("getWindow"));
 	}
 
 	public virtual void LoadUserIdAndEnd(object data)
 	{
-		base.ReadShopData(data);
+		base.LoadRawValue(data);
 		this.SetUserId(base.GetValue<int>("userID"));
 		this.SetCharaMessageKey(base.GetValue<uint>("end"));
 	}
 
 	public virtual void LoadZeroAndBanner(object data)
 	{
-		base.ReadFriendFollowData(data);
+		base.LoadRawValue(data);
 		this.SetBossNumber(base.GetValue<int>("零"));
 		this.SetDecisionKey(base.GetValue<uint>("bannerImage"));
 	}
 
 	/// <summary>
-	/// Calls the base ReadDefaultEventData, so the override in this class, and the two keys it
-	/// reads, do not run on this path.
+	/// Runs the base raw load, then reads the two keys below.
 	/// </summary>
 	public virtual void LoadUnionFormatAndAlbum(object data)
 	{
-		base.ReadDefaultEventData(data);
+		base.LoadRawValue(data);
 		this.SetUnionFormatId(base.GetValue<int>("unionbattle_top_contribute_union_format"));
 		this.SetResourceKey(base.GetValue<uint>("albumFlag"));
 	}
 
 	public virtual void LoadCoopTitleAndPower(object data)
 	{
-		base.ReadDefaultEventData(data);
+		base.LoadRawValue(data);
 		this.SetCoopTitleId(base.GetValue<int>("coop_title"));
 		this.SetStatusKey(base.GetValue<uint>("status_total_power"));
 	}
@@ -576,32 +573,31 @@ public class LoadedSettings : RewardPresentEntry
 	/// </summary>
 	public override void SetRawPayload(object data)
 	{
-		base.ReadEventStoryData(data);
+		base.LoadRawValue(data);
 		this.SetDefaultCode(base.GetValue<int>("00000"));
 		this.SetCharaMessageKey(base.GetValue<uint>("charaMessage"));
 	}
 
 	public virtual void LoadRaidBossAndUrl(object data)
 	{
-		base.ReadDefaultEventData(data);
+		base.LoadRawValue(data);
 		this.SetBossNumber(base.GetValue<int>("mst_raid_boss_id"));
 		this.SetResourceKey(base.GetValue<uint>("https://dev-game.example"));
 	}
 
 	public virtual void LoadCoopBattleAndZero(object data)
 	{
-		base.ReadSkinShipStoryData(data);
+		base.LoadRawValue(data);
 		this.SetCardCaId(base.GetValue<int>("coopBattleData"));
 		this.SetZeroCode(base.GetValue<uint>("00"));
 	}
 
 	/// <summary>
-	/// Calls the base ReadBackData, not the override below, so "aggregationFlg" and "color" are not
-	/// read on this path; "id" and "nonce" set the final values.
+	/// Runs the base raw load; "id" and "nonce" set the final values.
 	/// </summary>
-	public override void ReadUserIdData(object data)
+	public void ReadUserIdData(object data)
 	{
-		base.ReadBackData(data);
+		base.LoadRawValue(data);
 		this.SetUserId(base.GetValue<int>("id"));
 		this.SetNonce(base.GetValue<uint>("nonce"));
 	}
@@ -610,20 +606,19 @@ public class LoadedSettings : RewardPresentEntry
 	/// Both values come from the keys read after the base popup title step, so whatever that step
 	/// stored in them is replaced.
 	/// </summary>
-	public override void ReadBackData(object data)
+	public void ReadBackData(object data)
 	{
-		base.ReadPopupTitleData(data);
+		base.LoadRawValue(data);
 		this.SetSubtitleId(base.GetValue<int>("aggregationFlg"));
 		this.LetterId = base.GetValue<uint>("color");
 	}
 
 	/// <summary>
-	/// When called through ReadCoopRankingData above, these two keys are read first and are then
-	/// overwritten by "end_time" and the special button key.
+	/// Runs the base raw load, then reads the two keys below.
 	/// </summary>
-	public override void ReadEventStoryData(object data)
+	public void ReadEventStoryData(object data)
 	{
-		base.ReadCoopRankingData(data);
+		base.LoadRawValue(data);
 		this.SetCoopRank(base.GetValue<int>("coop_ranking_myrank"));
 		this.SetGrayButtonKey(base.GetValue<uint>("com_btn_m_gray"));
 	}

@@ -43,4 +43,5 @@ public class Loading :MonoBehaviour
         get { return m_Gauge.Amount; }
         set { m_Gauge.Amount = value; }
     }
+    public float EKMEACJNFBD { get { return GaugeValue; } set { GaugeValue = value; } }
 }

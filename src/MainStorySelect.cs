@@ -83,10 +83,10 @@ public class MainStorySelect : BaseMenu
 
 			// On unlock, the tutorial is advanced before the item is unlocked and the page
 			// refreshed.
-			StartCoroutine(StoryUnlockFlow.UnlockStoryRoutine(storyItem.mainStory.m_ID, storyItem.storyData.m_ID, () => {
+			StartCoroutine(StoryUnlockFlow.UnlockStoryRoutine(storyItem.mainStory.UnionId, storyItem.storyData.MainStoryId, () => {
 				if (TutorialManager.IsNotEnded)
 				{
-					storyItem.storyData.TutorialCheck20001();
+					storyItem.storyData.OpenStory();
 					TutorialManager.TutorialProcessRun();
 				}
 				storyItem.Unlock(m_PageItem.UpdatePage);
@@ -99,9 +99,9 @@ public class MainStorySelect : BaseMenu
 	{
 		// The static army ID survives scene reloads, so returning here from the story scene
 		// reopens the same faction page; it is stored 1-based, as InitCoroutine subtracts 1.
-		s_LastArmyID = m_ArmyPage.pageIndex + 1;
+		s_LastArmyID = m_ArmyPage.CurrentPage + 1;
 		m_SelectStory = storyItem;
-		ReqStartStory(storyItem.mainStory.m_ID, storyItem.storyData.m_ID, this.OnSuccessStartStory);
+		ReqStartStory(storyItem.mainStory.UnionId, storyItem.storyData.MainStoryId, this.OnSuccessStartStory);
 	}
 	//--ストーリーの開始
 	static CustomYieldInstruction ReqStartStory(uint mstUnionID, uint mstMainStoryID, System.Action<object> onSuccess)
@@ -161,8 +161,8 @@ public class MainStorySelect : BaseMenu
 		hash.Add("type", StoryScene.StoryCategory.MAIN);
 		hash.Add("back_menu", SceneId.MainStorySelect);
 		hash.Add("first_rewards", rewards);
-		hash.Add("story_id", m_SelectStory.chapterItem.chapterData.m_ChapterID);
-		hash.Add("id", m_SelectStory.mainStory.m_ID);
+		hash.Add("story_id", m_SelectStory.chapterItem.chapterData.ChapterId);
+		hash.Add("id", m_SelectStory.mainStory.UnionId);
 		VoiceDataManager.CheckVoiceAvailable(voiceList, (bResult) =>
 		{
 			// When voice data must be fetched, the download scene opens the story afterwards with
@@ -188,7 +188,7 @@ public class MainStorySelect : BaseMenu
 			return;
 		}
 
-		if (m_ArmyPage.pageIndex == index)
+		if (m_ArmyPage.CurrentPage == index)
 		{
 			return;
 		}
@@ -201,7 +201,7 @@ public class MainStorySelect : BaseMenu
 	void MovePage(int index)
 	{
 		// An out-of-range icon index is clamped to the first or last page instead of failing.
-		index = Mathf.Clamp(index, 0, m_ArmyPage.pageCount - 1);
+		index = Mathf.Clamp(index, 0, m_ArmyPage.PageCount - 1);
 		//--前のページと同じかチェック
 		if (m_PrevPageIndex == index)
 			return;
@@ -216,7 +216,7 @@ public class MainStorySelect : BaseMenu
 		m_ArmyPage.ShiftPage(direction);
 		// The sound plays only when the page really moved; a swipe past the first or last page
 		// leaves pageIndex unchanged.
-		if (m_PrevPageIndex != m_ArmyPage.pageIndex)
+		if (m_PrevPageIndex != m_ArmyPage.CurrentPage)
 		{
 			SoundManager.PlaySE(4u, false);
 		}
@@ -226,7 +226,7 @@ public class MainStorySelect : BaseMenu
 	//--軍ページの変更時の処理
 	void OnArmyShift()
 	{
-		var index = m_ArmyPage.pageIndex;
+		var index = m_ArmyPage.CurrentPage;
 		// The ID is updated even when the page did not change, so the next visit always opens on
 		// the current page.
 		s_LastArmyID = index + 1;
@@ -248,13 +248,13 @@ public class MainStorySelect : BaseMenu
 	{
 		for (int i = 0; i < m_ArmyIcons.Length; i++)
 		{
-			m_ArmyIcons[i].ImageSet(i == m_ArmyPage.pageIndex);
+			m_ArmyIcons[i].ImageSet(i == m_ArmyPage.CurrentPage);
 		}
 
 		for (int i = 0; i < m_ArmyIconGroup.contentsCount; i++)
 		{
 			// The current page's icon is disabled so clicking it again does nothing.
-			m_ArmyIconGroup.GetContent(i).button.enabled = (i != m_ArmyPage.pageIndex);
+			m_ArmyIconGroup.GetContent(i).button.enabled = (i != m_ArmyPage.CurrentPage);
 		}
 	}
 
@@ -339,7 +339,7 @@ public class MainStorySelect : BaseMenu
 	//--軍ごとにBGMを再生する
 	void PlayArmyBGM(int index)
 	{
-		// The BGM IDs for each army must be consecutive, starting at main_story_01 for index 0.
-		SoundManager.PlayBGM(BuildConfig.SceneId.main_story_01 + index);
+		// The BGM IDs for each army must be consecutive, starting at ADVOda for index 0.
+		SoundManager.PlayBGM(BuildConfig.SceneId.ADVOda + index);
 	}
 }

@@ -6,6 +6,13 @@ public class MasterDataRecord2 : DataReader {
 	public string Description { get; set; }
 
 	public string Background { get; set; }
+	// the background image path under the names the login bonus screens use
+	public string ObtainExtraText() { return Background; }
+	public string ReadExtra() { return Background; }
+	public string RetrieveExtraText() { return Background; }
+	public string LookupExtraText() { return Background; }
+	public string ExamineExtraText() { return Background; }
+	public string ReadExtraValue() { return Background; }
 
 	public int LoginBonusCount { get; set; }
 

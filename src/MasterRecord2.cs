@@ -66,6 +66,11 @@ public class MasterRecord2 : DataReader {
       this.description = value;
     }
   }
+  // the character id (EventId) under the names the army select screen uses
+  public uint JPKFIJJJLJE() { return EventId; }
+  public uint NDKGJFKBGOD() { return EventId; }
+  public uint LLHMHEEPNAB { get { return EventId; } }
+
   public MasterRecord2(object IKBIJCEGAAI) : base(IKBIJCEGAAI) {
   }
 

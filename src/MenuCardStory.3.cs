@@ -1,3 +1,4 @@
+using StoryCategory = StoryScene.StoryCategory;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -227,11 +227,7 @@ public partial class MenuCardStory : BaseMenu
 				DataReader param = new DataReader(_result);
 				ScreenManager.FadeOut(()=>
 				{
-					// True only when coming back from the item stock box with a newly deposited
-					// pickup card.
-					bool isFromItemBox = (m_BackMenu == SceneId.ItemStockBox && param.pickup.isNewDepositCard());
-					MENUSTARTPARAM_LIST.Clear();
-					MenuManager.Change(SceneId.Start, new Dictionary<string, object> { { "from", m_BackMenu }, { "param", param }, { "isFromItemBox", isFromItemBox } });
+					new CardStoryRequests { TextLookup = param, Menu = this }.SendStoryNameRequest();
 				});
 			}, null);
 	}
@@ -242,7 +238,7 @@ public partial class MenuCardStory : BaseMenu
 		var hash = new Dictionary<string, object>();
 		hash.Add("userCardParamData", m_CardParam);
 		ScreenManager.FadeOut(() => {
-			MenuManager.Change(SceneId.SkinShipStart, hash);
+			UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, hash, true);
 		});
 	}
 
@@ -256,7 +252,7 @@ public partial class MenuCardStory : BaseMenu
 			hash.Add("back_cardStatusFlg", m_BackCardStatusFlg);
 			// Always returns to card selection, whatever back_menu was, and carries the saved
 			// status flag.
-			ScreenManager.FadeOut(() => { MenuManager.Change(SceneId.CardSelectBase, hash); });
+			ScreenManager.FadeOut(() => { UnitySceneManager.LoadMenu(SceneId.CardSelectBase, hash, false); });
 		}
 	}
 

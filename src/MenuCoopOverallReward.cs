@@ -120,7 +120,7 @@ public class MenuCoopOverallReward : BaseMenu
 		m_CoopData = ParamReader.GetParam<EventScriptData>(hash, "data", null);
 
 		Hashtable reqHash = new Hashtable();
-		reqHash["mstEventRaidID"] = m_CoopData.EventRaidData.Id;
+		reqHash["mstEventRaidID"] = m_CoopData.EventRaidData.RaidId;
 
 		Api.Request("eventRaid/allReward", reqHash, (result) =>
 		{
@@ -133,7 +133,7 @@ public class MenuCoopOverallReward : BaseMenu
 			// call.
 			m_List.Init(m_Data.Count, m_ListItem,(index,obj) =>
 			{
-				obj.GetComponent<MenuRewardListItem>().Init(m_CoopData.EventRaidData.Id, m_Data[index], MenuRewardListItem.RewardCategory.All, ReceiveReward, MenuRewardListItem.EventRewardMode.Coop);
+				obj.GetComponent<MenuRewardListItem>().Init(m_CoopData.EventRaidData.RaidId, m_Data[index], MenuRewardListItem.RewardCategory.All, ReceiveReward, MenuRewardListItem.EventRewardMode.Coop);
 			}, null, true);
 			m_NotListText.SetActive(m_Data.Count <= 0);
 
@@ -145,7 +145,7 @@ public class MenuCoopOverallReward : BaseMenu
 		}, null, false);
 
 		//画像
-		StartCoroutine(SpriteLoader.LoadSprite(m_CoopData.EventRaidData.ImagePath,(ulong uKey, ResourceHandle ojb, Sprite sp) =>
+		StartCoroutine(SpriteLoader.LoadSprite(m_CoopData.EventRaidData.BannerImage,(ulong uKey, ResourceHandle ojb, Sprite sp) =>
 		{
 			m_KeyImage.sprite = sp;
 			// The key is kept so OnExit can release this sprite; if loading never finishes, the
@@ -155,7 +155,7 @@ public class MenuCoopOverallReward : BaseMenu
 
 		//開催日時
 		string dateFormat = TextLocalizer.GetText(TXT_KEY_DATE_FORMAT, string.Empty);
-		m_PeriodText.text = string.Format(TextLocalizer.GetText(TXT_KEY_PERIOD_FORMAT, string.Empty), m_CoopData.EventRaidData.StartDate.ToString(dateFormat), m_CoopData.EventRaidData.EndDate.ToString(dateFormat));
+		m_PeriodText.text = string.Format(TextLocalizer.GetText(TXT_KEY_PERIOD_FORMAT, string.Empty), m_CoopData.EventRaidData.StartTime.ToString(dateFormat), m_CoopData.EventRaidData.EndTime.ToString(dateFormat));
 
 		//フェードイン
 		ScreenManager.FadeIn(() => { ScreenManager.InputLocked = false; });
@@ -167,7 +167,7 @@ public class MenuCoopOverallReward : BaseMenu
 		SoundManager.PlayBGM(BuildConfig.SceneId.MainMenu);
 		ScreenManager.InputLocked = true;
 		Dictionary<string, object> next = new Dictionary<string, object>();
-		next["id"] = m_CoopData.EventRaidData.Id;
+		next["id"] = m_CoopData.EventRaidData.RaidId;
 		// The event id is passed on so the coop main menu reopens on the same raid.
 		ScreenManager.FadeOut(() => UnitySceneManager.LoadMenu(SceneId.MenuCoopMain, next, true));
 	}

@@ -286,7 +286,7 @@ public class MenuCoopRaid : BaseMenu
 
         if (UserSession.Stamina < 1)
         {
-            PopupManager.ShowPopupLackStamina(BuildConfig.PointType.SP);
+            PopupManager.ShowPopupLackStamina(BuildConfig.PointType.SP, null);
             return;
         }
         if (!UserSession.IsDeckAvailable(m_SelectDeckIndex))
@@ -311,7 +311,7 @@ public class MenuCoopRaid : BaseMenu
         Api.Request("eventRaid/bossGenerator", sending, delegate (object result)
         {
             BattleAPISucsess(result);
-        });
+        }, null);
     }
 
     /// <summary>
@@ -366,7 +366,7 @@ public class MenuCoopRaid : BaseMenu
                 Api.Request("eventRaid/giveup", sending, delegate (object result)
                 {
                     OnBack();
-                });
+                }, null);
             }
         }, new string[] { TextLocalizer.GetText(COMMON_NO, string.Empty), TextLocalizer.GetText(COMMON_YES, string.Empty) });
     }

@@ -9,6 +9,9 @@ public partial class MenuCoopReward : BaseMenu
 	{
 		private sealed partial class LoadStateHolder
 		{
+			internal CoopRewardEnumerator Enumerator;
+			internal int PendingCount;
+
 			/// <summary>
 			/// Each Bind method fills the list row at the given index with the owner's event ID,
 			/// that index's data entry and the shared ReceiveReward callback. index must be within

@@ -280,6 +280,7 @@ public partial class MenuCoopReward : BaseMenu
 		private LoadStateHolder Closure;
 
 		private static System.Action CachedCloseAction;
+		private static void ClearScreenFlag() { ScreenManager.screenMoving = false; }
 
 		/// <summary>
 		/// Hand-written coroutine. State 0 parses the response and starts both resource loads, then

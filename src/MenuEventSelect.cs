@@ -91,7 +91,7 @@ public class MenuEventSelect : BaseMenu
 		Api.Request("story/eventList", null, (result) =>
 		{
 			APISuccess(result);
-		});
+		}, null);
 	}
 
 	/// <summary>

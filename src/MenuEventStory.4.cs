@@ -6,6 +6,9 @@ public partial class MenuEventStory : BaseMenu
 {
 	private sealed partial class EventActionHandler
 	{
+		internal int EventIndex;
+		internal MenuEventStory Owner;
+
 		internal void OnVoiceDownloadLoaded(object response)
 		{
 			MenuEventStory.EventActionHandler.EventStoryState state = new MenuEventStory.EventActionHandler.EventStoryState();

@@ -423,7 +423,7 @@ public partial class MenuRanking : BaseMenu
                 if (num == 0)
                 {
                     obj.GetComponent<MenuRankingItem>().Init(m_UserDataList[num],
-                        m_UserDataList[num].RecordId == m_Data.GetPrimaryFromStory(), m_Type);
+                        m_UserDataList[num].RecordId == m_Data.PrimaryValue, m_Type);
                 }
 
                 // お願い
@@ -434,7 +434,7 @@ public partial class MenuRanking : BaseMenu
                     if (num < m_UserDataList.Count)
                     {
                         obj.GetComponent<MenuRankingItem>().Init(m_UserDataList[num],
-                            m_UserDataList[num].RecordId == m_Data.GetPrimaryFromReward(), m_Type);
+                            m_UserDataList[num].RecordId == m_Data.PrimaryValue, m_Type);
                     }
 
                     isReqNow = false;
@@ -455,7 +455,7 @@ public partial class MenuRanking : BaseMenu
             {
                 obj.SetActive(false);
                 obj.GetComponent<MenuRankingItem>().Init(m_UserDataList[num],
-                        m_UserDataList[num].RecordId == m_Data.GetPrimaryFromReward(), m_Type);
+                        m_UserDataList[num].RecordId == m_Data.PrimaryValue, m_Type);
             }
         }
         else
@@ -604,7 +604,7 @@ public partial class MenuRanking : BaseMenu
         hash["id"] = m_EventId;
         ScreenManager.FadeOut(() =>
         {
-            ScreenManager.Change((ScreenType)BACK_MENU[(int)m_Type], hash);
+            UnitySceneManager.LoadMenu(BACK_MENU[(int)m_Type], hash, true);
             ScreenManager.IsTransitioning = false;
         });
     }

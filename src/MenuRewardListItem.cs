@@ -201,6 +201,6 @@ public class MenuRewardListItem : MonoBehaviour
 			m_ReceiveCall(result, obj);
 			m_Data.ReceiveType = BuildConfig.AchievementStatus.AlreadyRecieve;
 			ButtonSet();
-		});
+		}, null);
 	}
 }

@@ -185,7 +185,7 @@ public class MenuRewardRankingListItem : MonoBehaviour
             m_Data.Reward = BuildConfig.AchievementStatus.AlreadyRecieve;
             ButtonSet();
             m_ReceiveCall(result, m_Data.Items.ToArray());
-        });
+        }, null);
     }
 
     void ButtonSet()

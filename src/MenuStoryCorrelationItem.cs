@@ -128,7 +128,7 @@ public class MenuStoryCorrelationItem : MonoBehaviour
 
             // The fixed 3 is passed where relation icons pass their read flag, so own-army icons
             // always get state 3.
-            _correCharaIcon.Init(i, m_GetCharaData(m_DataList[m_PageIndex].CharaList[i].m_mstCharaId).m_iconTexture, m_UnionMasterList[m_PageIndex], 3);
+            _correCharaIcon.Init(i, m_GetCharaData(m_DataList[m_PageIndex].CharaList[i].CharaKey).m_iconTexture, m_UnionMasterList[m_PageIndex], 3);
 
             _correCharaIcon.gameObject.SetActive(true);
         }
@@ -151,7 +151,7 @@ public class MenuStoryCorrelationItem : MonoBehaviour
     /// <param name="_index"></param>
     private void ChangeChara(int _index)
     {
-        m_NowCharaData = m_GetCharaData(m_DataList[m_PageIndex].CharaList[_index].m_mstCharaId);
+        m_NowCharaData = m_GetCharaData(m_DataList[m_PageIndex].CharaList[_index].CharaKey);
 
         // 立ち絵
         m_CharaImage.sprite = m_NowCharaData.m_SBfullTexture;

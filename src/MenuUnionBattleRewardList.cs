@@ -112,7 +112,7 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 		Api.Request("eventSupporter/userRewardList", paramInfo, delegate(object result)
 		{
 			base.StartCoroutine(APISuccess(result));
-		});
+		}, null);
 	}
 
 	private IEnumerator APISuccess(object result)
@@ -250,7 +250,7 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 		{
 			_data.Image = m_CardSpriteList[_data.PresentValue];
 			// Ranking rows use the two-line name and point rows the one-line name.
-			_data.Text = ((_type == RewardListType.Point) ? m_PointCardNameList[_data.PresentValue] : m_RankCardNameList[_data.PresentValue]);
+			_data.Text = ((_type == RewardListType.POINT_REWARD) ? m_PointCardNameList[_data.PresentValue] : m_RankCardNameList[_data.PresentValue]);
 			endCall?.Invoke();
 		}
 		else
@@ -277,7 +277,7 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 					m_RankCardNameList.Add(_data.PresentValue, text2);
 					m_PointCardNameList.Add(_data.PresentValue, value);
 					m_CardSpriteList.Add(_data.PresentValue, sprite);
-					name = ((_type == RewardListType.Point) ? m_PointCardNameList[_data.PresentValue] : m_RankCardNameList[_data.PresentValue]);
+					name = ((_type == RewardListType.POINT_REWARD) ? m_PointCardNameList[_data.PresentValue] : m_RankCardNameList[_data.PresentValue]);
 				}
 				_data.Image = sprite;
 				_data.Text = name;

@@ -37,6 +37,14 @@ public class NativeAttachManager : SingletonMonoBehaviour<NativeAttachManager>
 		NativeAttachManager.CallCancel(id);
 	}
 
+	// the same native calls under the names LocalPushManager uses
+	public static void ReportAllUserUpdates() { DeleteNativeLocalNotification(); }
+	public static void ReportAllUserNotifications() { DeleteNativeLocalNotification(); }
+	public static void SendTypeNotification(int id) { DeleteNativeLocalNotificationWithId(id); }
+	public static void SendEventId(int id) { DeleteNativeLocalNotificationWithId(id); }
+	public static void SendVoiceControlOption(int id, string message, int delay) { SetNativeLocalNotification(id, message, delay); }
+	public static void SendEnemySkillList(int id, string message, int delay) { SetNativeLocalNotification(id, message, delay); }
+
 	public static void RunRegistGcm()
 	{
 		NativeAttachManager.gcmManager = new AndroidJavaObject("jp.clinks.lib.gcm.GcmManager", new object[]

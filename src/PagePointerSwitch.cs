@@ -49,7 +49,7 @@ public class PagePointerSwitch : MonoBehaviour
 	void Start()
 	{
 		//CurrentPageイベントの登録
-		pagingGrid.OnUpdatePage += OnUpdatePage;
+		pagingGrid.OnPageChanged += OnUpdatePage;
 
 		if (!m_Init)
 		{
@@ -59,7 +59,7 @@ public class PagePointerSwitch : MonoBehaviour
 
 	void OnDestroy()
 	{
-		pagingGrid.OnUpdatePage -= OnUpdatePage;
+		pagingGrid.OnPageChanged -= OnUpdatePage;
 	}
 
 	#endregion
@@ -101,7 +101,7 @@ public class PagePointerSwitch : MonoBehaviour
 			m_PrevIndex = 0;
 		}
 		//アイテムの数
-		int itemNum = pagingGrid.PageNum;
+		int itemNum = pagingGrid.PageCount;
 		//シーンにあらかじめ作っておくポインタオブジェクトの数
 		//Prefabでは余剰オブジェクトは置いてはいけない
 		Image[] pointers = GetComponentsInChildren<Image>(true);

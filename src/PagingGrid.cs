@@ -69,6 +69,15 @@ public class PagingGrid : MonoBehaviour {
 		}
 	}
 
+	public bool OEMNMKNPGFD { get { return IsAnimating; } }
+	public bool isMoving { get { return IsAnimating; } }
+	public bool OLHDNHAADNC() { return IsAnimating; }
+	public int FOMJGPPLANL { get { return CurrentPage; } }
+	public int currentGridNum { get { return CurrentPage; } }
+	public int LIFBHJMFHJI() { return CurrentPage; }
+	public void KGLIDKHIAJP( int _page ) { SetPage( _page ); }
+	public event System.Action OnShown { add { OnPageChanged += value; } remove { OnPageChanged -= value; } }
+
 	// ＝＝＝ delegate ＝＝＝
 
 	// ページが切り替わったときに呼ばれるデリゲート

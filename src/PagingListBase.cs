@@ -149,9 +149,9 @@ public class PagingListBase<ItemType> : MonoBehaviour where ItemType : MonoBehav
 
 		// コンテンツを初期化する前に遷移演出をかける.音とか.
 		ScreenManager.NoTouchEvent = true;
-		// Fills the grid not currently shown ((GridNum + 1) % 2), so the visible page stays intact
+		// Fills the grid not currently shown ((CurrentPage + 1) % 2), so the visible page stays intact
 		// until the transition animation starts after loading.
-		StartCoroutine(InitCor((m_PagingGrid.GridNum + 1) % 2, () => { ShiftPageInternal(shift); }));
+		StartCoroutine(InitCor((m_PagingGrid.CurrentPage + 1) % 2, () => { ShiftPageInternal(shift); }));
 	}
 
 	/// <summary>

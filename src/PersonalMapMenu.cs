@@ -75,7 +75,7 @@ public class PersonalMapMenu : MonoBehaviour
 	private const string STR_DIGIT_TWO = "00";
 	private Action<bool> m_AllCloseAction = null;
 
-	public void Init(IOCOPOPPCFE _statusSchema, System.Action<bool> _action)
+	public void Init(CardData4 _statusSchema, System.Action<bool> _action)
 	{
 		InitCategoryWeaponAparamAndDifference(_statusSchema);
 		InitMapUpdate(_statusSchema);
@@ -87,7 +87,7 @@ public class PersonalMapMenu : MonoBehaviour
 		m_PersonalMapParameterCategory.Init(m_ValueList, m_CategoryValue);
 	}
 
-	public void InitUpdate(IOCOPOPPCFE _statusSchema, IOCOPOPPCFE _status2Schema, System.Action<bool> _action)
+	public void InitUpdate(CardData4 _statusSchema, CardData4 _status2Schema, System.Action<bool> _action)
 	{
 		InitCategoryWeaponAparamAndDifference(_statusSchema);
 		// The chart shape comes from the second schema while categories and displayed values come
@@ -104,7 +104,7 @@ public class PersonalMapMenu : MonoBehaviour
 	/// weaponかシップの装備中Mapのリスト取得
 	/// </summary>
 	/// <param name="_statusSchema">CardData4スキーマ</param>
-	private void InitMapUpdate(IOCOPOPPCFE _statusSchema)
+	private void InitMapUpdate(CardData4 _statusSchema)
 	{
 		//マップデータの設定
 		m_ParameterBeforeList = _statusSchema.PFKLEMNBFAG;
@@ -116,7 +116,7 @@ public class PersonalMapMenu : MonoBehaviour
 		m_AfterPersonalMap.SetVertices(vertices);
 	}
 
-	public IEnumerator UpdateStart(IOCOPOPPCFE _statusSchema, System.Action _action = null)
+	public IEnumerator UpdateStart(CardData4 _statusSchema, System.Action _action = null)
 	{
 		// Reference to the list stored by InitMapUpdate, not a copy.
 		var beforeMapData = m_ParameterBeforeList;
@@ -265,7 +265,7 @@ public class PersonalMapMenu : MonoBehaviour
 		m_PersonalCategoryWindow.WindowClose(false);
 	}
 
-	private void InitCategoryWeaponAparamAndDifference(IOCOPOPPCFE _statusSchema)
+	private void InitCategoryWeaponAparamAndDifference(CardData4 _statusSchema)
 	{
 		// Clears the skip or finish flag so a new update animation can run.
 		m_IsPersonalUpdate = false;

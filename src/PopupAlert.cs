@@ -56,6 +56,15 @@ public class PopupAlert : PopupBase
 		}
 	}
 
+	/// <summary>True while another alert is still open.</summary>
+	public static bool HasNestedPopups() { return IsOpen; }
+
+	// the same opening under the names the other openers use
+	public void ShowThreeButtonPopup( string title, string message, System.Action<int> callback, params string[] buttonNames ) { Open( title, message, callback, buttonNames ); }
+	public void ShowThreeButtonPopupB( string title, string message, System.Action<int> callback, params string[] buttonNames ) { Open( title, message, callback, buttonNames ); }
+	public void ShowFourButtonPopup( string title, string message, System.Action<int> callback, params string[] buttonNames ) { Open( title, message, callback, buttonNames ); }
+	public void ShowConfirmPopup( string title, string message, System.Action<int> callback, params string[] buttonNames ) { Open( title, message, callback, buttonNames ); }
+
 	/// <summary>
 	/// 通知ポップアップを開く
 	/// </summary>
@@ -151,7 +160,7 @@ public class PopupAlert : PopupBase
 		m_ButtonGrid.cellSize = cellSize;
 
 		// グリッド内のレイアウトを更新させる
-		LayoutHelper.ResetChildReference();
+		ButtonGroup.ResetChildReference();
 	}
 	
 	// ------------------------------------------------------------
@@ -177,7 +186,7 @@ public class PopupAlert : PopupBase
 		m_ButtonGridTrans.gameObject.SetActive( true );
 		
 		// グリッド内のレイアウトを更新させる
-		LayoutHelper.ResetChildReference();
+		ButtonGroup.ResetChildReference();
 	}
 
 	// ------------------------------------------------------------

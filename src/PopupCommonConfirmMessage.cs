@@ -227,10 +227,10 @@ public class PopupCommonConfirmMessage : PopupBase
 		}
 		if (this.m_SwitchYesBtnObj != null)
 		{
-			// In this variant the switch is shown only for yesButtonState 1, while SetOnAndApply
+			// In this variant the switch is shown only for yesButtonState 1, while IsOn
 			// receives true only for 0. A shown switch is therefore always given false.
 			this.m_SwitchYesBtnObj.gameObject.SetActive((yesButtonState == 1) != false);
-			this.m_SwitchYesBtnObj.SetOnAndApply(yesButtonState == 0);
+			this.m_SwitchYesBtnObj.IsOn = (yesButtonState == 0);
 		}
 		if (onClose != null)
 		{
@@ -338,7 +338,7 @@ public class PopupCommonConfirmMessage : PopupBase
 		if (this.m_SwitchYesBtnObj != null)
 		{
 			this.m_SwitchYesBtnObj.gameObject.SetActive((yesButtonState == 1) != false);
-			this.m_SwitchYesBtnObj.SetOnAndPush(yesButtonState == 0);
+			this.m_SwitchYesBtnObj.IsOn = (yesButtonState == 0);
 		}
 		if (onClose != null)
 		{

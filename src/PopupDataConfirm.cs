@@ -57,6 +57,11 @@ public class PopupDataConfirm : PopupBase
 		base.Close();
 	}
 
+	// the same opening under the names the other openers use
+	public void ShowDialogFirstLoop(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null) { Open(title, message_text, type, api_cont, act1, act2); }
+	public void ShowDialogCenterAlt(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null) { Open(title, message_text, type, api_cont, act1, act2); }
+	public void ShowDialogStepZero(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null) { Open(title, message_text, type, api_cont, act1, act2); }
+
 	/// <summary>
 	///   <para>Open popup data confirm.</para>
 	/// </summary>

@@ -30,12 +30,12 @@ public class PopupEventRewardOpen : MonoBehaviour
 	{
 		// Polls once per frame until the item's icon is assigned; if it never loads, this
 		// coroutine keeps running on the BattleManager.
-		while ((UnityEngine.Object)rewardData.Item.Icon == (UnityEngine.Object)null)
+		while ((UnityEngine.Object)rewardData.Reward.Image == (UnityEngine.Object)null)
 		{
 			yield return null;
 		}
-		rewardIcon.Init(rewardData.Item.Icon, 0, (BuildConfig.ItemCategory)rewardData.Item.Category, rewardData.Item.Rarity);
-		m_ItemText.text = rewardData.Item.Name + " × " + NumberFormatter.Format(rewardData.Item.Count);
+		rewardIcon.Init(rewardData.Reward.Image, 0, (BuildConfig.ItemCategory)rewardData.Reward.PresentType, rewardData.Reward.PresentValue);
+		m_ItemText.text = rewardData.Reward.Text + " × " + NumberFormatter.Format(rewardData.Reward.PresentCount);
 	}
 
 	public void Open(RewardData rewardData, Action onClose)

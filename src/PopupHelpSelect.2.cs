@@ -7,7 +7,7 @@ using UnityEngine.UI;
 public partial class PopupHelpSelect : PopupBase {
 
     public void OnCloseButton() {
-        m_ScrollSe.SetScrollEnabledG(false);
+        m_ScrollSe.ScrollEnabled = false;
         this.Close();
     }
     
@@ -23,14 +23,14 @@ public partial class PopupHelpSelect : PopupBase {
     }
     
     public void PrepareOpen() {
-        m_ScrollSe.SetScrollEnabledC(true);
+        m_ScrollSe.ScrollEnabled = true;
         base.Init();
     }
     
     public void OpenWithPercent(int key, Action<FriendProfile> onChoice, Action onClose) {
-        m_ScrollSe.SetScrollEnabledG(true);
+        m_ScrollSe.ScrollEnabled = true;
         base.Init();
-        RequestBackCardStatus(TextLocalizer.GetText("{0}%", string.Empty), key, onChoice, onClose);
+        Open(TextLocalizer.GetText("{0}%", string.Empty), key, onChoice, onClose);
     }
     
     private void MarkReady() {
@@ -38,12 +38,12 @@ public partial class PopupHelpSelect : PopupBase {
     }
     
     public void OnCancelClicked() {
-        m_ScrollSe.SetScrollEnabledD(true);
+        m_ScrollSe.ScrollEnabled = true;
         this.Close();
     }
 
     public void OpenWithEffectTime(int key, Action<FriendProfile> onChoice, Action onClose) {
-        m_ScrollSe.SetScrollEnabledH(false);
+        m_ScrollSe.ScrollEnabled = false;
         base.Init();
         Open(TextLocalizer.GetText("effect_time", string.Empty), key, onChoice, onClose);
     }
@@ -98,7 +98,7 @@ public partial class PopupHelpSelect : PopupBase {
     }
 
     public void PrepareForShow() {
-        m_ScrollSe.SetScrollEnabledE(true);
+        m_ScrollSe.ScrollEnabled = true;
         base.Init();
     }
 

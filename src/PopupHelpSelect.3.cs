@@ -69,9 +69,9 @@ public partial class PopupHelpSelect : PopupBase
             // The load is awaited before the next row is made, so images arrive one at a time in
             // list order; index is captured by the closure but the callback runs inside this wait,
             // while index still points at this row.
-            yield return base.StartCoroutine(SpriteLoader.LoadSprite(this.helpResults[index].CardId, delegate(ulong id, ResourceHandle handle, Sprite sprite)
+            yield return base.StartCoroutine(SpriteLoader.LoadSpriteByIdQueued(this.helpResults[index].CardId, delegate(ulong id, ResourceHandle handle, Sprite sprite)
             {
-                item.SetDefaultItem(this.helpResults[index], this.OnClickHelpItem, sprite);
+                item.Init(index, this.helpResults[index], sprite, null, this.OnButtonPressed);
             }));
         }
         // Runs again after every row exists, so the group picks up the new children; the call in
@@ -91,15 +91,15 @@ public partial class PopupHelpSelect : PopupBase
             ArrayUtility.SetLocalPosition(item.transform, new Vector3(432f, 239f, 1135f));
             ArrayUtility.SetLocalScale(item.transform, new Vector3(1727f, 668f, 675f));
             this.helpItems.Add(item);
-            yield return base.StartCoroutine(SpriteLoader.LoadSprite(this.helpResults[index].ReadCardId(), delegate(ulong id, ResourceHandle handle, Sprite sprite)
+            yield return base.StartCoroutine(SpriteLoader.LoadSpriteByIdQueued(this.helpResults[index].ReadCardId(), delegate(ulong id, ResourceHandle handle, Sprite sprite)
             {
-                item.SetStatusItem(this.helpResults[index], this.OnClickHelpItem, sprite);
+                item.Init(index, this.helpResults[index], sprite, null, this.OnButtonPressed);
             }));
         }
         this.ButtonGroup.ResetChildReference();
         yield return null;
         // Here scrolling is turned off rather than on.
-        this.m_ScrollSe.SetScrollEnabled(false);
+        this.m_ScrollSe.ScrollEnabled = false;
         yield break;
     }
 }

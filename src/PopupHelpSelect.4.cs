@@ -18,7 +18,7 @@ public partial class PopupHelpSelect : PopupBase
 			helpItems.Add(itemObject.GetComponent<HelpSelectItem>());
 			// The callback captures the loop variable index; the wait here keeps it at this item's
 			// value when the callback runs.
-			yield return StartCoroutine(SpriteLoader.LoadSprite(helpResults[index].IconPath, delegate(ulong handleId, ResourceHandle handle, Sprite sprite)
+			yield return StartCoroutine(SpriteLoader.LoadSpriteByIdQueued(helpResults[index].CardId, delegate(ulong handleId, ResourceHandle handle, Sprite sprite)
 			{
 				itemObject.GetComponent<HelpSelectItem>().Init(index, helpResults[index], sprite, delegate
 				{
@@ -30,6 +30,6 @@ public partial class PopupHelpSelect : PopupBase
 		ButtonGroup.ResetChildReference();
 		// Waits one frame before enabling the scroll sound.
 		yield return null;
-		m_ScrollSe.IsSoundEnabled = true;
+		m_ScrollSe.ScrollEnabled = true;
 	}
 }

@@ -65,7 +65,7 @@ public partial class PopupHelpSelect : PopupBase
             }
 
             /// <summary>
-            /// Every ShowPanel and ShowItem method here does the same thing: it activates the
+            /// Every ShowPanel method here does the same thing: it activates the
             /// popup's whole GameObject. Which one an item gets does not change the effect.
             /// </summary>
             internal void ShowPanel1()
@@ -83,7 +83,7 @@ public partial class PopupHelpSelect : PopupBase
             }
 
             /// <summary>
-            /// Every HidePanel and HideItem method here deactivates the popup's GameObject. In
+            /// Every HidePanel method here deactivates the popup's GameObject. In
             /// Unity this also stops coroutines on that object's components, so a hide that runs
             /// while a load is still pending can halt it.
             /// </summary>
@@ -125,9 +125,7 @@ public partial class PopupHelpSelect : PopupBase
             internal void BindHelpItem07(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                // HideItem1 is passed as the callback here, and its body is not in this part of
-                // the class.
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideItem1, Owner.Popup.OnButtonPressed);
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 
@@ -174,9 +172,7 @@ public partial class PopupHelpSelect : PopupBase
             internal void BindHelpItem12(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                // HideItem3 is passed as the callback here, and its body is not in this part of
-                // the class.
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideItem3, Owner.Popup.OnButtonPressed);
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 
@@ -243,9 +239,7 @@ public partial class PopupHelpSelect : PopupBase
             internal void BindHelpItem17(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideItem4, Owner.Popup.OnButtonPressed);
-                // HideItem4 is passed as the callback here, and its body is not in this part of
-                // the class.
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 
@@ -287,16 +281,14 @@ public partial class PopupHelpSelect : PopupBase
             internal void BindHelpItem23(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideItem3, Owner.Popup.OnButtonPressed);
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 
             internal void BindHelpItem24(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                // ShowItem1 is passed as the callback here, and its body is not in this part of
-                // the class.
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, ShowItem1, Owner.Popup.OnButtonPressed);
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, ShowOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 
@@ -315,9 +307,7 @@ public partial class PopupHelpSelect : PopupBase
             internal void BindHelpItem26(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                // HideItem2 is passed as the callback here, and its body is not in this part of
-                // the class.
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideItem2, Owner.Popup.OnButtonPressed);
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, HideOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 
@@ -350,9 +340,7 @@ public partial class PopupHelpSelect : PopupBase
             internal void BindHelpItem30(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem component = ItemObject.GetComponent<HelpSelectItem>();
-                // ShowItem2 is passed as the callback here, and its body is not in this part of
-                // the class.
-                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, ShowItem2, Owner.Popup.OnButtonPressed);
+                component.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, ShowOwner, Owner.Popup.OnButtonPressed);
                 Owner.Popup.loadedHandles.Add(id);
             }
 

@@ -55,14 +55,14 @@ public partial class PopupHelpSelect : PopupBase
             internal void InitItemThird(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem item = ItemObject.GetComponent<HelpSelectItem>();
-                item.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, new Action(ShowItem1), new Action<int>(Owner.Popup.OnButtonPressed));
+                item.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, new Action(ShowOwner), new Action<int>(Owner.Popup.OnButtonPressed));
                 Owner.Popup.loadedHandles.Add(id);
             }
 
             internal void InitItemFourth(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem item = ItemObject.GetComponent<HelpSelectItem>();
-                item.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, new Action(HideItem4), new Action<int>(Owner.Popup.OnButtonPressed));
+                item.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, new Action(HideOwner), new Action<int>(Owner.Popup.OnButtonPressed));
                 Owner.Popup.loadedHandles.Add(id);
             }
 
@@ -76,7 +76,7 @@ public partial class PopupHelpSelect : PopupBase
             internal void InitItemSixth(ulong id, ResourceHandle handle, Sprite sprite)
             {
                 HelpSelectItem item = ItemObject.GetComponent<HelpSelectItem>();
-                item.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, new Action(HideItem2), new Action<int>(Owner.Popup.OnButtonPressed));
+                item.Init(Slot.Index, Owner.Popup.helpResults[Slot.Index], sprite, new Action(HideOwner), new Action<int>(Owner.Popup.OnButtonPressed));
                 Owner.Popup.loadedHandles.Add(id);
             }
 

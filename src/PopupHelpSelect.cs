@@ -32,7 +32,7 @@ public partial class PopupHelpSelect : PopupBase
 
 	public void OpenSkinshipStatusUp( int questListType, Action<FriendProfile> onSelect , Action onClose )
 	{
-        m_ScrollSe.SetScrollEnabledC(false);
+        m_ScrollSe.ScrollEnabled = false;
 		base.Init();
 		Open( TextLocalizer.GetText( "skinship_statusup_popup_title", string.Empty) , questListType , onSelect, onClose );
 	}

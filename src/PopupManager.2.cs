@@ -34,36 +34,10 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
 			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
-			popupMultiSelect.Message = message;
-			popupMultiSelect.Choices.Clear();
-			// The second option is added first, so it appears first. Picking it reports true to
-			// onSelect, and picking firstOption reports false.
-			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(secondOption, delegate
-			{
-				// The popup does not close by itself. The caller receives a close action and
-				// decides when to invoke it, for example after a request finishes.
-				onSelect(true, delegate
-				{
-					// Unity treats a destroyed object as equal to null, so the close action does
-					// nothing if the popup has already been destroyed.
-					if (popupMultiSelect != null)
-					{
-						popupMultiSelect.Close();
-					}
-				});
-			}));
-			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(firstOption, delegate
-			{
-				onSelect(false, delegate
-				{
-					if (popupMultiSelect != null)
-					{
-						popupMultiSelect.Close();
-					}
-				});
-			}));
-			popupMultiSelect.SetChoiceAlign(TextAnchor.MiddleCenter);
-			popupMultiSelect.Show();
+			// The second option is placed first, so it appears first. Picking it reports true to
+			// onSelect, and picking firstOption reports false. The popup does not close by itself:
+			// the caller receives the close action and decides when to invoke it.
+			popupMultiSelect.Open(title, message, (idx, close) => onSelect(idx == 0, close), secondOption, firstOption);
 			result = popupMultiSelect;
 		});
 		return result;
@@ -106,11 +80,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupCommonConfirmMessage popupCommonConfirmMessage = InstantiatePopup<PopupCommonConfirmMessage>(PopupPath.CommonConfirmMessage, manager);
-			popupCommonConfirmMessage.Title = title;
-			popupCommonConfirmMessage.Message = message;
-			popupCommonConfirmMessage.OnClose = onClose;
-			popupCommonConfirmMessage.IsFlash = isFlash;
-			popupCommonConfirmMessage.Show();
+			// A flash message has no button and closes on a touch anywhere; otherwise it has one
+			// centred button.
+			popupCommonConfirmMessage.Open(title, message, null, isFlash ? 1 : 3, onClose);
 			result = popupCommonConfirmMessage;
 		});
 		return result;
@@ -212,9 +184,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupUserRegist popupUserRegist = InstantiatePopup<PopupUserRegist>(PopupPath.UserRegist, manager);
-			popupUserRegist.Message = title;
-			popupUserRegist.OnRegist = callback;
-			popupUserRegist.Show();
+			popupUserRegist.Open(title, callback);
 			result = popupUserRegist;
 		});
 		return result;
@@ -347,28 +317,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
 			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
-			popupMultiSelect.Title = title;
-			popupMultiSelect.Message = message;
-			popupMultiSelect.Choices.Clear();
-			for (int i = 0; i < options.Length; i++)
-			{
-				// Copies the loop variable so each choice's closure keeps its own index instead of
-				// sharing the final value of i.
-				int index = i;
-				popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(options[i], delegate
-				{
-					// Choices are reported 1-based, so the first entry in options arrives as 1 and
-					// the third as 3.
-					onSelect(index + 1, delegate
-					{
-						if (popupMultiSelect != null)
-						{
-							popupMultiSelect.Close();
-						}
-					});
-				}));
-			}
-			popupMultiSelect.Show();
+			// Choices are reported 1-based, so the first entry in options arrives as 1 and the third
+			// as 3. The caller receives the close action.
+			popupMultiSelect.Open(title, message, (idx, close) => onSelect(idx + 1, close), options);
 			result = popupMultiSelect;
 		});
 		return result;
@@ -532,16 +483,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupDataConfirm popup = InstantiatePopup<PopupDataConfirm>(PopupPath.DataConfirm, manager);
-			popup.Title = title;
-			popup.Message = message;
-			// The int is cast to the enum without a range check, so any value is accepted,
-			// including one that matches no named member.
-			popup.CotType = (PopupDataConfirm.CotTypes)optionA;
-			popup.OnCancel = onCancel;
-			popup.OnSubmit = onConfirm;
-			// optionB is handed to SetButtonType as a raw number.
-			popup.SetButtonType(optionB);
-			popup.Show();
+			// optionA is the button layout (1 both, 2 centre), optionB the yes-switch state.
+			popup.Open(title, message, optionA, optionB, onConfirm, onCancel);
 			result = popup;
 		});
 		return result;
@@ -620,22 +563,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// Uses the MessageSelect prefab, not MultiSelect, and does not set a window size here.
 			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MessageSelect, manager);
-			popupMultiSelect.Title = title;
-			popupMultiSelect.Message = message;
-			popupMultiSelect.Choices.Clear();
 			// When buttonLabel is null, the localized default label is used. An empty string is
 			// still used as the label as it stands.
-			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(buttonLabel ?? TextLocalizer.GetText("popup_use_button_text", string.Empty), delegate
-			{
-				callback(delegate
-				{
-					if (popupMultiSelect != null)
-					{
-						popupMultiSelect.Close();
-					}
-				});
-			}));
-			popupMultiSelect.Show();
+			popupMultiSelect.Open(title, message, (idx, close) => callback(close), buttonLabel ?? TextLocalizer.GetText("popup_use_button_text", string.Empty));
 			result = popupMultiSelect;
 		});
 		return result;
@@ -740,21 +670,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
 			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
-			popupMultiSelect.Title = title;
-			popupMultiSelect.Message = message;
-			popupMultiSelect.Choices.Clear();
-			// Loads the MultiSelect prefab with a fixed size of 600x360 but adds only one choice.
-			popupMultiSelect.Choices.Add(new PopupMultiSelect.Choice(buttonLabel ?? TextLocalizer.GetText("popup_use_button_text", string.Empty), delegate
-			{
-				callback(delegate
-				{
-					if (popupMultiSelect != null)
-					{
-						popupMultiSelect.Close();
-					}
-				});
-			}));
-			popupMultiSelect.Show();
+			// Loads the MultiSelect prefab with a fixed size of 600x360 but offers only one choice.
+			popupMultiSelect.Open(title, message, (idx, close) => callback(close), buttonLabel ?? TextLocalizer.GetText("popup_use_button_text", string.Empty));
 			result = popupMultiSelect;
 		});
 		return result;
@@ -928,9 +845,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 		PopupTermsOfService popupTermsOfService = InstantiatePopup<PopupTermsOfService>(PopupPath.TermsOfService, manager);
-			// Show receives the confirm callback directly instead of the callback being set as a
-			// property.
-			popupTermsOfService.Show(onConfirm);
+			popupTermsOfService.Open(onConfirm);
 			result = popupTermsOfService;
 		});
 		return result;

@@ -158,7 +158,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             OnConfirm = onConfirm,
             OnCancel = onCancel
         };
-        CommonBehaviour<PopupManager>.Access(context.AddEventPeriodPopup);
+        CommonBehaviour<PopupManager>.Access(context.AddDataConfirmPopup);
         return context.CurrentPopup;
     }
 
@@ -170,7 +170,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
     public static PopupADVReward ShowPopupAdvReward(string title, string message, List<RewardPresentEntry> rewards, Action onClose)
     {
         var context = new AdvRewardContext { Title = title, Message = message, Rewards = rewards, OnClose = onClose };
-        CommonBehaviour<PopupManager>.Access(context.ShowSnsRewardPopup);
+        CommonBehaviour<PopupManager>.Access(context.OpenAdvRewardPopup);
         return context.Popup;
     }
 

@@ -46,11 +46,20 @@ public class PopupTermsOfService : PopupBase
 
 	//-------------------------------------------------------------------------
 
+	// the same opening under the names the other openers use
+	public void ShowTermsChecked(Action loadCompCb) { Open(loadCompCb); }
+	public void ShowTermsCheckedDeclineFallback(Action loadCompCb) { Open(loadCompCb); }
+	public void ShowTermsCheckedNoYes(Action loadCompCb) { Open(loadCompCb); }
+	public void ShowTermsUnchecked(Action loadCompCb) { Open(loadCompCb); }
+	public void ShowTermsUnlockedYes(Action loadCompCb) { Open(loadCompCb); }
+	public void ShowTermsWithSkip(Action loadCompCb) { Open(loadCompCb); }
+	public void ShowTermsYesOnly(Action loadCompCb) { Open(loadCompCb); }
+
 	public void Open(Action loadCompCb)
 	{
 		m_loadCompCb = loadCompCb;
-		m_CheckBox.isOn = false;
-		m_YesButtonSwitchObject.isOn = false;
+		m_CheckBox.IsOn = false;
+		m_YesButtonSwitchObject.IsOn = false;
 		this.gameObject.SetActive(true);
 
 		// Registers OnClosePopup as the close handler, so closing without accepting runs the same
@@ -94,9 +103,9 @@ public class PopupTermsOfService : PopupBase
 	public void OnCheckBoxClick()
 	{
 		SoundManager.PlaySE(SoundManager.eSE.CMN_DEFAULT_BUTTON, false);
-		m_CheckBox.isOn = !m_CheckBox.isOn;
+		m_CheckBox.IsOn = !m_CheckBox.IsOn;
 		// Both switches flip together, so Yes stays enabled only while the box is ticked, given
 		// Open starts both off.
-		m_YesButtonSwitchObject.isOn = !m_YesButtonSwitchObject.isOn;
+		m_YesButtonSwitchObject.IsOn = !m_YesButtonSwitchObject.IsOn;
 	}
 }

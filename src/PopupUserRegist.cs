@@ -128,6 +128,13 @@ public class PopupUserRegist : PopupBase
 		MidleBlueBtnActiveChange(false);
 	}
 
+	// the same opening under the names the other openers use
+	public void ShowRegistrationPopup(string message, Action<string, string, string> callback) { Open(message, callback); }
+	public void ShowEventPopup(string message, Action<string, string, string> callback) { Open(message, callback); }
+	public void ShowUnionPopup(string message, Action<string, string, string> callback) { Open(message, callback); }
+	public void ShowHiddenPopup(string message, Action<string, string, string> callback) { Open(message, callback); }
+	public void ShowDefaultPopup(string message, Action<string, string, string> callback) { Open(message, callback); }
+
 	public void Open(string message, Action<string, string, string> callback)
 	{
 		if(callback != null)

@@ -18,7 +18,57 @@ public partial class ProfilePageMenu : BaseMenu
 		private DataReader UserData;
 		private string PopupTitle;
 
-		public bool MoveNext() { return AdvanceStoryNameFlow(); }
+		private CallbackState Flags;
+		private IEnumerator run;
+
+		/// <summary>
+		/// Runs the menu's response coroutine (CardReloadCallback) for the stored response and
+		/// flow type.
+		/// </summary>
+		public bool MoveNext()
+		{
+			if (run == null) { run = OwnerMenu.CardReloadCallback(SourceData, EditField); }
+			bool more = run.MoveNext();
+			CurrentValue = run.Current;
+			return more;
+		}
+
+		/// <summary>
+		/// The flags a staged edit waits on: set before the request is sent, cleared by the
+		/// request's callback, which ends the wait.
+		/// </summary>
+		internal sealed class CallbackState
+		{
+			internal FlagHolder Owner;
+			internal bool IsNameChecked;
+			internal bool IsNicknameChecked;
+			internal void ClearPrimary5(bool result) { IsNameChecked = false; }
+			internal void ClearPrimary7(bool result) { ClearPrimary5(result); }
+			internal void SetNameOnAccept(bool result) { ClearPrimary5(result); }
+			internal void ClearNameOnClose(bool result) { ClearPrimary5(result); }
+			internal void SetNameOnConfirm(bool result) { ClearPrimary5(result); }
+			internal void SetSecondary1(bool result) { IsNicknameChecked = false; }
+			internal void SetSecondary4(bool result) { SetSecondary1(result); }
+			internal void SetSecondary6(bool result) { SetSecondary1(result); }
+			internal void ClearSecondary3(bool result) { SetSecondary1(result); }
+			internal void ClearSecondary5(bool result) { SetSecondary1(result); }
+			internal void SetNicknameOnCancel(bool result) { SetSecondary1(result); }
+			internal void SetNicknameOnCallback(bool result) { SetSecondary1(result); }
+			internal bool IsPrimarySet1() { return !IsNameChecked; }
+			internal bool IsPrimarySet2() { return IsPrimarySet1(); }
+			internal bool IsPrimarySet3() { return IsPrimarySet1(); }
+			internal bool IsPrimaryClear4() { return IsPrimarySet1(); }
+			internal bool IsNameMissing() { return IsPrimarySet1(); }
+			internal bool IsNameOpen() { return IsPrimarySet1(); }
+			internal bool IsNameChosen() { return IsPrimarySet1(); }
+			internal bool IsSecondarySet2() { return !IsNicknameChecked; }
+			internal bool IsSecondarySet10() { return IsSecondarySet2(); }
+			internal bool IsSecondaryClear5() { return IsSecondarySet2(); }
+			internal bool IsNicknameBlank() { return IsSecondarySet2(); }
+			internal bool IsNicknameNone() { return IsSecondarySet2(); }
+			internal bool IsNicknameClear() { return IsSecondarySet2(); }
+			internal bool IsNicknameSaved() { return IsSecondarySet2(); }
+		}
 
 		/// <summary>
 		/// Stepwise routine driven by repeated calls. Step 0 reads the response, stages the edit

@@ -18,7 +18,7 @@ public partial class ProfilePageMenu : BaseMenu
         }
     }
 
-    IEnumerator IdleRoutine()
+    static IEnumerator IdleRoutine()
     {
         yield return null;
     }

@@ -656,7 +656,7 @@ public partial class ProfilePageMenu : BaseMenu {
         
         ScreenManager.EACMHFJMLGK(true);
         if (cachedMainMenuAction == null) {
-            cachedMainMenuAction = new System.Action(cpi);
+            cachedMainMenuAction = new System.Action(LoadMainMenuSceneNow);
         }
         ScreenManager.OEBOPNNKIHG(cachedMainMenuAction);
     }

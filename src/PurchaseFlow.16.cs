@@ -122,5 +122,12 @@ State = -1;
 private static void EmptyStepStaticJ()
 {
 }
+// Shared with the pending-purchase run: either end of it clears IsConfirmed and ends the wait.
+private sealed class FlowState
+{
+internal bool IsConfirmed;
+internal void ShowPurchaseFinishPopup() { IsConfirmed = false; }
+internal void ClearAndUnlock() { IsConfirmed = false; }
+}
 }
 }

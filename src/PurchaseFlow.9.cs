@@ -28,6 +28,46 @@ public static partial class PurchaseFlow
 		/// All of the Current accessors return the last value passed to Suspend, either a Coroutine
 		/// or null, and Unity waits on that value.
 		/// </summary>
+		// The step closures of the variant steps: SetFlagNN stores the check result (FlagValue = success),
+		// the On* handlers take the server reply and end the wait, as RecoverPendingPurchase's delegates do.
+		private sealed class BuyContext2
+		{
+			internal PurchaseEnumerator2 Owner;
+			internal PurchaseContext Invoker;
+			internal bool FlagValue;
+			internal void SetFlag01(bool success) { FlagValue = success; }
+			internal void SetFlag05(bool success) { FlagValue = success; }
+			internal void SetFlag19(bool success) { FlagValue = success; }
+			internal void SetFlag28(bool success) { FlagValue = success; }
+			internal void SetFlag39(bool success) { FlagValue = success; }
+			internal void SetFlag45(bool success) { FlagValue = success; }
+		}
+
+		private sealed class CheckState
+		{
+			internal PurchaseEnumerator2 Owner;
+			internal bool FlagValue;
+			internal void SetFlag04(bool success) { FlagValue = success; }
+			internal void SetFlag10(bool success) { FlagValue = success; }
+			internal void SetFlag14(bool success) { FlagValue = success; }
+			internal void SetFlag21(bool success) { FlagValue = success; }
+			internal void SetFlag28(bool success) { FlagValue = success; }
+		}
+
+		private sealed class ConsumeClosure
+		{
+			internal PurchaseContext Invoker;
+			internal string ItemId, ProductId, OrderId, Token;
+			internal bool Result, Pending, IsFirstReceipt;
+			private void Done(object result) { Invoker.Response = result as GameResponse; Pending = false; }
+			internal void OnConsumeResult(object result) { Done(result); }
+			internal void OnRestoreResult(object result) { Done(result); }
+			internal void OnVerified(object result) { Done(result); }
+			internal void OnRestoreVerified(object result) { Done(result); }
+			internal void OnGachaVerified(object result) { Done(result); }
+			internal void OnBackupVerified(object result) { Done(result); }
+		}
+
 		// The readable copy of this flow is RecoverPendingPurchase; this enumerator runs it.
 		private IEnumerator routine;
 		public bool MoveNext() { routine ??= RecoverPendingPurchase(OnComplete, ProductCounts); bool more = routine.MoveNext(); CoroutineHandle = routine.Current; return more; }

@@ -21,6 +21,9 @@ public class ResourceHandle {
 	public string ResourceName { get; private set; }
 
 	public ulong PackedHandle { get; private set; }
+	public ulong Hash { get { return PackedHandle; } }
+	/// <summary>The loaded engine asset (the first held object).</summary>
+	public Object Asset { get { return GetObject(0) as Object; } }
 
 	public ResourceHandle(ulong pack, string name) {
 		this.PackedHandle = pack;

@@ -115,6 +115,27 @@ public class RewardItem : MonoBehaviour
 		m_Image.transform.parent.gameObject.SetActive(value: false);
 	}
 
+	public Image m_ItemImage { get { return m_Image; } }
+
+	/// <summary>Item view with the item's name in place of a count.</summary>
+	public void SetRewardData(string name, ulong id, Sprite sprite)
+	{
+		base.gameObject.SetActive(value: true);
+		if (m_ItemName != null)
+		{
+			m_ItemName.text = name;
+		}
+		m_Image.sprite = sprite;
+		m_Image.transform.parent.gameObject.SetActive(value: true);
+		if ((bool)m_Card)
+		{
+			m_Card.gameObject.SetActive(value: false);
+		}
+	}
+
+	public void MGHOOIJCOJL(string name, ulong id, Sprite sprite) { SetRewardData(name, id, sprite); }
+	public void SetInfoFromBanner(string name, Sprite sprite) { SetRewardData(name, 0ul, sprite); }
+
 	public void SetFrame(Sprite frame, Vector2 size)
 	{
 		m_Frame.sprite = frame;

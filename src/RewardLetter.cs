@@ -51,6 +51,13 @@ public class RewardLetter : MonoBehaviour
 		m_CanvasGroup.alpha = 0f;
 	}
 
+	// Hide under the names the menu's entry points use.
+	public void SetAlphaTo70() { Hide(); }
+	public void SetAlphaTo877() { Hide(); }
+	public void SetAlphaTo1034() { Hide(); }
+	public void SetAlphaTo1110() { Hide(); }
+	public void SetAlphaTo1543() { Hide(); }
+
 	public void OnOK()
 	{
 		// Stored by FadeIn; stays null-safe when no callback was given.

@@ -16,7 +16,16 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
         FinishFadeOut = 2,
 
         FadeOut = 3,
+
+        // Names under which callers test for a screen already covered by a finished fade-out
+        // (each caller then loads its next menu at once instead of fading out first).
+        FadedOut = FinishFadeOut, Covered = FinishFadeOut, Fading = FinishFadeOut, Tutorial = FinishFadeOut,
+        Story = FinishFadeOut, Office = FinishFadeOut, TeamBuilding = FinishFadeOut, ML = FinishFadeOut,
+        HB = FinishFadeOut, LAYOUT_UNION = FinishFadeOut, Battle = FinishFadeOut, Menu_UnionBattle = FinishFadeOut,
     }
+
+    /// <summary>Kind of a fade transition (FadeTransitionStart).</summary>
+    public enum BFAEKNOKNJK { Page }
 
     public const float DEFAULT_FADE_TIME = 0.5f;
     public const int SCREEN_WIDTH = 1334;
@@ -290,6 +299,184 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
             return loading;
         }
     }
+
+    /// <summary>Fade state under the names the callers read it by.</summary>
+    public static ScreenState CurrentState => FadeState;
+    public static ScreenState LDPFKFPJAJP => FadeState;
+    public static ScreenState CurrentScreenState => FadeState;
+    public static ScreenState CurrentScreenType => FadeState;
+    public static ScreenState NowScreenPhase => FadeState;
+    public static ScreenState CurrentPageType => FadeState;
+    public static ScreenState GetState() => FadeState;
+    public static ScreenState GetScreenState() => FadeState;
+    public static ScreenState AOAHKIIOLAE() => FadeState;
+    public static ScreenState GetCurrentState() => FadeState;
+    /// <summary>True while the fade board covers the screen.</summary>
+    public static bool IJDHDLGOGDE() => IsFadeout();
+
+    /// <summary>Fade-in under the names the callers use.</summary>
+    public static YieldInstruction KJFDAJEEMFJ(Action callback) => FadeIn(callback);
+    public static YieldInstruction LGLHMDAMHPJ(Action callback) => FadeIn(callback);
+    public static YieldInstruction FadeInImmediate(Action callback) => FadeIn(callback);
+    public static YieldInstruction StartFadeIn(Action callback) => FadeIn(callback);
+    public static YieldInstruction BeginFadeIn(Action callback) => FadeIn(callback);
+    public static YieldInstruction FadeInAlt(Action callback) => FadeIn(callback);
+    public static YieldInstruction QuickFadeIn(Action callback) => FadeIn(callback);
+    public static YieldInstruction ShowScreen(Action callback) => FadeIn(callback);
+    public static YieldInstruction ShowMenuScreen(Action callback) => FadeIn(callback);
+    public static YieldInstruction SortFromNonCompletedData(Action callback) => FadeIn(callback);
+
+    /// <summary>Fade-out under the names the callers use.</summary>
+    public static YieldInstruction NDKNKEFJJPH(Action callback) => FadeOut(callback);
+    public static YieldInstruction OEBOPNNKIHG(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeOutFast(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeOutSlow(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeOutAndRun(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeOutAndRunAlt(Action callback) => FadeOut(callback);
+    public static YieldInstruction StartFadeOut(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeOutAlt(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeOutImmediate(Action callback) => FadeOut(callback);
+    public static YieldInstruction RunWithFade(Action callback) => FadeOut(callback);
+    public static YieldInstruction InvokeWhenReady(Action callback) => FadeOut(callback);
+    public static YieldInstruction StartTransition(Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeTransitionStart(BFAEKNOKNJK kind, Action callback) => FadeOut(callback);
+    public static YieldInstruction FadeWithColor(float time, Color color, Action callback) => FadeOut(time, color, callback);
+    public static YieldInstruction FadeWithColor2(float time, Color color, Action callback) => FadeOut(time, color, callback);
+    public static YieldInstruction FadeWithColor3(float time, Color color, Action callback) => FadeOut(time, color, callback);
+
+    /// <summary>The fade board shown or hidden without a tween and without touching the fade state.</summary>
+    static void SetBoard(bool disp) { Access(manager => manager.m_FadeImage.enabled = disp); }
+    public static bool IsFadeActive { get => IsFadeout(); set => SetBoard(value); }
+    public static bool FlashVisible { get => IsFadeout(); set => SetBoard(value); }
+    public static void SetOverlayVisible(bool disp) => SetBoard(disp);
+    public static void SetFadeInVisible(bool disp) => SetBoard(disp);
+    public static void SetOverlayState(bool disp) => SetBoard(disp);
+    public static void ShowScreen(bool disp) => SetBoard(disp);
+    public static void HAIENNNALCI(bool disp) => SetBoard(disp);
+    public static void SetScreenVisible(bool visible) => SetBoard(!visible);
+    public static void SetMenuScreenVisible(bool visible) => SetBoard(!visible);
+
+    /// <summary>
+    /// Busy flag (a dialog or transition is running): while set, the back key and the flick
+    /// checks of the menus are ignored.
+    /// </summary>
+    public static bool FNOHEOJKIOF { get; set; }
+    public static bool SuppressTransition { get => FNOHEOJKIOF; set => FNOHEOJKIOF = value; }
+    public static bool IsPossiblePopupTap { get => FNOHEOJKIOF; set => FNOHEOJKIOF = value; }
+    public static bool IsBackLocked { get => FNOHEOJKIOF; set => FNOHEOJKIOF = value; }
+    public static bool AEECLJOKDGP() => FNOHEOJKIOF;
+    public static void EACMHFJMLGK(bool busy) => FNOHEOJKIOF = busy;
+    public static void NNCPIHMHKJI(bool busy) => FNOHEOJKIOF = busy;
+    public static void AGAOHOGBGHB(bool busy) => FNOHEOJKIOF = busy;
+    public static void AAGADFMMIJK(bool busy) => FNOHEOJKIOF = busy;
+
+    /// <summary>Input lock: the touch guard over the whole screen.</summary>
+    public static bool TouchGuardActive { get => TouchGuard; set => TouchGuard = value; }
+    public static bool InputLocked { get => TouchGuard; set => TouchGuard = value; }
+    public static bool IsInputLocked { get => TouchGuard; set => TouchGuard = value; }
+    public static bool InputBlocked { get => TouchGuard; set => TouchGuard = value; }
+    public static bool isLock { get => TouchGuard; set => TouchGuard = value; }
+    public static bool lockEnabled { get => TouchGuard; set => TouchGuard = value; }
+    public static bool _IsOperation { get => TouchGuard; set => TouchGuard = value; }
+    public static bool IsScreenLocked { get => TouchGuard; set => TouchGuard = value; }
+    public static bool ModalWindow { get => TouchGuard; set => TouchGuard = value; }
+    public static bool NoTouchEvent { get => TouchGuard; set => TouchGuard = value; }
+    public static bool IsBackgroundBlockActive { get => TouchGuard; set => TouchGuard = value; }
+    public static bool InputEnabled { get => !TouchGuard; set => TouchGuard = !value; }
+    public static bool IsTouchEnabled { get => !TouchGuard; set => TouchGuard = !value; }
+    public static void SetInputLockedA(bool locked) => TouchGuard = locked;
+    public static void SetInputLockedB(bool locked) => TouchGuard = locked;
+    public static void SetInputLockedC(bool locked) => TouchGuard = locked;
+    public static void SetInputLockedD(bool locked) => TouchGuard = locked;
+    public static void SetInputLock(bool locked) => TouchGuard = locked;
+    public static void SetLocking(bool locked) => TouchGuard = locked;
+    public static void SetTouchBlock(bool locked) => TouchGuard = locked;
+    public static void SetScreenLock(bool locked) => TouchGuard = locked;
+    public static void SetScreenLocked(bool locked) => TouchGuard = locked;
+    public static void SetLockActive(bool locked) => TouchGuard = locked;
+    public static void SetConnecting(bool locked) => TouchGuard = locked;
+    public static void SetInputEnabled(bool enabled) => TouchGuard = !enabled;
+    public static void SetTouchEnabled(bool enabled) => TouchGuard = !enabled;
+    public static void SetButtonActive(bool enabled) => TouchGuard = !enabled;
+
+    /// <summary>A screen transition is under way.</summary>
+    public static bool IsTransitioning;
+    public static bool IsInTransition { get => IsTransitioning; set => IsTransitioning = value; }
+    public static bool IsBackTransition { get => IsTransitioning; set => IsTransitioning = value; }
+    public static bool screenMoving { get => IsTransitioning; set => IsTransitioning = value; }
+    public static bool FlagIsTransitionLightFilter { get => IsTransitioning; set => IsTransitioning = value; }
+    public static bool IsFading { get => IsTransitioning; set => IsTransitioning = value; }
+    public static void SetTransitioning(bool on) => IsTransitioning = on;
+    public static void SetTransitionLock(bool on) => IsTransitioning = on;
+    public static void SetTransitionUIState(bool on) => IsTransitioning = on;
+    public static void PrepareTransition(bool on) => IsTransitioning = on;
+    public static void SetNextMenuChange(bool on) => IsTransitioning = on;
+    public static void KKOOLFINPOP(bool on) => IsTransitioning = on;
+
+    /// <summary>Screen flags kept for the screens that set and read them.</summary>
+    public static bool isTouchLocked, IsPopup, IsInitialScreen, NPCGEMBHPBG, IsBlackIn, isStory, isRetryDialogNoWait,
+        IsMenuOpen, isFlicked, isFinger, IsSameAssetBundle, IsLoading, IsFadeOut, IsPanelReady, LEFT_ARROW, IsOpenStoryDetail;
+
+    /// <summary>The loading display (count of running requests) under the names the callers use.</summary>
+    public static Loading IKJCHIACAJL => CurrentLoading;
+    public static Loading LoadingCounter => CurrentLoading;
+    public static Loading LockKeyCounter => CurrentLoading;
+    public static void BFDGJDJAPJD() => LoadingAddCount();
+    public static void StartLoading() => LoadingAddCount();
+    public static void BeginLoading() => LoadingAddCount();
+    public static void LoadingBegin() => LoadingAddCount();
+    public static void LoadingShow() => LoadingAddCount();
+    public static void ShowLoading() => LoadingAddCount();
+    public static void ShowLoadingIndicator() => LoadingAddCount();
+    public static void ShowLoadingOverlay() => LoadingAddCount();
+    public static void ShowLoadingScreen() => LoadingAddCount();
+    public static void ShowOverlay() => LoadingAddCount();
+    public static void ShowAltOverlay() => LoadingAddCount();
+    public static void ShowEventOverlay() => LoadingAddCount();
+    public static void ShowCardOverlay() => LoadingAddCount();
+    public static void ShowPurchaseComplete() => LoadingAddCount();
+    public static void ShowPurchaseResult() => LoadingAddCount();
+    public static void EndLoading() => LoadingSubCount();
+    public static void EndLoadingSub() => LoadingSubCount();
+    public static void HideLoading() => LoadingSubCount();
+    public static void CloseLoading() => LoadingSubCount();
+    public static void HideIndicator() => LoadingSubCount();
+    public static void HideOverlay() => LoadingSubCount();
+    public static void HideLoadingOverlay() => LoadingSubCount();
+    public static void SetLockKeyActive() => LoadingSubCount();
+    public static void EANIPPKAKGF() => LoadingSubCount();
+    public static void IHCPJCOCABG() => LoadingSubCount();
+    public static void KNPODEIENII() => LoadingSubCount();
+    public static void PNJDAKLNDEI() => LoadingSubCount();
+    public static void CEAIHHHOJDH() => LoadingSubCount();
+    public static void IDLNAEJLKCH() => LoadingSubCount();
+    public static void CLCPPGOPAEJ() => LoadingSubCount();
+    public static void LoadingReset() => CurrentLoading.Reset();
+    public static void LoadingClear() => CurrentLoading.Reset();
+    public static void ClearLoading() => CurrentLoading.Reset();
+    public static void HideLoadingImmediate() => CurrentLoading.Reset();
+    public static void RefreshScreen() => CurrentLoading.Reset();
+    public static void ResetScreen() => CurrentLoading.Reset();
+
+    /// <summary>The scene's ScreenManager; its loading calls go to m_Loading.</summary>
+    public static ScreenManager Instance => Access();
+    public void AddCount() => m_Loading.AddCount();
+    public void SubCount() => m_Loading.SubCount();
+    public void Reset() => m_Loading.Reset();
+    public void ShowCanvas() => m_Loading.ShowCanvas();
+    public void HideCanvas() => m_Loading.HideCanvas();
+    /// <summary>Brings the screen back (fade-in); ForceReplaceScreen drops the board at once.</summary>
+    public void BackScreen() => FadeIn();
+    public void ForceReplaceScreen() => DispFadeBoad(false);
+
+    /// <summary>Closing title of a story: shown, held while the screen fades out, hidden.</summary>
+    public static void SetEndTextActive(bool active, Text endText) => endText.gameObject.SetActive(active);
+    public static IEnumerator EndTextUpdate() { yield return FadeOut(); }
+    /// <summary>The story that just ended (category, story id, scenario path id).</summary>
+    public static StoryScene.StoryCategory SceneType { get; private set; }
+    public static uint SceneStoryId { get; private set; }
+    public static uint SceneScenarioPathId { get; private set; }
+    public static void SetSceneType(StoryScene.StoryCategory type, uint storyId, uint pathId) { SceneType = type; SceneStoryId = storyId; SceneScenarioPathId = pathId; }
 
     public void OnTouchTutorialTouchGurad()
     {

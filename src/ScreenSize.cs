@@ -12,4 +12,10 @@ public class ScreenSize
 	public static readonly int MinHeight = 750;
 
 	public static readonly float ScaleRatio = 0.2f;
+
+	/// <summary>Screen width used by the story character placement (BaseWidth).</summary>
+	public static int IDCGMJFAKBJ { get { return BaseWidth; } }
+
+	/// <summary>Screen height used by the story character slides (ReferenceHeight).</summary>
+	public static int NLKKJNJAKAC { get { return ReferenceHeight; } }
 }

@@ -476,4 +476,47 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
 
         music.FadeInVolumeBGM(fadeTime);
     }
+
+    /// <summary>SE named by an enum member: the member's name is the cue played.</summary>
+    public enum SEID { LOGIN_BONUS, BANNER_PROMOTION, BANNER_CLOSE_PROMOTION, VOICE_STORY, se_develop_finisher }
+    public enum SoundFile { CMN_OK, CMN_CANCEL }
+    public enum ButtonType { Common, Select, Back }
+    public enum eSE { CMN_POSITIVE, CMN_POPUP_NEGATIVE_CLOSE, CMN_DEFAULT_BUTTON }
+    public enum SEIndex { ION_DECIDE }
+    public enum SoundCueFlag { popup_select, decide_menu }
+    public enum SeKey { FEAT_EVOLUTION_START }
+    public enum Category { STORY_VOICE }
+
+    public static uint PlaySE<T>(T se, bool loop = false) where T : struct, Enum
+    {
+        return PlaySE(se.ToString(), null, loop);
+    }
+
+    public static uint SePlayScenario(SeKey se) => PlaySE(se);
+
+    public static void StopAllSoundEffects(bool immediate, float fadeTime) => StopAllSE(immediate, fadeTime);
+
+    public static void PlayBgmByType(BuildConfig.SceneId bgmId) => PlayBGM(bgmId);
+
+    /// <summary>true resumes the paused BGM, false pauses it.</summary>
+    public static void PauseBgm(bool resume)
+    {
+        if (null == music)
+        {
+            return;
+        }
+
+        if (resume) music.ResumeBGM(); else music.PauseBGM();
+    }
+
+    /// <summary>Voice by category (the story voice bank) or by cue name.</summary>
+    public static uint PlayVoice(Category category, string cueName, VoiceCallback onFinished = null) => PlayStoryVoice(cueName, onFinished);
+    public static uint PlayVoice(string cueName, VoiceCallback onFinished = null) => PlayVoiceName(cueName, onFinished);
+    public static uint PlayVoice(string cueName, int priority, VoiceCallback onFinished) => PlayVoiceName(cueName, onFinished);
+
+    /// <summary>Voice banks of the story kinds: main story, event story, or a bank named by path.</summary>
+    public static void InstallPairedVoice(uint chapterId, uint storyId, string fileName, Action onInstalled) => InstallMainStoryVoice(chapterId, storyId, fileName, onInstalled);
+    public static void InstallOpenMenuVoice(uint eventId, uint storyId, string fileName, Action onInstalled) => InstallEventStoryVoice(eventId, storyId, fileName, onInstalled);
+    public static void InstallVoiceFromPath(string fileName, Action onInstalled) => InstallStoryVoice(fileName, onInstalled);
+    public static void InstallRewardVoice(string fileName, Action onInstalled) => InstallStoryVoice(fileName, onInstalled);
 }

@@ -10,7 +10,7 @@ public static partial class SpriteLoader
         var resourcePath = "download/" + keySuffix;
         // Null callback is tolerated; only the first loaded object is forwarded with the caller's
         // loadId.
-        yield return CoroutineHost.StartCoroutine(ResourceManager.LoadFormResources(resourcePath, loadId, handle => { if (onComplete != null) onComplete (loadId, handle.GetObject(0)); }));
+        yield return CoroutineHost.StartCoroutine(ResourceManager.LoadFormResources(resourcePath, loadId, handle => { if (onComplete != null) onComplete (loadId, handle.GetObject(0) as Object); }));
     }
 
 }

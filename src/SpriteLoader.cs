@@ -25,7 +25,7 @@ public static partial class SpriteLoader
     /// </summary>
     public static IEnumerator LoadTextById(uint id, string path, Action<ulong, ResourceHandle, string> onLoaded)
     {
-        return new AssetLoadEnumerator { HashSeed = id, ResourceName = path, OnLoaded = onLoaded };
+        return LoadText(id, path, onLoaded);
     }
 
     /// <summary>
@@ -43,7 +43,7 @@ public static partial class SpriteLoader
     /// </summary>
     public static IEnumerator ReadTextFile(string path, Action<string> onLoaded)
     {
-        return new ResourceLoadIterator2 { AssetKey = path, OnLoaded = onLoaded };
+        return LoadScenario(path, onLoaded);
     }
 
     /// <summary>
@@ -82,6 +82,30 @@ public static partial class SpriteLoader
     }
 
     public static void ReleaseAsset(ulong id) => ReleaseResource(id);
+
+    /// <summary>Runs the loaders' coroutines (the resource manager singleton).</summary>
+    private static ResourceManager CoroutineHost => ResourceManagerInstance;
+
+    /// <summary>The download path pair of an asset, under the names the iterators use.</summary>
+    private static void SplitAssetPath(string path, ref string relativePath, ref string rootPath) => ResolveDownloadPaths(path, ref relativePath, ref rootPath);
+    private static void AAJOLKHKGLG(string path, ref string relativePath, ref string rootPath) => ResolveDownloadPaths(path, ref relativePath, ref rootPath);
+    private static void SplitPath(string path, ref string relativePath, ref string rootPath) => ResolveDownloadPaths(path, ref relativePath, ref rootPath);
+    private static void SplitBundlePath(string path, ref string relativePath, ref string rootPath) => ResolveDownloadPaths(path, ref relativePath, ref rootPath);
+    private static void GetAssetBundlePath(string path, ref string relativePath, ref string rootPath) => ResolveDownloadPaths(path, ref relativePath, ref rootPath);
+    private static void ResolvePath(string path, ref string relativePath, ref string rootPath) => ResolveDownloadPaths(path, ref relativePath, ref rootPath);
+
+    /// <summary>The core sprite load (LoadSpriteWithHash) under the names the iterators use.</summary>
+    private static IEnumerator LoadSprite(string path, ulong id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteWithHash(path, id, onLoaded);
+    private static IEnumerator LoadSpriteRoutine(string path, ulong id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteWithHash(path, id, onLoaded);
+    private static IEnumerator LoadSpriteAsset(string path, ulong id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteWithHash(path, id, onLoaded);
+    private static IEnumerator EKPNKPIMMAB(string path, ulong id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteWithHash(path, id, onLoaded);
+    private static IEnumerator LoadSpriteCoroutine(string path, ulong id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteWithHash(path, id, onLoaded);
+    private static IEnumerator LoadSpriteCore(string path, ulong id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteWithHash(path, id, onLoaded);
+    /// <summary>The core text load and object load under the names the iterators use.</summary>
+    private static IEnumerator LoadTextAsset(string path, ulong id, Action<ResourceHandle, string> onLoaded) => LoadFromCacheWithResult(path, id, onLoaded);
+    private static IEnumerator DCFOLKAHDLN(string path, ulong id, Action<ResourceHandle, string> onLoaded) => LoadFromCacheWithResult(path, id, onLoaded);
+    private static IEnumerator LoadObjectCoroutine(string path, ulong id, Action<ulong, UnityEngine.Object> onLoaded) => LoadObjectWithHash(path, id, onLoaded);
+    private static IEnumerator LoadDownloadedAsset(string path, ulong id, Action<ulong, UnityEngine.Object> onLoaded) => LoadObjectWithHash(path, id, onLoaded);
 
     /// <summary>
     /// 异步加载Sprite
@@ -152,17 +176,17 @@ public static partial class SpriteLoader
 
     public static IEnumerator LoadObjectSlot17(uint id, string path, Action<ulong, UnityEngine.Object> onLoaded)
     {
-        return new PathLoadEnumerator { Index = id, Key = path, OnLoaded = onLoaded };
+        return LoadBattleEffect(id, path, onLoaded);
     }
 
     public static IEnumerator LoadObjectSlot18(uint id, Action<ulong, UnityEngine.Object> onLoaded)
     {
-        return new RecordLoader { Index = id, OnLoaded = onLoaded };
+        return LoadCardSkillEffect(id, onLoaded);
     }
 
     public static IEnumerator LoadObjectSlot19(uint id, Action<ulong, UnityEngine.Object> onLoaded)
     {
-        return new ResourceLoader { Index = id, OnLoaded = onLoaded };
+        return LoadCardSkillOpponentEffect(id, onLoaded);
     }
 
     public static IEnumerator LoadSpriteFromPath(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded)
@@ -246,7 +270,7 @@ public static partial class SpriteLoader
 
     public static IEnumerator LoadSpriteSlot35(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded)
     {
-        return new SpriteLoadEnumerator8 { SourceName = path, OnLoaded = onLoaded };
+        return LoadGachaSprite(path, onLoaded);
     }
 
     public static IEnumerator LoadSpriteSlot36(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded)
@@ -331,7 +355,7 @@ public static partial class SpriteLoader
 
     public static IEnumerator LoadObjectWithHash(string path, ulong resourceId, Action<ulong, UnityEngine.Object> onLoaded)
     {
-        return new FileLoadIterator { SourcePath = path, Handle = resourceId, OnComplete = onLoaded };
+        return LoadResourceAsync(path, resourceId, onLoaded);
     }
 
     private static IEnumerator LoadFromCacheWithResult(string path, ulong resourceId, Action<ResourceHandle, string> onLoaded)

@@ -11,6 +11,10 @@ public partial class StoryScenario : MonoBehaviour
 {
 	private sealed partial class CommandEndCallbackOne
 	{
+		internal int CommandId;
+
+		internal StoryScenario Owner;
+
 		/// <summary>
 		/// Each TriggerCommandEnd method reports completion of the captured CommandId to Owner. The
 		/// instance must have Owner set before any of them is called.

@@ -44,6 +44,13 @@ public class SwitchMultiObject : MonoBehaviour {
         }
     }
 
+    // Switch under the names the callers use.
+    public void SwitchTo(int index) { Switch(index); }
+    public void SwitchIndex(int index) { Switch(index); }
+    public void SwitchImmediate(int index) { Switch(index); }
+    public void SwitchDisabled(int index) { Switch(index); }
+    public void EFBFMNDHAJE(int index) { Switch(index); }
+
     public void Switch(int index) {
         // With an empty list Count-1 is -1, and Clamp(index, 0, -1) returns 0, so the index
         // becomes 0 and nothing is shown. For 3 objects, -2 gives 0 and 7 gives 2.

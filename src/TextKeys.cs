@@ -147,6 +147,8 @@ public static class TextKeys
     public const string PeriodTypeGold = "period_type_gold";
     public const string PointFormat = "point_format";
     public const string PointUnit = "point_unit";
+    /// <summary>Key prefix of a gacha price kind's unit text (followed by the kind number).</summary>
+    public const string GachaPriceUnitPrefix = "gacha_price_unit_";
     public const string ProfileUpdatedMessage = "profile_updated_message";
     public const string PurchaseResultMessage = "purchase_result_message";
     public const string PurchaseResultTitle = "purchase_result_title";

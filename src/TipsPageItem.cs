@@ -55,6 +55,15 @@ public class TipsPageItem : MonoBehaviour
 		}
 	}
 
+	// SetCharaImage and Init under the names the download menu uses.
+	public void SetCharaSpriteSecond(Sprite sprite) { SetCharaImage(sprite); }
+	public void SetCharaSpriteThird(Sprite sprite) { SetCharaImage(sprite); }
+	public void SetCharaSpriteFourteenth(Sprite sprite) { SetCharaImage(sprite); }
+	public void SetCharaSpriteFifteenth(Sprite sprite) { SetCharaImage(sprite); }
+	public void BindTipsVariantFour(CharacterTip tip) { Init(tip); }
+	public void BindTipsVariantTen(CharacterTip tip) { Init(tip); }
+	public void BindTipsWithLargeCrest(CharacterTip tip) { Init(tip); }
+
 	public void Init(CharacterTip tip)
 	{
 		// Category 1 tips show the character name and character description. Every other category

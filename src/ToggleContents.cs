@@ -82,6 +82,22 @@ public class ToggleContents : MonoBehaviour
             }
         }
 
+        public bool HEMABLEMLCB { get { return IsOn; } set { IsOn = value; } }
+        public void SetIsOn (bool isOn) { IsOn = isOn; }
+
+        /// <summary>Sets the state and the on/off objects without running the change callback.</summary>
+        public bool IsOnNotCallOnValueChange {
+            set {
+                System.Action<bool, bool, int> callback = this.m_OnValueChangedCallback;
+                this.m_OnValueChangedCallback = null;
+                IsOn = value;
+                this.m_OnValueChangedCallback = callback;
+            }
+        }
+
+        public UnityEngine.UI.Text TextLabel { get { return LabelText; } }
+        public CircleOutline TextEffect { get { return Outline; } }
+
         public UnityEngine.UI.Text LabelText {
             get {
                 return this.m_Text ?? (this.m_Text = this.GetComponentInChildren<UnityEngine.UI.Text>());

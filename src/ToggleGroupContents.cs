@@ -23,6 +23,8 @@ public class ToggleGroupContents : MonoBehaviour
 			set { this.childTGC = value; }
 		}
 
+		public ToggleContents[] GetToggles() { return this.Toggles; }
+
 		public int ToggleCount
 		{
 			get{ return this.Toggles.Length; }

@@ -88,7 +88,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				}
 				return true;
 			case 1:
-				Manager.ShowStepPopup(AdvanceFromCredits);
+				Manager.ShowStepPopup(AdvanceFromBattle);
 				State = -1;
 				break;
 			case 2:
@@ -125,12 +125,12 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 
 		/// <summary>
-		/// Records TutorialEnd with the third argument true, then clears the touch guard rather
+		/// Records BattleResultMission with the third argument true, then clears the touch guard rather
 		/// than just hiding it, unlike the steps that call HideTouchGuard.
 		/// </summary>
 		internal void ApplyStepProgressA()
 		{
-			Manager.SetFirstProgress(TutorialProgress.TutorialEnd, null, true);
+			Manager.SetFirstProgress(TutorialProgress.BattleResultMission, null, true);
 			Manager.ClearTouchGuard();
 		}
 
@@ -180,7 +180,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressB()
 		{
-			Manager.SetFirstProgress(TutorialProgress.ThinkingProgress, null, true);
+			Manager.SetFirstProgress(TutorialProgress.BattleResultMission, null, true);
 			Manager.HideTouchGuard();
 		}
 
@@ -208,7 +208,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				}
 				return true;
 			case 1:
-				Manager.ShowStepPopup(FinishBattleAndHideGuard);
+				Manager.ShowStepPopup(AdvanceFromBattle);
 				State = -1;
 				break;
 			case 2:
@@ -231,7 +231,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				}
 				return true;
 			case 1:
-				Manager.ShowStepPopup(AdvanceFromBoss);
+				Manager.ShowStepPopup(AdvanceFromBattle);
 				State = -1;
 				break;
 			case 2:
@@ -270,7 +270,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				}
 				return true;
 			case 1:
-				Manager.ShowStepPopup(AdvanceFromHelp);
+				Manager.ShowStepPopup(AdvanceFromBattle);
 				State = -1;
 				break;
 			case 2:
@@ -303,7 +303,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				}
 				return true;
 			case 1:
-				Manager.ShowStepPopup(AdvanceFromReward);
+				Manager.ShowStepPopup(AdvanceFromBattle);
 				State = -1;
 				break;
 			case 2:
@@ -314,7 +314,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressC()
 		{
-			Manager.SetFirstProgress(TutorialProgress._20, null, true);
+			Manager.SetFirstProgress(TutorialProgress.BattleResultMission, null, true);
 			Manager.HideTouchGuard();
 		}
 
@@ -336,7 +336,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				}
 				return true;
 			case 1:
-				Manager.ShowStepPopup(FinishSummaryAndHideGuard);
+				Manager.ShowStepPopup(AdvanceFromBattle);
 				State = -1;
 				break;
 			case 2:
@@ -378,7 +378,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		{
 			// Same progress as ApplyStepProgressA but with the third argument false, so the two
 			// are not interchangeable.
-			Manager.SetFirstProgress(TutorialProgress.TutorialEnd, null, false);
+			Manager.SetFirstProgress(TutorialProgress.BattleResultMission, null, false);
 			Manager.ClearTouchGuard();
 		}
 
@@ -390,7 +390,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressE()
 		{
-			Manager.SetFirstProgress(TutorialProgress.DailyBattleClosedInfo, null, true);
+			Manager.SetFirstProgress(TutorialProgress.BattleResultMission, null, true);
 			Manager.HideTouchGuard();
 		}
 	}
@@ -594,13 +594,13 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressF()
 		{
-			manager.SetFirstProgress(TutorialProgress.BattleProgress, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.ClearTouchGuard();
 		}
 
 		internal void ApplyStepProgressG()
 		{
-			manager.SetFirstProgress(TutorialProgress.DailyBattleInfo, null, false);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, false);
 			manager.ClearTouchGuard();
 		}
 
@@ -617,7 +617,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressH()
 		{
-			manager.SetFirstProgress(TutorialProgress._2000, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.HideTouchGuard();
 		}
 
@@ -694,7 +694,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressI()
 		{
-			manager.SetFirstProgress(TutorialProgress._16, null, false);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, false);
 			manager.ClearTouchGuard();
 		}
 
@@ -705,7 +705,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressJ()
 		{
-			manager.SetFirstProgress(TutorialProgress.TutorialEnd, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.HideTouchGuard();
 		}
 
@@ -723,7 +723,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressK()
 		{
-			manager.SetFirstProgress(TutorialProgress._2000, null, false);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, false);
 			manager.HideTouchGuard();
 		}
 
@@ -788,7 +788,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressL()
 		{
-			manager.SetFirstProgress(TutorialProgress._16, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.ClearTouchGuard();
 		}
 
@@ -800,7 +800,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressN()
 		{
-			manager.SetFirstProgress(TutorialProgress.FirstMenu, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.HideTouchGuard();
 		}
 
@@ -838,19 +838,19 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressO()
 		{
-			manager.SetFirstProgress(TutorialProgress._100, null, false);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, false);
 			manager.HideTouchGuard();
 		}
 
 		internal void ApplyStepProgressP()
 		{
-			manager.SetFirstProgress(TutorialProgress.CafeProduce, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.ClearTouchGuard();
 		}
 
 		internal void ApplyStepProgressQ()
 		{
-			manager.SetFirstProgress(TutorialProgress._60, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.HideTouchGuard();
 		}
 
@@ -1002,7 +1002,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressR()
 		{
-			manager.SetFirstProgress(TutorialProgress._2000, null, false);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, false);
 			manager.ClearTouchGuard();
 		}
 
@@ -1077,7 +1077,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressS()
 		{
-			manager.SetFirstProgress(TutorialProgress.ReadyBattle, null, false);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, false);
 			manager.ClearTouchGuard();
 		}
 
@@ -1110,7 +1110,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void ApplyStepProgressT()
 		{
-			manager.SetFirstProgress(TutorialProgress._2000, null, true);
+			manager.SetFirstProgress(TutorialProgress.BattleResultEnd, null, true);
 			manager.HideTouchGuard();
 		}
 	}
@@ -1127,7 +1127,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		/// </summary>
 		internal void LoadCommonArmyScene()
 		{
-			manager.SetFirstProgress(TutorialProgress.DailyBattleInfo, null, true);
+			manager.SetFirstProgress(TutorialProgress.StoryTypeSelectDesc, null, true);
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			dictionary["common_army"] = SceneId.MainStorySelect;
 			UnitySceneManager.LoadScene(AppState.MaintenanceStop, dictionary, true);
@@ -1148,7 +1148,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void LoadLoginBonusScene()
 		{
-			manager.SetFirstProgress(TutorialProgress.FreeQstBand, null, true);
+			manager.SetFirstProgress(TutorialProgress.StoryTypeSelectDesc, null, true);
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			// The parameter key and the SceneId value are passed as they stand; the receiving
 			// scene reads this entry by that exact key.
@@ -1163,7 +1163,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		internal void LoadTutorialMainScene()
 		{
-			manager.SetFirstProgress(TutorialProgress.IntimateCount, null, true);
+			manager.SetFirstProgress(TutorialProgress.StoryTypeSelectDesc, null, true);
 			Dictionary<string, object> dictionary = new Dictionary<string, object>();
 			dictionary["tutorial/main"] = SceneId.SkinShipTransferPerfume;
 			// This load passes false as the last argument, unlike the common army and login bonus

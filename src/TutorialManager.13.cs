@@ -561,7 +561,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager> {
         {
             if (cachedCallback == null)
             {
-                cachedCallback = InvokeTutorialStepB;
+                cachedCallback = RelayProcessRunE;
             }
             Owner.SetFirstProgress((TutorialProgress)56, cachedCallback, false);
         }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -164,7 +166,67 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		Middle,
 
-		Big
+		Big,
+
+		Tier3 = 3, Left = 3, Disable = 4, Tier5 = 5, Right = 5, Center = 6, Tier7 = 7, Top = 7, Bottom = 8, _2000 = 2000
+	}
+
+	// Touch layer of a highlighted object: put on above the guard, or taken off again.
+	private void ActivateTarget(object target) => SetObjectTouch(target as GameObject);
+	private void DestroyObjectTouch(object target) => RemoveCanvasComponents(target);
+	private void NBNPJBBDFEF(object target) => RemoveCanvasComponents(target);
+	private void DeactivateTarget(object target) => RemoveCanvasComponents(target);
+	private void ReleaseHighlightTarget(object target) => RemoveCanvasComponents(target);
+	private void ReleaseHighlightTargetAlt(object target) => RemoveCanvasComponents(target);
+	private void ReleaseTouchTarget(object target) => RemoveCanvasComponents(target);
+	private void UpdateObjectState(object target) => RemoveCanvasComponents(target);
+	private void ResetObjectState(object target) => RemoveCanvasComponents(target);
+	private void OpenObject(object target) => RemoveCanvasComponents(target);
+	private void CloseObject(object target) => RemoveCanvasComponents(target);
+	private void ShowFirstPanel(object target) => RemoveCanvasComponents(target);
+	private void RejectFirstPanel(object target) => RemoveCanvasComponents(target);
+
+	// Dialog-tutorial text and progress (copies of ShowStepPopup(key, callback) and SetSeccondProgress).
+	private void ShowKeyDescription(string key, Action callback) => ShowStepPopup(key, callback);
+	private void ShowKeyDescriptionWithGuard(string key, Action callback) => ShowStepPopup(key, callback);
+	private void MDDNPCKIDNP(string key, Action callback) => ShowStepPopup(key, callback);
+	private void LICHNHFOKCM(string key, Action callback) => ShowStepPopup(key, callback);
+	private void IADFKLGKNKO(string key, Action callback) => ShowStepPopup(key, callback);
+	private void JOPKFJDMDJF(int stepIndex, Action onComplete) => SetSeccondProgress(stepIndex, onComplete);
+	private void SetProgress(int stepIndex, Action onComplete) => SetSeccondProgress(stepIndex, onComplete);
+
+	// DispatchProgress handlers: the TutorialProcess handlers of the same steps.
+	private void DJDNFCDODHN(object[] args) => OnItemTransferAfter(args);
+	private void EGCILIEPJMA(object[] args) => HandleStoryArmySelectDesc(args);
+	private void FIAOBLGHIFI(object[] args) => HandleStoryChapterSelect(args);
+	private void ICACBODIGJD(object[] args) => HandleBattleStageSelectOk(args);
+	private void ODOBHFBJDIM(object[] args) => HandleCreditMenuDesc(args);
+	private void KHNBGDLJPGK(object[] args) => HandleDateDownload(args);
+	private void NCHAAGFJCHI(object[] args) => HandleDateDownload2(args);
+	private void PEJCKPBNNKF(object[] args) => HandleBattleTypeSelectDesc(args);
+
+	private IEnumerator MDGIMHCBMNL(object target) => ObjectRoutine(target as GameObject);
+	private static void FadeOutForMovie(Action onFaded) => ScreenManager.FadeOut(onFaded);
+
+	// Delegate caches of the step handlers.
+	private static Action cachedTutorialEndAction, cachedStartAction, cachedMovieFade, cachedMissionCallback, cachedMainMenuFade,
+		cachedDelayedCallback, cachedBackKeyCallback, battleProgressCallback, cachedHideAction;
+	private static Func<IEnumerator> cachedDownloadRoutine, battleGeneratorRequest;
+
+	private sealed partial class ProgressActions
+	{
+		internal static Action CachedProgressCallback;
+	}
+
+	private sealed partial class ProgressRequest
+	{
+		internal void FinishStep() => SetSecondProgressThenGuard();
+		internal void DMEEKNFBBDD() => FinishAndContinue();
+		internal void OALENAKGCBH() => FinishAndContinue();
+		internal void JOGNDBMKEMH() => FinishAndContinue();
+		internal void DCFHAGKAKMK() => FinishAndContinue();
+		internal void NKNBOBALLEJ() => FinishAndContinue();
+		internal void KECFJLGHMLG() => FinishAndContinue();
 	}
 
 	public enum BattleDescId : int

@@ -44,7 +44,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 	private void BeginSkinShipTutorial()
 	{
-		SetFirstProgress(TutorialProgress.SkinshipTutorialStart, null, false);
+		SetFirstProgress(TutorialProgress.SkinshipADVRun, null, false);
 		RequestSkinshipResult(OpenSkinShipResult);
 	}
 
@@ -83,7 +83,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	{
 		ReleaseHighlightTarget(args[0]);
 		Destroy(buttonAnimInstance);
-		SetFirstProgress(TutorialProgress.SkinshipAdvEnd, EndSkinshipAdv, true);
+		SetFirstProgress(TutorialProgress.SkinshipADVStart, EndSkinshipAdv, true);
 		UserSession.ClearSkinshipSelection();
 		UserSession.SaveLocalData();
 	}
@@ -104,7 +104,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	private void PrepareVoiceDownload(object response)
 	{
 		ConditionalSceneLoader loader = new ConditionalSceneLoader();
-		SetFirstProgress(TutorialProgress.CardStoryRun, null, true);
+		SetFirstProgress(TutorialProgress.Story_0_1_Run, null, true);
 		DataReader reader = new DataReader(response);
 		loader.SceneParams = new Dictionary<string, object>();
 		loader.SceneParams.Add("path", reader.GetValue<string>("jp.clinks.lib.gcm.GcmManager"));
@@ -147,7 +147,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	private void RunFadeOutStep()
 	{
 		NavigationHandlers context = new NavigationHandlers();
-		SetFirstProgress(TutorialProgress.Union_02, null, true);
+		SetFirstProgress(TutorialProgress.UnionSelectDesc, null, true);
 		context.Callback = LoadMainMenuUnionSelect;
 
 		// 途中でキャンセルして、戻って来た場合はフェードアウトしてる状態になる
@@ -164,7 +164,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 	private void ScheduleDelayedProgress()
 	{
-		SetFirstProgress(TutorialProgress.Battle_09, RunNextTutorialStep, false);
+		SetFirstProgress(TutorialProgress.DateDL2, RunNextTutorialStep, false);
 	}
 
 	public void AddOverrideCanvas(GameObject target)
@@ -277,7 +277,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 	private void StartBeginnerStep()
 	{
-		SetFirstProgress(TutorialProgress.BeginnerStart, null, false);
+		SetFirstProgress(TutorialProgress.PrologueADV, null, false);
 	}
 
 	private void QueueSimpleStep(object response)
@@ -361,7 +361,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	{
 		ReleaseHighlightTargetAlt(args[1]);
 		Destroy(buttonAnimInstance);
-		SetFirstProgress(TutorialProgress.SkinshipDestroyedEnd, EndSkinshipAdv, false);
+		SetFirstProgress(TutorialProgress.SkinshipADVStart, EndSkinshipAdv, false);
 		UserSession.ClearSkinshipSelectionAlt();
 		UserSession.SaveLocalData();
 	}
@@ -375,156 +375,156 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				ShowSkinshipCardSelectStart();
 				break;
 			case TutorialProgress.SkinshipCardSelect:
-				ShowSkinshipCardSelect(args);
+				RunTouchGuardedStep(args);
 				break;
-			case TutorialProgress.SkinshipCardSelectEnd:
+			case TutorialProgress.SkinshipCardSelectOK:
 				HideCreditAndSetProgress();
 				break;
 			case TutorialProgress.SkinshipCardMap:
 				OnSkinshipCardMap(args);
 				break;
-			case TutorialProgress.SkinshipCardConfirm:
+			case TutorialProgress.SkinshipItemTransfer:
 				RunCallbackStep(args);
 				break;
-			case TutorialProgress.SkinshipItemTransfer:
+			case TutorialProgress.SkinshipItemTransferBef_1:
 				OnItemTransferAfterSelect(args);
 				break;
-			case TutorialProgress.SkinshipAdvSelect:
-				ShowSkinshipAdvSelect(args);
+			case TutorialProgress.SkinshipItemTransferAft_4:
+				OnItemTransferAfter(args);
 				break;
-			case TutorialProgress.SkinshipAdvStart:
+			case TutorialProgress.SkinshipItemTransferEnd:
 				HandleSkinshipAdvStart(args);
 				break;
-			case TutorialProgress.StoryMenuStart:
+			case TutorialProgress.StoryArmySelect:
 				RequestMainStoryList();
 				break;
-			case TutorialProgress.StoryMenuDesc:
-				ShowStoryMenuDesc(args);
+			case TutorialProgress.StoryArmySelectDesc:
+				HandleStoryArmySelectDesc(args);
 				break;
-			case TutorialProgress.StoryChapterSelect:
+			case TutorialProgress.StoryChapterSelectDesc:
 				RunStoryChapterSelect(args);
 				break;
-			case TutorialProgress.StoryChapterDesc:
-				ShowStoryChapterDesc(args);
+			case TutorialProgress.StoryChapterSelect:
+				HandleStoryChapterSelect(args);
 				break;
-			case TutorialProgress.StoryChapterRelease:
+			case TutorialProgress.StoryChapterOpen:
 				ShowStoryChapterUnlock(args);
 				break;
-			case TutorialProgress.StoneCommonUi:
+			case TutorialProgress.StoryChapterUnlock:
 				ShowStoneCommonUi();
 				break;
-			case TutorialProgress.StoryRoutineStart:
+			case TutorialProgress.StoryChapterUnlockAft:
 				StartTutorialRoutine();
 				break;
-			case TutorialProgress.FirstSceneFade:
+			case TutorialProgress.BattleStageSelect:
 				FadeOutToFirstScene();
 				break;
-			case TutorialProgress.DeferredStep:
+			case TutorialProgress.BattleStageSelectDesc:
 				StartDeferredStep(args);
 				break;
-			case TutorialProgress.Troop_01:
-				ShowTroopStep(args);
+			case TutorialProgress.BattleStageSelectOK:
+				HandleBattleStageSelectOk(args);
 				break;
-			case TutorialProgress.TroopQueue:
+			case TutorialProgress.BattleSupportSelect:
 				QueueDeferredStep(args);
 				break;
 			case TutorialProgress.BattleStartWait:
 				ShowBattleStartWait(args);
 				break;
-			case TutorialProgress.BattleStartReset:
+			case TutorialProgress.BattleStartOK:
 				ResetBattleStart();
 				break;
-			case TutorialProgress.Sortie:
+			case TutorialProgress.PrologueADV:
 				HandleConfirmResponse(args);
 				break;
-			case TutorialProgress.SortieConfirm:
+			case TutorialProgress.PrologueADVEnd:
 				HandleConfirmResponse(args);
 				break;
-			case TutorialProgress.MovieEnd:
+			case TutorialProgress.OPMovie:
 				HandleMovieEndResponse(args);
 				break;
-			case TutorialProgress.DateDownload:
+			case TutorialProgress.OPMovieEnd:
 				StartDateDownload();
 				break;
-			case TutorialProgress.BattleDesc:
-				ShowBattleDesc(args);
-				break;
-			case TutorialProgress.UnionSelectFade:
-				RunFadeTutorialStep();
-				break;
-			case TutorialProgress.BattleCommonUi:
-				ShowBattleCommonUi();
-				break;
-			case TutorialProgress.UnionSelectPopup:
-				ShowUnionSelectPopup(args);
+			case TutorialProgress.DateDL:
+				HandleDateDownload(args);
 				break;
 			case TutorialProgress.UnionSelectStart:
+				RunFadeTutorialStep();
+				break;
+			case TutorialProgress.DLEnd:
+				ShowBattleCommonUi();
+				break;
+			case TutorialProgress.UnionSelect:
+				ShowUnionSelectPopup(args);
+				break;
+			case TutorialProgress.UnionSelectDesc:
 				StartUnionSelectRoutine();
 				break;
-			case TutorialProgress.GachaExec:
+			case TutorialProgress.GachaResult:
 				ExecuteGachaTutorial(args);
 				break;
-			case TutorialProgress.HighlightPlay:
+			case TutorialProgress.GachaResultMenu:
 				HighlightSmallAndPlay(args);
 				break;
-			case TutorialProgress.SkinshipSceneFade:
+			case TutorialProgress.Story_0_1_Start:
 				FadeOutToSkinshipScene();
 				break;
-			case TutorialProgress.StoryZeroEnd:
+			case TutorialProgress.Story_0_1_Run:
 				MarkStoryZeroEnd();
 				break;
-			case TutorialProgress.Story_0_1_Complete:
+			case TutorialProgress.Story_0_1_End:
 				SetStory01Complete();
 				break;
-			case TutorialProgress.SkinshipMenuDesc:
-				ShowSkinshipMenuDesc(args);
+			case TutorialProgress.DateDL2:
+				HandleDateDownload2(args);
 				break;
-			case TutorialProgress.SkinshipMenuProgress:
+			case TutorialProgress.DLEnd2:
 				ShowSkinshipMenuProgress();
 				break;
-			case TutorialProgress.SkinshipReturn:
+			case TutorialProgress.SkinshipMenuStart:
 				FadeOutAndReturn();
 				break;
-			case TutorialProgress.BattleSkillDesc:
-				ShowBattleSkillDesc(args);
+			case TutorialProgress.SkinshipMenuStartDesc:
+				HandleSkinshipMenuStartDesc(args);
 				break;
-			case TutorialProgress.SkinshipTutorialBegin:
+			case TutorialProgress.SkinshipADVStart:
 				BeginSkinShipTutorial();
 				break;
-			case TutorialProgress.ReviewStart:
+			case TutorialProgress.SkinshipADVRun:
 				StartReviewProgress();
 				break;
-			case TutorialProgress.SkinshipResultAdvance:
+			case TutorialProgress.SkinshipADVEnd:
 				AdvanceToSkinshipResult();
 				break;
-			case TutorialProgress.SkinshipStoryOpen:
+			case TutorialProgress.SkinshipResult:
 				OpenStoryStep();
 				break;
-			case TutorialProgress.TouchGuardDesc:
+			case TutorialProgress.SkinshipResultMapDesc:
 				ShowTouchGuardDescription();
 				break;
-			case TutorialProgress.BattleResultLevelUp:
+			case TutorialProgress.BattleTypeSelect:
 				ShowBattleResultLevelUp(args);
 				break;
-			case TutorialProgress.BattleResultReward:
-				ShowBattleResultReward(args);
+			case TutorialProgress.BattleTypeSelectDesc:
+				HandleBattleTypeSelectDesc(args);
 				break;
-			case TutorialProgress.BattleGenerator:
+			case TutorialProgress.BattleStart:
 				RequestBattleGenerator();
 				break;
-			case TutorialProgress.BattleEnd:
+			case TutorialProgress.BattleRun:
 				SetBattleEndProgress();
 				break;
-			case TutorialProgress.BattleResultRequest:
+			case TutorialProgress.BattleEnd:
 				RequestBattleResult();
 				break;
-			case TutorialProgress.TouchGuardStart:
+			case TutorialProgress.BattleResultLevelUp:
 				StartTouchGuardCoroutine();
 				break;
-			case TutorialProgress.HeaderWait:
+			case TutorialProgress.BattleResultMission:
 				StartCoroutineStep();
 				break;
-			case TutorialProgress.MissionStart:
+			case TutorialProgress.BattleResultEnd:
 				StartMissionStep();
 				break;
 			case TutorialProgress.StoryTypeSelect:
@@ -533,25 +533,25 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			case TutorialProgress.StoryTypeSelectDesc:
 				ShowStoryTypeSelectDesc(args);
 				break;
-			case TutorialProgress.MainMenuFade:
+			case TutorialProgress.CreditStart:
 				FadeOutToMainMenu();
 				break;
-			case TutorialProgress.CreditPopup:
+			case TutorialProgress.CreditDesc:
 				ShowMiddlePopupStep(args);
 				break;
-			case TutorialProgress.CoroutineStart:
+			case TutorialProgress.CreditOptionBtActive:
 				StartCoroutineFromArgs(args);
 				break;
-			case TutorialProgress.ReviewPopup:
-				ShowReviewPopup(args);
+			case TutorialProgress.CreditMenuDesc:
+				HandleCreditMenuDesc(args);
 				break;
-			case TutorialProgress.ReviewDesc:
+			case TutorialProgress.CreditEnd:
 				ShowReviewDescription();
 				break;
-			case TutorialProgress.SceneStep:
+			case TutorialProgress.ReviewMenuDesc:
 				QueueSceneStep();
 				break;
-			case TutorialProgress.TutorialFinished:
+			case TutorialProgress.End:
 				break;
 			default:
 				DebugLog.Log("八" + currentProgress);
@@ -683,7 +683,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	private void InitSlotFlags()
 	{
 		battleDescShown = new bool[8];
-		SetFirstProgress(TutorialProgress.SlotFlagInit, SetTutorialCompleteProgress, false);
+		SetFirstProgress(TutorialProgress.BattleStart, SetTutorialCompleteProgress, false);
 	}
 
 	private void ReturnToMainMenu()

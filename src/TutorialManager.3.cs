@@ -28,7 +28,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     private void ResetTutorialOverlay()
     {
         RemoveOverlayCanvas( creditObject );
-        SetFirstProgress( TutorialProgress.TutorialOverlayReset, null, true );
+        SetFirstProgress( TutorialProgress.StoryChapterUnlockAft, null, true );
         CommonUI.SetKeyNumLabel( 0 );
     }
 
@@ -40,7 +40,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void LoadStoryEventMenu()
     {
-        SetFirstProgress( TutorialProgress.StoryEventStart, null, true );
+        SetFirstProgress( TutorialProgress.BattleStageSelectDesc, null, true );
 
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         parameters[ "mst_event_story_id" ] = SceneId.MainMenu;
@@ -54,7 +54,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void ResetBattleProgress()
     {
-        SetFirstProgress( TutorialProgress.BattleReset, null, false );
+        SetFirstProgress( TutorialProgress.End, null, false );
         ClearProgressState();
     }
 
@@ -146,7 +146,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void LoadTitleScene()
     {
-        SetFirstProgress( TutorialProgress.TitleReturn, null, false );
+        SetFirstProgress( TutorialProgress.BattleStageSelectDesc, null, false );
         Dictionary<string, object> parameters = new Dictionary<string, object>();
         parameters[ "chara_favorite_food" ] = SceneId.AppraisalButton;
         UnitySceneManager.LoadScene( AppState.Title, parameters, false );
@@ -208,7 +208,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         ConditionalSceneLoader context = new ConditionalSceneLoader();
         RefreshCommonUiStats();
         RemoveOverlayCanvas( creditObject );
-        SetFirstProgress( TutorialProgress.UnitEditStart, null, false );
+        SetFirstProgress( TutorialProgress.SkinshipCardSelect, null, false );
         context.SceneParams = new Dictionary<string, object>();
         context.SceneParams[ "com_btn_m_off_red" ] = SceneId.UnitEditSelect;
         context.SceneParams[ "billing_receipt_error_message" ] = CardSelectBase.CardSelectMode.UnitEdit;
@@ -217,7 +217,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void ApplyPausedProgress()
     {
-        SetFirstProgress( TutorialProgress.ProgressPaused, null, true );
+        SetFirstProgress( TutorialProgress.Story_0_1_End, null, true );
     }
 
     private void HandleBattleTypeSelectDesc( object[] args )
@@ -350,7 +350,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     private void ApplySkinshipResultToStory( SkinshipResultData resultData, CardData4 cardData )
     {
         SkinshipResultState state = new SkinshipResultState();
-        SetFirstProgress( TutorialProgress.SkinshipResultMain, null, false );
+        SetFirstProgress( TutorialProgress.SkinshipResultMapDesc, null, false );
 
         SkinShipCardStatusMenu.SetSkinShipResultData( true, cardData, resultData );
         state.parameters = new Dictionary<string, object>();
@@ -383,12 +383,12 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     private void StartReviewProgress()
     {
         RefreshCommonUiStats();
-        SetFirstProgress( TutorialProgress.ReviewStart, ShowSkinshipResultDesc, true );
+        SetFirstProgress( TutorialProgress.SkinshipResult, ShowSkinshipResultDesc, true );
     }
 
     private void ShowTutorialDefaultProgress()
     {
-        SetFirstProgress( TutorialProgress.DefaultProgress, RunTutorialProcessAgain, true );
+        SetFirstProgress( TutorialProgress.Story_0_1_Start, RunTutorialProcessAgain, true );
     }
 
     private void ShowCharaDownloadMenu( Action onDownloaded )
@@ -419,7 +419,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     private void ShowStoneCommonUi()
     {
         RemoveCanvasComponents( creditObject );
-        SetFirstProgress( TutorialProgress.StoneCommonUi, null, true );
+        SetFirstProgress( TutorialProgress.StoryChapterUnlockAft, null, true );
         CommonUI.SetTapCount( 1 );
     }
 
@@ -429,7 +429,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
         RemoveCanvasComponents( creditObject );
 
-        SetFirstProgress( TutorialProgress.DownloadConfirm, RunTutorialProcessNow, true );
+        SetFirstProgress( TutorialProgress.BattleStageSelect, RunTutorialProcessNow, true );
     }
 
     /// <summary>
@@ -622,7 +622,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void ShowCommonUiTutorial()
     {
-        SetFirstProgress( TutorialProgress.CommonUiDesc, ReturnToTutorialProcess, true );
+        SetFirstProgress( TutorialProgress.UnionSelectStart, ReturnToTutorialProcess, true );
     }
 
     private void ShowBattleCommonUi()
@@ -658,7 +658,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void OnStoryChapterBranch( object[] args )
     {
-        SetFirstProgress( TutorialProgress.StoryChapterBranch, null, false );
+        SetFirstProgress( TutorialProgress.StoryChapterOpen, null, false );
         RemoveCanvasComponents( args[ 1 ] );
         Destroy( buttonAnimInstance );
     }
@@ -685,7 +685,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     private void ApplySkinshipResultToBattle( SkinshipResultData resultData, CardData4 cardData )
     {
         SkinshipResultState state = new SkinshipResultState();
-        SetFirstProgress( TutorialProgress.SkinshipResultBattle, null, true );
+        SetFirstProgress( TutorialProgress.SkinshipResultMapDesc, null, true );
         SkinShipCardStatusMenu.SetSkinShipResultData( false, cardData, resultData );
         state.parameters = new Dictionary<string, object>();
         state.parameters[ "list_image" ] = SceneId.MainMenu;
@@ -730,7 +730,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         // only after this call.
         battleDescShown = new bool[4];
 
-        SetFirstProgress( TutorialProgress.TutorialCompleteReady, SetTutorialCompleteProgress, true );
+        SetFirstProgress( TutorialProgress.BattleStart, SetTutorialCompleteProgress, true );
     }
 
     private void FadeOutToBattle()
@@ -836,7 +836,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void StartLoadRoutine()
     {
-        SetFirstProgress( TutorialProgress.LoadStart, null, true );
+        SetFirstProgress( TutorialProgress.UnionSelect, null, true );
         this.StartCoroutine( BattleStartRoutine() );
     }
 
@@ -854,7 +854,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void OnRewardBoxOpened( object[] args )
     {
-        SetFirstProgress( TutorialProgress.BattleRewardBox, null, true );
+        SetFirstProgress( TutorialProgress.BattleSupportSelect, null, true );
         RemoveCanvasComponents( args[ 1 ] );
         Destroy( buttonAnimInstance );
     }

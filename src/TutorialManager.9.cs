@@ -28,21 +28,21 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         private static void StopTutorialFlowA() { TutorialManager.ClearProgressState(); }
 
         /// <summary>
-        /// Plays the sound first, resets the credit object, then records KillFirstMoster as the
+        /// Plays the sound first, resets the credit object, then records BattleStageSelect as the
         /// step. The final argument true is passed to SetFirstProgress along with the callback it
         /// should run.
         /// </summary>
-        internal void PlaySeAndShowStep15() { SoundManager.PlaySE(1, true); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.KillFirstMoster, RunProcessCallbackG, true); }
+        internal void PlaySeAndShowStep15() { SoundManager.PlaySE(1, true); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunProcessCallbackG, true); }
         /// <summary>
         /// The step, the callback and the flag are passed together, so the recorded step and the
         /// handler that continues it stay paired.
         /// </summary>
-        internal void PlaySeAndShowStep52() { SoundManager.PlaySE(6, true); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.RaidResult, RunBoardCallbackTen, false); }
+        internal void PlaySeAndShowStep52() { SoundManager.PlaySE(6, true); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunBoardCallbackTen, false); }
         /// <summary>
         /// Unlike steps 15 and 52, this one calls UpdateObjectState on the credit object rather
         /// than ResetObjectState.
         /// </summary>
-        internal void PlaySeAndShowStep89() { SoundManager.PlaySE(7, true); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BookStoryNom, RunProcessCallbackE, false); }
+        internal void PlaySeAndShowStep89() { SoundManager.PlaySE(7, true); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunProcessCallbackE, false); }
         /// <summary>
         /// Highlights ItemArgs[0] at Middle size. The second argument to HighlightTarget is always
         /// null here.
@@ -63,14 +63,14 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         private static void RunTutorialProcessC() { TutorialManager.TutorialProcessRun(); }
 
         /// <summary>
-        /// Records HomeIntro and passes RunTutorialProcessB, so the tutorial process is run again
+        /// Records BattleStageSelect and passes RunTutorialProcessB, so the tutorial process is run again
         /// once SetFirstProgress invokes its callback.
         /// </summary>
-        internal void PlaySeAndShowStepNeg135() { SoundManager.PlaySE(2, true); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.HomeIntro, RunTutorialProcessB, false); }
+        internal void PlaySeAndShowStepNeg135() { SoundManager.PlaySE(2, true); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunTutorialProcessB, false); }
         /// <summary>
-        /// Calls UpdateObjectState rather than ResetObjectState before recording RaidTreasureBox.
+        /// Calls UpdateObjectState rather than ResetObjectState before recording BattleStageSelect.
         /// </summary>
-        internal void PlaySeAndShowStep34() { SoundManager.PlaySE(2, true); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.RaidTreasureBox, RunBoardCallbackFifteen, true); }
+        internal void PlaySeAndShowStep34() { SoundManager.PlaySE(2, true); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunBoardCallbackFifteen, true); }
         internal void ShowItemMessageThree() { Manager.HighlightTarget(ItemArgs[0], null, PopupSize.Tier3); }
 
         private static void StopTutorialFlowC() { TutorialManager.ClearProgressState(); }
@@ -81,7 +81,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// The only step here that passes a Stop* callback: it clears the progress state instead of
         /// running the process. It also plays its sound with false as the second argument.
         /// </summary>
-        internal void PlaySeAndShowStepNeg4() { SoundManager.PlaySE(4, false); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.InfoRaidEvent, StopTutorialFlowC, true); }
+        internal void PlaySeAndShowStepNeg4() { SoundManager.PlaySE(4, false); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, StopTutorialFlowC, true); }
         internal void PlaySeAndShowStep403001() { SoundManager.PlaySE(2, false); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunProcessCallbackH, true); }
         /// <summary>
         /// Like ShowItemMiddleSecond, this reads ItemArgs[1], so the array needs at least two
@@ -92,17 +92,17 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         private static void RunTutorialProcessD() { TutorialManager.TutorialProcessRun(); }
 
         /// <summary>
-        /// Records UserID with RunTutorialProcessA as the follow-up, so the tutorial process runs
+        /// Records BattleStageSelect with RunTutorialProcessA as the follow-up, so the tutorial process runs
         /// again after this step.
         /// </summary>
-        internal void PlaySeAndShowStepNeg96() { SoundManager.PlaySE(0, false); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.UserID, RunTutorialProcessA, true); }
+        internal void PlaySeAndShowStepNeg96() { SoundManager.PlaySE(0, false); Manager.UpdateObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunTutorialProcessA, true); }
 
         private static void StopTutorialFlowF() { TutorialManager.ClearProgressState(); }
 
         /// <summary>
         /// Plays sound 6 with false, unlike step 52, which plays the same sound with true.
         /// </summary>
-        internal void PlaySeAndShowStepNeg137() { SoundManager.PlaySE(6, false); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.RaidBattle, RunBoardCallbackThirteen, false); }
+        internal void PlaySeAndShowStepNeg137() { SoundManager.PlaySE(6, false); Manager.ResetObjectState(Manager.creditObject); Manager.SetFirstProgress(TutorialProgress.BattleStageSelect, RunBoardCallbackThirteen, false); }
 
         private static void RunTutorialProcessE() { TutorialManager.TutorialProcessRun(); }
     }
@@ -129,7 +129,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// </summary>
         internal void GoToTitleAfterBillingError()
         {
-            Manager.SetFirstProgress(TutorialProgress.BillingErrorReturn, null, true);
+            Manager.SetFirstProgress(TutorialProgress.BattleTypeSelectDesc, null, true);
 
             // A fresh dictionary is built on every call, so parameters from one load are never
             // shared with the next.
@@ -171,7 +171,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// </summary>
         internal void GoToTestMainMenuAfterRewards()
         {
-            Manager.SetFirstProgress(TutorialProgress.EventRewardResult, null, false);
+            Manager.SetFirstProgress(TutorialProgress.BattleTypeSelectDesc, null, false);
 
             var nextSceneParams = new Dictionary<string, object>();
             nextSceneParams["battle_result_eventreward_title"] = SceneId.EventRewardTitle;
@@ -190,7 +190,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// </summary>
         internal void GoToTitleBattleComeback()
         {
-            Manager.SetFirstProgress(TutorialProgress.BattleComeback, null, false);
+            Manager.SetFirstProgress(TutorialProgress.BattleTypeSelectDesc, null, false);
 
             var nextSceneParams = new Dictionary<string, object>();
             nextSceneParams["eventRaid/battleComeback"] = SceneId.BattleComeback;
@@ -207,7 +207,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// </summary>
         internal void GoToMainMenuUnionReward()
         {
-            Manager.SetFirstProgress(TutorialProgress.UnionBattleReward, null, false);
+            Manager.SetFirstProgress(TutorialProgress.BattleTypeSelectDesc, null, false);
 
             var nextSceneParams = new Dictionary<string, object>();
             nextSceneParams["https://dev-cdn.example"] = SceneId.UnionBattleRewardList;
@@ -221,11 +221,11 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         internal void RunCallbackSix() { Callback.Invoke(); }
 
         /// <summary>
-        /// Loads the Story state with the item resource scene id and records StoryItem first.
+        /// Loads the Story state with the item resource scene id and records BattleTypeSelectDesc first.
         /// </summary>
         internal void GoToStoryItem()
         {
-            Manager.SetFirstProgress(TutorialProgress.StoryItem, null, false);
+            Manager.SetFirstProgress(TutorialProgress.BattleTypeSelectDesc, null, false);
 
             var nextSceneParams = new Dictionary<string, object>();
             nextSceneParams["item_resource_id"] = SceneId.ItemResource;

@@ -169,7 +169,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 		else
 		{
-			SetFirstProgress(TutorialProgress.BattleResultReward, null, true);
+			SetFirstProgress(TutorialProgress.OPMovieEnd, null, true);
 
 			OpenDownloadMenu2(LoadMenuEmpty);
 		}
@@ -252,8 +252,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	void ApplyTutorialSkipProgress()
 	{
 		// A skip records TutorialComplete without the extra flag, then ResumeEnd with it.
-		SetFirstProgress(TutorialProgress.TutorialComplete, null, false);
-		SetFirstProgress(TutorialProgress.ResumeEnd, null, true);
+		SetFirstProgress(TutorialProgress.SkinshipMenuStart, null, false);
+		SetFirstProgress(TutorialProgress.SkinshipMenuStartDesc, null, true);
 	}
 
 	/// <summary>
@@ -278,7 +278,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		NBNPJBBDFEF(creditObject);
 		// The credit object is toggled first and the progress is then recorded without the extra
 		// flag.
-		SetFirstProgress(TutorialProgress.CharacterUpTutorialEnd, null, false);
+		SetFirstProgress(TutorialProgress.SkinshipCardMap, null, false);
 	}
 
 	//--------------------------------------------------
@@ -298,7 +298,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	/// </summary>
 	void SetSkipPromptProgress()
 	{
-		SetFirstProgress(TutorialProgress.BattleStampTutorialStart, LoadMenuEmptyAfterFade, true);
+		SetFirstProgress(TutorialProgress.BattleStart, LoadMenuEmptyAfterFade, true);
 	}
 
 	/// <summary>
@@ -306,7 +306,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	/// </summary>
 	void SetTutorialCompleteProgress()
 	{
-		SetFirstProgress(TutorialProgress.ItemTransferBeforeSelect, null, true);
+		SetFirstProgress(TutorialProgress.BattleRun, null, true);
 	}
 
 	/// <summary>
@@ -457,7 +457,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 	{
 		// The popup content comes from the second argument, so args needs at least two entries.
 		ShowPopupEffect(args[1], null, PopupSize.Small);
-		SetFirstProgress(TutorialProgress.SmallSkipPopupShown, null, true);
+		SetFirstProgress(TutorialProgress.StoryChapterUnlock, null, true);
 	}
 
 	void ShowPopupWithArgs(object[] args)
@@ -548,67 +548,67 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				DebugLog.JPMIECKMBGL("info_time" + currentProgress);
 				break;
 			case TutorialProgress.SkinshipCardSelectStart: ShowSkinshipCardSelectStart(); break;
-			case TutorialProgress.SkinshipCardSelectWait: RunTouchGuardedStep(args); break;
-			case TutorialProgress.SkinshipCardMapComplete: CompleteSkinshipCardMap(); break;
+			case TutorialProgress.SkinshipCardSelect: RunTouchGuardedStep(args); break;
+			case TutorialProgress.SkinshipCardSelectOK: CompleteSkinshipCardMap(); break;
 			case TutorialProgress.SkinshipCardMap: OnSkinshipCardMap(args); break;
-			case TutorialProgress.SkinshipCardMapEnd: RunCallbackStep(args); break;
-			case TutorialProgress.ItemTransferBeforeSelect: OnItemTransferBeforeSelect(args); break;
-			case TutorialProgress.SkinshipHighlight: DJDNFCDODHN(args); break;
-			case TutorialProgress.SkinshipHighlightEnd: FinishHighlightStep(args); break;
+			case TutorialProgress.SkinshipItemTransfer: RunCallbackStep(args); break;
+			case TutorialProgress.SkinshipItemTransferBef_1: OnItemTransferBeforeSelect(args); break;
+			case TutorialProgress.SkinshipItemTransferAft_4: DJDNFCDODHN(args); break;
+			case TutorialProgress.SkinshipItemTransferEnd: FinishHighlightStep(args); break;
 
-			case TutorialProgress.MainStoryList: RequestMainStoryList(); break;
-			case TutorialProgress.MainStoryListOpen: EGCILIEPJMA(args); break;
-			case TutorialProgress.StoryChapterSelect: RunStoryChapterSelect(args); break;
-			case TutorialProgress.StoryChapterSelected: FIAOBLGHIFI(args); break;
-			case TutorialProgress.StoryChapterUnlock: ShowStoryChapterUnlock(args); break;
-			case TutorialProgress.TutorialOverlayReset: ResetTutorialOverlay(); break;
-			case TutorialProgress.TutorialRoutineStart: StartTutorialRoutine(); break;
+			case TutorialProgress.StoryArmySelect: RequestMainStoryList(); break;
+			case TutorialProgress.StoryArmySelectDesc: EGCILIEPJMA(args); break;
+			case TutorialProgress.StoryChapterSelectDesc: RunStoryChapterSelect(args); break;
+			case TutorialProgress.StoryChapterSelect: FIAOBLGHIFI(args); break;
+			case TutorialProgress.StoryChapterOpen: ShowStoryChapterUnlock(args); break;
+			case TutorialProgress.StoryChapterUnlock: ResetTutorialOverlay(); break;
+			case TutorialProgress.StoryChapterUnlockAft: StartTutorialRoutine(); break;
 
-			case TutorialProgress.NextSceneFadeOut: FadeOutToNextScene(); break;
-			case TutorialProgress.DeferredStepStart: StartDeferredStep(args); break;
-			case TutorialProgress.DeferredStep: ICACBODIGJD(args); break;
-			case TutorialProgress.DeferredStepQueue: QueueDeferredStep(args); break;
+			case TutorialProgress.BattleStageSelect: FadeOutToNextScene(); break;
+			case TutorialProgress.BattleStageSelectDesc: StartDeferredStep(args); break;
+			case TutorialProgress.BattleStageSelectOK: ICACBODIGJD(args); break;
+			case TutorialProgress.BattleSupportSelect: QueueDeferredStep(args); break;
 			case TutorialProgress.BattleStartWait: ShowBattleStartWait(args); break;
-			case TutorialProgress.BattleStartProgress: StartProgressMinus168(); break;
+			case TutorialProgress.BattleStartOK: StartProgressMinus168(); break;
 
-			case TutorialProgress.MainMenuFadeOut: FadeOutToMainMenu(); break;
+			case TutorialProgress.CreditStart: FadeOutToMainMenu(); break;
 			case TutorialProgress.CreditDesc: OnCreditDesc(args); break;
-			case TutorialProgress.CoroutineStart: StartCoroutineFromArgs(args); break;
-			case TutorialProgress.CreditStep: ODOBHFBJDIM(args); break;
-			case TutorialProgress.ReviewDescription: ShowReviewDescription(); break;
+			case TutorialProgress.CreditOptionBtActive: StartCoroutineFromArgs(args); break;
+			case TutorialProgress.CreditMenuDesc: ODOBHFBJDIM(args); break;
+			case TutorialProgress.CreditEnd: ShowReviewDescription(); break;
 
-			case TutorialProgress.BattleResultRequest: RequestBattleResult(); break;
-			case TutorialProgress.TouchGuardStart: StartTouchGuardCoroutine(); break;
-			case TutorialProgress.TutorialRunStart: BeginTutorialRun(); break;
-			case TutorialProgress.PopupProgress: ShowPopupAndSetProgress(); break;
+			case TutorialProgress.BattleEnd: RequestBattleResult(); break;
+			case TutorialProgress.BattleResultLevelUp: StartTouchGuardCoroutine(); break;
+			case TutorialProgress.BattleResultMission: BeginTutorialRun(); break;
+			case TutorialProgress.BattleResultEnd: ShowPopupAndSetProgress(); break;
 
-			case TutorialProgress.FadeOutStep: RunFadeOutStep(); break;
+			case TutorialProgress.UnionSelectStart: RunFadeOutStep(); break;
 			case TutorialProgress.UnionSelect: ShowUnionSelectPopup(args); break;
-			case TutorialProgress.LoadStart: StartLoadRoutine(); break;
+			case TutorialProgress.UnionSelectDesc: StartLoadRoutine(); break;
 
-			case TutorialProgress.LoginResult: OnLoginResult(args); break;
-			case TutorialProgress.ConfirmResponse: HandleConfirmResponse(args); break;
-			case TutorialProgress.MovieEndResponse: HandleMovieEndResponse(args); break;
-			case TutorialProgress.SetupStep: KHNBGDLJPGK(args); break;
-			case TutorialProgress.CommonUiTutorial: ShowCommonUiTutorial(); break;
-			case TutorialProgress.GachaTutorial: ExecuteGachaTutorial(args); break;
-			case TutorialProgress.PausedProgress: ApplyPausedProgress(); break;
-			case TutorialProgress.GachaStep: NCHAAGFJCHI(args); break;
-			case TutorialProgress.TutorialSkip: ApplyTutorialSkipProgress(); break;
-			case TutorialProgress.HighlightSmall: HighlightSmallTarget(args); break;
-			case TutorialProgress.SkinshipAdvStep: StartSkinshipAdvStep(); break;
-			case TutorialProgress.ReviewProgress: StartReviewProgress(); break;
-			case TutorialProgress.SkinshipResultDisplay: ShowSkinshipResult(); break;
-			case TutorialProgress.TouchGuardDescription: ShowTouchGuardDescription(); break;
-			case TutorialProgress.BattleResultLevelUpDesc: ShowBattleResultLevelUp(args); break;
-			case TutorialProgress.BattleResultStep: PEJCKPBNNKF(args); break;
-			case TutorialProgress.FirstLoad: RequestFirstLoad(); break;
-			case TutorialProgress.BattleEndSet: SetBattleEndProgress(); break;
+			case TutorialProgress.PrologueADV: OnLoginResult(args); break;
+			case TutorialProgress.PrologueADVEnd: HandleConfirmResponse(args); break;
+			case TutorialProgress.OPMovie: HandleMovieEndResponse(args); break;
+			case TutorialProgress.DateDL: KHNBGDLJPGK(args); break;
+			case TutorialProgress.DLEnd: ShowCommonUiTutorial(); break;
+			case TutorialProgress.GachaResult: ExecuteGachaTutorial(args); break;
+			case TutorialProgress.Story_0_1_Run: ApplyPausedProgress(); break;
+			case TutorialProgress.DateDL2: NCHAAGFJCHI(args); break;
+			case TutorialProgress.DLEnd2: ApplyTutorialSkipProgress(); break;
+			case TutorialProgress.GachaResultMenu: HighlightSmallTarget(args); break;
+			case TutorialProgress.SkinshipADVStart: StartSkinshipAdvStep(); break;
+			case TutorialProgress.SkinshipADVRun: StartReviewProgress(); break;
+			case TutorialProgress.SkinshipResult: ShowSkinshipResult(); break;
+			case TutorialProgress.SkinshipResultMapDesc: ShowTouchGuardDescription(); break;
+			case TutorialProgress.BattleTypeSelect: ShowBattleResultLevelUp(args); break;
+			case TutorialProgress.BattleTypeSelectDesc: PEJCKPBNNKF(args); break;
+			case TutorialProgress.BattleStart: RequestFirstLoad(); break;
+			case TutorialProgress.BattleRun: SetBattleEndProgress(); break;
 			case TutorialProgress.StoryTypeSelectDesc: ShowStoryTypeSelectDesc(args); break;
-			case TutorialProgress.MainMenuReviewFadeOut: FadeOutToMainMenuReview(); break;
-			case TutorialProgress.Story01Complete: SetStory01Complete(); break;
-			case TutorialProgress.BattleProgressReset: ResetBattleProgress(); break;
-			case TutorialProgress.WaitInput: break;
+			case TutorialProgress.ReviewMenuStart: FadeOutToMainMenuReview(); break;
+			case TutorialProgress.Story_0_1_End: SetStory01Complete(); break;
+			case TutorialProgress.ReviewMenuDesc: ResetBattleProgress(); break;
+			case TutorialProgress.End: break;
 		}
 	}
 

@@ -78,6 +78,11 @@ public class UIGauge : MonoBehaviour
         }
     }
 
+    // the fill amount under the names other screens use
+    public float Progress { get { return Amount; } set { Amount = value; } }
+    public void SetAmountThird(float value) { Amount = value; }
+    public void SetAmountSeventh(float value) { Amount = value; }
+
     public float Amount
     {
         get { return m_Amount; }

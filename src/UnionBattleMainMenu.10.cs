@@ -31,16 +31,16 @@ public partial class UnionBattleMainMenu : BaseMenu
 				{
 					// A pending opening or ending story takes over the screen. Returning false
 					// ends this coroutine without the ranking, music or fade-in below.
-					if (Owner.m_UnionBattleMenuData.ReadStoryIdRef() != 0)
+					if (Owner.m_UnionBattleMenuData.StoryId != 0)
 					{
-						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadEventId());
+						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 						return false;
 					}
 					if (Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment())
 					{
 						if (Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
 						{
-							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventType(), Owner.EventUserData.GetTimingPhase());
+							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventType(), Owner.EventUserData.GetTimingPhase());
 							return false;
 						}
 					}
@@ -146,7 +146,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					showRanking = true;
 				}
-				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattleEntry))
+				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattle))
 				{
 					// The delegate is cached in a field so that repeated runs hand the tutorial
 					// the same instance.
@@ -154,7 +154,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					{
 						tutorialCallback = LockBackKeyFromFade;
 					}
-					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleEntryGuide, tutorialCallback);
+					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, tutorialCallback);
 				}
 			}
 			if (showRanking)
@@ -244,14 +244,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 					// As above, a story with a nonzero id ends setup here.
 					if (Owner.m_UnionBattleMenuData.StoryId != 0)
 					{
-						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadStoryIdRef());
+						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 						return false;
 					}
 					if (Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment())
 					{
-						if (Owner.m_UnionBattleMenuData.GetScriptLines().Count != 0)
+						if (Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
 						{
-							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.EventType, Owner.EventUserData.GetEditionKind());
+							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.EventType, Owner.EventUserData.GetEditionKind());
 							return false;
 						}
 					}
@@ -347,13 +347,13 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					showRanking = true;
 				}
-				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattleIntro))
+				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattle))
 				{
 					if (tutorialCallback == null)
 					{
 						tutorialCallback = LockBackKey;
 					}
-					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleGuide, tutorialCallback);
+					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, tutorialCallback);
 				}
 			}
 			if (showRanking)

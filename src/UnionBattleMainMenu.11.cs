@@ -27,18 +27,18 @@ public partial class UnionBattleMainMenu : BaseMenu
 					Owner.m_UnionBattleMenuData = new EventDataSet(RawMenuData);
 					// A pending story scene takes priority over everything else; the menu is not
 					// built in this pass.
-					if (0u != Owner.m_UnionBattleMenuData.ReadStoryIdRef())
+					if (0u != Owner.m_UnionBattleMenuData.StoryId)
 					{
-						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadEventIdRef());
+						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 						return true;
 					}
 					// Event scripts play only in these two phases and only when at least one
 					// script line exists; with zero lines the menu carries on building.
 					if (Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment())
 					{
-						if (Owner.m_UnionBattleMenuData.GetScriptLinesRef().Count != 0)
+						if (Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
 						{
-							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLines(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventType(), Owner.EventUserData.GetPhaseKind());
+							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventType(), Owner.EventUserData.GetPhaseKind());
 							return true;
 						}
 					}
@@ -212,14 +212,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 						Owner.m_EventBattleBtnMultiSwitch.Switch(0);
 					}
 				}
-				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattleCompleted))
+				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattle))
 				{
 					// The callback delegate is cached so repeated runs reuse one instance.
 					if (tutorialCallback == null)
 					{
 						tutorialCallback = LockBackKey2;
 					}
-					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleStart, tutorialCallback);
+					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, tutorialCallback);
 				}
 			}
 			else
@@ -272,16 +272,16 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (RawMenuData != null)
 				{
 					Owner.m_UnionBattleMenuData = new EventDataSet(RawMenuData);
-					if (0u != Owner.m_UnionBattleMenuData.GetEventId())
+					if (0u != Owner.m_UnionBattleMenuData.StoryId)
 					{
-						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadStoryId());
+						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 						return true;
 					}
 					if (Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment())
 					{
 						if (Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
 						{
-							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventId(), Owner.EventUserData.GetEditionKind());
+							Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventId(), Owner.EventUserData.GetEditionKind());
 							return true;
 						}
 					}
@@ -428,13 +428,13 @@ public partial class UnionBattleMainMenu : BaseMenu
 						Owner.m_EventBattleBtnMultiSwitch.SwitchIndex(1);
 					}
 				}
-				else if (!TutorialManager.IsStepCompleted(TutorialManager.ProgressStepInfo.UnionBattleSelectCompleted))
+				else if (!TutorialManager.IsStepCompleted(TutorialManager.ProgressStepInfo.UnionBattle))
 				{
 					if (tutorialCallback == null)
 					{
 						tutorialCallback = LockBackKey;
 					}
-					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleSelect, tutorialCallback);
+					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, tutorialCallback);
 				}
 			}
 			else

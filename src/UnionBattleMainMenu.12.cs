@@ -20,7 +20,7 @@ public partial class UnionBattleMainMenu : BaseMenu
             m_UnionBattleMenuData = new EventDataSet(rawMenuData);
 
             // OP演出再生
-            if (m_UnionBattleMenuData.ReadEventId() != 0)
+            if (m_UnionBattleMenuData.StoryId != 0)
             {
                 // A pending opening or ending scene takes over the menu, so the rest of start-up
                 // never runs on this pass.
@@ -29,7 +29,7 @@ public partial class UnionBattleMainMenu : BaseMenu
             }
 
             // ADV再生表示
-            if ((IsForeverAndCheating() || IsThanksAndResentment()) && m_UnionBattleMenuData.GetScriptLines().Count > 0)
+            if ((IsForeverAndCheating() || IsThanksAndResentment()) && m_UnionBattleMenuData.ScriptLines.Count > 0)
             {
                 // The story scene replaces the menu only when there are script lines to play; an
                 // empty script falls through to the normal screen.
@@ -246,10 +246,10 @@ public partial class UnionBattleMainMenu : BaseMenu
             {
                 // The tutorial starts only for players who have not joined a union and have not
                 // finished this step yet.
-                if (!TutorialManager.IsStepCompleted(TutorialManager.ProgressStepInfo.TUTORIAL_UB_MAINMENU))
+                if (!TutorialManager.IsStepCompleted(TutorialManager.ProgressStepInfo.UnionBattle))
                 {
                     // チュートリアルを表示済みでなければ再生
-                    TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.TUTORIAL_UB_MAINMENU, () =>
+                    TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, () =>
                     {
                         // The battle tutorial starts only after the step run calls back.
                         UnionBattleTutorial.instance.StartBattleTutorial();

@@ -20,9 +20,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 						{
 								// A nonzero event id ref means a story scene is pending; it plays
 								// first and the rest of the menu is not built.
-								if( 0 != m_UnionBattleMenuData.ReadEventIdRef() )
+								if( 0 != m_UnionBattleMenuData.StoryId )
 								{
-										OPAndEDStoryPlay( m_UnionBattleMenuData.GetEventId() );
+										OPAndEDStoryPlay( m_UnionBattleMenuData.StoryId );
 										yield break;
 								}
 								else if( true == IsForeverAndCheating() || true == IsThanksAndResentment() )
@@ -214,7 +214,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 								{
 										// Without a selected union, the unlock tutorial step runs
 										// only while the user research step is not yet done.
-										if( false == TutorialManager.IsSeccondProgress( TutorialManager.ProgressStepInfo.FIRST_TUTORIAL_MENU_USER_RESEARCH ) )
+										if( false == TutorialManager.IsSeccondProgress( TutorialManager.ProgressStepInfo.UnionBattle ) )
 										{
 												TutorialManager.SeccondTutorialRun( TutorialManager.TASK_ID_EVENTMISSION_MAINMENU_UNLOCK, () => { TutorialMenu.SetState( TutorialManager.TASK_ID_EVENTMISSION_MAINMENU_UNLOCK ); } );
 										}

@@ -31,16 +31,16 @@ public partial class UnionBattleMainMenu : BaseMenu
 				}
 				// A pending story scene takes priority over the whole menu; this step returns
 				// without setting State, so no later step runs here.
-				if (Owner.m_UnionBattleMenuData.ReadStoryIdRef() != 0u)
+				if (Owner.m_UnionBattleMenuData.StoryId != 0u)
 				{
-					Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadStoryId());
+					Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 					return true;
 				}
 				// Scenario lines play only for these two event kinds and only when at least one
 				// line exists; an empty list falls through to the normal menu.
-				if ((Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment()) && Owner.m_UnionBattleMenuData.GetScriptLines().Count != 0)
+				if ((Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment()) && Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
 				{
-					Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventKind(), Owner.EventUserData.GetPhaseKind());
+					Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetEventKind(), Owner.EventUserData.GetPhaseKind());
 					return true;
 				}
 				if (Owner.IsForeverAndCheatingFinish())
@@ -155,14 +155,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					showRanking = true;
 				}
-				else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattleFirstVisit))
+				else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
 				{
 					// The delegate is cached so repeated runs pass the same instance.
 					if (tutorialCallback == null)
 					{
 						tutorialCallback = LockBackKeyOnEnter;
 					}
-					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleAchieveGuide, tutorialCallback);
+					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, tutorialCallback);
 				}
 			}
 			if (showRanking)
@@ -272,14 +272,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 				}
 				// Here the event id, not the story id reference, decides whether a story scene
 				// plays first.
-				if (Owner.m_UnionBattleMenuData.ReadEventId() != 0u)
+				if (Owner.m_UnionBattleMenuData.StoryId != 0u)
 				{
-					Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadStoryId());
+					Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 					return true;
 				}
 				if ((Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment()) && Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
 				{
-					Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.EventKind, Owner.EventUserData.EditionType);
+					Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.EventKind, Owner.EventUserData.EditionType);
 					return true;
 				}
 				if (Owner.IsForeverAndCheatingFinish())
@@ -384,13 +384,13 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					showRanking = true;
 				}
-				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattleSecondVisit))
+				else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattle))
 				{
 					if (tutorialCallback == null)
 					{
 						tutorialCallback = UnlockBackKey2;
 					}
-					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleSecondGuide, tutorialCallback);
+					TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, tutorialCallback);
 				}
 			}
 			// Same ranking rebuild as above; the pool size comes from the ranking list and row

@@ -11,9 +11,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 			m_UnionBattleMenuData = new EventDataSet(topData);
 			if (m_UnionBattleMenuData != null)
 			{
-				if (m_UnionBattleMenuData.ReadMenuId() != 0)
+				if (m_UnionBattleMenuData.StoryId != 0)
 				{
-					OPAndEDStoryPlay(m_UnionBattleMenuData.ReadStoryIdRef());
+					OPAndEDStoryPlay(m_UnionBattleMenuData.StoryId);
 					// Story playback takes over the screen, so the rest of setup is skipped.
 					yield break;
 				}
@@ -172,9 +172,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 								m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(1);
 							}
 						}
-						else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattleMenuCheck))
+						else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattle))
 						{
-							TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleMenuGuide, LockBackKeyFromCallback);
+							TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, LockBackKeyFromCallback);
 						}
 					}
 				}
@@ -196,7 +196,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			m_UnionBattleMenuData = new EventDataSet(topData);
 			if (m_UnionBattleMenuData != null)
 			{
-				if (m_UnionBattleMenuData.GetEventId() != 0)
+				if (m_UnionBattleMenuData.StoryId != 0)
 				{
 					OPAndEDStoryPlay(m_UnionBattleMenuData.StoryId);
 					yield break;
@@ -205,7 +205,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				{
 					if (IsForeverAndCheating() || IsThanksAndResentment())
 					{
-						if (m_UnionBattleMenuData.GetScriptLinesRef().Count != 0)
+						if (m_UnionBattleMenuData.ScriptLines.Count != 0)
 						{
 							EventADVPlaying(m_UnionBattleMenuData.ScriptLines, m_UnionBattleMenuData.Status, EventInfoData.IDANDIDAECD(), EventUserData.GetPhaseKind());
 							yield break;
@@ -335,9 +335,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 								m_EventBattleBtnMultiSwitch.Switch(1);
 							}
 						}
-						else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattleTopCheck))
+						else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
 						{
-							TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleTopGuide, LockBackKeyAlternate);
+							TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, LockBackKeyAlternate);
 						}
 					}
 				}
@@ -347,4 +347,17 @@ public partial class UnionBattleMainMenu : BaseMenu
 		CommonUIInitialize();
 		ScreenManager.LGLHMDAMHPJ(HideMenuScreen);
 	}
+
+	// Callbacks of the setup copies above (the same work as the coroutine's callbacks).
+	private void ApplyKeyVisualAnimated(ulong resourceKey, ResourceHandle handle, Sprite sprite) { ImageHelper.SetAtlasSprite(m_KeyVisualImg, sprite, true); m_ResourceKeyList.Add(resourceKey); }
+	private void ApplyKeyVisualAnimatedAlt(ulong resourceKey, ResourceHandle handle, Sprite sprite) => ApplyKeyVisualAnimated(resourceKey, handle, sprite);
+	private void OnBannerLoaded(ulong resourceKey, ResourceHandle handle, Sprite sprite) { ImageHelper.SetAtlasSprite(m_BannerImg, sprite, false); m_ResourceKeyList.Add(resourceKey); }
+	private void OnBannerLoadedWithoutFade(ulong resourceKey, ResourceHandle handle, Sprite sprite) => OnBannerLoaded(resourceKey, handle, sprite);
+	private static void LockBackKeyFromCallback() => InputManager.BackKeyEventLock(true);
+	private static void LockBackKeyAlternate() => InputManager.BackKeyEventLock(true);
+	private static void LockBackKeyAlt() => InputManager.BackKeyEventLock(true);
+	private static void HideMenuScreen() => ScreenManager.SetMenuScreenVisible(false);
+	private static void MarkScreenFinished() => ScreenManager.IsTransitioning = true;
+	private static void EnableScreenOverlay() => ScreenManager.AAGADFMMIJK(true);
+	private void SendBackKey() => OnBack();
 }

@@ -29,7 +29,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			{
 			case 0:
 				Owner.m_BackMenu = ParamReader.GetValue<SceneId>(Arguments, "type", SceneId.LoginBonus);
-				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.Danchou_1_Shot);
+				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.UnionBattle);
 				Owner.m_ImgBlink.StartBlink();
 				// The story and status path runs only when all three keys are present. Otherwise
 				// control falls through to the top-data step below the switch.
@@ -55,7 +55,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					// OpeningUnread and EndingUnread each send a status update with a different
 					// code. The iterator then yields a WaitUntil on the callback object, so it
 					// resumes only after that predicate turns true.
-					if (AdvCharaId == EventDataSet.EventStatus.OpeningUnread)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_FOREVER_EVENT)
 					{
 						Callbacks.ResultFlag = true;
 						Owner.EventStatusUpdateAPI(EventId, -10, new Action<bool>(Callbacks.OnResultReset));
@@ -70,7 +70,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						}
 						return true;
 					}
-					if (AdvCharaId == EventDataSet.EventStatus.EndingUnread)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
 						Callbacks.DoneFlag = false;
 						Owner.EventStatusUpdateAPI(EventId, 101, new Action<bool>(Callbacks.OnDoneSignaled));
@@ -169,7 +169,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			{
 			case 0:
 				Owner.m_BackMenu = ParamReader.GetValue<SceneId>(Arguments, "mst_event_supporter_id", SceneId.MainMenu);
-				TutorialManager.SeccondTutorialBackKeyLock(TutorialManager.ProgressStepInfo.Heal_TargetSelect);
+				TutorialManager.SeccondTutorialBackKeyLock(TutorialManager.ProgressStepInfo.UnionBattle);
 				Owner.m_ImgBlink.StopBlink();
 				// Same three-key gate as the first sequence, using this sequence's own key names.
 				if (Arguments.ContainsKey("Appear_armys") && Arguments.ContainsKey("00") && Arguments.ContainsKey("00000"))
@@ -186,7 +186,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					Callbacks = new BattleStepHandler();
 					Callbacks.Parent = this;
-					if (AdvCharaId == EventDataSet.EventStatus.OpeningRead)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_FOREVER_EVENT)
 					{
 						Callbacks.ResultFlag = true;
 						Owner.EventStatusUpdateAPI(EventId, 38, new Action<bool>(Callbacks.OnResultAcknowledged));
@@ -197,7 +197,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						}
 						return true;
 					}
-					if (AdvCharaId == EventDataSet.EventStatus.EndingRead)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
 						Callbacks.DoneFlag = false;
 						Owner.EventStatusUpdateAPI(EventId, 67, new Action<bool>(Callbacks.ClearDoneFlag));
@@ -278,7 +278,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			{
 			case 0:
 				Owner.m_BackMenu = ParamReader.GetValue<SceneId>(Arguments, "friendType", SceneId.LoginBonus);
-				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.Danchou_2);
+				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.UnionBattle);
 				Owner.m_ImgBlink.StartBlink();
 				if (Arguments.ContainsKey("card_name") && Arguments.ContainsKey("battle/battleComeback") && Arguments.ContainsKey("next_menu"))
 				{
@@ -295,7 +295,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					Callbacks = new BattleStepHandler();
 					Callbacks.Parent = this;
-					if (AdvCharaId == EventDataSet.EventStatus.BattleUnlocked)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_FOREVER_EVENT)
 					{
 						Callbacks.ResultFlag = false;
 						Owner.EventStatusUpdateAPI(EventId, -84, new Action<bool>(Callbacks.OnResultConfirmed));
@@ -306,7 +306,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						}
 						return false;
 					}
-					if (AdvCharaId == EventDataSet.EventStatus.BattleFinished)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
 						Callbacks.DoneFlag = true;
 						Owner.EventStatusUpdateAPI(EventId, 107, new Action<bool>(Callbacks.ClearDoneFlag));
@@ -386,7 +386,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			{
 			case 0:
 				Owner.m_BackMenu = ParamReader.GetValue<SceneId>(Arguments, "downloadVersion", SceneId.LoginBonus);
-				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.BattleStart_1);
+				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.UnionBattle);
 				Owner.m_ImgBlink.Pause();
 				if (Arguments.ContainsKey(" instance") && Arguments.ContainsKey("userID") && Arguments.ContainsKey("option_gameoption_title"))
 				{
@@ -402,7 +402,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					Callbacks = new BattleStepHandler();
 					Callbacks.Parent = this;
-					if (AdvCharaId == EventDataSet.EventStatus.PrologueStart)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_FOREVER_EVENT)
 					{
 						Callbacks.ResultFlag = true;
 						Owner.EventStatusUpdateAPI(EventId, 87, new Action<bool>(Callbacks.OnResultReceived));
@@ -413,7 +413,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						}
 						return true;
 					}
-					if (AdvCharaId == EventDataSet.EventStatus.EpilogueStart)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
 						Callbacks.DoneFlag = false;
 						Owner.EventStatusUpdateAPI(EventId, -16, new Action<bool>(Callbacks.OnDoneSignaled));
@@ -487,7 +487,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			{
 			case 0:
 				Owner.m_BackMenu = ParamReader.GetValue<SceneId>(Arguments, "mst_card_id", SceneId.LoginBonus);
-				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.BattleMenu);
+				TutorialManager.SetBackKeyLock(TutorialManager.ProgressStepInfo.UnionBattle);
 				Owner.m_ImgBlink.StopBlink();
 				if (Arguments.ContainsKey("in_time") && Arguments.ContainsKey("rewardDataList") && Arguments.ContainsKey("{0} / {1}"))
 				{
@@ -503,7 +503,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					}
 					Callbacks = new BattleStepHandler();
 					Callbacks.Parent = this;
-					if (AdvCharaId == EventDataSet.EventStatus.RewardReceived)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_FOREVER_EVENT)
 					{
 						Callbacks.ResultFlag = false;
 						Owner.EventStatusUpdateAPI(EventId, 97, new Action<bool>(Callbacks.OnResultAcknowledged));
@@ -514,7 +514,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						}
 						return false;
 					}
-					if (AdvCharaId == EventDataSet.EventStatus.RankingFixed)
+					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
 						Callbacks.DoneFlag = true;
 						Owner.EventStatusUpdateAPI(EventId, 67, new Action<bool>(Callbacks.OnDoneSignaled));

@@ -16,6 +16,29 @@ public partial class UnionBattleMainMenu : BaseMenu {
         private EventDataSet.EventStatus AdvCharaId;
         private ProfileData.TimingPhase AdvUnionId;
         private uint EventId;
+        private BattleStepHandler Callbacks;
+        /// <summary>Callbacks of one status-update step: the reply stores its flag, the wait reads it, the fade-out loads the next menu with SceneArgs.</summary>
+        private sealed class BattleStepHandler
+        {
+            internal EventFlowEnumerator Parent;
+            internal bool ResultFlag;
+            internal bool DoneFlag;
+            internal Dictionary<string, object> SceneArgs;
+            internal void OnResultReset(bool ok) { ResultFlag = ok; }
+            internal void OnResultAcknowledged(bool ok) { ResultFlag = ok; }
+            internal void OnResultConfirmed(bool ok) { ResultFlag = ok; }
+            internal void OnResultReceived(bool ok) { ResultFlag = ok; }
+            internal bool IsResultPending() { return ResultFlag; }
+            internal bool IsAwaitingResult() { return ResultFlag; }
+            internal void OnDoneSignaled(bool ok) { DoneFlag = ok; }
+            internal void ClearDoneFlag(bool ok) { DoneFlag = ok; }
+            internal bool IsSequenceRunning() { return DoneFlag; }
+            internal bool IsSequenceDone() { return DoneFlag; }
+            internal bool IsSequenceComplete() { return DoneFlag; }
+            internal void OpenMenuWhenReady() { UnitySceneManager.LoadMenu(SceneId.EventStory, SceneArgs, false); }
+            internal void OpenMenuFromFade() { UnitySceneManager.LoadMenu(SceneId.EventTop, SceneArgs, false); }
+            internal void OpenUnionSelectMenu() { UnitySceneManager.LoadMenu(SceneId.UnionSelect, SceneArgs, false); }
+        }
         /// <summary>
         /// Runs the success handler as a separate coroutine on Owner, so its lifetime follows
         /// Owner's MonoBehaviour and not this enumerator; if Owner is disabled or destroyed, the

@@ -32,17 +32,17 @@ public partial class UnionBattleMainMenu : BaseMenu
 
         // A nonzero event reference takes priority over every other branch and plays the opening
         // or ending story.
-        if (m_UnionBattleMenuData.ReadEventIdRef() != 0)
+        if (m_UnionBattleMenuData.StoryId != 0)
         {
-            OPAndEDStoryPlay(m_UnionBattleMenuData.ReadStoryId());
+            OPAndEDStoryPlay(m_UnionBattleMenuData.StoryId);
             yield break;
         }
         else if (IsForeverAndCheating() || IsThanksAndResentment())
         {
             // Pending scenario lines are played before anything else in these two event kinds.
-            if (m_UnionBattleMenuData.GetScriptLines().Count != 0)
+            if (m_UnionBattleMenuData.ScriptLines.Count != 0)
             {
-                EventADVPlaying(m_UnionBattleMenuData.GetScriptLinesRef(), m_UnionBattleMenuData.Status, EventInfoData.MCGMEPNPPKB(), EventUserData.EditionType);
+                EventADVPlaying(m_UnionBattleMenuData.ScriptLines, m_UnionBattleMenuData.Status, EventInfoData.MCGMEPNPPKB(), EventUserData.EditionType);
                 yield break;
             }
             else if (IsForeverAndCheatingFinish())
@@ -199,9 +199,9 @@ public partial class UnionBattleMainMenu : BaseMenu
                 m_EventBattleBtnMultiSwitch.Switch(0);
             }
         }
-        else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattleMenu))
+        else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
         {
-            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleMenuGuide, LockBackKeyAlt);
+            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, LockBackKeyAlt);
         }
         SoundManager.PlayBGM(BuildConfig.SceneId.Eventnotice);
         CommonUIInitialize();

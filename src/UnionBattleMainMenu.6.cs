@@ -29,7 +29,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                 {
                     // A pending opening or closing story takes over the screen, so the rest of the
                     // menu is never set up on this pass.
-                    if (Owner.m_UnionBattleMenuData.ReadStoryIdRef() != 0u)
+                    if (Owner.m_UnionBattleMenuData.StoryId != 0u)
                     {
                         Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
                         return false;
@@ -41,7 +41,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                     {
                         if (Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
                         {
-                            Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLines(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.MCGMEPNPPKB(), Owner.EventUserData.GetPhaseKind());
+                            Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.MCGMEPNPPKB(), Owner.EventUserData.GetPhaseKind());
                             return false;
                         }
                     }
@@ -228,14 +228,14 @@ public partial class UnionBattleMainMenu : BaseMenu
                         Owner.m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(1);
                     }
                 }
-                else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.NONE))
+                else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
                 {
                     if (UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback == null)
                     {
                         UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback = LockBackKey2;
                     }
 
-                    TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleStart, UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback);
+                    TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback);
                 }
             }
 
@@ -355,17 +355,17 @@ public partial class UnionBattleMainMenu : BaseMenu
                 Owner.m_UnionBattleMenuData = new EventDataSet(RawMenuData);
                 if (Owner.m_UnionBattleMenuData != null)
                 {
-                    if (Owner.m_UnionBattleMenuData.ReadStoryId() != 0u)
+                    if (Owner.m_UnionBattleMenuData.StoryId != 0u)
                     {
-                        Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadEventIdRef());
+                        Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
                         return false;
                     }
 
                     if (Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment())
                     {
-                        if (Owner.m_UnionBattleMenuData.GetScriptLines().Count != 0)
+                        if (Owner.m_UnionBattleMenuData.ScriptLines.Count != 0)
                         {
-                            Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GGFPHFAAIHL(), Owner.EventUserData.GetPhaseKind());
+                            Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GGFPHFAAIHL(), Owner.EventUserData.GetPhaseKind());
                             return false;
                         }
                     }
@@ -526,14 +526,14 @@ public partial class UnionBattleMainMenu : BaseMenu
                         Owner.m_EventBattleBtnMultiSwitch.Switch(0);
                     }
                 }
-                else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattleIntro))
+                else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
                 {
                     if (UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback == null)
                     {
                         UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback = LockBackKey3;
                     }
 
-                    TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleMenu, UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback);
+                    TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, UnionBattleMainMenu.UnionBattleMenuCoroutine.tutorialCallback);
                 }
             }
 

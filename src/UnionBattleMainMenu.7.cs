@@ -23,6 +23,30 @@ public partial class UnionBattleMainMenu : BaseMenu
 			private static Action<uint, uint> RewardCallback;
 		}
 
+		/// <summary>Scene arguments of a deferred menu change: each Load* runs as the fade-out callback and loads the scene its caller's direct branch loads.</summary>
+		internal sealed class ConfirmMenuArgs
+		{
+			internal UnionBattleMenuCoroutine Coroutine;
+			internal Dictionary<string, object> SceneParams;
+			internal void LoadUnionSelectMenu() { UnitySceneManager.LoadMenu(SceneId.MenuUnionSelect, SceneParams, true); }
+			internal void LoadEventAnnounceMenu() { UnitySceneManager.LoadMenu(SceneId.UnionBattleEnding, SceneParams, true); }
+			internal void LoadMenuCodeMinus24() { UnitySceneManager.LoadMenu(SceneId.UnionBattleResult, SceneParams, false); }
+			internal void LoadMenuCodeMinus43() { UnitySceneManager.LoadMenu(SceneId.EventEndingStory, SceneParams, false); }
+			internal void LoadMenuCodeMinus50() { UnitySceneManager.LoadMenu(SceneId.EventFinish, SceneParams, true); }
+			internal void LoadMenuCodeMinus53() { UnitySceneManager.LoadMenu(SceneId.EventEpilogue, SceneParams, true); }
+			internal void LoadMenuCodeMinus113() { UnitySceneManager.LoadMenu(SceneId.Evolution, SceneParams, false); }
+			internal void LoadMenuCodeMinus114() { UnitySceneManager.LoadMenu(SceneId.EventFinishMenu, SceneParams, true); }
+			internal void LoadMenuCodeMinus128() { UnitySceneManager.LoadMenu(SceneId.UnionBattleMainMenu, SceneParams, false); }
+		}
+
+		private static Action fadeInCallback;
+
+		internal void ApplyKeyVisualStaticAlt(ulong resourceKey, ResourceHandle handle, Sprite sprite) => OnKeyVisualLoaded4(resourceKey, handle, sprite);
+		internal void OnBannerLoadedAnimated(ulong resourceKey, ResourceHandle handle, Sprite sprite) => OnBannerLoaded3(resourceKey, handle, sprite);
+		internal void OnBannerLoadedAnimatedRetry(ulong resourceKey, ResourceHandle handle, Sprite sprite) => OnBannerLoaded3(resourceKey, handle, sprite);
+		internal void OnBannerLoadedInstant(ulong resourceKey, ResourceHandle handle, Sprite sprite) => OnBannerLoaded3(resourceKey, handle, sprite);
+		private static void LockBackKey3() => InputManager.BackKeyEventLock(true);
+
 		object IEnumerator.Current => CoroutineHandle;
 
 		object IEnumerator<object>.Current => CoroutineHandle;
@@ -131,7 +155,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						{
 							// The callback delegate is created once and cached, so repeated runs
 							// reuse the same instance.
-							TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionShop, (tutorialCallback == null) ? (tutorialCallback = UnlockBackKey) : tutorialCallback);
+							TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, (tutorialCallback == null) ? (tutorialCallback = UnlockBackKey) : tutorialCallback);
 						}
 						break;
 					}

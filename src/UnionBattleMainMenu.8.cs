@@ -31,14 +31,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 					{
 						step = 4;
 					}
-					else if (Owner.m_UnionBattleMenuData.ReadEventIdRef() != 0)
+					else if (Owner.m_UnionBattleMenuData.StoryId != 0)
 					{
-						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.ReadStoryId());
+						Owner.OPAndEDStoryPlay(Owner.m_UnionBattleMenuData.StoryId);
 						return false;
 					}
-					else if ((Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment()) && Owner.m_UnionBattleMenuData.GetScriptLinesRef().Count > 0)
+					else if ((Owner.IsForeverAndCheating() || Owner.IsThanksAndResentment()) && Owner.m_UnionBattleMenuData.ScriptLines.Count > 0)
 					{
-						Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.GetScriptLinesRef(), Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetStoryEventId(), Owner.EventUserData.GetTimingPhase());
+						Owner.EventADVPlaying(Owner.m_UnionBattleMenuData.ScriptLines, Owner.m_UnionBattleMenuData.Status, Owner.EventInfoData.GetStoryEventId(), Owner.EventUserData.GetTimingPhase());
 						return false;
 					}
 					else if (Owner.IsForeverAndCheatingFinish())
@@ -152,7 +152,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				{
 					if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.StoryCorrelation))
 					{
-						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattleGuide, LockBackKey3);
+						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, LockBackKey3);
 					}
 					// The union selection guide runs only while the story correlation tutorial is
 					// unfinished. The walk then skips the ranking and goes straight to music and

@@ -12,17 +12,17 @@ public partial class UnionBattleMainMenu : BaseMenu
 	/// tutorial hand-off, and only if none applies the normal screen. Every early exit skips the
 	/// music, common UI setup and fade-in at the end.
 	/// </summary>
-	private IEnumerator Start()
+	private IEnumerator SetupFromMenuData()
 	{
-		Dictionary<string, object> args = this.m_UnionBattleMenuData.EventMenuData;
+		Dictionary<string, object> args = this.m_UnionBattleMenuData.GetRawValue() as Dictionary<string, object>;
 		if (args != null)
 		{
 			this.m_UnionBattleMenuData = new EventDataSet(args);
 			if (this.m_UnionBattleMenuData != null)
 			{
-				if (this.m_UnionBattleMenuData.GetEventId() != 0u)
+				if (this.m_UnionBattleMenuData.StoryId != 0u)
 				{
-					this.OPAndEDStoryPlay(this.m_UnionBattleMenuData.ReadStoryId());
+					this.OPAndEDStoryPlay(this.m_UnionBattleMenuData.StoryId);
 					yield break;
 				}
 				else
@@ -30,9 +30,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 					// The scripted scene plays only during one of the two named phases and only
 					// when at least one script line exists; an empty script list falls through to
 					// the next check.
-					if ((this.IsForeverAndCheating() || this.IsThanksAndResentment()) && this.m_UnionBattleMenuData.GetScriptLinesRef().Count > 0)
+					if ((this.IsForeverAndCheating() || this.IsThanksAndResentment()) && this.m_UnionBattleMenuData.ScriptLines.Count > 0)
 					{
-						this.EventADVPlaying(this.m_UnionBattleMenuData.GetScriptLines(), this.m_UnionBattleMenuData.Status, this.EventInfoData.GetStoryCardList(), this.EventUserData.GetEditionType());
+						this.EventADVPlaying(this.m_UnionBattleMenuData.ScriptLines, this.m_UnionBattleMenuData.Status, this.EventInfoData.GetStoryCardList(), this.EventUserData.GetEditionType());
 						yield break;
 					}
 					else
@@ -194,9 +194,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 							{
 								// A player with no union selected is sent into the union selection
 								// tutorial, unless it has already been finished.
-								if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionSelectFinished))
+								if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
 								{
-									TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionSelect, delegate()
+									TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, delegate()
 									{
 										this.UnionClickQuest();
 									});

@@ -129,7 +129,7 @@ public partial class UnionBattleMainMenu : BaseMenu
         //戻りメニューの更新
         m_BackMenu = ParamReader.DNEIPADMFPB(hash, "battleTurn", SceneId.MainMenu);
 
-        TutorialManager.SeccondTutorialBackKeyLock(TutorialManager.ProgressStepInfo.HandOver);
+        TutorialManager.SeccondTutorialBackKeyLock(TutorialManager.ProgressStepInfo.UnionBattle);
 
         m_ImgBlink.StartBlink();
 

@@ -60,7 +60,7 @@ public class UnionBattleUnionRewardMenu : MenuEventRewardListBase
             {
                 // APIが成功した後の処理
                 StartCoroutine(ApiSuccess(result));
-            });
+            }, null);
     }
 
     /// <summary>

@@ -429,7 +429,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
 
         if (oMenu == null)
         {
-            DebugLog.SendDebugLogMessage("menu prefab notfound");
+            DebugLog.LogError("menu prefab notfound");
             return null;
         }
 
@@ -437,7 +437,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
 
         // The iPhone5 main menu is matched by its resource name and parented under its own root;
         // every other menu goes under m_Root.
-        if (path == MenuResourceNameTable[(int)SceneId.MainMenu_iphone5_tuujou])
+        if (path == MenuResourceNameTable[(int)SceneId.TestIphone5MainMenu])
         {
             Access(_ =>
             {
@@ -503,7 +503,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
     {
         if (index == AppState.None)
         {
-            DebugLog.SendDebugLogMessage("none scene");
+            DebugLog.LogError("none scene");
             return null;
         }
         // The scene table is indexed by the AppState's integer value, so the AppState order must
@@ -518,5 +518,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
         var tTransform = _go.transform;
         NumberFormatter.SetParent(instance.m_Root, tTransform);
     }
+    public static void AttachToRootTransform(GameObject _go) { SetObjParentRoot(_go); }
+    public static void AttachGameObjectToRoot(GameObject _go) { SetObjParentRoot(_go); }
     #endregion
 }

@@ -176,6 +176,11 @@ public class UserDataResponse : DataReader
 		RecordList = GetObjectList<DeckData>("deckDataList", null);
 	}
 
+	// the same values under the names the PvP screen reads
+	public List<DeckData> JLPFFKDFKJA { get { return RecordList; } }
+	public string MHFJEHJGAPP { get { return Name; } }
+	public uint ACKEGGGPLCN { get { return Level; } }
+
 	public UserDataResponse(object data)
 		: base(data)
 	{

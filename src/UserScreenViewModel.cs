@@ -1,6 +1,8 @@
 public class UserScreenViewModel : ScreenViewModel
 {
 	public uint UserId { get; private set; }
+	/// <summary>The beginner mission detail id (UserId) as the mission menu names it.</summary>
+	public uint EFDLJBMENOF { get { return UserId; } }
 
 	public UserScreenViewModel()
 	{

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using Elnotec;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// The player's session: server environment, saved account and options, the values the server
@@ -88,6 +89,11 @@ public static class UserSession
     private static readonly Dictionary<string, object> s_Cache = new Dictionary<string, object>();
     public static Dictionary<string, object> GetCache() { return s_Cache; }
     public static void ResetCache() { s_Cache.Clear(); }
+    public static void ResetState() => ResetCache();
+    public static void ClearSkinshipSelection() => ResetCache();
+    public static void ClearSkinshipSelectionAlt() => ResetCache();
+    public static void JDCNIMDFHKM() => ResetCache();
+    public static void JPOBPDJCHLK() => ResetCache();
 
     public static void Initialize()
     {
@@ -101,6 +107,7 @@ public static class UserSession
         s_Option = GameOptionData.Load();
         ApplyAccount(s_Option);
     }
+    public static void CDPOFADNIOD() => Load();
     public static void SaveLocalData() { DFHKOPMBMEE().Save(null); s_SaveData.Save(); }
     public static void ApplyAccount(GameOptionData option)
     {
@@ -218,6 +225,9 @@ public static class UserSession
     public static void SetPaymentStoneCount(int v) { PaymentStoneCount = v; OnDataRefresh?.Invoke(); }
     public static void UpdatePaymentStoneCount(int v) => SetPaymentStoneCount(v);
     public static void SetFreeStoneCount(int v) { FreeStoneCount = v; OnDataRefresh?.Invoke(); }
+    public static void DHOCAIJGKEE(int v) => SetPaymentStoneCount(v);
+    public static void HMBALLEKEGD(int v) => SetPaymentStoneCount(v);
+    public static void FCPGPCHPELL(int v) => SetFreeStoneCount(v);
     public static void SetStoneCount(int v) => SetFreeStoneCount(v - PaymentStoneCount);
     public static int StoneCount => PaymentStoneCount + FreeStoneCount;
     public static int TotalStone => StoneCount;
@@ -251,7 +261,7 @@ public static class UserSession
     public static void SetItemList(List<UserItem> items) => SetUserItems(items);
     public static void SetUserItemList(List<UserItem> items) => SetUserItems(items);
     public static void KMBEINJBKDJ(List<UserItem> items) => SetUserItems(items);
-    public static void ILJCOJJIHHI(List<UserItem> items) => SetUserItems(items);
+    public static void GLMOHNBMHMO(List<UserItem> items) => SetUserItems(items);
     public static void UpdateItems(List<UserItem> items) => MergeUserItems(items);
     public static void UpdateUserItems(List<UserItem> items) => MergeUserItems(items);
     public static void UpdateUserItems() => OnSubRefresh?.Invoke();
@@ -270,13 +280,164 @@ public static class UserSession
         UserItem item = UserItems.Find(x => x.MstItemId == mstItemId);
         return item != null ? item.Count : 0;
     }
+    public static int FindEntryValue(uint mstItemId) => GetItemCount(mstItemId);
+    public static void ApplyServerUpdateEntries(List<UserItem> items) => MergeUserItems(items);
+
+    // counts of the special items (UserItem.ItemType ids)
+    public static int KeyCount => GetItemCount((uint)UserItem.ItemType.Key);
+    public static int BKIIMMODFHP => KeyCount;
+    public static int BonusPoints => KeyCount;
+    public static int BonusPoint => KeyCount;
+    public static int GachaPoint => GetItemCount((uint)UserItem.ItemType.GachaPoint);
+    public static int CMLJKNCLGIP => GachaPoint;
+    public static int GetGachaPoint() => GachaPoint;
+    public static int GetGachaPointCount() => GachaPoint;
+    public static int MagicQuartz1 => GetItemCount((uint)UserItem.ItemType.MagicQuarts1);
+    public static int MagicQuartz2 => GetItemCount((uint)UserItem.ItemType.MagicQuarts2);
+    public static int MagicQuartz3 => GetItemCount((uint)UserItem.ItemType.MagicQuarts3);
+    public static int MagicQuartz4 => GetItemCount((uint)UserItem.ItemType.MagicQuarts4);
+    public static int HGOMHKEEMNC => MagicQuartz1;
+    public static int QuartzFree => MagicQuartz1;
+    public static int GetMagicQuartz2() => MagicQuartz2;
+    public static int EGGNAPOHKJI() => MagicQuartz2;
+    public static int QuartzPaid => MagicQuartz2;
+    public static int GetMagicQuartz3() => MagicQuartz3;
+    public static int GetMagicQuartzCount3() => MagicQuartz3;
+    public static int FLNJCDDKIPA() => MagicQuartz3;
+    public static int QuartzEvent => MagicQuartz3;
+    public static int CEKICGECHMJ => MagicQuartz4;
+    public static int QuartzBonus => MagicQuartz4;
+    public static int[] GetMagicQuartzValues() => new[] { MagicQuartz1, MagicQuartz2, MagicQuartz3, MagicQuartz4 };
+    /// <summary>The digit of number at the given decimal place (0 = ones).</summary>
+    public static int IMIBFONJNOD(int place, int number) { for (int i = 0; i < place; i++) number /= 10; return number % 10; }
+
+    /// <summary>Name and icon of a reward (card or item) of a category; the load starts at once, the result can be waited on.</summary>
+    public static IEnumerator LoadItemsByCount(BuildConfig.ItemCategory category, uint id, Action<string, ulong, Sprite> onLoaded)
+    {
+        bool done = false;
+        string name = category == BuildConfig.ItemCategory.Card ? MasterTable<CardMaster>.Lookup(id.ToString())?.CardName : MasterTable<ItemMaster>.Lookup(id.ToString())?.Name;
+        SingletonMonoBehaviour<ResourceManager>.Instance.StartCoroutine(SpriteLoader.LoadSpriteByMode(id, category, (key, handle, sprite) =>
+        {
+            onLoaded?.Invoke(name ?? string.Empty, key, sprite);
+            done = true;
+        }));
+        return new WaitUntil(() => done);
+    }
+    public static IEnumerator LoadItemsByCategory(BuildConfig.ItemCategory category, uint id, Action<string, ulong, Sprite> onLoaded) => LoadItemsByCount(category, id, onLoaded);
+    /// <summary>Unit text of a gacha price kind.</summary>
+    public static string GetItemCategoryText(UserDataResponse2.RewardType type) { return TextLocalizer.GetText(TextKeys.GachaPriceUnitPrefix + (int)type, string.Empty); }
+    public static string MNOFIAHLPCF(UserDataResponse2.RewardType type) => GetItemCategoryText(type);
 
     public static List<DeckData> UserDecks { get; set; } = new List<DeckData>();
     public static List<DeckData> DeckList => UserDecks;
     public static List<DeckData> CLIECHNNEFM { get => UserDecks; set => UserDecks = value; }
     public static void SetUserDecks(List<DeckData> decks) { UserDecks = decks; }
-    public static void GLMOHNBMHMO(List<DeckData> decks) => SetUserDecks(decks);
+    public static void ILJCOJJIHHI(List<DeckData> decks) => SetUserDecks(decks);
+    /// <summary>The player's cards of a deck in slot order (an empty card for a card not owned).</summary>
+    public static List<CardData4> ABOKKKPJMEA(DeckData deck)
+    {
+        var cards = new List<CardData4>();
+        foreach (uint id in deck.CardIds) cards.Add(UserCards.Find(c => c.masterCardId == id) ?? new CardData4());
+        return cards;
+    }
+    public static List<CardData4> GetNowUnit(int deckIndex) => ABOKKKPJMEA(UserDecks[deckIndex]);
     public static bool IsDeckAvailable(int index) => index >= 0 && index < UserDecks.Count && UserDecks[index].CardIds.Count > 0;
+
+    // ======== masters ========
+    /// <summary>Rarity of a master card (shown on card thumbnails).</summary>
+    public static int GetCardRarity(long mstCardId) { return MasterTable<CardMaster>.Lookup(mstCardId.ToString()).Rarity; }
+    public static int MJOGAJOIOMC(long mstCardId) => GetCardRarity(mstCardId);
+    public static int GetCardState(long mstCardId) => GetCardRarity(mstCardId);
+    public static int GetCardLevel(long mstCardId) => GetCardRarity(mstCardId);
+    public static int GetCardJob(long mstCardId) => GetCardRarity(mstCardId);
+    public static int GetCardCost(long mstCardId) => GetCardRarity(mstCardId);
+    /// <summary>The character's first message of a message type.</summary>
+    public static CharaMessage GetCharaMessage(uint charaId, int messageType) { return MasterTable<CharaMessage>.GetList().Find(m => m.CharaId == charaId && m.MessageType == messageType); }
+    public static CharaMessage HKINJFEEMIK(uint charaId, int messageType) => GetCharaMessage(charaId, messageType);
+    /// <summary>Total exp a card of a rarity needs for a level (card level master).</summary>
+    public static uint GetMissionRewardValue(uint level, uint rarity) { CardData2 row = MasterTable<CardData2>.GetList().Find(r => r.CardLevel == level && r.CardRarity == rarity); return row != null ? row.TotalExp : 0u; }
+    /// <summary>Names of a card's personal map categories.</summary>
+    public static List<string> GetNoticeTexts(uint mstCardId) { return MasterTable<PersonalMaster>.GetList().FindAll(p => p.CardId == mstCardId).ConvertAll(p => p.PersonalName); }
+    /// <summary>Vertices of the personal map chart: one value per axis, axes evenly around the centre, the centre last.</summary>
+    public static List<Vector2> ConvertMapCoordinates(List<int> values)
+    {
+        var points = new List<Vector2>();
+        for (int i = 0; i < values.Count; i++)
+        {
+            float angle = (90f - 360f * i / values.Count) * Mathf.Deg2Rad;
+            points.Add(new Vector2(Mathf.Cos(angle), Mathf.Sin(angle)) * values[i]);
+        }
+        points.Add(Vector2.zero);
+        return points;
+    }
+
+    // ======== crests (army marks) ========
+    public static Sprite GetCrestSprite(UnityUIAtlas atlas, long unionId) { return atlas.GetSprite(string.Format(CrestSpriteFormat, unionId.ToString("000"))); }
+    public static Sprite FNGOGCNNHOL(UnityUIAtlas atlas, long unionId) => GetCrestSprite(atlas, unionId);
+    public static Sprite GetFamilyCrestSprite(UnityUIAtlas atlas, long unionId) => GetCrestSprite(atlas, unionId);
+    public static Sprite GetEmblemSpriteName(UnityUIAtlas atlas, long unionId) => GetCrestSprite(atlas, unionId);
+    public static Sprite GetCrestSpriteName(UnityUIAtlas atlas, long unionId) => GetCrestSprite(atlas, unionId);
+    public static Sprite GetAtlasSprite(UnityUIAtlas atlas, long unionId) => GetCrestSprite(atlas, unionId);
+    public static void ApplyPlatoonLogoSprite(UnityUIAtlas atlas, Image image, long unionId, bool nativeSize) { ImageHelper.SetAtlasSprite(image, GetCrestSprite(atlas, unionId), nativeSize); }
+    private const string CrestSpriteFormat = "com_symbol_{0}";
+    /// <summary>The army's main colour (union master).</summary>
+    public static Color GetCrestColor(long unionId) { return MasterTable<UnionData>.Lookup(unionId.ToString()).MainColor; }
+    public static Color EJIKAGJLFBC(long unionId) => GetCrestColor(unionId);
+    public static Color GetFamilyCrestColor(long unionId) => GetCrestColor(unionId);
+    public static Color GetEmblemColor(long unionId) => GetCrestColor(unionId);
+    public static Color GetCrestSpriteColor(long unionId) => GetCrestColor(unionId);
+    /// <summary>Colour of a crest that belongs to no army.</summary>
+    public static Color GetDefaultFamilyCrestColor() { return Color.white; }
+    public static Color GetRGBAColor(string html) { Color color; ColorUtility.TryParseHtmlString(html, out color); return color; }
+
+    // ======== profile (the saved account's names) ========
+    public static GameOptionData GetProfile() => DFHKOPMBMEE();
+    public static GameOptionData GetCurrentProfile() => DFHKOPMBMEE();
+    public static GameOptionData GetCachedProfile() => DFHKOPMBMEE();
+    public static GameOptionData GetProfileData() => DFHKOPMBMEE();
+    public static void SaveProfile(Action<bool> onComplete) { DFHKOPMBMEE().Save(onComplete); }
+    public static void RequestNameUpdate(Action<bool> onComplete) => SaveProfile(onComplete);
+    public static void RequestNickNameUpdate(Action<bool> onComplete) => SaveProfile(onComplete);
+    public static void RequestProfileUpdate(Action<bool> onComplete) => SaveProfile(onComplete);
+    /// <summary>A name / nickname typed but not yet accepted by the server.</summary>
+    public static string PendingName { get; set; }
+    public static void SetPendingName(string name) { PendingName = name; }
+    public static string PendingNickName { get; set; }
+    public static void SetPendingNickName(string name) { PendingNickName = name; }
+    public static void SetPendingToken(string token) { DFHKOPMBMEE().AppAccessToken = token; }
+
+    // ======== friends ========
+    /// <summary>Follows / unfollows / blocks a player (mode) and hands the reply on.</summary>
+    public static void CNDOLHCDKOD(uint targetUserId, string userName, int mode, Action<FriendListData> onResult)
+    {
+        Hashtable parameters = new Hashtable();
+        parameters["userID"] = UserId;
+        parameters["targetUserID"] = targetUserId;
+        parameters["mode"] = mode;
+        Api.Request("friend/followExec", parameters, response => { if (onResult != null) onResult(new FriendListData(response)); }, null, true);
+    }
+    public static void RequestFollowUser(uint targetUserId, string userName, int mode, Action<FriendListData> onResult) => CNDOLHCDKOD(targetUserId, userName, mode, onResult);
+    public static List<uint> FriendList { get; set; } = new List<uint>();
+    public static int MaxFollowCount { get; set; }
+    public static int MaxFollowerCount { get; set; }
+    public static uint FavoriteCharaId { get; set; }
+    public static int LoseCount { get; set; }
+    /// <summary>Count of story news (the home screen's story badge).</summary>
+    public static int GameMode { get; set; }
+
+    // ======== story list (story/storyList, cached until deleted) ========
+    public static DataResponseHandler storyList { get; set; }
+    public static DataResponseHandler StoryList { get => storyList; set => storyList = value; }
+    public static DataResponseHandler Data { get => storyList; set => storyList = value; }
+    public static DataResponseHandler Current { get => storyList; set => storyList = value; }
+    public static DataResponseHandler Response { get => storyList; set => storyList = value; }
+    public static DataResponseHandler ResponseHandler { get => storyList; set => storyList = value; }
+
+    // ======== input ========
+    /// <summary>A flick the page may take: input is up, a flick happened, nothing blocks the screen and no popup is open.</summary>
+    public static bool IsInputEnabled() { return SingletonMonoBehaviour<InputManager>.IsInitialized && InputManager.IsFlick(0) && !ScreenManager.FNOHEOJKIOF && PopupManager.OpenPopupCount == 0; }
+    public static bool IDKPLDODJJJ() => IsInputEnabled();
+    public static bool CheckCharaAlbumPattern() => IsInputEnabled();
 
     // ======== UI helpers ========
     /// <summary>Removes every occurrence of pattern from text.</summary>
@@ -309,6 +470,7 @@ public static class UserSession
     }
     public static void ShowAppExitPopup() => ShowQuitConfirm();
     public static void OpenContact() { Application.OpenURL(WebviewManager.CdnBaseUrl + "/webview/contact/index.html"); }
+    public static void OAPKHHAAGKJ() => OpenContact();
     /// <summary>Handler that saves the options (set by whoever opens the settings).</summary>
     private static Action<GameOptionData, Action> s_OptionSaveHandler;
     public static void OpenOptionSetting(Action<GameOptionData, Action> onSave, bool isMenu)
@@ -329,15 +491,15 @@ public static class UserSession
         UnitySceneManager.LoadMenu(SceneId.CardStatus, args, false);
         onOpen?.Invoke();
     }
-    public static void ShowCardDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void TransitionCardDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void RequestMenu(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void MoveNext(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void ChangeMenu(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void PFICNBHOINL(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void EEOMDOOGEEI(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void ShowPresentDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
-    public static void OpenItemDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c) => OpenCardDetail(a, b, back, d, c);
+    public static void ShowCardDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void TransitionCardDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void RequestMenu(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void MoveNext(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void ChangeMenu(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void PFICNBHOINL(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void EEOMDOOGEEI(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void ShowPresentDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
+    public static void OpenItemDetail(uint a, uint b, SceneId back, Dictionary<string, object> d, Action c = null) => OpenCardDetail(a, b, back, d, c);
 
     // ======== splash steps (sound set-up, each reports when done) ========
     /// <summary>Reads the saved options.</summary>

@@ -4,7 +4,30 @@ using UnityEngine;
 
 public partial class UtilObjectMove : MonoBehaviour {
     private sealed partial class PoseLerpEnumerator : IEnumerator, System.IDisposable, IEnumerator<object> {
+        /// <summary>The object posed, the mover that runs the tween, and the pose's start and step.</summary>
+        internal GameObject AHMEGPJLBHK;
+        internal UtilObjectMove Owner;
+        internal float Duration;
+        internal Vector3 StartScale, ScaleStep, StartEulerAngles, EulerAngleStep, StartPosition, PositionStep;
+        internal object CurrentValue;
+        internal int State;
+        private PoseKeyframe keyframe;
+        public object Current => CurrentValue;
+        /// <summary>State 0 tweens the pose from start to start plus step over Duration; state 1 ends.</summary>
+        public bool MoveNext() {
+            int state = State;
+            State = -1;
+            if (state != 0) return false;
+            keyframe = new PoseKeyframe { owner = this, StartScale = StartScale, ScaleStep = ScaleStep, StartEulerAngles = StartEulerAngles, EulerAngleStep = EulerAngleStep, StartPosition = StartPosition, PositionStep = PositionStep };
+            CurrentValue = Owner.StartCoroutine(TweenRunner.BFKDLNKGAFD(Duration, keyframe.ApplyPoseStep01, null));
+            State = 1;
+            return true;
+        }
+        public void Dispose() { State = -1; }
+        public void Reset() { throw new System.NotSupportedException(); }
         private sealed partial class PoseKeyframe {
+            internal PoseLerpEnumerator owner;
+            internal Vector3 StartScale, ScaleStep, StartEulerAngles, EulerAngleStep, StartPosition, PositionStep;
             /// <summary>
             /// Sets scale, rotation and position of the owner's AHMEGPJLBHK object as start plus
             /// step times progress. Progress is not clamped: 0 gives the start pose, 1 gives start

@@ -62,6 +62,17 @@ public class UtilImageBlink : MonoBehaviour
 		}
     }
 
+	public void StartBlink() { Resume(); }
+	public void StopBlink() { Pause(); }
+	// Resume under the names the event menu uses.
+	public void StartBlinking() { Resume(); }
+	public void StartBlinkLoop() { Resume(); }
+	public void PlayBlink() { Resume(); }
+	public void ICFKENICBKJ() { Resume(); }
+	public void OFKGOOEAABJ() { Resume(); }
+	public void DOLDGBHEHFN() { Resume(); }
+	public void DNBFIEEIOAM() { Resume(); }
+
 	/// <summary>
 	/// 処理開始
 	/// </summary>

@@ -34,6 +34,37 @@ public class UtilScrollRectSe : MonoBehaviour
 
     public bool SeEnabled { get; set; }
 
+    // The same two switches under the names the callers use.
+    public bool IsScrollEnabled { get { return ScrollEnabled; } set { ScrollEnabled = value; } }
+    public bool IsScrollable { get { return ScrollEnabled; } set { ScrollEnabled = value; } }
+    public bool BBBPJGCBBEE { get { return ScrollEnabled; } set { ScrollEnabled = value; } }
+    public bool CGOHLCOBOLE { get { return ScrollEnabled; } set { ScrollEnabled = value; } }
+    public void SetScrollEnabled(bool on) { ScrollEnabled = on; }
+    public void SetScrollEnabledF(bool on) { ScrollEnabled = on; }
+    public void SetScrollActive(bool on) { ScrollEnabled = on; }
+    public void SetDragEnabled(bool on) { ScrollEnabled = on; }
+    public void SetTouchEnabled(bool on) { ScrollEnabled = on; }
+    public void SetInputEnabled(bool on) { ScrollEnabled = on; }
+    public void JIEFKPHBEKI(bool on) { ScrollEnabled = on; }
+    public void PEHODLDOIEA(bool on) { ScrollEnabled = on; }
+    public void HMDNMMPOPKK(bool on) { ScrollEnabled = on; }
+    public void POJBGHPGCFJ(bool on) { ScrollEnabled = on; }
+    public void BAEKNJJGBHE(bool on) { ScrollEnabled = on; }
+    public void AMNHDCCFGGE(bool on) { ScrollEnabled = on; }
+    public void GCCNAEJDEEG(bool on) { ScrollEnabled = on; }
+    public void PEODMNIPOLB(bool on) { ScrollEnabled = on; }
+    public void GPHAEMGMALA(bool on) { ScrollEnabled = on; }
+    public void SetSeEnabledL(bool on) { SeEnabled = on; }
+    public void SetSeEnabledE(bool on) { SeEnabled = on; }
+
+    public bool m_bEndlessMode;
+
+    public float HorizontalNormalizedPosition
+    {
+        get { return m_ScrollRect.horizontalNormalizedPosition; }
+        set { m_ScrollRect.horizontalNormalizedPosition = value; }
+    }
+
     void Start()
     {
         if (null == m_ScrollRect)

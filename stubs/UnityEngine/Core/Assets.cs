@@ -13,7 +13,7 @@ namespace UnityEngine
 {
     public static class Resources
     {
-        static readonly Dictionary<string, Object> loaded = new();
+        internal static readonly Dictionary<string, Object> loaded = new();
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
         public static Object Load(string path, Type systemTypeInstance)

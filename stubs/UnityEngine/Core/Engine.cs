@@ -29,6 +29,27 @@ namespace UnityEngine.StandIn
         public static readonly List<string> OpenedUrls = new(), ExternalCalls = new(), AndroidCalls = new();
         public static bool QuitRequested;
         public static int Vibrations;
+        public static TouchScreenKeyboard Keyboard;               // the soft keyboard last opened
+
+        /// <summary>Types into the open soft keyboard and closes it (confirmed, or canceled).</summary>
+        public static void KeyboardClose(string text, bool canceled = false)
+        {
+            if (Keyboard == null) return;
+            Keyboard.text = text; Keyboard.wasCanceled = canceled; Keyboard.done = true; Keyboard.active = false;
+        }
+
+        /// <summary>For tests: destroys every object (OnDisable/OnDestroy run) and clears the engine state (time, input, queues, requests, recorded calls), so each test starts clean.</summary>
+        public static void Reset()
+        {
+            foreach (var go in Roots.ToArray()) DestroyNow(go);
+            foreach (var co in running) co.Stop();
+            Roots.Clear(); behaviours.Clear(); running.Clear(); ops.Clear(); destroyQueue.Clear();
+            Http.pending.Clear(); Resources.loaded.Clear(); PlayerPrefs.Reload(); Application.ClearLogCallbacks();
+            OpenedUrls.Clear(); ExternalCalls.Clear(); AndroidCalls.Clear();
+            QuitRequested = false; Vibrations = 0; Keyboard = null;
+            loadingScene = null; activeScene = "";
+            Time.Reset(); Input.Reset();
+        }
 
         // ---- input the host feeds before a Step (touches/presses last one frame) ----
         public static void Touch(Vector2 position, TouchPhase phase, int fingerId = 0)

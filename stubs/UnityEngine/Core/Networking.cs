@@ -29,6 +29,12 @@ namespace UnityEngine.StandIn
         }
         public Http(string url, string method, byte[] data, IDictionary<string, string> head)
         {
+            pending.Add(this);
+            if (Uri.TryCreate(url, UriKind.Absolute, out var file) && file.IsFile)
+            {   // a local file (file://): read as an answer, ready at the next frame
+                send = Task.Run(() => new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new ByteArrayContent(File.ReadAllBytes(file.LocalPath)) });
+                return;
+            }
             var msg = new HttpRequestMessage(new HttpMethod(method), Redirect(url));
             if (data != null) msg.Content = new ByteArrayContent(data);
             if (head != null)
@@ -36,7 +42,6 @@ namespace UnityEngine.StandIn
                     if (!msg.Headers.TryAddWithoutValidation(h.Key, h.Value) && msg.Content != null)
                     { msg.Content.Headers.Remove(h.Key); msg.Content.Headers.TryAddWithoutValidation(h.Key, h.Value); }
             send = client.SendAsync(msg);
-            pending.Add(this);
         }
         // called by the frame driver: wait for every request in flight, then mark them done
         internal static void Settle()
@@ -53,7 +58,7 @@ namespace UnityEngine.StandIn
                         h.body = r.Content.ReadAsByteArrayAsync().Result;
                     }
                 }
-                catch (AggregateException e) { h.netError = "Cannot connect to destination host (" + e.InnerException?.Message + ")"; }
+                catch (AggregateException e) { h.netError = e.InnerException is IOException io ? "Couldn't open file (" + io.Message + ")" : "Cannot connect to destination host (" + e.InnerException?.Message + ")"; }
                 h.done = true;
                 pending.Remove(h);
             }

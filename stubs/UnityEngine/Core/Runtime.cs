@@ -22,6 +22,7 @@ namespace UnityEngine
             frameCount++;
             deltaTime = dt; time += dt;
         }
+        internal static void Reset() { time = deltaTime = levelLoadTime = 0; frameCount = 0; }
     }
 
     public interface ILogger { void Log(object message); }
@@ -45,8 +46,8 @@ namespace UnityEngine
         public static void LogError(object message, Object context) => Write(LogType.Error, message);
         public static void LogException(Exception exception) => Write(LogType.Exception, exception);
         public static void LogException(Exception exception, Object context) => Write(LogType.Exception, exception);
-        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f) { }
+        public static void DrawLine(Vector3 start, Vector3 end, Color color = default, float duration = 0f, bool depthTest = true) { }
+        public static void DrawRay(Vector3 start, Vector3 dir, Color color = default, float duration = 0f, bool depthTest = true) { }
         public static void Break() => Write(LogType.Log, "Debug.Break");
     }
 
@@ -54,6 +55,7 @@ namespace UnityEngine
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived, logMessageReceivedThreaded;
+        internal static void ClearLogCallbacks() { logMessageReceived = null; logMessageReceivedThreaded = null; }
         internal static void Raise(string text, string stack, LogType type) { logMessageReceived?.Invoke(text, stack, type); logMessageReceivedThreaded?.Invoke(text, stack, type); }
 
         static string Dir(string sub) { var d = Path.Combine(Engine.DataFolder, sub); Directory.CreateDirectory(d); return d; }
@@ -83,7 +85,7 @@ namespace UnityEngine
         public static AsyncOperation RequestUserAuthorization(UserAuthorization mode) => new AsyncOperation(() => 1f);
         public static void OpenURL(string url) => Engine.OpenedUrls.Add(url);
         public static void ExternalCall(string functionName, params object[] args) => Engine.ExternalCalls.Add(functionName);
-        public static void CaptureScreenshot(string filename) => Debug.Log("CaptureScreenshot " + filename + ": nothing is drawn");
+        public static void CaptureScreenshot(string filename, int superSize = 0) => Debug.Log("CaptureScreenshot " + filename + ": nothing is drawn");
         public static void Quit() => Engine.QuitRequested = true;
         public static void CancelQuit() => Engine.QuitRequested = false;
         public static float GetStreamProgressForLevel(string levelName) => 1f;
@@ -159,6 +161,18 @@ namespace UnityEngine
         public Vector2 position { get; set; }
         public TouchPhase phase { get; set; }
     }
+    public enum TouchScreenKeyboardType { Default, ASCIICapable, NumbersAndPunctuation, URL, NumberPad, PhonePad, NamePhonePad, EmailAddress }
+    // The soft keyboard: Open shows one (Engine.Keyboard); the host types into it and closes it (Engine.KeyboardClose).
+    public sealed class TouchScreenKeyboard
+    {
+        public string text { get; set; }
+        public TouchScreenKeyboardType type { get; private set; }
+        public bool active { get; set; } = true;
+        public bool done { get; internal set; }
+        public bool wasCanceled { get; internal set; }
+        public static TouchScreenKeyboard Open(string text, TouchScreenKeyboardType keyboardType = TouchScreenKeyboardType.Default)
+            => Engine.Keyboard = new TouchScreenKeyboard { text = text ?? "", type = keyboardType };
+    }
     public struct AccelerationEvent { public Vector3 acceleration { get; set; } public float deltaTime { get; set; } }
 
     // Fed by the host through Engine.Input* before a Step; touches and key/mouse presses last one frame.
@@ -187,6 +201,7 @@ namespace UnityEngine
             for (int i = 0; i < touches.Count; i++) { var t = touches[i]; t.phase = TouchPhase.Stationary; touches[i] = t; }
             keysDown.Clear(); mouseDown.Clear(); inputString = "";
         }
+        internal static void Reset() { touches.Clear(); EndFrame(); mousePosition = acceleration = default; }
     }
 }
 

@@ -92,6 +92,7 @@ namespace UnityEngine
             var v = Rot(localRotation, new Vector3(p.x * s.x, p.y * s.y, p.z * s.z)) + localPosition;
             return _parent == null ? v : _parent.TransformPoint(v);
         }
+        public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             if (_parent != null) p = _parent.InverseTransformPoint(p);

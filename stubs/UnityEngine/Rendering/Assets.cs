@@ -15,6 +15,7 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         byte[] data;
+        Texture2D() { }   // blank placeholder (see Engine.Placeholder)
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
         public Texture2D(int width, int height, TextureFormat format, bool mipChain) : this(width, height) { }
         // Keeps the bytes; a PNG's size is read from its header.
@@ -33,6 +34,7 @@ namespace UnityEngine
 
     public class RenderTexture : Texture
     {
+        RenderTexture() { }
         public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
         public bool Create() => true;
         public void Release() { }
@@ -55,6 +57,7 @@ namespace UnityEngine
     public class Material : Object
     {
         readonly Dictionary<string, object> props = new Dictionary<string, object>();
+        Material() { }
         public Material(Shader shader) { this.shader = shader; }
         public Material(Material source) { shader = source.shader; props = new Dictionary<string, object>(source.props); name = source.name; }
         public Shader shader { get; set; }

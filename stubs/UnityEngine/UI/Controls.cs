@@ -57,11 +57,19 @@ namespace UnityEngine.UI
             {
                 m_Group?.toggles.Remove(this);
                 m_Group = value;
-                if (value == null) return;
-                value.toggles.Add(this);
-                if (m_IsOn) value.NotifyToggleOn(this);
+                if (IsActive()) Register();
             }
         }
+
+        // an enabled toggle is counted by its group, as in the engine
+        void Register()
+        {
+            if (m_Group == null || m_Group.toggles.Contains(this)) return;
+            m_Group.toggles.Add(this);
+            if (m_IsOn) m_Group.NotifyToggleOn(this);
+        }
+        protected override void OnEnable() => Register();
+        protected override void OnDisable() => m_Group?.toggles.Remove(this);
 
         public bool isOn
         {

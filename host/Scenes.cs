@@ -1,0 +1,168 @@
+// The start (the engine's part): the scene table. For each scene name the code loads, the root objects and their
+// components (classes resolved by name at run time, so the host builds whatever of src/ is in the build), the
+// settings a scene object would carry, the singletons on one persistent root, and the menu prefab names whose
+// class is named otherwise.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.StandIn;
+using Object = UnityEngine.Object;
+
+namespace Host
+{
+    public static class Scenes
+    {
+        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        public static readonly Assembly Game = Load();
+        static Assembly Load() { try { return Assembly.Load("Assembly-CSharp"); } catch (IOException) { return null; } }
+        /// <summary>A project class by name (global namespace), or null when it is not in the build.</summary>
+        public static Type Find(string name) => Game?.GetType(name);
+
+        /// <summary>What a scene lacked (classes not in the build, scenes without a BaseScene, menus without a class).</summary>
+        public static readonly List<string> Reports = new();
+        static void Report(string s) { if (Reports.Contains(s)) return; Reports.Add(s); Console.Error.WriteLine("[host] " + s); }
+
+        // scene -> classes of its root objects; "<scene>Scene" (the scene's BaseScene) is added when it exists
+        static readonly (string scene, string[] roots)[] Table =
+        {
+            ("Startup", new[] { "Startup" }),
+            ("Boot", new[] { "Boot" }),
+            ("Splash", new[] { "Splash" }),
+            ("Title", new[] { "TitleMenu" }),
+            ("Blank", new[] { "BlankScene" }),
+            ("MainMenu", new string[0]),
+            ("MainMenu_iPhone5", new[] { "MainMenuScene_iphone5" }),
+            ("Story", new string[0]),
+            ("Battle", new[] { "BattleManager", "BattleCutInManager" }),
+            ("Download", new string[0]),
+            ("MenuBattle", new[] { "TestBattle" }),
+        };
+        // found by FindObjectOfType (CommonBehaviour<T>.Access, SingletonMonoBehaviour<T>.Instance) and kept across loads
+        static readonly string[] Singletons = { "UnitySceneManager", "ScreenManager", "PopupManager", "CommonUI", "SoundManager",
+            "InputManager", "TutorialManager", "WebviewManager", "LocalPushManager", "NativeAttachManager", "ResourceManager", "MainManager" };
+        // menu prefab names (UnitySceneManager.MenuResourceNameTable) whose class is neither the name nor name+"Menu"
+        static readonly Dictionary<string, string> MenuClasses = new()
+        {
+            ["MenuCardStorySelect"] = "MenuCardStory", ["MenuEventStorySelect"] = "MenuEventStory", ["MenuCoopAllReward"] = "MenuCoopOverallReward",
+            ["BeginnerMissionMenu"] = "MissionMenuBeginner", ["VoiceManageMenu"] = "VoiceMangeMenu", ["MenuEventAnnounce"] = "EventAnnounce",
+            ["MainMenu_iphone5_tuujou"] = "MainMenu",
+        };
+
+        static Options options;
+        static GameObject persistent;
+
+        /// <summary>Applies the settings to the engine stand-in and installs the scene table and the menu prefab names.</summary>
+        public static void Install(Options o)
+        {
+            options = o;
+            Engine.ServerBaseUrl = o.Server;
+            Engine.DataFolder = o.Data;
+            Directory.CreateDirectory(o.Data);
+            Engine.Platform = o.Platform;
+            Engine.DebugBuild = o.Debug;
+            Engine.BuildScenes.Clear();
+            Engine.BuildScenes.AddRange(Table.Select(s => s.scene));
+            Engine.SceneTable = Build;
+            if (Game == null) { Report("Assembly-CSharp is not there"); return; }
+            foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
+            {
+                if (name == null || Menu(name) != null) continue;
+                var type = Menu(name + "Menu") ?? (MenuClasses.TryGetValue(name, out var c) ? Menu(c) : null);
+                if (type != null) Engine.PrefabAliases[name] = type; else Report("menu prefab " + name + ": no BaseMenu class for it");
+            }
+        }
+
+        /// <summary>The start: scene "Startup", and its first frame.</summary>
+        public static void Start()
+        {
+            SceneManager.LoadScene("Startup");
+            Engine.Step();
+        }
+
+        static Type Menu(string name) { var t = Find(name); return t != null && Find("BaseMenu")?.IsAssignableFrom(t) == true ? t : null; }
+        static T Static<T>(string type, string field) where T : class =>
+            Find(type)?.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)?.GetValue(null) as T;
+
+        static IEnumerable<GameObject> Build(string scene)
+        {
+            var roots = new List<GameObject>();
+            var entry = Table.FirstOrDefault(s => s.scene == scene);
+            if (entry.scene == null) { Report("scene " + scene + ": not in the scene table"); return roots; }
+            if (scene != "Startup") Persistent();   // Startup only sets the server; the others need the singletons
+            foreach (var name in entry.roots)
+                if (Find(name) is Type t) roots.Add(Place(t, name).gameObject);
+                else Report("scene " + scene + ": class " + name + " is not in the build");
+            var own = Find(scene + "Scene");
+            if (own != null && !entry.roots.Contains(own.Name)) roots.Add(Place(own, own.Name).gameObject);
+            var baseScene = Find("BaseScene");
+            if (Static<string[]>("UnitySceneManager", "SceneResourceNameTable")?.Contains(scene) == true
+                && (baseScene == null || !roots.Any(r => r.GetComponent(baseScene) != null)))
+                Report("scene " + scene + ": no BaseScene in it, so UnitySceneManager.LoadScene waits for one");
+            return roots;
+        }
+
+        // the singletons, on one root kept across loads; made by the first scene that needs them, reused after
+        static void Persistent()
+        {
+            if (persistent) return;
+            persistent = new GameObject("Managers");
+            Object.DontDestroyOnLoad(persistent);
+            persistent.SetActive(false);
+            foreach (var name in Singletons)
+                if (Find(name) is Type t) Add(persistent.transform, t, name, 1);
+                else Report("singleton " + name + " is not in the build");
+            persistent.SetActive(true);
+        }
+
+        // a root object with its component, woken (Awake, OnEnable) once its fields hold what the scene would give them
+        static Component Place(Type type, string name)
+        {
+            var c = Add(null, type, name, 0);
+            if (name == "Startup") Set(c, "serverCd", v => Enum.Parse(v, options.Env, true));
+            if (name == "Splash") Set(c, "m_SplashSprites", _ => new[] { "Splash1", "Splash2" }.Select(n => (Sprite)Engine.Placeholder(typeof(Sprite), n)).ToArray());
+            c.gameObject.SetActive(true);
+            return c;
+        }
+
+        static Component Add(Transform parent, Type type, string name, int depth)
+        {
+            var go = new GameObject(name);
+            if (parent == null) go.SetActive(false); else go.transform.SetParent(parent, false);
+            var c = go.AddComponent(type);
+            Wire(c, depth);
+            return c;
+        }
+
+        // a scene object's project components live in the scene (children); prefab fields (…Prefab, …Org) and the
+        // engine fields are left to Engine.Fill (templates and blank placeholders)
+        static void Wire(Component c, int depth)
+        {
+            for (var t = c.GetType(); depth < 3 && t != null && t.Assembly == Game; t = t.BaseType)
+                foreach (var f in t.GetFields(Fields))
+                    if (!f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsDefined(typeof(NonSerializedAttribute))
+                        && f.FieldType.Assembly == Game && typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract
+                        && !OwnObject(f.FieldType) && f.GetValue(c) as Object == null && !Regex.IsMatch(f.Name, "Prefab|Org|Template|Original", RegexOptions.IgnoreCase))
+                        f.SetValue(c, Add(c.transform, f.FieldType, f.Name, depth + 1));
+            Engine.Fill(c);
+        }
+        // a singleton, a menu or a scene stands on its own: never a child made for a field
+        static bool OwnObject(Type t)
+        {
+            for (; t != null; t = t.BaseType)
+                if (t.Name is "CommonBehaviour`1" or "SingletonMonoBehaviour`1" or "BaseMenu" or "BaseScene") return true;
+            return false;
+        }
+
+        static void Set(Component c, string field, Func<Type, object> value)
+        {
+            for (var t = c.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(field, Fields) is FieldInfo f) { f.SetValue(c, value(f.FieldType)); return; }
+            Report(c.GetType().Name + "." + field + " is not there");
+        }
+    }
+}

@@ -6,12 +6,18 @@ using UnityEngine;
 public abstract class BaseScene : MonoBehaviour
 {
 	private static BaseScene pendingScene;
+	/// <summary>True while LoadSceneCoroutine waits for the loaded scene; only then does a scene register itself.</summary>
+	private static bool isWaitingScene;
 
 	public AppState CurrentSceneType { get; private set; }
 
 	protected virtual void Awake()
 	{
-		pendingScene = this;
+		// A scene opened by a plain scene load (Startup, Splash) is not waited for and stays unregistered.
+		if (isWaitingScene)
+		{
+			pendingScene = this;
+		}
 	}
 
 	public virtual void Init(Dictionary<string, object> data)
@@ -41,10 +47,12 @@ public abstract class BaseScene : MonoBehaviour
 			loadedFadeOut = true;
 		});
 		yield return new WaitWhile(() => !loadedFadeOut);
+		isWaitingScene = true;
 		SceneLoader.LoadSceneByNameIota(UnitySceneManager.GetSceneNamge(targetScene));
 		// Waits for the loaded scene's Awake to register itself here; this never finishes if the
 		// target scene has no BaseScene.
 		yield return new WaitWhile(() => pendingScene == null);
+		isWaitingScene = false;
 		(onLoaded ?? ((Action<BaseScene>)delegate
 		{
 		}))(pendingScene);

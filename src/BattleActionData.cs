@@ -424,6 +424,15 @@ public class BattleActionData : DataReader
 		}
 	}
 
+	// 全滅 (this action ends the wave: one side is annihilated)
+	public bool IsDead() { return annihilationType != (uint)BattleConfig.BattleLogResult.Alive; }
+	public bool DPOJBPNBECG { get { return IsDead(); } }
+	public bool IsSkip { get { return IsSkipped; } }
+	public bool skip { get { return IsSkipped; } }
+	public bool IsContinuousLog() { return IsDead(); }
+	public bool CheckDirectorWork() { return IsDead(); }
+	public bool DEEIMEPEOBL() { return IsDead(); }
+
 	public uint FetchAnnihilationType()
 	{
 		return this.annihilationType;

@@ -59,6 +59,58 @@ public class BattleChara : MonoBehaviour
 		}
 	}
 
+	public void SetHP(long hp, uint targetState)
+	{
+		SetHP(hp);
+	}
+
+	// 勝利時: any directing stops and the fighter goes back to its place
+	public void Init_WinInfo()
+	{
+		StopDirecting();
+		transform.localPosition = m_InitPos;
+	}
+
+	// ウェーブ終了: the fighter steps forward and back
+	public virtual IEnumerator DirectingWaveEnd()
+	{
+		yield return StartCoroutine(UtilBattle.ChangeValue(0f, 1f, 0.3f, delegate(float t)
+		{
+			transform.localPosition = m_InitPos + new Vector3(0f, Mathf.Sin(t * Mathf.PI) * 20f, 0f);
+		}, null));
+		transform.localPosition = m_InitPos;
+	}
+
+	[SerializeField] protected CanvasGroup m_RootGroup;
+
+	public Transform charaParent { get { return m_CharaImg.transform.parent; } }
+
+	public Sprite GetCharacter()
+	{
+		return m_CardStandSpr;
+	}
+
+	public void SetCharaIconImgPosition(Vector3 position)
+	{
+		m_CharaImg.transform.localPosition = position;
+	}
+
+	public void ChangeRootAlpha(float alpha)
+	{
+		m_RootGroup.alpha = alpha;
+	}
+
+	public void SetIconScale(Vector3 scale)
+	{
+		m_CharaImg.transform.localScale = scale;
+	}
+
+	// スキルエフェクトをアイコンに付ける
+	public void SetCardSkillEffect(GameObject skillEff)
+	{
+		UtilBattle.AttachObject(skillEff, m_CharaImg.transform);
+	}
+
 	public void SetElementIcon(int elementId)
 	{
 		if (m_ElementIcon != null)

@@ -171,11 +171,11 @@ public class BattleCutInDoubleAttack : BattleCutInBase
 			charaDataList[i].Chara.gameObject.SetActive(true);
 			UtilBattle.AttachObject(charaDataList[i].Chara.gameObject, m_CutInDoubleAttack01.CharaParents[i]);
 			charaDataList[i].Chara.transform.localScale = new Vector3(1f, 1f, 1f);
-			charaDataList[i].Chara.Show(charaDataList[i].Pose, Vector3.zero, charaDataList[i].Expression, isRight: false);
+			charaDataList[i].Chara.Show(charaDataList[i].Pose, Vector3.zero, charaDataList[i].Expression, false);
 		}
 		SetCharaEyePosOffset();
 		m_CutInDoubleAttack01.disp(isLock: false);
-		SoundManager.PlaySE(96u, isLoop: false);
+		SoundManager.PlaySE(96u, false);
 		// The second voice starts only from the first voice's completion callback, so the two
 		// lines never overlap.
 		UtilBattle.PlayVoice(BattleConfig.VoiceCue.DoubleAtk_First, charaDataList[0].VoiceId, delegate
@@ -189,7 +189,7 @@ public class BattleCutInDoubleAttack : BattleCutInBase
 		{
 			UtilBattle.AttachObject(charaDataList[j].Chara.gameObject, m_CutInDoubleAttack02.CharaParents[j]);
 			charaDataList[j].Chara.transform.localScale = new Vector3(1f, 1f, 1f);
-			charaDataList[j].Chara.Show(charaDataList[j].Pose, Vector3.zero, charaDataList[j].Expression, isRight: false);
+			charaDataList[j].Chara.Show(charaDataList[j].Pose, Vector3.zero, charaDataList[j].Expression, false);
 		}
 		m_CutInDoubleAttack02.disp(isLock: false);
 		// Player and enemy sides use different attack animations.
@@ -216,7 +216,7 @@ public class BattleCutInDoubleAttack : BattleCutInBase
 		{
 			charaDataList[0].EffectObject.SetActive(true);
 			yield return UtilBattle.CreateWaitForSeconds(0.05f);
-			SoundManager.PlaySE(charaDataList[0].SeId, isLoop: false);
+			SoundManager.PlaySE(charaDataList[0].SeId, false);
 			// The second argument tells the callback which of the two hits landed.
 			m_HitCallback(m_TargetsData, 0);
 		}
@@ -225,7 +225,7 @@ public class BattleCutInDoubleAttack : BattleCutInBase
 		{
 			charaDataList[1].EffectObject.SetActive(true);
 			yield return UtilBattle.CreateWaitForSeconds(0.05f);
-			SoundManager.PlaySE(charaDataList[1].SeId, isLoop: false);
+			SoundManager.PlaySE(charaDataList[1].SeId, false);
 			m_HitCallback(m_TargetsData, 1);
 		}
 		// Replay path fires the end callback directly and leaves the characters and stages in

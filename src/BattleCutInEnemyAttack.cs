@@ -44,7 +44,7 @@ public class BattleCutInEnemyAttack : BattleCutInAttack
 			m_Chara.Show(m_Face, Vector3.zero, m_Form);
 		}
 
-		if (m_VoiceType != eBattleVoice.None)
+		if (m_VoiceType != BattleConfig.VoiceCue.None)
 		{
 			UtilBattle.PlayVoice(m_VoiceType, m_CharaID);
 		}

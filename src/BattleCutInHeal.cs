@@ -272,8 +272,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		bool rejection = CheckFlick();
 
 		// Waits for LongPress to set m_LongPressEnd. A sideways flick that comes first starts the
-		// refuse path and leaves this timeline with yield break, so End() is not called and
-		// m_RejectHealCallback becomes the scene's exit.
+		// refuse path (RejectHealAction, which ends the cut-in) and leaves this timeline.
 		while (!m_LongPressEnd)
 		{
 			if (IsEnableFlick())
@@ -356,6 +355,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		yield return StartCoroutine(CloseTextArea());
 		yield return StartCoroutine(CharaHide());
 		RejectHeal();
+		End();
 	}
 
 	/// <summary>

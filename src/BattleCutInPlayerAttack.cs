@@ -31,7 +31,7 @@ public class BattleCutInPlayerAttack : BattleCutInAttack
 	{
 		m_Chara.Show(m_Face, Vector3.zero, m_Form, false);
 		// 攻撃音
-		if (m_VoiceType != eQuestAssetType.NONE) { UtilBattle.PlayVoice(m_VoiceType, m_CharaID); }
+		if (m_VoiceType != BattleConfig.VoiceCue.None) { UtilBattle.PlayVoice(m_VoiceType, m_CharaID); }
 		// Not awaited, so the zero-to-full scale-up runs alongside the first 0.2-second slide.
 		StartCoroutine(ChangeScale(m_MoveObj, new Vector3(0f, 0f, 1f), new Vector3(1f, 1f, 1f), 0.2f));
 		yield return StartCoroutine(Move(m_MoveObj, new Vector3(-544.5f, -332.75f, 0f), new Vector3(-262.57f, -100f, 0f), 0.2f));

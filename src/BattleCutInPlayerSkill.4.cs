@@ -5,6 +5,9 @@ using UnityEngine.UI;
 
 public partial class BattleCutInPlayerSkill : BattleCutInBase
 {
+	[SerializeField]
+	private GameObject m_CardRoot;
+
 
 	/// <summary>
 	/// Cut-in for a player skill in six steps: card slide-in, sound effects, voice line, portrait,

@@ -40,6 +40,10 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 		StageBattle = 0,
 		PvPBattle = 1,
 		CoopBattle = 2,
+		Normal = StageBattle,
+		NormalBattle = StageBattle,
+		NORMAL = StageBattle,
+		RaidBattle = CoopBattle,
 	}
 	/// <summary>
 	/// Only 0 to 2 are named here.
@@ -49,6 +53,10 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 		Start = 0,
 		Wait = 1,
 		End = 2,
+		// The raid result steps the cut-in callbacks set (SetModeToStepFour/Five/Seven)
+		Whiteout = 4,
+		Result = 5,
+		Whiteout2 = 7,
 	}
 
 	/// <summary>

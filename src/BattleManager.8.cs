@@ -4,6 +4,9 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 {
     private sealed partial class BattleDataReloadContext
     {
+        internal BattleManager Owner;
+        internal System.Action OnReloaded;
+
         internal void ReloadPvpWhenFifthNotNullFifthCountAboveZero(object Json)
         {
             BattleStageData stageBattle = null;

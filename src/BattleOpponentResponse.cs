@@ -50,6 +50,9 @@ public class BattleOpponentResponse : DataReader
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
+	public DeckData JLPFFKDFKJA { get { return Deck; } }
+	public EnemyUserInfo IJFEAAFJFAJ { get { return OpponentInfo; } }
+
 	public DeckData GetOpponentDeck()
 	{
 		// Throws NullReferenceException while OpponentInfo is null; the other opponent getters

@@ -77,7 +77,7 @@ public class BattlePlayerManager : BattleCharaManager
                 Action callback = delegate
                 {
                 };
-                chara.DirectingDamage(damage, attrTolerance, isCrt: true, callback);
+                chara.DirectingDamage(damage, attrTolerance, true, callback);
             }
         }
     }

@@ -101,6 +101,11 @@ public class BattleResultWaveEnd : MonoBehaviour
 		}
 	}
 
+	public void Show()
+	{
+		gameObject.SetActive(true);
+	}
+
 	public void Hide()
 	{
 		base.gameObject.SetActive(value: false);
@@ -110,7 +115,7 @@ public class BattleResultWaveEnd : MonoBehaviour
 	{
 		// Background fades in over 0.2 s before the effect shows, then the content fades in over
 		// another 0.2 s.
-		SoundManager.PlaySE(24u, playLoop: false);
+		SoundManager.PlaySE(24u, false);
 		yield return StartCoroutine(UtilBattle.ChangeValue(0f, 1f, 0.2f, delegate(float x)
 		{
 			m_BackgroundGrp.alpha = x;

@@ -9,7 +9,7 @@ public class BattleSetupData : DataReader
     private List<BattleActionData> battleDetails;
     private List<CardStatusResponse> userCards;
     private List<PlayerDataResponse> unitSkills;
-    private List<CharaData> enemies;
+    private List<CharaData> m_Enemies;
     private List<RewardPresentEntry> rewards;
     private List<CardStatusResponse> enemyCards;
     private List<PlayerDataResponse> enemyUnitSkills;
@@ -51,11 +51,11 @@ public class BattleSetupData : DataReader
     {
         get
         {
-            return this.enemies;
+            return this.m_Enemies;
         }
         set
         {
-            this.enemies = value;
+            this.m_Enemies = value;
         }
     }
     public uint BgmId
@@ -80,6 +80,28 @@ public class BattleSetupData : DataReader
             this.lotsId = value;
         }
     }
+
+    // The names BattleManager reads the wave under (one storage each)
+    public List<BattleActionData> wave_logs { get { return BattleDetails; } }
+    public List<BattleActionData> BattleLogs { get { return BattleDetails; } }
+    public uint wave_lots_id { get { return LotsId; } }
+    public uint WaveType { get { return LotsId; } }
+    public uint wave_num { get { return WaveNo; } }
+    public uint WaveId { get { return WaveNo; } }
+    public uint bgm_name { get { return BgmId; } }
+    public uint BgmName { get { return BgmId; } }
+    public List<CardStatusResponse> cards { get { return UserCards; } }
+    public List<CardStatusResponse> enemy_cards { get { return EnemyCards; } }
+    public List<PlayerDataResponse> unit_skill { get { return UnitSkills; } }
+    public List<CharaData> enemies { get { return Enemies; } }
+    public uint NJPBFNAFHBI { get { return BackgroundId; } }
+    public uint FDDKMAOIKKC { get { return LotsId; } }
+    public List<CharaData> IDILCJFICPE { get { return Enemies; } }
+    public List<CardStatusResponse> OMOHCIMANIH { get { return EnemyCards; } }
+    public string boss_message;
+    // 最終ウェーブの印 (set on the last wave when it carries its battle log)
+    public bool NestedBattleDetails { get; private set; }
+    public void SetNestedBattleDetails(bool nested) { NestedBattleDetails = nested; }
 
     public BattleSetupData(object rawValue) : base(rawValue)
     {

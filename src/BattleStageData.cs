@@ -77,6 +77,18 @@ public class BattleStageData : DataReader
 		}
 	}
 
+	public List<BattleSetupData> EFBBIPJBHPD { get { return Waves; } }
+	public List<CardStatusResponse> MFMKHNGIGBL { get { return FirstWaveUnits; } }
+	public void ListUpdate (){ RefreshCurrentWave(); }
+
+	// 助っ人 (the helper of this battle, when the reply names one)
+	public class HelperUser : DataReader {
+		public HelperUser (object rawData ) : base (rawData ){
+		}
+		public uint PlayerId { get { return GetValue<uint>( "userID" ); } }
+	}
+	public HelperUser User { get { return HasDataKey( "helpUserData" ) ? new HelperUser( GetValue<object>( "helpUserData" ) ) : null; } }
+
 	public void RefreshCurrentWave (){
 		// Repeats the step done on load; an empty wave list throws here.
 		CurrentWaveIndex = Waves.Count;

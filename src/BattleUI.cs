@@ -36,7 +36,7 @@ public class BattleUI : MonoBehaviour
 
 	public class UIBase : MonoBehaviour
 	{
-		public void RevertToBasedScaleRatio() { transform.localScale = Vector3.one; }
+		public void RevertToBasedScaleRatio() { transform.localScale = Vector3.one * BattleUIManager.BaseScaleRatio; }
 	}
 
 	public bool isStartMode;

@@ -147,6 +147,7 @@ public class BillingManager : SingletonMonoBehaviour<BillingManager>
     private void Awake()
     {
 		base.Awake();
+        BillingManager.Install();
         // Keeps the instance, and any pending callbacks, alive across scene loads.
         DontDestroyOnLoad(this.gameObject);
     }

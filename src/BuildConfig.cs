@@ -103,7 +103,7 @@ public class BuildConfig
 
 	public enum WeaponType: int {Knuckle = 1, Sword = 2, Spear = 3}
 
-	public enum BattleType: int {Normal = 1, Special = 2, Coop = 3, UnionBattle = 4}
+	public enum BattleType: int {Normal = 1, Special = 2, Coop = 3, UnionBattle = 4, EventStory = Normal, EventRaid = Coop}
 
 	public enum BonusType: int {NONE = 0, STATUSUP = 1, ITEMUP = 2, BOTH = 3}
 

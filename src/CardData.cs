@@ -22,7 +22,7 @@ public class CardData : DataReader
 
 	public uint IJPNDJHMKIM { get { return CardId; } }
 
-	public uint FCFBANOOEGD { get { return CardId; } }
+	public uint FCFBANOOEGD() { return CardId; }
 
 	public uint LHIEBEKINMB() { return CardId; }
 

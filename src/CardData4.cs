@@ -96,4 +96,7 @@ public class CardData4 : DataReader, IRequestDataSource
 	public string SpecialSkillDescription { get { return SpecialSkill; } }
 	public bool DBDPNCPCJAC { get { return IsLock; } }
 	public int SkinState { get { return OCDJCFHEPJE; } }
+	public int DCAOMOLPNFG { get { return Level; } }
+	public List<int> PFKLEMNBFAG { get { return PersonalCategoryValues; } }
+	public List<uint> HJKNEDACGEB { get { return PersonalMapIds.ConvertAll(id => (uint)id); } }
 }

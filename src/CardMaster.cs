@@ -38,6 +38,13 @@ public class CardMaster : MasterTable<CardMaster>
 	// キャラID
 	private uint	m_characterID						{ get; set; }
 	public uint		CharaId								{ get { return m_characterID; } }
+	public uint GetCharaId() { return CharaId; }
+	public uint GetCardNo() { return CardNo; }
+	public uint CAPJHPGGPKE { get { return m_atkType; } }
+	public uint MGBAJCPJNDD { get { return SkillEffectId; } }
+	public float eye_pos { get { return EyePosition; } }
+	public string ENBFBEOLFGF() { return CardName; }
+	public string GPOIFOICIMI() { return CardName; }
 	
 	// 進化なら、進化先のカードID
 	private uint	m_evolutionCardID					{ get; set; }
@@ -101,7 +108,7 @@ public class CardMaster : MasterTable<CardMaster>
 	
 	// 武器の振り方 AttackStyleを参照
 	private uint	m_atkType							{ get; set; }
-	public uint 	AttackType							{ get { return m_atkType; } }
+	public AttackStyle AttackType						{ get { return (AttackStyle)m_atkType; } }
 
 	// チョビットキャラを描いた人
 	private string	m_cardIllustrator					{ get; set; }

@@ -5,6 +5,11 @@ public partial class CardSelectBase : CharaSelectBase
 {
 	private sealed partial class CardSelectFlow
 	{
+		// The card id selector the list flows use under other names.
+		private static uint PJFNHHKGIJE(CardData4 card) { return SelectCardIdK(card); }
+		private static uint BJIJIMGHFEA(CardData4 card) { return SelectCardIdK(card); }
+		private static uint LKFKBLMLCNE(CardData4 card) { return SelectCardIdK(card); }
+
 		private sealed partial class CardSelectActions
 		{
 			/// <summary>
@@ -604,6 +609,11 @@ public partial class CardSelectBase : CharaSelectBase
 
 		private sealed partial class ResponseCallbacks
 		{
+			internal void ApplyUserDeckAndCardData(object response) { LoadUserData(response); }
+			internal void ApplyMovieAndUnionId(object response) { LoadUserData(response); }
+			internal void ApplyCharaNameAndEnemyId(object response) { LoadUserData(response); }
+			internal bool IsGachaLoadDone() { return IsLoaded; }
+
 			/// <summary>
 			/// Each Load method sets this at its end, so a reader sees the flag as true or false
 			/// according to the loader that ran last. Some loaders leave it false after a

@@ -23,7 +23,18 @@ public partial class CardSelectBase : CharaSelectBase
 	{
 		UnitEdit = 0,
 		CardStory = 1,
-		SkinShip = 2
+		SkinShip = 2,
+		Mode3 = 3,
+		UnitList = 4,
+		UnitRemove = 5,
+		CardJobChange = 6,
+		CardTrade = 7,
+		CardTradeIdx = 8,
+		Mode4 = UnitList,
+		Mode5 = UnitRemove,
+		Mode6 = CardJobChange,
+		Mode7 = CardTrade,
+		Mode8 = CardTradeIdx
 	}
 
 	private sealed partial class OnceEnumerator : IDisposable, IEnumerator, IEnumerator<object>

@@ -78,6 +78,8 @@ public class CardStatusResponse : DataReader
             unitMasterData = value;
         }
     }
+    public CardMaster Card { get { return CardMasterData; } }
+
     public CardStatusResponse()
     {
     }

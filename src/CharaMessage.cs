@@ -117,6 +117,10 @@ public class CharaMessage : MasterTable<CharaMessage> {
 	public int GetMessageType11() { return messageType; }
 
 	public string GetMessage() { return message; }
+	public string GetText() { return message; }
+	public string KONFEFOGCJP() { return message; }
+	public string OABELJPJGDN() { return message; }
+	public string PFFPLAFLPHC { get { return message; } }
 	public string GetMessage2() { return message; }
 	public string GetMessage3() { return message; }
 	public string GetMessage4() { return message; }

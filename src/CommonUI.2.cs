@@ -499,7 +499,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		ButtonCallbacks[ 0] = firstButtonCallback;
 		if (onShopOpen == null)
 		{
-			onShopOpen = ShopManager.OMBKAKHMBLG;
+			onShopOpen = ShopManager.OpenShop;
 		}
 		FHPEMDCGKKP(ButtonKind.StonePlus, onShopOpen);
 		// These handlers are subscribed on every call. Calling this more than once makes each

@@ -13,6 +13,18 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
         /// The chained this() zeroes every field first, which a struct constructor needs before it
         /// may call the property setters.
         /// </summary>
+        /// <summary>The icon name, under the names the title setters read it by.</summary>
+        public string ReadValue1() => iconName;
+        public string ReadValue2() => iconName;
+        public string ReadValue3() => iconName;
+        public string ReadValue4() => iconName;
+        public string ReadValue5() => iconName;
+        public string ReadValue6() => iconName;
+        public string ReadValue7() => iconName;
+        public string ReadValue8() => iconName;
+        public string ReadValue9() => iconName;
+        public string ReadValue10() => iconName;
+
         public KeyValueEntry(string key, string iconName) : this()
         {
             Key = key;
@@ -33,6 +45,24 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
                 key = value;
             }
         }
+    }
+
+    /// <summary>Sets the BP gauge (value of maximum) and the BP count label.</summary>
+    private sealed class BpContext
+    {
+        internal long BpValue;
+        internal long BpMaximum;
+        internal string BpLabel;
+        internal void InitializeBpGage06(CommonUI ui) { ui.m_BpGage.Initialize(BpValue, BpMaximum, BpLabel); ui.m_BPNumText.text = BpLabel; }
+    }
+
+    /// <summary>Adds BpTarget to the BP gauge, tweened over BpFraction seconds.</summary>
+    private sealed class BpAddState
+    {
+        internal long BpTarget;
+        internal float BpFraction;
+        internal void SetBpGageValue13(CommonUI ui) { ui.m_BpGage.SetValue(BpTarget, BpFraction); }
+        internal void SetBpGageValue27(CommonUI ui) => SetBpGageValue13(ui);
     }
 
     private sealed partial class BpRecoveryState : IDisposable, IEnumerator, IEnumerator<object>

@@ -8,6 +8,11 @@ public partial class CommonUI : CommonBehaviour<CommonUI> {
 	#region For Efs
 
 	private sealed partial class CountDisplayContext {
+		/// <summary>Number of SP pips lit, from index 0.</summary>
+		internal int ActiveCount;
+		internal void UpdateSpListActive06(CommonUI ui) => ActivateSpItems(ui);
+		internal void UpdateSpListActive15(CommonUI ui) => ActivateSpItems(ui);
+
 		/// <summary>
 		/// Pip i is shown exactly when i is below ActiveCount, so the count is read as "how many
 		/// pips from index 0 are lit". For example, with 5 pips and ActiveCount 3, pips 0 to 2 are

@@ -307,7 +307,8 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		LayoutB = 1,
 		LayoutC = 2,
 		LayoutD = 3,
-		LayoutE = 4
+		LayoutE = 4,
+		Default = 5
 	}
 
 	public enum ContentCategory : int
@@ -316,7 +317,10 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		Gacha = 1,
 		Other = 2,
 		Relation = 3,
-		Story = 4
+		Story = 4,
+		/// <summary>Friend list titles show the relation icon.</summary>
+		FriendListDescendingOrder = Relation,
+		FriendListAscendingOrder = Relation,
 	}
 
 	public enum PageKind : int
@@ -346,6 +350,8 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		StonePlus = 2,
 		BPPlus = 3,
 		SPPlus = 4,
+		/// <summary>The BP "+" button (BPPlus).</summary>
+		BP = BPPlus,
 		/// <summary>
 		/// Counts the buttons, 0 through 4, for sizing per-button arrays. Add new buttons before
 		/// this entry and keep the values contiguous.

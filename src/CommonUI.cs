@@ -563,6 +563,8 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
     /// </summary>
     /// <param name="EHHDNMOGIGI">事前に用意したボタンタイプのENum</param>
     /// <param name="MNPLDNMIDCN">押された時に呼ばれるメソッド</param>
+    static void FHPEMDCGKKP(ButtonKind kind, Action callback) => SetButtonCallback(kind, callback);
+
     public static void SetButtonCallback(ButtonKind EHHDNMOGIGI, Action MNPLDNMIDCN)
     {
         // This is the registration path Start uses for StonePlus. It overwrites any handler set
@@ -1000,14 +1002,13 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
     private static string LookupCommonString(ContentCategory HIEGEMPMLPD)
     {
         var wrapper = new TextLookup();
-        wrapper.category = HIEGEMPMLPD;
-        // AreaIconNames[1] is the fallback and is returned unchanged if Lookup does not replace
-        // it.
-        wrapper.result = AreaIconNames[1];
+        wrapper.LabelId = HIEGEMPMLPD;
+        // AreaIconNames[1] is the fallback and is returned unchanged if the lookup does not run.
+        wrapper.LabelText = AreaIconNames[1];
 
-        CommonBehaviour<CommonUI>.Access(wrapper.Lookup);
+        CommonBehaviour<CommonUI>.Access(wrapper.SetLabelText01);
 
-        return wrapper.result;
+        return wrapper.LabelText;
     }
 
     /// <summary>

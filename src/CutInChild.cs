@@ -1,3 +1,5 @@
+using System;
+using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -45,6 +47,21 @@ public class CutInChild : MonoBehaviour
 	{
 		AnimatorData.enabled = true;
 		AnimatorData.Play(stateName, 0, normalizedTime);
+	}
+
+	public void PlayAnim(string stateName, float normalizedTime, Action endCallback)
+	{
+		PlayAnim(stateName, normalizedTime);
+		StartCoroutine(WaitEnd(endCallback));
+	}
+
+	private IEnumerator WaitEnd(Action endCallback)
+	{
+		while (!CheckEnd())
+		{
+			yield return null;
+		}
+		endCallback();
 	}
 
 	public void Pause() { AnimatorData.enabled = false; }

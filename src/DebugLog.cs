@@ -23,6 +23,15 @@ public class DebugLog {
     public static void LogError(string text) {
         UnityEngine.Debug.LogError (text);
     }
+    // The other names the callers use for the same three levels.
+    public static void PLBJJKBNOIP(string text) { LogError(text); }
+    public static void Error(string text) { LogError(text); }
+    public static void Warning(string text) { LogWarning(text); }
+    public static void LogInfo(string text) { Log(text); }
+    public static void FBOPGNPKANE(string text) { Log(text); }
+    public static void JPMIECKMBGL(string text) { Log(text); }
+    public static void CIEJJPNGKPM(string text) { Log(text); }
+    public static void NOMKJBCKEFD(string text) { Log(text); }
     /// <summary>
     /// This literal must stay equal to DevelopSymbol, or this overload follows a different symbol
     /// than the other DevLog methods.

@@ -108,6 +108,12 @@ public class DeckData : DataReader
         this.UserCards = this.GetObjectList<CardData4>("userCardList", null);
     }
 
+    public List<uint> JKNMLLOOFCI { get { return CardIds; } }
+    public List<CardData4> MFMKHNGIGBL { get { return UserCards; } }
+    public List<uint> PNEGPCHANIA() { return CardIds; }
+    public List<uint> HMPHPPIMDGD() { return CardIds; }
+    public List<uint> JOOIDIHIKIP() { return CardIds; }
+
     public List<uint> GetCardIds()
     {
         return this.cardIds;

@@ -55,6 +55,20 @@ public class DisplayRangeRecord : DataReader
 		}
 	}
 
+	// The range read under the names the ranking list uses.
+	public uint ACGJFBECODO { get { return Start; } }
+	public uint LPCKIMMGAEG { get { return End; } }
+	public uint BHFMOFKKHFP() { return Start; }
+	public uint DHOKFMGAOGF() { return Start; }
+	public uint DKAMLEHIAKD() { return Start; }
+	public uint DKIELEGGCHL() { return Start; }
+	public uint KMBBFPDKMGJ() { return Start; }
+	public uint OBBLFCPNJGO() { return Start; }
+	public uint PJNFDJHEOJP() { return Start; }
+	public uint OCLMKBLBMDL() { return End; }
+	public uint CLDONJGLLLN() { return End; }
+	public uint CFKMOBOOIAB() { return End; }
+
 	public uint GetStart()
 	{
 		return _start;

@@ -27,6 +27,9 @@ public class EnemyMasterResponse : DataReader
 	/// The GetTextX, GetNumberX and GetTypeX accessors return enemyName, elementId and mstEnemyId,
 	/// so they always agree with EnemyName, ElementId and MstEnemyId.
 	/// </summary>
+	public uint GMBINMIDCHJ { get { return ElementId; } }
+	public string NGDOEOPAPCH { get { return enemyName; } }
+
 	[System.Runtime.CompilerServices.SpecialName]
 	public string GetTextA()
 	{

@@ -468,7 +468,7 @@ public partial class EventAnnounce : BaseMenu
 			Owner.m_BushoNameImg.sprite = Owner.m_CardNameList[CardIndex];
 			RareData = MasterTable<CardMaster>.Lookup(CurrentEntry.GetCardIdRaw().ToString());
 			// Rarity 3 yields 3 icons here.
-			for (int r = 0; r < RareData.GetRarity(); r++)
+			for (int r = 0; r < RareData.Rarity; r++)
 			{
 				GameObject icon = UnityEngine.Object.Instantiate(Owner.m_RareIcon);
 				// Passing false keeps the prefab's local position, rotation and scale under the
@@ -626,7 +626,7 @@ public partial class EventAnnounce : BaseMenu
 			RareData = MasterTable<CardMaster>.Lookup(CurrentEntry.GetCardIdAlt().ToString());
 			// Starting from 1 gives one icon fewer than the rarity. Rarity 3 yields 2 icons, and
 			// rarity 1 yields none.
-			for (int r = 1; r < RareData.GetRarity(); r++)
+			for (int r = 1; r < RareData.Rarity; r++)
 			{
 				GameObject icon = UnityEngine.Object.Instantiate(Owner.m_RareIcon);
 				icon.transform.SetParent(Owner.m_RareIconRoot, false);
@@ -738,7 +738,7 @@ public partial class EventAnnounce : BaseMenu
 				{
 					Owner.m_AnimEndFlg = false;
 				}
-				Current = new WaitUntil(IsAnimEndedForWait);
+				Current = new WaitUntil(IsAnimationEnded1);
 				if (!IsDisposed)
 				{
 					State = 2;
@@ -779,7 +779,7 @@ public partial class EventAnnounce : BaseMenu
 			Owner.m_BushoNameImg.sprite = Owner.m_CardNameList[CardIndex];
 			RareData = MasterTable<CardMaster>.Lookup(CurrentEntry.CardId.ToString());
 			// As in the third pass, rarity 3 yields 2 icons.
-			for (int r = 1; r < RareData.GetRarity(); r++)
+			for (int r = 1; r < RareData.Rarity; r++)
 			{
 				GameObject icon = UnityEngine.Object.Instantiate(Owner.m_RareIcon);
 				icon.transform.SetParent(Owner.m_RareIconRoot, true);

@@ -89,7 +89,7 @@ public partial class EventAnnounce : BaseMenu
             CardMaster rareData = MasterTable<CardMaster>.Lookup(currentEntry.GetCardIdAlt().ToString());
             // Rarity 1 adds no icon and rarity 4 adds three, because one icon already sits under
             // the root.
-            for (int i = 1; i < rareData.GetRarity(); i++)
+            for (int i = 1; i < rareData.Rarity; i++)
             {
                 GameObject go = Instantiate(m_RareIcon) as GameObject;
                 go.transform.SetParent(m_RareIconRoot, false);

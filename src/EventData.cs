@@ -7,9 +7,9 @@ using UnityEngine;
 /// </summary>
 public class EventData : DataReader
 {
-	private EventPointData eventPoint;
+	public EventPointData eventPoint;
 
-	private List<RewardData> eventRewards;
+	public List<RewardData> eventRewards;
 
 	public EventData(object rawValue)
 		: base(rawValue)

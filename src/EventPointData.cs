@@ -44,6 +44,13 @@ public class EventPointData : DataReader
 		}
 	}
 
+	// The names the result page reads them under
+	public string DeltaPoint { get { return GetPointText; } }
+	public string EventId { get { return GetBeforePointText; } }
+	public string masterId { get { return MultipleText; } }
+	public string Point { get { return BeforePoint; } }
+	public string totalPoint { get { return AfterPoint; } }
+
 	public EventPointData()
 	{
 	}

@@ -242,6 +242,12 @@ public class EventRaidInfo
 		}
 	}
 
+	// Names the coop top screen reads them by.
+	public string NANEGLMPPOD => EventTimeText;
+	public string MKOGHOJBNKL => BackgroundImage;
+	public string AELNEMINFHN => BannerImage;
+	public bool ONLKJJCGLLH => OpenEventStory;
+
 	public string GetBannerImage()
 	{
 		return bannerImage;

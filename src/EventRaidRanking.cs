@@ -177,6 +177,15 @@ public class EventRaidRanking : DataReader
 
 	/// <summary>The row's profile view: its icon is the row's card; the row carries no stamp (0 = none).</summary>
 	public EventRaidRanking Profile => this;
+	// Names the ranking list copies read the rank, the up-limit flag and the record id by.
+	public uint CCNFNGOPEKC => Rank;
+	public uint FBIEMAMJMED() => Rank;
+	public bool IIIEKKKJHJL => UpLimitEnabled;
+	public bool BGHDLNDINAL() => UpLimitEnabled;
+	public bool FFNFHNDNFFC() => UpLimitEnabled;
+	public bool OHKJIGHPIPC() => UpLimitEnabled;
+	public uint GPLKPDLHDCN => RecordId;
+	public uint AOOECMMDGFP() => RecordId;
 	public uint IconId => CardId;
 	public uint StampId { get; set; }
 

@@ -169,6 +169,10 @@ public class EventScriptData : DataReader
     }
 
     public ScriptValue FNKPLMLDOPF => userPoint;
+    public EventRaidInfo IDNKKCFPPKI => EventRaidData;
+    public bool NLEIOEPMEGB => AppearBossFlag;
+    /// <summary>The next personal reward (in userPoint).</summary>
+    public ScriptValue PersonalReward => userPoint;
 
     public bool GetBossFlag()
     {

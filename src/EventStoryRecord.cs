@@ -47,6 +47,12 @@ public class EventStoryRecord : DataReader {
 		EventTime = GetValue<string>("event_time");
 	}
 
+	// The story id read under the names the story handlers use.
+	public uint StoryData { get { return StoryId; } }
+	public uint GetFirstStory() { return StoryId; }
+	public uint GetLatestStory() { return StoryId; }
+	public uint GetCurrentStory() { return StoryId; }
+
 	public string GetBackgroundImage()
 	{
 		return backgroundImage;

@@ -21,6 +21,8 @@ public class FilterPopupBase : PopupBase
 		}
 	}
 
+	protected static uint[] GetHashes() { return Hashes; }
+
 	protected static string[] Names
 	{
 		get

@@ -67,6 +67,14 @@ public class FriendListItem : MonoBehaviour
 		m_OnClickCallback = onClick;
 	}
 
+	public void InitFriendWithOfflineStatus(UserProfile userProfile, Sprite thumnail, int thumnailIndex, Action<uint> onClick) { Init(userProfile, thumnail, thumnailIndex, onClick); }
+
+	public void InitFriendWithNameIcon(UserProfile userProfile, Sprite thumnail, int thumnailIndex, Action<uint> onClick) { Init(userProfile, thumnail, thumnailIndex, onClick); }
+
+	public void InitFriendWithLevelBadge(UserProfile userProfile, Sprite thumnail, int thumnailIndex, Action<uint> onClick) { Init(userProfile, thumnail, thumnailIndex, onClick); }
+
+	public void BindFriendPending(UserProfile userProfile, Sprite thumnail, int thumnailIndex, Action<uint> onClick) { Init(userProfile, thumnail, thumnailIndex, onClick); }
+
 	public void OnClickItem()
 	{
 		SoundManager.PlaySE(2u, false);

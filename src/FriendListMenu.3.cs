@@ -693,6 +693,10 @@ public partial class FriendListMenu : BaseMenu
 			ScreenManager.KJFDAJEEMFJ(cachedFadeCallback);
 		}
 
+		private static void RunTutorialStepB() { ShowFriendTutorial(); }
+
+		private static void RunTutorialStepC() { ShowFriendTutorial(); }
+
 		//チュートリアル-フレンド画面
 		private static void ShowFriendTutorial()
 		{

@@ -32,22 +32,22 @@ public partial class FriendListMenu : BaseMenu
 
                     // An empty source ends the iterator before any list or sprite array is
                     // touched.
-                    Owner._friendListResponse = new UserListData(Source);
+                    Owner.sortState = new UserListData(Source);
 
-                    if (Owner._friendListResponse == null)
+                    if (Owner.sortState == null)
                     {
                         return false;
                     }
 
-                    Owner._alreadySendFriendRequests = new List<ulong>();
+                    Owner.subscribedIds = new List<ulong>();
 
-                    if (Owner._friendListResponse.FollowList != null)
+                    if (Owner.sortState.FollowList != null)
                     {
                         // The sprite array is sized to the follow list, so an empty list gives a
                         // zero-length array.
-                        Owner._followSprites = new Sprite[Owner._friendListResponse.FollowList.Count];
+                        Owner.followIconSprites = new Sprite[Owner.sortState.FollowList.Count];
 
-                        Current = Owner.LoadFollowThumbnails(LoadArgument, Owner.GetThumbnailIds(Owner._friendListResponse.FollowList));
+                        Current = Owner.CreateSpriteLoadIterator(PageSize, Owner.SortFriendList(Owner.sortState.FollowList));
                         // After Dispose the next state is not stored, so the yielded load still
                         // runs but MoveNext then stops.
                         if (!IsDisposed)
@@ -62,11 +62,11 @@ public partial class FriendListMenu : BaseMenu
                 case 1:
                     // The follow list is printed only after its thumbnails have been yielded and
                     // loaded.
-                    Owner.StartCoroutine(Owner.PrintFollowList(LoadArgument, Owner.GetThumbnailIds(Owner._friendListResponse.FollowList)));
+                    Owner.StartCoroutine(Owner.CreateIndexedRoutine(PageSize, Owner.SortFriendList(Owner.sortState.FollowList)));
                     return LoadFollowerThumbnails();
 
                 case 2:
-                    Owner.StartCoroutine(Owner.PrintFollowerList(LoadArgument, Owner.GetThumbnailIds(Owner._friendListResponse.FollowerList)));
+                    Owner.StartCoroutine(Owner.CreatePagedRoutine(PageSize, Owner.SortFriendList2(Owner.sortState.FollowerList)));
                     return WaitForListLoaded();
 
                 default:
@@ -79,14 +79,14 @@ public partial class FriendListMenu : BaseMenu
         /// </summary>
         private bool LoadFollowerThumbnails()
         {
-            if (Owner._friendListResponse.FollowerList == null)
+            if (Owner.sortState.FollowerList == null)
             {
                 return WaitForListLoaded();
             }
 
-            Owner._followerSprites = new Sprite[Owner._friendListResponse.FollowerList.Count];
+            Owner.SpriteCache = new Sprite[Owner.sortState.FollowerList.Count];
 
-            Current = Owner.LoadFollowerThumbnails(LoadArgument, Owner.GetThumbnailIds(Owner._friendListResponse.FollowerList));
+            Current = Owner.CreatePagedListRoutine(PageSize, Owner.SortFriendList2(Owner.sortState.FollowerList));
             if (!IsDisposed)
             {
                 State = 2;
@@ -98,7 +98,7 @@ public partial class FriendListMenu : BaseMenu
         {
             // State 3 has no case, so the MoveNext after this wait returns false and ends the
             // iterator.
-            Current = Owner.WaitAndInvoke(new Action(OnListLoaded));
+            Current = Owner.CreateActionRoutine(new Action(ShowFadeInAndReturn));
             if (!IsDisposed)
             {
                 State = 3;

@@ -27,7 +27,7 @@ public partial class FriendListMenu : BaseMenu{
                     // A null sprite leaves its cache slot untouched, but the id is still recorded.
                     if (sprite != null)
                     {
-                        SpriteCache[i] = sprite;
+                        followIconSprites[i] = sprite;
                     }
                     subscribedIds.Add(id);
                 })));

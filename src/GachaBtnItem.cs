@@ -151,7 +151,7 @@ public class GachaBtnItem : MonoBehaviour {
         uint iconID = a_gachaData.PriceValue;
         // The icon arrives asynchronously; m_ItemID is only set when the load callback runs, so
         // unloading before then releases the previous or default ID.
-        StartCoroutine(SpriteLoader.FNOHJLPEDOD(iconID, LoadIconResourceCallBack));
+        StartCoroutine(SpriteLoader.LoadItemIcon(iconID, LoadIconResourceCallBack));
         // 説明ラベルを設定
         m_DiscriptionLbl.text = a_gachaData.Description;
         // ガシャ回数を設定

@@ -115,7 +115,7 @@ public class GachaPageItem : MonoBehaviour
 	private void SetUnionFrame(uint unionId)
 	{
 		// The frame sprite name is built from the faction id.
-		ImageHelper.SetAtlasSprite(m_UnionFlameImg, m_GachaAtlas, string.Format("gch_base_army_{0}", unionId));
+		ImageHelper.SetAtlasSprite(m_UnionFlameImg, m_GachaAtlas, string.Format("gch_base_army_{0}", unionId), false);
 	}
 
 	private void RequestEmissions()
@@ -209,7 +209,7 @@ public class GachaPageItem : MonoBehaviour
 			m_GachaSetId = gachaInfo.UnionItems[0].PrimaryData.GachaSetId;
 			// Secondary data counts as present only when its FMLHJBOJHCP is a Dictionary<string,
 			// object>. Otherwise the multi button is hidden.
-			Dictionary<string, object> dictionary = m_GachaInfo.UnionItems[0].SecondaryData.FMLHJBOJHCP as Dictionary<string, object>;
+			Dictionary<string, object> dictionary = m_GachaInfo.UnionItems[0].SecondaryData.Source as Dictionary<string, object>;
 			SetupGachaButtons(m_GachaInfo.UnionItems[0].PrimaryData, (dictionary == null) ? null : m_GachaInfo.UnionItems[0].SecondaryData, m_GachaInfo.GachaType);
 			Vector2 sizeDelta = m_GachaExplainOutFlame.sizeDelta;
 			// Both frames shrink by 65 and rise by 33, about half of that. The changes are
@@ -372,10 +372,10 @@ public class GachaPageItem : MonoBehaviour
 		switch (gachaInfo.GachaType)
 		{
 		case 2:
-			ImageHelper.SetAtlasSprite(m_GachaFlameImg, m_GachaAtlas.GetSprite(string.Format("gch_frame_{0}", "purple")));
+			ImageHelper.SetAtlasSprite(m_GachaFlameImg, m_GachaAtlas.GetSprite(string.Format("gch_frame_{0}", "purple")), false);
 			break;
 		case 5:
-			ImageHelper.SetAtlasSprite(m_GachaFlameImg, m_GachaAtlas.GetSprite(string.Format("gch_frame_{0}", "paid_only")));
+			ImageHelper.SetAtlasSprite(m_GachaFlameImg, m_GachaAtlas.GetSprite(string.Format("gch_frame_{0}", "paid_only")), false);
 			break;
 		}
 	}
@@ -486,7 +486,7 @@ public class GachaPageItem : MonoBehaviour
 		m_DescriptionRightArrowIcon.transform.localPosition = localPosition2;
 		m_DescriptionLbl.text = gachaInfo.Description;
 		SetupPeriod(gachaInfo);
-		ImageHelper.SetAtlasSprite(m_GachaKeyVisualImg, keyVisualSprite, isAsyncLoad: true);
+		ImageHelper.SetAtlasSprite(m_GachaKeyVisualImg, keyVisualSprite, true);
 		SetupGachaFrame(gachaInfo);
 		UpdateItemCount();
 		if (gachaInfo.GachaType == 3)
@@ -501,8 +501,8 @@ public class GachaPageItem : MonoBehaviour
 		else
 		{
 			// The same Dictionary test decides whether each roll gets a button.
-			Dictionary<string, object> dictionary = gachaInfo.MultiRoll.FMLHJBOJHCP as Dictionary<string, object>;
-			Dictionary<string, object> dictionary2 = gachaInfo.SingleRoll.FMLHJBOJHCP as Dictionary<string, object>;
+			Dictionary<string, object> dictionary = gachaInfo.MultiRoll.Source as Dictionary<string, object>;
+			Dictionary<string, object> dictionary2 = gachaInfo.SingleRoll.Source as Dictionary<string, object>;
 			SetupGachaButtons((dictionary2 == null) ? null : gachaInfo.SingleRoll, (dictionary == null) ? null : gachaInfo.MultiRoll, gachaInfo.GachaType);
 			// -1 marks a non-faction draw and is passed to GachaCheck.
 			m_UnionIndex = -1;

@@ -85,13 +85,13 @@ public class GachaResult : BaseMenu
 		if (param.ContainsKey("cardLevel"))	unionIndex = ((int)param["mst_gacha_display_id"]);
 		
 		// タイトル取得
-		if (!string.IsNullOrEmpty(resultData.GetText()))        // Titleが無い場合もあり
-			rewardTitle						= resultData.GetTextValue();
+		if (!string.IsNullOrEmpty(resultData.Text))        // Titleが無い場合もあり
+			rewardTitle						= resultData.Text;
 		// 最大Lv取得
 		if(resultData.Slot != 0)
 			maxLevel						= resultData.Slot;
 		
-		switch (resultData.GetMode())
+		switch (resultData.Mode)
 		{
 		case 1:
 			PlaySingleResult();
@@ -115,12 +115,12 @@ public class GachaResult : BaseMenu
 		
 		// タイトル取得
 		if (!string.IsNullOrEmpty(resultData.Text))        // Titleが無い場合もあり
-			rewardTitle						= resultData.GetText();
+			rewardTitle						= resultData.Text;
 		// 最大Lv取得
-		if (resultData.GetSlotIndex() != 0)
-			maxLevel = resultData.GetSlotIndex();
+		if (resultData.Slot != 0)
+			maxLevel = resultData.Slot;
 
-		switch (resultData.GetModeCount())
+		switch (resultData.Mode)
 		{
 		case 0:
 			PlaySingleResult();
@@ -143,13 +143,13 @@ public class GachaResult : BaseMenu
 		if (param.ContainsKey("MenuStoryCorrelation"))	unionIndex = ((int)param["newStoryNames"]);
 		
 		// タイトル取得
-		if (!string.IsNullOrEmpty(resultData.GetTextValue()))        // Titleが無い場合もあり
-			rewardTitle						= resultData.GetText();
+		if (!string.IsNullOrEmpty(resultData.Text))        // Titleが無い場合もあり
+			rewardTitle						= resultData.Text;
 		// 最大Lv取得
-		if(resultData.GetSlotIndex() != 0)
+		if(resultData.Slot != 0)
 			maxLevel						= resultData.Slot;
 		
-		switch (resultData.GetModeCode())
+		switch (resultData.Mode)
 		{
 		case 0:
 			PlaySingle();
@@ -175,10 +175,10 @@ public class GachaResult : BaseMenu
 		if (!string.IsNullOrEmpty(resultData.Text))        // Titleが無い場合もあり
 			rewardTitle						= resultData.Text;
 		// 最大Lv取得
-		if(resultData.GetIndex() != 0)
+		if(resultData.Slot != 0)
 			maxLevel						= resultData.Slot;
 		
-		switch (resultData.GetModeView())
+		switch (resultData.Mode)
 		{
 		case 1:
 			PlaySingleResult();
@@ -201,13 +201,13 @@ public class GachaResult : BaseMenu
 		if (param.ContainsKey("atk")) unionIndex = (int)param["0"];
 		
 		// タイトル取得
-		if (!string.IsNullOrEmpty(resultData.GetText()))        // Titleが無い場合もあり
+		if (!string.IsNullOrEmpty(resultData.Text))        // Titleが無い場合もあり
 			rewardTitle						= resultData.Text;
 		// 最大Lv取得
 		if (resultData.Slot != 0)
-			maxLevel = resultData.GetSlotIndex();
+			maxLevel = resultData.Slot;
 
-		switch (resultData.GetModeView())
+		switch (resultData.Mode)
 		{
 		case 0:
 			PlayUnionSingle();
@@ -231,12 +231,12 @@ public class GachaResult : BaseMenu
 		
 		// タイトル取得
 		if (!string.IsNullOrEmpty(resultData.Text))        // Titleが無い場合もあり
-			rewardTitle						= resultData.GetText();
+			rewardTitle						= resultData.Text;
 		// 最大Lv取得
-		if (resultData.GetSlotIndex() != 0)
-			maxLevel = resultData.GetSlotIndex();
+		if (resultData.Slot != 0)
+			maxLevel = resultData.Slot;
 		
-		switch (resultData.GetModeOther())
+		switch (resultData.Mode)
 		{
 		case 1:
 			PlaySingleResult();
@@ -350,7 +350,7 @@ public class GachaResult : BaseMenu
 		currentPhase = GachaResult.GachaPhase.None;
 
 		// Reads index 1, so CardList needs at least two entries here.
-		m_GachaResultStatus.ShowSingleResult(resultData.CardList[1], currentPhase, maxLevel,
+		m_GachaResultStatus.Init(resultData.CardList[1], currentPhase, maxLevel,
 				BuildConfig.MaxFriendCount, ()=> {
 			OnSingleFinished();
 			});
@@ -371,7 +371,7 @@ public class GachaResult : BaseMenu
 			callbacks.Add(OnItemOpenClick);
 		}
 
-		m_CardList.UserListCreate (resultData.GetCards(), callbacks, 0, null, () => {
+		m_CardList.UserListCreate (resultData.CardList, callbacks, 0, null, () => {
 			OnMultiFinished();
 			}, true);
 	}
@@ -393,7 +393,7 @@ public class GachaResult : BaseMenu
 			callbacks.Add(OnMultiItemOpenClick);
 		}
 
-		m_CardList.UserListCreate (resultData.GetCardList(), callbacks, 2, null, () => {
+		m_CardList.UserListCreate (resultData.CardList, callbacks, 2, null, () => {
 			OnMultiStatusFinished();
 			}, true);
 	}
@@ -410,12 +410,12 @@ public class GachaResult : BaseMenu
 		m_CardList.gameObject.SetActive (false);
 
 		List<System.Action<CardGridItem>> callbacks = new List<System.Action<CardGridItem>>();
-		for (int i = 0; i < resultData.GetCardList().Count; i++)
+		for (int i = 0; i < resultData.CardList.Count; i++)
 		{
 			callbacks.Add(OnStatusOpenClick);
 		}
 		
-		m_CardList.UserListCreate (resultData.GetCardList(), callbacks, 4, null, () => {
+		m_CardList.UserListCreate (resultData.CardList, callbacks, 4, null, () => {
 			OnMultiFinished();
 			}, true);
 	}
@@ -432,12 +432,12 @@ public class GachaResult : BaseMenu
 		m_CardList.gameObject.SetActive (false);
 
 		List<System.Action<CardGridItem>> callbacks = new List<System.Action<CardGridItem>>();
-		for (int i = 0; i < resultData.GetCardList().Count; i++)
+		for (int i = 0; i < resultData.CardList.Count; i++)
 		{
 			callbacks.Add(OnStatusOpenClick);
 		}
 
-		m_CardList.UserListCreate (resultData.GetCards(), callbacks, 8, null, () => {
+		m_CardList.UserListCreate (resultData.CardList, callbacks, 8, null, () => {
 			OnMultiFinished();
 			}, false);
 	}
@@ -447,7 +447,7 @@ public class GachaResult : BaseMenu
 		currentPhase = GachaResult.GachaPhase.None;
 
 		// Reads index 1, so the card list needs at least two entries.
-		m_GachaResultStatus.ShowCardResult(resultData.GetCards()[1], currentPhase, maxLevel,
+		m_GachaResultStatus.Init(resultData.CardList[1], currentPhase, maxLevel,
 				BuildConfig.MaxFriendCount, ()=> {
 			OnUnionFinished();
 			});
@@ -457,9 +457,9 @@ public class GachaResult : BaseMenu
 	{
 		// rewardList keeps its earlier value when no rewards are returned; the null check guards
 		// the later Count call.
-		if (null != resultData.GetRewardsList() && resultData.GetRewardItems().Count > 0)
+		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 0)
 		{
-			rewardList = resultData.GetRewardsCopy();
+			rewardList = resultData.JOICKOMAOEO;
 		}
 		SetTimerLayoutA();
 		ScreenManager.KJFDAJEEMFJ(()=>{
@@ -471,9 +471,9 @@ public class GachaResult : BaseMenu
 	{
 		// With more than one reward required, a single reward is not copied and the popup below
 		// stays hidden.
-		if (null != resultData.GetRewardsList() && resultData.GetRewardsList().Count > 1)
+		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 1)
 		{
-			rewardList = resultData.GetRewardList();
+			rewardList = resultData.JOICKOMAOEO;
 		}
 		SetCallbackLayoutB();
 		ScreenManager.LGLHMDAMHPJ(()=>{
@@ -483,9 +483,9 @@ public class GachaResult : BaseMenu
 
 	void OnSingleFinished()
 	{
-		if (null != resultData.GetRewardsCopy() && resultData.GetRewardsAll().Count > 1)
+		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 1)
 		{
-			rewardList = resultData.GetRewardsList();
+			rewardList = resultData.JOICKOMAOEO;
 		}
 		SetHomeLayoutB();
 		ScreenManager.KJFDAJEEMFJ(()=>{
@@ -508,9 +508,9 @@ public class GachaResult : BaseMenu
 
 	void OnUnionFinished()
 	{
-		if (null != resultData.GetRewardItems() && resultData.GetRewardList().Count > 0)
+		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 0)
 		{
-			rewardList = resultData.GetRewardItems();
+			rewardList = resultData.JOICKOMAOEO;
 		}
 		SetHomeLayoutB();
 		ScreenManager.FadeIn(()=>{
@@ -569,16 +569,16 @@ public class GachaResult : BaseMenu
 		// into UnionItems.
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.ReadMultiRollAlt().JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].NOABIEOJFIA.JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].NOABIEOJFIA.GachaName;
 		}
 		
 		// The limit check comes before any draw call, so a limited draw never reaches
 		// GachaManager.
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
 			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
@@ -588,7 +588,7 @@ public class GachaResult : BaseMenu
 		}
 		else
 		{
-			GachaManager.OKPJGGEIPMP(gachaInfo, gachaInfo.GetUnionItems()[unionIndex].NOABIEOJFIA, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].NOABIEOJFIA, unionIndex, null);
 		}
 	}
 
@@ -599,24 +599,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.SingleRoll.NDDOHDLIOOM();
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].HAKALDKINLN().JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].HAKALDKINLN().GachaName;
 		}
 		
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
 			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.NEEMJLHDJDA(gachaInfo, gachaInfo.UnionItems[unionIndex].AECBAJIJOAH(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].AECBAJIJOAH(), unionIndex, null);
 		}
 	}
 
@@ -627,24 +627,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.GetSingleRoll().NDDOHDLIOOM();
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.GetUnionItems()[unionIndex].HEMNPGACAJF.JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].HEMNPGACAJF.GachaName;
 		}
 		
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
-			GachaManager.PKCKHKBCHNH(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.AFGCJOPNHKN(gachaInfo, gachaInfo.GetSingleRoll(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.CCJHDCJHAHC(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].LILOFLAMMKE(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].PrimaryData, unionIndex, null);
 		}
 	}
 	
@@ -655,24 +655,24 @@ public class GachaResult : BaseMenu
 		string gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.ReadMultiRoll().JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId =gachaInfo.GetUnionItems() [unionIndex].OCDACILOKCK().JHLHBIOAIPJ;
+			gachaId =gachaInfo.UnionItems[unionIndex].OCDACILOKCK().GachaName;
 		}
 		
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
-			GachaManager.HGIHBHBLFHP(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.IKELKLFEHLF(gachaInfo, gachaInfo.ReadMultiRoll(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.CCJHDCJHAHC(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].NOABIEOJFIA, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].NOABIEOJFIA, unionIndex, null);
 		}
 	}
 
@@ -686,11 +686,11 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.SingleRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId =gachaInfo.UnionItems[unionIndex].HEMNPGACAJF.JHLHBIOAIPJ;
+			gachaId =gachaInfo.UnionItems[unionIndex].HEMNPGACAJF.GachaName;
 		}
 		
 		if (resultData.IsLimited)
@@ -719,11 +719,11 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.MultiRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].NOABIEOJFIA.JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].NOABIEOJFIA.GachaName;
 		}
 		
 		if (resultData.IsLimited)
@@ -749,8 +749,8 @@ public class GachaResult : BaseMenu
 		ScreenManager.AAGADFMMIJK(true);
 
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("零",gachaInfo.ReadDisplayId());
-		if(gachaInfo.ReadGachaTypeAlt() == 4)
+		menuParams.Add("零",gachaInfo.DisplayId);
+		if(gachaInfo.GachaType == 4)
 			menuParams.Add("card_no",unionIndex);
 
 		ScreenManager.FadeOut(()=>{
@@ -764,8 +764,8 @@ public class GachaResult : BaseMenu
 		ScreenManager.EACMHFJMLGK(false);
 
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("DailyMissionMenu",gachaInfo.GetDisplayId());
-		if(gachaInfo.GetGachaType() == 5)
+		menuParams.Add("DailyMissionMenu",gachaInfo.DisplayId);
+		if(gachaInfo.GachaType == 5)
 			menuParams.Add("info_icon",unionIndex);
 		
 		ScreenManager.NDKNKEFJJPH(()=>{
@@ -780,24 +780,24 @@ public class GachaResult : BaseMenu
 		string gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.ReadMultiRollAlt().NDDOHDLIOOM();
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.GetUnionItems()[unionIndex].NOABIEOJFIA.NDDOHDLIOOM();
+			gachaId = gachaInfo.UnionItems[unionIndex].NOABIEOJFIA.GachaName;
 		}
 		
 		if (resultData.IsLimited)
 		{
-			GachaManager.OJBLDIMJBOI(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.ReadMultiRollCopy(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.IKELKLFEHLF(gachaInfo, gachaInfo.GetUnionItems()[unionIndex].NOABIEOJFIA, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].NOABIEOJFIA, unionIndex, null);
 		}
 	}
 
@@ -809,24 +809,24 @@ public class GachaResult : BaseMenu
 		
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.MultiRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId =gachaInfo.UnionItems[unionIndex].OCDACILOKCK().NDDOHDLIOOM();
+			gachaId =gachaInfo.UnionItems[unionIndex].OCDACILOKCK().GachaName;
 		}
 
-		if (resultData.IsEnabledFlag())
+		if (resultData.IsLimited)
 		{
-			GachaManager.PKCKHKBCHNH(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.NEEMJLHDJDA(gachaInfo, gachaInfo.ReadMultiRollCopy(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.IADBJODKGKK(gachaInfo, gachaInfo.GetUnionItems()[unionIndex].ANMKFJEKIDC(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC(), unionIndex, null);
 		}
 	}
 
@@ -836,7 +836,7 @@ public class GachaResult : BaseMenu
 		ScreenManager.NNCPIHMHKJI(false);
 
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("correlation/readCorrelation",gachaInfo.ReadDisplayIdAlt());
+		menuParams.Add("correlation/readCorrelation",gachaInfo.DisplayId);
 		if (gachaInfo.GachaType == 7)
 			menuParams.Add("userID",unionIndex);
 
@@ -852,22 +852,22 @@ public class GachaResult : BaseMenu
 		string gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.GetMultiRoll().JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId =gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC().NDDOHDLIOOM();
+			gachaId =gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC().GachaName;
 		}
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
-			GachaManager.FFJIGNHDOFN(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.JAEPEMGKEAO(gachaInfo, gachaInfo.ReadMultiRoll(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else{
-			GachaManager.IKELKLFEHLF(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].ANMKFJEKIDC(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC(), unionIndex, null);
 		}
 	}
 
@@ -878,11 +878,11 @@ public class GachaResult : BaseMenu
 		string gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.ReadMultiRollAlt().JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.ReadUnionItems()[unionIndex].OCDACILOKCK().NDDOHDLIOOM();
+			gachaId = gachaInfo.UnionItems[unionIndex].OCDACILOKCK().GachaName;
 		}
 
 		if (resultData.IsLimited)
@@ -891,11 +891,11 @@ public class GachaResult : BaseMenu
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.ReadMultiRollCopy(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.IADBJODKGKK(gachaInfo, gachaInfo.UnionItems[unionIndex].GJMMOMEMNND(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].GJMMOMEMNND(), unionIndex, null);
 		}
 	}
 
@@ -907,24 +907,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.ReadMultiRollCopy().NDDOHDLIOOM();
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC().JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC().GachaName;
 		}
 		
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
-			GachaManager.OJBLDIMJBOI(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.ReadMultiRollAlt(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.KGKPJKNHADO(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].DOLHKBCNDGE(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].SecondaryData, unionIndex, null);
 		}
 	}
 
@@ -935,24 +935,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.SingleRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.ReadUnionItems()[unionIndex].LILOFLAMMKE().JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].PrimaryData.GachaName;
 		}
 		
-		if (resultData.IsEnabledFlag())
+		if (resultData.IsLimited)
 		{
-			GachaManager.JCACPNOMDHL(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.IADBJODKGKK(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].HAKALDKINLN(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].HAKALDKINLN(), unionIndex, null);
 		}
 	}
 
@@ -962,7 +962,7 @@ public class GachaResult : BaseMenu
 		ScreenManager.AGAOHOGBGHB(false);
 
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("raid_boss_image",gachaInfo.ReadDisplayIdCopy());
+		menuParams.Add("raid_boss_image",gachaInfo.DisplayId);
 		if(gachaInfo.GachaType == 3)
 			menuParams.Add("achive_type",unionIndex);
 
@@ -978,24 +978,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.SingleRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.ReadUnionItems()[unionIndex].HAKALDKINLN().JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].HAKALDKINLN().GachaName;
 		}
 		
 		if (resultData.IsLimited)
 		{
-			GachaManager.FFJIGNHDOFN(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.IADBJODKGKK(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.AFGCJOPNHKN(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].LILOFLAMMKE(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].PrimaryData, unionIndex, null);
 		}
 	}
 
@@ -1007,24 +1007,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.ReadMultiRollCopy().JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId =gachaInfo.GetUnionItems() [unionIndex].OCDACILOKCK().JHLHBIOAIPJ;
+			gachaId =gachaInfo.UnionItems[unionIndex].OCDACILOKCK().GachaName;
 		}
 		
-		if (resultData.IsEnabledFlag())
+		if (resultData.IsLimited)
 		{
-			GachaManager.HGIHBHBLFHP(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.GetMultiRoll(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.AFGCJOPNHKN(gachaInfo, gachaInfo.UnionItems[unionIndex].NOABIEOJFIA, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].NOABIEOJFIA, unionIndex, null);
 		}
 	}
 
@@ -1034,24 +1034,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.GetSingleRoll().NDDOHDLIOOM();
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].HAKALDKINLN().NDDOHDLIOOM();
+			gachaId = gachaInfo.UnionItems[unionIndex].HAKALDKINLN().GachaName;
 		}
 		
 		if (resultData.IsLimited)
 		{
-			GachaManager.PAJMGGBMGAM(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.NEEMJLHDJDA(gachaInfo, gachaInfo.GetSingleRoll(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.PJOPAIOBOMC(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].HAKALDKINLN(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].HAKALDKINLN(), unionIndex, null);
 		}
 	}
 
@@ -1061,7 +1061,7 @@ public class GachaResult : BaseMenu
 		ScreenManager.AAGADFMMIJK(true);
 		
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("/ios",gachaInfo.ReadDisplayId());
+		menuParams.Add("/ios",gachaInfo.DisplayId);
 		if (gachaInfo.GachaType == 7)
 			menuParams.Add("/",unionIndex);
 		
@@ -1077,24 +1077,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.SingleRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].AECBAJIJOAH().JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].AECBAJIJOAH().GachaName;
 		}
 		
-		if (resultData.IsEnabledFlag())
+		if (resultData.IsLimited)
 		{
-			GachaManager.JCACPNOMDHL(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.CCJHDCJHAHC(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.OKPJGGEIPMP(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].LILOFLAMMKE(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].PrimaryData, unionIndex, null);
 		}
 	}
 
@@ -1103,8 +1103,8 @@ public class GachaResult : BaseMenu
 		SoundManager.PlaySE(5, true);
 		ScreenManager.FNOHEOJKIOF = true;
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("quest_start",gachaInfo.ReadDisplayIdCopy());
-		if(gachaInfo.ReadGachaType() == 7)
+		menuParams.Add("quest_start",gachaInfo.DisplayId);
+		if(gachaInfo.GachaType == 7)
 			menuParams.Add("GachaMenu",unionIndex);
 
 		ScreenManager.NDKNKEFJJPH(()=>{
@@ -1119,24 +1119,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.SingleRoll.NDDOHDLIOOM();
+			gachaId = gachaInfo.SingleRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.GetUnionItems()[unionIndex].AECBAJIJOAH().NDDOHDLIOOM();
+			gachaId = gachaInfo.UnionItems[unionIndex].AECBAJIJOAH().GachaName;
 		}
 		
 		if (resultData.IsLimited)
 		{
-			GachaManager.OJBLDIMJBOI(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.MABONHIPFFK(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.SingleRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.IKELKLFEHLF(gachaInfo, gachaInfo.UnionItems[unionIndex].HEMNPGACAJF, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].HEMNPGACAJF, unionIndex, null);
 		}
 	}
 
@@ -1148,24 +1148,24 @@ public class GachaResult : BaseMenu
 		var gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.MultiRoll.NDDOHDLIOOM();
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId = gachaInfo.UnionItems[unionIndex].OCDACILOKCK().JHLHBIOAIPJ;
+			gachaId = gachaInfo.UnionItems[unionIndex].OCDACILOKCK().GachaName;
 		}
 		
-		if (resultData.IsEnabled())
+		if (resultData.IsLimited)
 		{
-			GachaManager.FFJIGNHDOFN(gachaId);
+			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.MABONHIPFFK(gachaInfo, gachaInfo.ReadMultiRollAlt(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.DAKNJCGFNCO(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].NOABIEOJFIA, unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].NOABIEOJFIA, unionIndex, null);
 		}
 	}
 
@@ -1176,24 +1176,24 @@ public class GachaResult : BaseMenu
 		string gachaId = string.Empty;
 		if (unionIndex == -1)
 		{
-			gachaId = gachaInfo.MultiRoll.JHLHBIOAIPJ;
+			gachaId = gachaInfo.MultiRoll.GachaName;
 		}
 		else
 		{
-			gachaId =gachaInfo.GetUnionItems()[unionIndex].OCDACILOKCK().JHLHBIOAIPJ;
+			gachaId =gachaInfo.UnionItems[unionIndex].OCDACILOKCK().GachaName;
 		}
 		
-		if (resultData.IsEnabledNow())
+		if (resultData.IsLimited)
 		{
 			GachaManager.ShowGachaOnceLimitResultPopup(gachaId);
 		}
 		else if (unionIndex == -1)
 		{
-			GachaManager.PJOPAIOBOMC(gachaInfo, gachaInfo.ReadMultiRoll(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.MultiRoll, unionIndex, null);
 		}
 		else
 		{
-			GachaManager.CCJHDCJHAHC(gachaInfo, gachaInfo.ReadUnionItems()[unionIndex].ANMKFJEKIDC(), unionIndex, null);
+			GachaManager.GachaCheck(gachaInfo, gachaInfo.UnionItems[unionIndex].ANMKFJEKIDC(), unionIndex, null);
 		}
 	}
 
@@ -1203,8 +1203,8 @@ public class GachaResult : BaseMenu
 		ScreenManager.AAGADFMMIJK(true);
 
 		var menuParams = new Dictionary<string, object>();
-		menuParams.Add("userRewardList",gachaInfo.GetDisplayId());
-		if(gachaInfo.ReadGachaType() == 2)
+		menuParams.Add("userRewardList",gachaInfo.DisplayId);
+		if(gachaInfo.GachaType == 2)
 			menuParams.Add("cardSelectBase",unionIndex);
 
 		ScreenManager.FadeOut(()=>{
@@ -1327,7 +1327,7 @@ public class GachaResult : BaseMenu
 		// Cleared here instead of set, unlike OnStatusOpenClick.
 		ScreenManager.FNOHEOJKIOF = false;
 		CardData4 cardData = item.callbackData as CardData4;
-		m_GachaResultStatus.ShowItemResult(cardData, currentPhase, maxLevel, item.GetMaxLimitBreakCount, ()=>
+		m_GachaResultStatus.Init(cardData, currentPhase, maxLevel, item.GetMaxLimitBreakCount, ()=>
 				{
 				OnMultiItemClosed();
 				});
@@ -1348,7 +1348,7 @@ public class GachaResult : BaseMenu
 	{
 		ScreenManager.NNCPIHMHKJI(true);
 		CardData4 cardData = item.callbackData as CardData4;
-		m_GachaResultStatus.ShowItemResult(cardData, currentPhase, maxLevel, item.GetMaxLimitBreakCount, ()=>
+		m_GachaResultStatus.Init(cardData, currentPhase, maxLevel, item.GetMaxLimitBreakCount, ()=>
 				{
 				OnItemClosed();
 				});
@@ -1440,8 +1440,8 @@ public class GachaResult : BaseMenu
 			break;
 		default:
 			var menuParams = new Dictionary<string, object>();
-			menuParams.Add("PopupCheckList",gachaInfo.ReadDisplayId());
-			if(gachaInfo.ReadGachaTypeAlt() == 2)
+			menuParams.Add("PopupCheckList",gachaInfo.DisplayId);
+			if(gachaInfo.GachaType == 2)
 				menuParams.Add("mission_daily_menu_title",unionIndex);
 			InputManager.BackKeyEventLock(true);
 			ScreenManager.NDKNKEFJJPH(()=>{
@@ -1466,7 +1466,7 @@ public class GachaResult : BaseMenu
 		default:
 			var menuParams = new Dictionary<string, object>();
 			menuParams.Add("id", gachaInfo.DisplayId);
-			if (gachaInfo.ReadGachaTypeAlt() == 1)
+			if (gachaInfo.GachaType == 1)
 				menuParams.Add("PopupUserRegist", unionIndex);
 			InputManager.BackKeyEventLock(false);
 			ScreenManager.NDKNKEFJJPH(()=>{
@@ -1488,8 +1488,8 @@ public class GachaResult : BaseMenu
 			break;
 		default:
 			var menuParams = new Dictionary<string, object>();
-			menuParams.Add("result_busho_exp_format",gachaInfo.ReadDisplayIdAlt());
-			if(gachaInfo.GetGachaType() == 7)
+			menuParams.Add("result_busho_exp_format",gachaInfo.DisplayId);
+			if(gachaInfo.GachaType == 7)
 				menuParams.Add("achieve_id",unionIndex);
 			InputManager.BackKeyEventLock(true);
 			ScreenManager.FadeOut(()=>{
@@ -1512,7 +1512,7 @@ public class GachaResult : BaseMenu
 		default:
 			var menuParams = new Dictionary<string, object>();
 			menuParams.Add(".awb", gachaInfo.DisplayId);
-			if (gachaInfo.ReadGachaTypeAlt() == 1)
+			if (gachaInfo.GachaType == 1)
 				menuParams.Add("result", unionIndex);
 			InputManager.BackKeyEventLock(true);
 			ScreenManager.FadeOut(()=>{

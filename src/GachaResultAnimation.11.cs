@@ -8,6 +8,8 @@ public partial class GachaResultAnimation : BaseMenu
 
 	private sealed partial class MenuLoadContext
 	{
+		internal System.Collections.Generic.Dictionary<string, object> LoadParameters;
+
 		/// <summary>
 		/// Every handler here follows the same order: free the render texture, destroy the object
 		/// holding the RenderTextureCreate singleton, then ask for the next menu. The teardown runs

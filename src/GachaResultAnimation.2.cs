@@ -6,28 +6,19 @@ using UnityEngine;
 public partial class GachaResultAnimation : BaseMenu
 {
 	/// <summary>
-	/// Returns a hand-built enumerator object rather than an iterator block; the phase and owner
-	/// are set before Unity first calls MoveNext.
+	/// The intro's sound cues for the phase (5 for an ultra result); it runs on the first skip tap.
 	/// </summary>
 	private IEnumerator CreateIntroRoutine(int phase)
 	{
-		return new ResultIntroContext
-		{
-			Phase = phase,
-			Owner = this
-		};
+		return Coroutine_ProcessingWithBusho1000_1(phase);
 	}
 
 	/// <summary>
-	/// Builds exactly the same context as CreateIntroRoutine; only the method name differs.
+	/// Returns exactly the same routine as CreateIntroRoutine; only the method name differs.
 	/// </summary>
 	private IEnumerator CreateIntroRoutineHidden(int phase)
 	{
-		return new ResultIntroContext
-		{
-			Phase = phase,
-			Owner = this
-		};
+		return Coroutine_ProcessingWithBusho1000_1(phase);
 	}
 
 	/// <summary>
@@ -75,7 +66,7 @@ public partial class GachaResultAnimation : BaseMenu
 	/// </summary>
 	private void StartAnimationCoroutine()
 	{
-		animationCoroutine = CreateDelayCoroutine();
+		animationCoroutine = CreateIdleCoroutine();
 		// Unity runs the coroutine up to its first yield inside StartCoroutine. That first step
 		// sees currentStateHash and animDelay as they were before the two assignments below.
 		StartCoroutine(animationCoroutine);
@@ -101,7 +92,7 @@ public partial class GachaResultAnimation : BaseMenu
 		if (gachaIds.Count > 0)
 		{
 			displayMode = BattleMode.None;
-			currentCoroutine = CreateMultipleResultCoroutine(1);
+			currentCoroutine = EnableAnimSkip(1);
 			StartCoroutine(currentCoroutine);
 		}
 		else

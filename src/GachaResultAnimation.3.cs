@@ -48,7 +48,7 @@ public partial class GachaResultAnimation : BaseMenu
 			case 1u:
 				// Runs after the card picture has loaded for the same Index; the context's Index
 				// decides which slot each callback fills.
-				this.CoroutineHandle = this.Owner.StartCoroutine(SpriteLoader.LoadCharaSprite(this.CurrentAsset.CharaId, new Action<ulong, ResourceHandle, Sprite>(this.CharacterCallbackContext.SetCharacterSprite23)));
+				this.CoroutineHandle = this.Owner.StartCoroutine(SpriteLoader.LoadSpriteSlot46(this.CurrentAsset.CharaId, new Action<ulong, ResourceHandle, Sprite>(this.CharacterCallbackContext.SetCharacterSprite23)));
 				if (!this.CompletedSynchronously)
 				{
 					this.State = 2;
@@ -90,7 +90,7 @@ public partial class GachaResultAnimation : BaseMenu
 				this.CharacterCallbackContext.Index++;
 			}
 			this.BackgroundCallbackContext = new BlurLoadContext();
-			this.BackgroundCallbackContext.Owner = this;
+			this.BackgroundCallbackContext.Sequence = this;
 			this.BackgroundCallbackContext.Index = 0;
 			return this.StepBlurTextures();
 		}
@@ -102,7 +102,7 @@ public partial class GachaResultAnimation : BaseMenu
 			if (this.BackgroundCallbackContext.Index < this.Owner.kamonSprites.Length)
 			{
 				ImageHelper.SetAtlasSprite(this.Owner.m_BushoStandBlurBaseImg, this.Owner.kamonSprites[this.BackgroundCallbackContext.Index], false);
-				this.CoroutineHandle = RenderTextureCreate.CreateRenderTextureCoroutine(this.Owner.m_BushoStandBlurBaseImg.gameObject, new Action<RenderTexture, GameObject, Vector2>(this.BackgroundCallbackContext.StoreBlurTexture), true, null, true, 1, 667, 375);
+				this.CoroutineHandle = RenderTextureCreate.CreateRenderTextureCoroutine(this.Owner.m_BushoStandBlurBaseImg.gameObject, new Action<RenderTexture, GameObject, Vector2>(this.BackgroundCallbackContext.StoreTexture01), true, null, true, 1, 667, 375);
 				if (!this.CompletedSynchronously)
 				{
 					this.State = 3;

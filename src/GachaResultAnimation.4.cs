@@ -248,8 +248,8 @@ public partial class GachaResultAnimation : BaseMenu
 		}
 
 		/// <summary>
-		/// Uses the same step layout as MoveNext. Here only GetRarity() == 6 calls
-		/// PrepareRareEffect, the stand loads through LoadCharaStandAlt into slot 0, the fade uses
+		/// Uses the same step layout as MoveNext. Here only Rarity == 6 calls
+		/// SetStandingVoice, the stand loads into slot 0, the fade uses
 		/// FadeInImmediate, the result state is polled with IsStateWaiting, and the finish phase is
 		/// END.
 		/// </summary>
@@ -269,9 +269,9 @@ public partial class GachaResultAnimation : BaseMenu
 					this.closure.card = MasterTable<CardMaster>.Lookup(this.owner.gachaIds[0].ToString());
 					if (this.closure.card != null)
 					{
-						if (this.closure.card.GetRarity() == 6)
+						if (this.closure.card.Rarity == 6)
 						{
-							this.owner.PrepareRareEffect(this.closure.card);
+							this.owner.SetStandingVoice(this.closure.card);
 						}
 						this.current = null;
 						if (!this.isDisposed)
@@ -285,7 +285,7 @@ public partial class GachaResultAnimation : BaseMenu
 			}
 			if (num == 1)
 			{
-				this.animationStateName = this.owner.GetRarityAnimParam(this.closure.card.GetRarity());
+				this.animationStateName = this.owner.GetBgmType(this.closure.card.Rarity);
 				this.owner.m_GachaResultAnimator.SetBool(this.animationStateName, true);
 				for (int i = 0; i < this.owner.m_RareIcons.Length; i++)
 				{
@@ -295,7 +295,7 @@ public partial class GachaResultAnimation : BaseMenu
 				this.effectEntry = MasterTable<CharaMaster>.Lookup(this.closure.card.CharaId.ToString());
 				if (this.effectEntry != null)
 				{
-					this.current = this.owner.LoadCharaStandAlt(0, this.effectEntry.GetStandPath());
+					this.current = this.owner.LoadBushoStand(0, this.effectEntry.JLHDKGIMEGA);
 					if (!this.isDisposed)
 					{
 						this.state = 3;
@@ -366,10 +366,10 @@ public partial class GachaResultAnimation : BaseMenu
 		}
 
 		/// <summary>
-		/// Uses the same step layout as MoveNext. Rarity 4 calls PrepareSpecialEffect, the stand
+		/// Uses the same step layout as MoveNext. Rarity 4 calls SetStandingVoice, the stand
 		/// loads into slot 1, and ShowPanelSilentResult is the fade callback. isInitialized is set
 		/// in step 3 and cleared while the state is waiting, and the finish phase is
-		/// CANZONE_CLIMAX.
+		/// END.
 		/// </summary>
 		public bool RunNormalReveal()
 		{
@@ -387,7 +387,7 @@ public partial class GachaResultAnimation : BaseMenu
 					{
 						if (this.closure.card.Rarity == 4)
 						{
-							this.owner.PrepareSpecialEffect(this.closure.card);
+							this.owner.SetStandingVoice(this.closure.card);
 						}
 						this.current = null;
 						if (!this.isDisposed)
@@ -401,16 +401,16 @@ public partial class GachaResultAnimation : BaseMenu
 			}
 			if (num == 1)
 			{
-				this.animationStateName = this.owner.GetRarityAnimParam(this.closure.card.Rarity);
+				this.animationStateName = this.owner.GetBgmType(this.closure.card.Rarity);
 				this.owner.m_GachaResultAnimator.SetBool(this.animationStateName, true);
 				for (int i = 0; i < this.owner.m_RareIcons.Length; i++)
 				{
-					this.owner.m_RareIcons[i].SetActive(this.closure.card.GetRarity() - 1 >= i);
+					this.owner.m_RareIcons[i].SetActive(this.closure.card.Rarity - 1 >= i);
 				}
-				this.effectEntry = MasterTable<CharaMaster>.Lookup(this.closure.card.GetCharaId().ToString());
+				this.effectEntry = MasterTable<CharaMaster>.Lookup(this.closure.card.CharaId.ToString());
 				if (this.effectEntry != null)
 				{
-					this.current = this.owner.LoadCharaStand(1, this.effectEntry.GetStandPath());
+					this.current = this.owner.LoadBushoStand(1, this.effectEntry.JLHDKGIMEGA);
 					if (!this.isDisposed)
 					{
 						this.state = 0;
@@ -438,7 +438,7 @@ public partial class GachaResultAnimation : BaseMenu
 			{
 				if (this.owner.isInitialized)
 				{
-					this.owner.resultState = GachaResultAnimation.AnimationPhase.CANZONE_CLIMAX;
+					this.owner.resultState = GachaResultAnimation.AnimationPhase.END;
 					return false;
 				}
 			}
@@ -490,7 +490,7 @@ public partial class GachaResultAnimation : BaseMenu
 					{
 						if (this.closure.card.Rarity == 5)
 						{
-							this.owner.PrepareRareEffect(this.closure.card);
+							this.owner.SetStandingVoice(this.closure.card);
 						}
 						this.current = null;
 						if (!this.isDisposed)
@@ -504,7 +504,7 @@ public partial class GachaResultAnimation : BaseMenu
 			}
 			if (num == 1)
 			{
-				this.animationStateName = this.owner.GetRarityAnimParam(this.closure.card.Rarity);
+				this.animationStateName = this.owner.GetBgmType(this.closure.card.Rarity);
 				this.owner.m_GachaResultAnimator.SetBool(this.animationStateName, true);
 				for (int i = 0; i < this.owner.m_RareIcons.Length; i++)
 				{
@@ -517,7 +517,7 @@ public partial class GachaResultAnimation : BaseMenu
 				this.effectEntry = MasterTable<CharaMaster>.Lookup(this.closure.card.CharaId.ToString());
 				if (this.effectEntry != null)
 				{
-					this.current = this.owner.LoadCharaStand(0, this.effectEntry.StandPath);
+					this.current = this.owner.LoadBushoStand(0, this.effectEntry.JLHDKGIMEGA);
 					if (!this.isDisposed)
 					{
 						this.state = 2;
@@ -561,7 +561,7 @@ public partial class GachaResultAnimation : BaseMenu
 			// Polls every frame. isInitialized, cleared in step 3, becomes true only once the
 			// animator reports ResultStateHash playing. On the next call step 4 sets END and ends
 			// the sequence, so at least one frame passes after that state starts.
-			if (this.owner.IsStatePlaying(this.owner.currentAnimState, 0))
+			if (this.owner.CheckCurrentAnim(this.owner.currentAnimState, 0))
 			{
 				this.owner.isInitialized = true;
 			}

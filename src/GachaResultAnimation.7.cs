@@ -53,16 +53,16 @@ public partial class GachaResultAnimation : BaseMenu
 				if (Index == 0)
 				{
 					CardIds = new List<int>();
-					CardIds = Owner.GetResultRarities(CardIds);
+					CardIds = Owner.KamonResIdInit(CardIds);
 					// Sorts descending, so CardIds[0] is the best rarity and picks the animation
 					// bool.
 					CardIds.Sort((int left, int right) => right - left);
-					AnimBoolName = Owner.GetRarityAnimBoolName(CardIds[0]);
+					AnimBoolName = Owner.GetBgmType(CardIds[0]);
 					// Only a best rarity of 5 prepares the highest-rarity card and sets showFlag
 					// for the deferred fade action.
 					if (CardIds[0] == 5)
 					{
-						Owner.SetupHighestRarityCard(Card);
+						Owner.SetStandingVoice(Card);
 						Closure.showFlag = true;
 					}
 					Current = null;
@@ -87,7 +87,7 @@ public partial class GachaResultAnimation : BaseMenu
 				if (Index != 0)
 				{
 					Owner.m_GachaResultAnimator.SetTrigger(MultiStartTrigger);
-					Current = Owner.CreateMultiRoutine(Index);
+					Current = Owner.LoadBushoImage(Index);
 					if (!Disposed)
 					{
 						State = 5;

@@ -44,34 +44,34 @@ public partial class GachaResultAnimation : BaseMenu
             /// Each numbered action applies the same captured flag, so the order of calls does not
             /// change the result; only the last flag set before a call matters.
             /// </summary>
-            internal void RunDeferredAction01() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction02() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction03() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
+            internal void RunDeferredAction01() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction02() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction03() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
 
             public ContinuationState()
             {
             }
 
-            internal void RunDeferredAction04() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction05() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction06() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction07() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction08() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction09() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction10() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction11() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction12() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction13() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction14() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction15() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction16() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction17() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction18() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction19() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction20() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction21() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction22() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
-            internal void RunDeferredAction23() { this.parentState.Owner.ApplyShowFlag(this.showFlag); }
+            internal void RunDeferredAction04() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction05() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction06() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction07() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction08() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction09() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction10() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction11() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction12() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction13() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction14() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction15() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction16() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction17() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction18() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction19() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction20() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction21() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction22() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
+            internal void RunDeferredAction23() { this.parentState.Owner.SetLatestGachaInfo(this.showFlag); }
         }
     }
 

@@ -2,7 +2,7 @@ public partial class GachaResultAnimation : BaseMenu
 {
 	private sealed partial class NextState
 	{
-		// 1枚目の結果表示 (the first drawn card, shown once the fade ends)
+		// 1枚目の結果表示 (the first drawn card, shown once the fade ends): as in FinishState, rarity 5 plays the ultra intro
 		internal sealed class ResultStepContext
 		{
 			internal NextState parent;
@@ -10,18 +10,17 @@ public partial class GachaResultAnimation : BaseMenu
 
 			internal void ShowFadeInResult()
 			{
-				parent.owner.SetStandingVoice(card);
+				parent.owner.SetLatestGachaInfo(card.Rarity == 5);
 			}
 
 			internal void ShowPanelSilentResult()
 			{
-				parent.owner.SetStandingVoice(card);
+				parent.owner.SetLatestGachaInfo(card.Rarity == 5);
 			}
 
 			internal void PlayRarityOneJingle()
 			{
-				parent.owner.SetStandingVoice(card);
-				SoundManager.PlayJingle(1);
+				parent.owner.SetLatestGachaInfo(card.Rarity == 5);
 			}
 		}
 	}

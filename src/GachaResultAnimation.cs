@@ -311,11 +311,7 @@ public partial class GachaResultAnimation : BaseMenu
 
     private System.Collections.IEnumerator LoadBushoStand(int index, uint cardId)
     {
-        GachaResultAnimation.BushoStandEnumerator routine = new GachaResultAnimation.BushoStandEnumerator();
-        routine.Index = index;
-        routine.CardId = cardId;
-        routine.Owner = this;
-        return routine;
+        return SetupBushoStand(index, cardId);
     }
 
     /// <summary>
@@ -381,10 +377,7 @@ public partial class GachaResultAnimation : BaseMenu
 
     private System.Collections.IEnumerator LoadBushoImage(int index)
     {
-        GachaResultAnimation.BushoImageRoutine routine = new GachaResultAnimation.BushoImageRoutine();
-        routine.Index = index;
-        routine.Owner = this;
-        return routine;
+        return InitTextures(index);
     }
 
     /// <summary>
@@ -508,8 +501,7 @@ public partial class GachaResultAnimation : BaseMenu
 
     private System.Collections.IEnumerator CreateIdleCoroutine()
     {
-        GachaResultAnimation.GachaAnimationSequenceB routine = new GachaResultAnimation.GachaAnimationSequenceB();
-        return routine;
+        return Sound1();
     }
 
     public override void OnExit()
@@ -567,7 +559,6 @@ public partial class GachaResultAnimation : BaseMenu
 
     private System.Collections.IEnumerator CreateEndCoroutine()
     {
-        GachaResultAnimation.EndState routine = new GachaResultAnimation.EndState();
-        return routine;
+        return Sound2();
     }
 }

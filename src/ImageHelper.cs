@@ -15,7 +15,7 @@ public static class ImageHelper
 		}
 	}
 
-	public static void SetAtlasSprite(Image image, UnityUIAtlas atlas, string spriteName, bool nativeSize)
+	public static void SetAtlasSprite(Image image, UnityUIAtlas atlas, string spriteName, bool nativeSize = false)
 	{
 		SetAtlasSprite(image, atlas.GetSprite(spriteName), nativeSize);
 	}

@@ -1684,11 +1684,11 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
         SingletonMonoBehaviour<InputManager>.Instance.backKeyHandler.PopCallbackL();
     }
 
-    public static void BackKeyEventLock(bool flag)
+    public static void BackKeyEventLock(bool state)
     {
         // Sets the lock itself. Whether the lock actually blocks the key depends on the
         // BlockWhileLocked flag.
-        SingletonMonoBehaviour<InputManager>.Instance.backKeyHandler.SetSuspendedQ(flag);
+        SingletonMonoBehaviour<InputManager>.Instance.backKeyHandler.SetSuspendedQ(state);
     }
 
     public static void BackKeyEventLock_WebViewPopup(bool flag)

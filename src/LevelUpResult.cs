@@ -383,6 +383,11 @@ public class LevelUpResult : DataReader
     /// Fills every field from the raw response. base.LoadRawValue runs first so that GetValue,
     /// GetObjectList and HasDataKey read the data just loaded rather than whatever was held before.
     /// </summary>
+    public uint Level { get { return AfterLevel; } }
+    public uint PreviousLevel { get { return BeforeLevel; } }
+    public uint ReanimateItemFlag { get { return GetValue<uint>("reanimateItemFlag"); } }
+    public uint ReanimateItemCost { get { return GetValue<uint>("reanimateItemCost"); } }
+
     public override void LoadRawValue(object data)
     {
         base.LoadRawValue(data);

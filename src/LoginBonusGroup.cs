@@ -86,6 +86,16 @@ public class LoginBonusGroup : MonoBehaviour
 		return base.StartCoroutine(this.LoadResourcesRoutine(onComplete));
 	}
 
+	// The rect, setup and load read under other names.
+	public RectTransform GetCachedRect() { return CachedRect; }
+	public RectTransform GetCachedRectB() { return CachedRect; }
+	public RectTransform GetCachedRectC() { return CachedRect; }
+	public RectTransform GetCachedRectE() { return CachedRect; }
+	public void SetupGroup(MasterDataRecord2 playerLoginBonusInfo, Difficulty loginBonusType) { Init(playerLoginBonusInfo, loginBonusType); }
+	public void SetupGroupC(MasterDataRecord2 playerLoginBonusInfo, Difficulty loginBonusType) { Init(playerLoginBonusInfo, loginBonusType); }
+	public YieldInstruction StartLoadRoutine(Action onComplete) { return LoadResources(onComplete); }
+	public YieldInstruction StartLoadRoutineB(Action onComplete) { return LoadResources(onComplete); }
+
 	public CustomYieldInstruction PlayStamp()
 	{
 		// The current day is LoginBonusCount minus one; an index at or past the pool size falls

@@ -82,6 +82,8 @@ public partial class LoginBonusMenu : BaseMenu
     {
         internal LoginBonusMenu owner;
 
+        internal LoginBonusMenu Owner { get { return owner; } set { owner = value; } }
+
         internal object current;
 
         internal bool isDisposed;

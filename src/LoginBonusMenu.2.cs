@@ -133,7 +133,7 @@ public partial class LoginBonusMenu : BaseMenu
 		base.Init(args);
 		m_Letter.SetAlphaTo1034();
 		CommonUI.HideCommonRoot();
-		RequestNormalBonus();
+		RequestLoginBonus();
 	}
 
 	public void OpenSpecialBonus(Dictionary<string, object> args)
@@ -141,7 +141,7 @@ public partial class LoginBonusMenu : BaseMenu
 		base.Init(args);
 		m_Letter.SetAlphaTo1543();
 		CommonUI.HideCommonRoot();
-		RequestSpecialBonus();
+		RequestLoginBonus();
 	}
 
 	private IEnumerator CreateEmptyRoutine()
@@ -155,7 +155,7 @@ public partial class LoginBonusMenu : BaseMenu
 		ScreenManager.SetTransitionLock(false);
 		Hashtable _param = new Hashtable();
 		_param["0%"] = UserSession.UserId2;
-		Api.Request("raid_spr", _param, new Action<object>(OnRaidStatusReceived), new Func<IEnumerator>(OnRaidStatusFailed));
+		Api.Request("raid_spr", _param, new Action<object>(HandleMainMenuResponse), new Func<IEnumerator>(OnRequestFailed));
 	}
 
 	/// <summary>
@@ -174,7 +174,7 @@ public partial class LoginBonusMenu : BaseMenu
 		// The response is stored before the coroutine starts, because the routine reads
 		// pendingResponse rather than taking it as an argument.
 		this.pendingResponse = loginBonusInfo;
-		base.StartCoroutine(PlaySceneBonusRoutine());
+		base.StartCoroutine(WaitPage());
 	}
 
 	/// <summary>
@@ -268,7 +268,7 @@ public partial class LoginBonusMenu : BaseMenu
 			return;
 		}
 		this.pendingResponse = loginBonusInfo;
-		base.StartCoroutine(PlayMainMenuBonusRoutine());
+		base.StartCoroutine(WaitPage());
 	}
 
 	/// <summary>
@@ -559,14 +559,14 @@ public partial class LoginBonusMenu : BaseMenu
 	private YieldInstruction StartIconLoadAlt(uint iconId)
 	{
 		YieldInstruction defaultIcon = null;
-		defaultIcon = base.StartCoroutine(SpriteLoader.LoadSpriteById(iconId, new Action<ulong, ResourceHandle, Sprite>(this.OnIconLoadedB)));
+		defaultIcon = base.StartCoroutine(SpriteLoader.LoadSpriteById(iconId, new Action<ulong, ResourceHandle, Sprite>(this.OnIconLoaded)));
 		return defaultIcon;
 	}
 
 	private YieldInstruction StartIconLoadDeferred(uint iconId)
 	{
 		YieldInstruction defaultIcon = null;
-		defaultIcon = base.StartCoroutine(SpriteLoader.LoadSpriteById(iconId, new Action<ulong, ResourceHandle, Sprite>(this.OnIconLoadedC)));
+		defaultIcon = base.StartCoroutine(SpriteLoader.LoadSpriteById(iconId, new Action<ulong, ResourceHandle, Sprite>(this.OnIconLoaded)));
 		return defaultIcon;
 	}
 
@@ -659,14 +659,14 @@ public partial class LoginBonusMenu : BaseMenu
 
 	/// <summary>
 	/// The connecting indicator is turned off before the request goes out. The reply arrives
-	/// through OnPointTextReceived, and failure goes through OnPointTextFailed.
+	/// through HandleMainMenuResponse, and failure goes through OnRequestFailed.
 	/// </summary>
 	private void RequestPointText()
 	{
 		ScreenManager.SetConnecting(false);
 		Hashtable _param = new Hashtable();
 		_param["000"] = UserSession.UserId2;
-		Api.SendDefaultRequest("coop_allpoint_point_text", _param, new Action<object>(OnPointTextReceived), new Func<IEnumerator>(OnPointTextFailed));
+		Api.SendDefaultRequest("coop_allpoint_point_text", _param, new Action<object>(HandleMainMenuResponse), new Func<IEnumerator>(OnRequestFailed));
 	}
 
 	private void CacheIcon(ulong id, ResourceHandle handle, Sprite sprite)
@@ -713,7 +713,7 @@ public partial class LoginBonusMenu : BaseMenu
 			return;
 		}
 		this.pendingResponse = loginBonusInfo;
-		base.StartCoroutine(PlayLoginBonusRoutine());
+		base.StartCoroutine(WaitPage());
 	}
 
 	private IEnumerator CreateImageRoutine(string title, LoadedSettings settings, Difficulty difficulty, string caption)

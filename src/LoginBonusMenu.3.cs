@@ -36,13 +36,13 @@ public partial class LoginBonusMenu : BaseMenu
 					ItemLabel = ItemData.Name;
 
 				//告知表示
-				yield return LoadLetter(CurrentEntry.LetterId);
+				yield return LoadIconB(CurrentEntry.LetterId);
 
 				if(pendingIcon != null)
 					yield return StartCoroutine(ShowLetter(pendingIcon));
 			}
 
-			yield return StartCoroutine(ShowRewardPopup(Schedule.PrimaryLabel, CurrentEntry, ViewContext, ItemLabel));
+			yield return StartCoroutine(ShowRewardPopupA(Schedule.PrimaryLabel, CurrentEntry, ViewContext, ItemLabel));
 
 			// Letter rewards skip the click wait; other rewards wait only if isReady was set true
 			// again after being cleared above.

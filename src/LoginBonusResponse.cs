@@ -65,6 +65,26 @@ public class LoginBonusResponse : DataReader
 		: base(rawValue)
 	{
 	}
+	// The lists read under other names.
+	public List<MasterDataRecord2> CNHAOILPGGG { get { return RookieLoginBonusList; } }
+	public List<MasterDataRecord2> GMFAOHBAONK { get { return NormalLoginBonusList; } }
+	public List<MasterDataRecord2> LPGDEMCPPNA { get { return EventLoginBonusList; } }
+	public List<MasterDataRecord2> GetRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> FetchRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> ReadRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> ResolveRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> CollectRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> QueryRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> LoadRookieList() { return RookieLoginBonusList; }
+	public List<MasterDataRecord2> GetNormalList() { return NormalLoginBonusList; }
+	public List<MasterDataRecord2> ReadNormalList() { return NormalLoginBonusList; }
+	public List<MasterDataRecord2> FetchNormalList() { return NormalLoginBonusList; }
+	public List<MasterDataRecord2> GetEventList() { return EventLoginBonusList; }
+	public List<MasterDataRecord2> LoadEventList() { return EventLoginBonusList; }
+	public List<MasterDataRecord2> RetrieveEventList() { return EventLoginBonusList; }
+	public List<MasterDataRecord2> FetchEventList() { return EventLoginBonusList; }
+	public List<MasterDataRecord2> ReadEventList() { return EventLoginBonusList; }
+
 	public LoginBonusResponse()
 	{
 	}

@@ -14,7 +14,7 @@ public partial class MenuCardStory : BaseMenu
 			RequestContext requestContext = new RequestContext();
 			requestContext.Owner = this;
 			// Music is stopped at once, before the voice check.
-			SoundManager.StopBGM(fade: false);
+			SoundManager.StopBGM(immediate: true);
 			requestContext.SceneParams = new Dictionary<string, object>();
 			requestContext.SceneParams.Add("story_name", TextLookup.GetValue<string>("scriptName"));
 			requestContext.SceneParams.Add("back_menu", SceneId.MenuCardStorySelect);

@@ -41,11 +41,11 @@ public partial class MenuCoopMain : BaseMenu
                     {
                         // The tutorial callback is handed to DisplayInit, so the tutorial starts
                         // after the menu is drawn, not before.
-                        Owner.StartCoroutine(Owner.DisplayInit(new Action(RunBattleLossTutorial)));
+                        Owner.StartCoroutine(Owner.DisplayInit(new Action(ShowEventRaidTutorial)));
                     }
                     else
                     {
-                        Owner.StoryCheck(new Action(StartDisplayInitNullSix));
+                        Owner.StoryCheck(new Action(StartDisplayInitNullEight));
                     }
                     // State is reset here even though the callback may still be pending, so this
                     // enumerator never builds m_Data twice.
@@ -117,7 +117,7 @@ public partial class MenuCoopMain : BaseMenu
                     }
                     else
                     {
-                        Owner.StoryCheck(new Action(StartDisplayInitNullSix));
+                        Owner.StoryCheck(new Action(StartDisplayInitNullEight));
                     }
                     State = -1;
                     break;
@@ -153,7 +153,7 @@ public partial class MenuCoopMain : BaseMenu
                     }
                     else
                     {
-                        Owner.StoryCheck(new Action(StartDisplayInitNullThree));
+                        Owner.StoryCheck(new Action(StartDisplayInitNullEight));
                     }
                     State = -1;
                     break;
@@ -179,7 +179,7 @@ public partial class MenuCoopMain : BaseMenu
         /// </summary>
         internal void ShowGachaArmyTutorial()
         {
-            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.GachaArmy, new Action(ShowStoryAfterLockTwo));
+            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.GachaArmy, new Action(LockBackKeyAndEndStory));
         }
         private object GetStoredResult5()
         {
@@ -230,7 +230,7 @@ public partial class MenuCoopMain : BaseMenu
         /// </summary>
         internal void ShowEventRaidTutorial()
         {
-            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.EventRaid, new Action(UnlockAndShowStory));
+            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.EventRaid, new Action(UnlockBackKeyAndEndStory));
         }
         /// <summary>
         /// Same pattern for the BattleSpecialQuest step.
@@ -256,7 +256,7 @@ public partial class MenuCoopMain : BaseMenu
                     }
                     else
                     {
-                        Owner.StoryCheck(new Action(StartDisplayInitNullTwo));
+                        Owner.StoryCheck(new Action(StartDisplayInitNullEight));
                     }
                     State = -1;
                     break;
@@ -286,7 +286,7 @@ public partial class MenuCoopMain : BaseMenu
                     // tutorial step is still pending.
                     if (Owner.m_Data.EventRaidData.GetPeriodTypeLabel() == EventRaidInfo.EventPeriodType.Befor && !TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.EditUnit))
                     {
-                        Owner.StartCoroutine(Owner.DisplayInit(new Action(RunEditUnitTutorial)));
+                        Owner.StartCoroutine(Owner.DisplayInit(new Action(ShowEventRaidTutorial)));
                     }
                     else
                     {
@@ -299,7 +299,7 @@ public partial class MenuCoopMain : BaseMenu
         }
         internal void ShowSpecialQuestTutorial()
         {
-            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.BattleSpecialQuest, new Action(UnlockAndShowStory));
+            TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.BattleSpecialQuest, new Action(UnlockBackKeyAndEndStory));
         }
         internal void UnlockBackKeyAndCheckStory()
         {
@@ -327,7 +327,7 @@ public partial class MenuCoopMain : BaseMenu
                     }
                     else
                     {
-                        Owner.StoryCheck(new Action(StartDisplayInitNullFive));
+                        Owner.StoryCheck(new Action(StartDisplayInitNullEight));
                     }
                     State = -1;
                     break;

@@ -10,6 +10,22 @@ public partial class MenuCoopMain : BaseMenu
 	{
 		private sealed partial class CallbackHandlers
 		{
+			internal CoopMenuStateMachine Owner;
+			internal Action OnComplete;
+
+			internal void ShowBackgroundSprite17(ulong key, ResourceHandle handle, Sprite sprite) => ApplyIcon(key, handle, sprite);
+			internal void ShowBannerSprite8(ulong key, ResourceHandle handle, Sprite sprite) => ShowBannerSprite11(key, handle, sprite);
+			internal void ShowBannerSprite11(ulong key, ResourceHandle handle, Sprite sprite)
+			{
+				Owner.Owner.m_BannerImage.sprite = sprite;
+				Owner.Owner.m_uKey.Add(key);
+			}
+			internal void InvokeCallback15() => InvokeCallback11();
+			internal void InvokeCallback11()
+			{
+				if (OnComplete != null) OnComplete();
+			}
+
 			/// <summary>
 			/// Sets the background art from a loaded sprite and records the key in m_uKey so the
 			/// menu keeps a list of every resource it loaded.
@@ -31,6 +47,8 @@ public partial class MenuCoopMain : BaseMenu
 			internal CoopMenuStateMachine Owner;
 
 			private static Action<uint, uint> cachedCallback;
+
+			internal void ShowElnotecRewardItem(string name, ulong key, Sprite sprite) => ShowSubCardReward(name, key, sprite);
 
 			internal void ShowSubCardReward(string name, ulong key, Sprite sprite)
 			{

@@ -281,15 +281,12 @@ public partial class MenuCoopMain : BaseMenu
 	}
 
 	/// <summary>
-	/// Returns a state machine that builds the screen and calls _end when done; a null _end just
-	/// builds the screen.
+	/// Returns the coroutine that builds the screen (Initialize) and calls _end when done; a null
+	/// _end just builds the screen.
 	/// </summary>
 	private IEnumerator DisplayInit( Action _end = null )
 	{
-		CoopMenuStateMachine stateMachine = new CoopMenuStateMachine();
-		stateMachine.onComplete = _end;
-		stateMachine.Owner = this;
-		return stateMachine;
+		return Initialize( _end );
 	}
 
 	/// <summary>

@@ -46,7 +46,7 @@ public partial class MenuCoopReward : BaseMenu
 		for(int i = 0; i < m_PointData.Count; i++)
 		{
 			if(m_PointData[i].GetReceiveKindLast() == BuildConfig.AchievementStatus.AlreadyRecieve ||
-				m_PointData[i].ReceiveType == BuildConfig.AchievementStatus.InvalidNotReceived)
+				m_PointData[i].ReceiveType == BuildConfig.AchievementStatus.NotReceiveYet)
 			{
 				m_PointList.MoveItem(i);
 				break;
@@ -147,7 +147,7 @@ public partial class MenuCoopReward : BaseMenu
 		for (int i = 0; i < m_PointData.Count; i++)
 		{	
 			if(m_PointData[i].ReceiveType == BuildConfig.AchievementStatus.NotAchieved ||
-				m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.InvalidNotReceived)
+				m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.NotReceiveYet)
 			{
 				m_PointList.MoveItem(i);
 				break;
@@ -196,8 +196,8 @@ public partial class MenuCoopReward : BaseMenu
 		
 		for(int i = 0; i < m_PointData.Count; i++)
 		{
-			if(m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.InvalidReceived
-				|| m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.InvalidNotReceived)
+			if(m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.NotAchieved
+				|| m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.NotReceiveYet)
 			{
 				m_PointList.MoveItem(i);
 				break;
@@ -247,7 +247,7 @@ public partial class MenuCoopReward : BaseMenu
 		
 		for(int i = 1; i < m_PointData.Count; i++)
 		{
-			if(m_PointData[i].ReceiveType == BuildConfig.AchievementStatus.InvalidNotReceived
+			if(m_PointData[i].ReceiveType == BuildConfig.AchievementStatus.NotReceiveYet
 				|| m_PointData[i].GetReceiveKindAlt() == BuildConfig.AchievementStatus.NotAchieved)
 			{
 				m_PointList.MoveItem(i);
@@ -259,4 +259,8 @@ public partial class MenuCoopReward : BaseMenu
 		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
 		ScreenManager.FadeIn(EnableFooter);
 	}
+
+	// Fade-in callbacks of the copies above: the same as the live one (the screen stops moving).
+	private static void LockScreen() { ScreenManager.screenMoving = false; }
+	private static void EnableFooter() { ScreenManager.screenMoving = false; }
 }

@@ -336,7 +336,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (buttonIndex == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["common_item_count_ko"] = Profile.GetSecondaryUintB();
+				parameters["common_item_count_ko"] = Profile.PresentValue;
 				parameters["chara"] = UserSession.UserId;
 				Action<object> onResponse = ShowDateScreen;
 				// The routine is assigned only while the shared field is still null, so the method
@@ -362,7 +362,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (buttonIndex == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["maxCount"] = Profile.GetSecondaryUintC();
+				parameters["maxCount"] = Profile.PresentValue;
 				parameters["download/"] = UserSession.UserId;
 				Action<object> onResponse = HandleSkinshipResponse;
 				if (cachedRoutine == null)
@@ -403,7 +403,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (buttonIndex == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["edition_type"] = Profile.GetSecondaryUintF();
+				parameters["edition_type"] = Profile.PresentValue;
 				parameters[" "] = UserSession.UserId;
 				Action<object> onResponse = ShowPresentListScreen;
 				if (cachedRoutine == null)
@@ -420,7 +420,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (buttonIndex == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["エラー"] = Profile.GetSecondaryUintF();
+				parameters["エラー"] = Profile.PresentValue;
 				parameters["user_follow"] = UserSession.UserId;
 				Action<object> onResponse = ShowVoiceDownloadScreen;
 				if (cachedRoutine == null)
@@ -459,7 +459,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("http://www-test.example/test/olwebdes/sb/faq/", eventInfo);
 			context.Params.Add("Network error.", SceneId.OptionItemList);
 			context.Params.Add("raid_spr", StoryScene.StoryCategory.MAIN);
-			context.Params.Add("skinshipResult", Profile.GetSecondaryUintD());
+			context.Params.Add("skinshipResult", Profile.PresentValue);
 			context.Params.Add("movie/", Owner.m_EventID);
 			ScreenManager.StartTransition(context.CheckThenOpenAlbum);
 		}
@@ -537,7 +537,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("lotsID", eventInfo);
 			context.Params.Add("charaID", SceneId.FirstRewardList);
 			context.Params.Add("MenuRanking", StoryScene.StoryCategory.AWAY);
-			context.Params.Add("background", Profile.GetSecondaryUintC());
+			context.Params.Add("background", Profile.PresentValue);
 			context.Params.Add("mstEventStoryID", Owner.m_EventID);
 			// Calls the same album check as HandleSkinshipResponse, but through FadeOut; which
 			// screen manager call is used decides how the screen change is shown.

@@ -37,7 +37,7 @@ public partial class MenuCoopReward : BaseMenu
 			// from and what kind of story to treat this as.
 			context.Params.Add("unitedit_sell_rair_check_text_2", SceneId.EventAnnounce);
 			context.Params.Add("path", StoryScene.StoryCategory.TUTORIAL);
-			context.Params.Add("type", Profile.GetSecondaryUintB());
+			context.Params.Add("type", Profile.PresentValue);
 			// The event ID is added a second time at top level, besides inside the nested
 			// dictionary, so consumers can read it either way.
 			context.Params.Add("file:///", Owner.m_EventID);
@@ -56,7 +56,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (result == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["mst_area_id"] = Profile.GetSecondaryUintC();
+				parameters["mst_area_id"] = Profile.PresentValue;
 				parameters["cardSelectBase"] = UserSession.IKHHDOEGDKI;
 				// The empty routine is cached on first use and then reused, so later calls pass
 				// the same delegate instead of allocating a new one. Whichever request method runs
@@ -103,7 +103,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("cancel", dictionary2);
 			context.Params.Add("skinship_cardstory_release_popup_title", SceneId.CardStatus);
 			context.Params.Add("end_time", StoryScene.StoryCategory.CARD);
-			context.Params.Add(" ", Profile.GetSecondaryUintC());
+			context.Params.Add(" ", Profile.PresentValue);
 			context.Params.Add("masterVersion", Owner.m_EventID);
 			ScreenManager.OEBOPNNKIHG(context.StartChcRouting);
 		}
@@ -133,7 +133,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("banner_image", dictionary2);
 			context.Params.Add("userCardData", SceneId.StillStory);
 			context.Params.Add("{0}/<color=#FFD800FF>{1}</color>", StoryScene.StoryCategory.DEBUG);
-			context.Params.Add("注意", Profile.GetSecondaryUintD());
+			context.Params.Add("注意", Profile.PresentValue);
 			context.Params.Add("https://appreview-cdn.example", Owner.m_EventID);
 			// The fade callback first checks voice availability for Request, then routes through
 			// ResolveBattleOrBootSingle.
@@ -160,7 +160,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("Appear_armys", dictionary2);
 			context.Params.Add("areaID", SceneId.Ranking);
 			context.Params.Add("pvpmenu_btn_start", StoryScene.StoryCategory.OTHER);
-			context.Params.Add("0000", Profile.GetSecondaryUintB());
+			context.Params.Add("0000", Profile.PresentValue);
 			context.Params.Add("effect/", Owner.m_EventID);
 			ScreenManager.FadeOut(context.CheckThenOpenTitle);
 		}
@@ -202,7 +202,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (result == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["Base Layer."] = Profile.GetSecondaryUintB();
+				parameters["Base Layer."] = Profile.PresentValue;
 				parameters["eventPeriodType"] = UserSession.IKHHDOEGDKI;
 				if (cachedRoutine == null)
 				{
@@ -223,7 +223,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (result == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["PopupRewardItem"] = Profile.GetSecondaryUintE();
+				parameters["PopupRewardItem"] = Profile.PresentValue;
 				parameters["skinship_magic_quartz_red"] = UserSession.IKHHDOEGDKI;
 				if (cachedRoutine == null)
 				{
@@ -239,7 +239,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (result == 0)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["mstCardID3"] = Profile.GetSecondaryUint();
+				parameters["mstCardID3"] = Profile.PresentValue;
 				parameters["bg"] = UserSession.IKHHDOEGDKI;
 				if (cachedRoutine == null)
 				{
@@ -265,7 +265,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("areaID", dictionary2);
 			context.Params.Add("story/selectEvent", SceneId.OptionFriend);
 			context.Params.Add("cad_base_type", StoryScene.StoryCategory.SKINSHIP);
-			context.Params.Add("back_menu", Profile.GetSecondaryUintF());
+			context.Params.Add("back_menu", Profile.PresentValue);
 			context.Params.Add("achieveType", Owner.m_EventID);
 			ScreenManager.FadeOut(context.StartNkRouting);
 		}
@@ -312,7 +312,7 @@ public partial class MenuCoopReward : BaseMenu
 			if (result == 1)
 			{
 				Hashtable parameters = new Hashtable();
-				parameters["achieveID"] = Profile.GetSecondaryUintE();
+				parameters["achieveID"] = Profile.PresentValue;
 				parameters["mission_requirement_id"] = UserSession.IKHHDOEGDKI;
 				if (cachedRoutine == null)
 				{
@@ -344,7 +344,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("end_datetime", dictionary2);
 			context.Params.Add("{0} / {1}", SceneId.BackMenu);
 			context.Params.Add("skill", StoryScene.StoryCategory.OTHER);
-			context.Params.Add("achive_type", Profile.GetSecondaryUintH());
+			context.Params.Add("achive_type", Profile.PresentValue);
 			context.Params.Add("mstShopID", Owner.m_EventID);
 			ScreenManager.OEBOPNNKIHG(context.StartStoryRouting);
 		}
@@ -364,7 +364,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("三", dictionary2);
 			context.Params.Add("skinship/process", SceneId.Date);
 			context.Params.Add("bgName", StoryScene.StoryCategory.TUTORIAL);
-			context.Params.Add("OptionItemList", Profile.GetSecondaryUintF());
+			context.Params.Add("OptionItemList", Profile.PresentValue);
 			context.Params.Add("waveNo", Owner.m_EventID);
 			// The transition uses ScreenManager.NDKNKEFJJPH. CheckThenReturnToMenu then checks
 			// voice availability before choosing a scene.
@@ -386,7 +386,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("limit_time", dictionary2);
 			context.Params.Add("Base Layer.Result", SceneId.PresentBox);
 			context.Params.Add("helpUserID", StoryScene.StoryCategory.EVENT);
-			context.Params.Add("encryption_flag", Profile.GetSecondaryUint());
+			context.Params.Add("encryption_flag", Profile.PresentValue);
 			context.Params.Add("eventSupporter/statusUpdate", Owner.m_EventID);
 			ScreenManager.NDKNKEFJJPH(context.StartJinRouting);
 		}
@@ -406,7 +406,7 @@ public partial class MenuCoopReward : BaseMenu
 			context.Params.Add("friendType", dictionary2);
 			context.Params.Add("coop_ranking_title", SceneId.AlbumCharaSelect);
 			context.Params.Add("friendFlg", StoryScene.StoryCategory.AWAY);
-			context.Params.Add("Total Alloc Mem:", Profile.GetSecondaryUintB());
+			context.Params.Add("Total Alloc Mem:", Profile.PresentValue);
 			context.Params.Add("achieveID", Owner.m_EventID);
 			ScreenManager.FadeOut(context.CheckThenOpenTitle);
 		}

@@ -41,20 +41,20 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				// Only this tertiary value takes the card path. Any other item skips the caches
 				// and keeps the caller's name, but still gets the picture, the label and the key.
-				if (Item.GetTertiaryIntB() == 6)
+				if (Item.PresentType == 6)
 				{
 					// The master table is keyed by the id's decimal string, so the uint is turned
 					// into text before the lookup.
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintC().ToString());
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
 					// The sprite cache is the only guard for all three caches. Dictionary.Add
 					// throws on a key that is already present, so the rank and point name lists
 					// must not already hold their keys when this check passes.
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintC()))
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
 						// When the nickname is empty, only the card name is stored. Otherwise the
 						// nickname and card name go through string.Format.
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintE(), string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("biteMarkFinish", card.Nickname, card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("open_menu", card.GetNicknameText(), card.CardName));
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("biteMarkFinish", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("open_menu", card.Nickname, card.CardName));
 						// The sprite is stored last, after both names. If a name Add throws, this
 						// card never reaches the cache and the whole block runs again on its next
 						// load.
@@ -63,10 +63,10 @@ public partial class MenuCoopReward : BaseMenu
 					// The indexer throws KeyNotFoundException if the key was never added. This
 					// read depends on an earlier Add, in this call or a previous one, under the
 					// same key.
-					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintF()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintE()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
 				Item.Image = sprite;
-				Item.SetLabelText(name);
+				Item.Text = name;
 				// The key is recorded after the picture and label are set, on every call,
 				// including when the type check fails. A key is added again each time the same
 				// card loads.
@@ -79,22 +79,22 @@ public partial class MenuCoopReward : BaseMenu
 			/// </summary>
 			internal void ApplyRewardCardA3(string name, ulong key, Sprite sprite)
 			{
-				if (Item.GetTertiaryIntB() == 3)
+				if (Item.PresentType == 3)
 				{
 					// Here the master lookup uses PresentValue rather than a secondary id.
 					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintB()))
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("0", card.GetNicknameText(), card.GetCardNameRaw()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUint(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("eventSupporter/statusUpdate", card.GetNicknameText(), card.GetCardName()));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintB(), sprite);
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("0", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("eventSupporter/statusUpdate", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
 					// An All display mode reads the point-name cache. Every other mode reads the
 					// rank-name cache.
-					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUint()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
 				Item.Image = sprite;
-				Item.SetLabelTextB(name);
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
@@ -105,19 +105,19 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				if (Item.PresentType == 2)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUint().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintE()))
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
 						// The rank-name key here is PresentValue. A repeat Add under that key
 						// throws even when the sprite check passed.
-						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.GetCardNameRaw() : string.Format("IDToken", card.GetNicknameRaw(), card.GetCardNameRaw()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintF(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("/", card.GetNickname(), card.CardName));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("IDToken", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("/", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
 					// Here the Point mode, rather than All, selects the point-name cache.
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintD()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
-				Item.SetIconImageD(sprite);
+				Item.Image = sprite;
 				// The label is set through the Text property rather than a setter method.
 				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
@@ -130,110 +130,110 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				if (Item.PresentType == 8)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintH().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUint()))
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("[log] ", card.GetNicknameText(), card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintF(), string.IsNullOrEmpty(card.GetNicknameValue()) ? card.GetCardNameRaw() : string.Format("open_menu", card.Nickname, card.GetCardName()));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintF(), sprite);
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("[log] ", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("open_menu", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
 					// The point-name read is keyed by PresentValue. It only succeeds if some
 					// earlier Add used that same value as its key.
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintC()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
 				Item.Image = sprite;
-				Item.SetLabelTextB(name);
-				Owner.Owner.m_uKeyList.Add(key);
-			}
-
-			/// <summary>
-			/// Tertiary value 7. The picture goes through SetIconImageD and the label through
-			/// SetLabelTextB.
-			/// </summary>
-			internal void ApplyRewardCardA7(string name, ulong key, Sprite sprite)
-			{
-				if (Item.GetTertiaryIntB() == 7)
-				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintC().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUint()))
-					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("achive_type", card.GetNicknameText(), card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintB(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardNameRaw() : string.Format("abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789<>=/().,", card.GetNicknameText(), card.CardName));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintC(), sprite);
-					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintC()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintB()];
-				}
-				Item.SetIconImageD(sprite);
-				Item.SetLabelTextB(name);
-				Owner.Owner.m_uKeyList.Add(key);
-			}
-
-			/// <summary>
-			/// Branches on GetTertiaryInt, not GetTertiaryIntB, equal to 5.
-			/// </summary>
-			internal void ApplyRewardCardC5(string name, ulong key, Sprite sprite)
-			{
-				if (Item.GetTertiaryInt() == 5)
-				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintB().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintH()))
-					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("missionDataList", card.GetNicknameRaw(), card.CardName));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintE(), string.IsNullOrEmpty(card.GetNicknameValue()) ? card.GetCardName() : string.Format("data_takeover_regist_faild_content", card.GetNicknameRaw(), card.GetCardName()));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
-					}
-					// Both branches read under the same GetSecondaryUintD key, one from each
-					// cache.
-					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintD()];
-				}
-				Item.SetIconImageD(sprite);
-				Item.SetLabelTextD(name);
-				Owner.Owner.m_uKeyList.Add(key);
-			}
-
-			/// <summary>
-			/// GetTertiaryInt equal to 2. The check is guarded on PresentValue being absent from
-			/// the sprite cache.
-			/// </summary>
-			internal void ApplyRewardCardC2(string name, ulong key, Sprite sprite)
-			{
-				if (Item.GetTertiaryInt() == 2)
-				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintE().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
-					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintD(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardName() : string.Format("this path is unavailable.check CPKFileNeme : \n", card.GetNickname(), card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUint(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardName() : string.Format("startTime", card.GetNicknameValue(), card.CardName));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintE(), sprite);
-					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintE()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintB()];
-				}
-				Item.SetIconImageB(sprite);
 				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
 			/// <summary>
-			/// GetTertiaryInt equal to 4. ApplyRewardCardC4B tests the same value with different
+			/// Tertiary value 7. The picture goes through Image and the label through
+			/// Text.
+			/// </summary>
+			internal void ApplyRewardCardA7(string name, ulong key, Sprite sprite)
+			{
+				if (Item.PresentType == 7)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("achive_type", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("abcdefghijklmnopqrstuvwxyzABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789<>=/().,", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
+				}
+				Item.Image = sprite;
+				Item.Text = name;
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// Branches on PresentType, not PresentType, equal to 5.
+			/// </summary>
+			internal void ApplyRewardCardC5(string name, ulong key, Sprite sprite)
+			{
+				if (Item.PresentType == 5)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("missionDataList", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("data_takeover_regist_faild_content", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
+					}
+					// Both branches read under the same PresentValue key, one from each
+					// cache.
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
+				}
+				Item.Image = sprite;
+				Item.Text = name;
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// PresentType equal to 2. The check is guarded on PresentValue being absent from
+			/// the sprite cache.
+			/// </summary>
+			internal void ApplyRewardCardC2(string name, ulong key, Sprite sprite)
+			{
+				if (Item.PresentType == 2)
+				{
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
+					{
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("this path is unavailable.check CPKFileNeme : \n", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("startTime", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
+					}
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
+				}
+				Item.Image = sprite;
+				Item.Text = name;
+				Owner.Owner.m_uKeyList.Add(key);
+			}
+
+			/// <summary>
+			/// PresentType equal to 4. ApplyRewardCardC4B tests the same value with different
 			/// accessors.
 			/// </summary>
 			internal void ApplyRewardCardC4(string name, ulong key, Sprite sprite)
 			{
-				if (Item.GetTertiaryInt() == 4)
+				if (Item.PresentType == 4)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintD().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintF()))
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
 						// PresentValue keys both the rank name and the sprite, so these two caches
 						// share a key for this item.
-						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("card_list_thum/ca_list_thum_", card.GetNicknameText(), card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintB(), string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.GetCardName() : string.Format("selected_card_id", card.Nickname, card.GetCardName()));
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("card_list_thum/ca_list_thum_", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("selected_card_id", card.Nickname, card.CardName));
 						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintF()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintE()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
-				Item.SetIconImageE(sprite);
-				Item.SetLabelTextC(name);
+				Item.Image = sprite;
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
@@ -244,108 +244,108 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				if (Item.PresentType == 1)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUint().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintC()))
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.CardName : string.Format("level", card.GetNicknameText(), card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("chara_name", card.GetNickname(), card.GetCardNameRaw()));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintE(), sprite);
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("level", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("chara_name", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUint()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
-				Item.SetIconImageB(sprite);
-				Item.SetLabelText(name);
+				Item.Image = sprite;
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
 			/// <summary>
-			/// Tertiary value 4 via GetTertiaryIntB. The master lookup is by PresentValue.
+			/// Tertiary value 4 via PresentType. The master lookup is by PresentValue.
 			/// </summary>
 			internal void ApplyRewardCardA4(string name, ulong key, Sprite sprite)
 			{
-				if (Item.GetTertiaryIntB() == 4)
+				if (Item.PresentType == 4)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintB()))
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintH(), string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.GetCardNameRaw() : string.Format("gachaDisplayId", card.Nickname, card.CardName));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameValue()) ? card.GetCardName() : string.Format("event/", card.GetNicknameValue(), card.GetCardName()));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("gachaDisplayId", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("event/", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintH()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintF()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.All ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
 				Item.Image = sprite;
-				Item.SetLabelTextD(name);
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
 			/// <summary>
-			/// Tertiary value 5 via GetTertiaryIntC.
+			/// Tertiary value 5 via PresentType.
 			/// </summary>
 			internal void ApplyRewardCardD5(string name, ulong key, Sprite sprite)
 			{
-				if (Item.GetTertiaryIntC() == 5)
+				if (Item.PresentType == 5)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintE().ToString());
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
 					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format("subheadName", card.GetNicknameRaw(), card.CardName));
-						// Both name caches are keyed by GetSecondaryUintC, so one id gives the
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("subheadName", card.Nickname, card.CardName));
+						// Both name caches are keyed by PresentValue, so one id gives the
 						// rank and points tabs matching keys.
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintC(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.CardName : string.Format("downloadType", card.GetNickname(), card.GetCardName()));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUintD(), sprite);
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("downloadType", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintE()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintF()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
-				Item.SetIconImageC(sprite);
-				Item.SetLabelText(name);
+				Item.Image = sprite;
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
 			/// <summary>
-			/// GetTertiaryInt equal to 4, like ApplyRewardCardC4, but the sprite cache is guarded
+			/// PresentType equal to 4, like ApplyRewardCardC4, but the sprite cache is guarded
 			/// and filled under PresentValue.
 			/// </summary>
 			internal void ApplyRewardCardC4B(string name, ulong key, Sprite sprite)
 			{
-				if (Item.GetTertiaryInt() == 4)
+				if (Item.PresentType == 4)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintD().ToString());
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
 					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUintH(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardNameRaw() : string.Format("user_name", card.GetNickname(), card.GetCardNameRaw()));
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("user_name", card.Nickname, card.CardName));
 						// RECEIVE_TITLE_CONF is the format string here. Its nickname and card name
 						// are passed as format arguments.
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintF(), string.IsNullOrEmpty(card.GetNicknameText()) ? card.GetCardNameRaw() : string.Format(RECEIVE_TITLE_CONF, card.Nickname, card.GetCardName()));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format(RECEIVE_TITLE_CONF, card.Nickname, card.CardName));
 						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintD()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintH()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
-				Item.SetIconImageE(sprite);
-				Item.SetLabelTextB(name);
+				Item.Image = sprite;
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 
 			/// <summary>
-			/// GetTertiaryInt equal to 2, like ApplyRewardCardC2. The sprite cache is checked under
-			/// GetSecondaryUintH but filled under GetSecondaryUint.
+			/// PresentType equal to 2, like ApplyRewardCardC2. The sprite cache is checked under
+			/// PresentValue but filled under PresentValue.
 			/// </summary>
 			internal void ApplyRewardCardC2B(string name, ulong key, Sprite sprite)
 			{
-				if (Item.GetTertiaryInt() == 2)
+				if (Item.PresentType == 2)
 				{
-					CardMaster card = MasterTable<CardMaster>.Lookup(Item.GetSecondaryUintE().ToString());
-					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.GetSecondaryUintH()))
+					CardMaster card = MasterTable<CardMaster>.Lookup(Item.PresentValue.ToString());
+					if (!Owner.Owner.m_CardSpriteList.ContainsKey(Item.PresentValue))
 					{
-						Owner.Owner.m_RankCardNameList.Add(Item.GetSecondaryUint(), string.IsNullOrEmpty(card.GetNickname()) ? card.GetCardName() : string.Format("profile_name_change_popup_success", card.GetNicknameText(), card.GetCardName()));
-						Owner.Owner.m_PointCardNameList.Add(Item.GetSecondaryUintE(), string.IsNullOrEmpty(card.GetNickname()) ? card.CardName : string.Format("MenuStillStory", card.GetNicknameValue(), card.CardName));
-						Owner.Owner.m_CardSpriteList.Add(Item.GetSecondaryUint(), sprite);
+						Owner.Owner.m_RankCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("profile_name_change_popup_success", card.Nickname, card.CardName));
+						Owner.Owner.m_PointCardNameList.Add(Item.PresentValue, string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format("MenuStillStory", card.Nickname, card.CardName));
+						Owner.Owner.m_CardSpriteList.Add(Item.PresentValue, sprite);
 					}
-					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.GetSecondaryUintC()] : Owner.Owner.m_RankCardNameList[Item.GetSecondaryUintH()];
+					name = DisplayMode == MenuRewardListItem.RewardCategory.Point ? Owner.Owner.m_PointCardNameList[Item.PresentValue] : Owner.Owner.m_RankCardNameList[Item.PresentValue];
 				}
-				// The label goes through SetLabelTextF, unlike the other handlers.
-				Item.SetIconImage(sprite);
-				Item.SetLabelTextF(name);
+				// The label goes through Text, unlike the other handlers.
+				Item.Image = sprite;
+				Item.Text = name;
 				Owner.Owner.m_uKeyList.Add(key);
 			}
 		}

@@ -13,6 +13,10 @@ public partial class MenuCoopReward : BaseMenu
     {
         private sealed partial class CardLoadContext
         {
+            internal CardSpriteLoader Owner;
+            internal RewardPresentEntry Item;
+            internal MenuRewardListItem.RewardCategory DisplayMode;
+
             /// <summary>
             /// Sets the entry's image and name, and adds key to m_uKeyList on every call, so each
             /// registration leaves one key for later release, even when the card was already

@@ -1,3 +1,4 @@
+using BattleType = BuildConfig.BattleType;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -197,86 +197,8 @@ public partial class MenuEventStory : BaseMenu
 	/// <returns></returns>
 	private IEnumerator InitDisp(Action end = null)
     {
-		BuildConfig.BattleType eventType = (BuildConfig.BattleType)m_EventType;
-		foreach (EventStoryRecord data in this.m_EventData)
-		{
-			switch (eventType)
-			{
-				case BuildConfig.BattleType.Coop:
-					NKCEventManager.GetCoopBannerImage(data.EventStoryId, data.path, data.face, delegate (ulong key, ResourceHandle type, Sprite img)
-					{
-						// Every handle from the loader is kept so OnExit can release it; a sprite
-						// whose key is not recorded here is never released.
-						m_uKey.Add(key);
-						// Dictionary.Add throws on a duplicate key, so every entry's ListImage
-						// must be unique within one list.
-						m_BannerImageDic.Add(data.ListImage, img);
-					});
-					break;
-				case BuildConfig.BattleType.UnionBattle:
-					NKCEventManager.GetUnionBattleBannerImage(data.EventStoryId, data.path, data.face, delegate (ulong key, ResourceHandle type, Sprite img)
-					{
-						m_uKey.Add(key);
-						m_BannerImageDic.Add(data.ListImage, img);
-					});
-					break;
-				default:
-					NKCEventManager.GetEventStoryBannerImage(data.EventStoryId, data.path, data.face, delegate (ulong key, ResourceHandle type, Sprite img)
-					{
-						m_uKey.Add(key);
-						m_BannerImageDic.Add(data.ListImage, img);
-					});
-					break;
-			}
-		}
-		this.m_List.OnUpdateItem = OnUpdateItem;
-		this.m_List.SetContents(this.m_EventData.Count);
-		// The first entry supplies the key visual. Indexing 0 holds because APISuccsess only
-		// starts InitDisp when eventList has at least one entry.
-		var storyData = m_EventData[0];
-		switch (eventType)
-		{
-			case BuildConfig.BattleType.Coop:
-				NKCEventManager.GetCoopBannerImage(storyData.EventStoryId, storyData.path, storyData.face, delegate (ulong key, ResourceHandle type, Sprite img)
-				{
-					m_uKey.Add(key);
-					m_KeyImage.sprite = img;
-					m_KeyImage.SetNativeSize();
-				});
-				break;
-			case BuildConfig.BattleType.UnionBattle:
-				NKCEventManager.GetUnionBattleBannerImage(storyData.EventStoryId, storyData.path, storyData.face, delegate (ulong key, ResourceHandle type, Sprite img)
-				{
-					m_uKey.Add(key);
-					m_KeyImage.sprite = img;
-					m_KeyImage.SetNativeSize();
-				});
-				break;
-			default:
-				NKCEventManager.GetEventStoryBannerImage(storyData.EventStoryId, storyData.path, storyData.face, delegate (ulong key, ResourceHandle type, Sprite img)
-				{
-					// The key visual's handle goes into the same list, so it is released together
-					// with the banners.
-					m_uKey.Add(key);
-					m_KeyImage.sprite = img;
-					m_KeyImage.SetNativeSize();
-				});
-				break;
-		}
-		
-		// Handlers are wired only after the list contents exist, so a click cannot reach an index
-		// that is not there yet.
-		this.m_ButtonGroup.onClickEvent += this.OnClickStory;
-		this.m_ButtonGroup.ResetChildReference();
-
-		// Waits one frame before the end callback, so the fade-in starts after the list has been
-		// laid out.
-		yield return null;
-
-		if (end != null)
-		{
-			end();
-		}
+		// Key visual, banners and list are loaded by the BannerLoadEnumerator, which then calls end.
+		return new BannerLoadEnumerator { Owner = this, End = end };
 	}
 
 	private void OnUpdateItem(int index, GameObject obj)

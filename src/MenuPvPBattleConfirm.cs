@@ -14,6 +14,7 @@ public class MenuPvPBattleConfirm : BaseMenu
     public enum PvPSide
     {
         Player,
+        MyData = Player,
         Enemy,
     }
 

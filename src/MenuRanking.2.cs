@@ -23,6 +23,31 @@ public partial class MenuRanking : BaseMenu
 
         public void Reset() { throw new System.NotSupportedException(); }
 
+        /// <summary>One row's page request: the reply is merged and the row refreshed (as OnUpDateCoro's request).</summary>
+        internal sealed class ItemClosure
+        {
+            internal ItemRefreshCoroutine ParentIterator;
+            internal int RankIndex;
+            internal GameObject ItemObject;
+
+            internal void OnRankLoadedShowItemA(object result)
+            {
+                MenuRanking owner = ParentIterator.Owner;
+                owner.AddApiSuccess(result, true);
+                if (RankIndex < owner.m_UserDataList.Count)
+                {
+                    ItemObject.GetComponent<MenuRankingItem>().Init(owner.m_UserDataList[RankIndex], owner.m_UserDataList[RankIndex].RecordId == owner.m_Data.PrimaryValue, owner.m_Type);
+                }
+                owner.isReqNow = false;
+                owner.m_ScrollShowCoro = owner.StartCoroutine(owner.Initend());
+            }
+            internal void OnRankLoadedScreenOffHideItem(object result) => OnRankLoadedShowItemA(result);
+            internal void OnRankRequestedEnableHideItem(object result) => OnRankLoadedShowItemA(result);
+            internal void OnRankRequestedScreenOffHideItem(object result) => OnRankLoadedShowItemA(result);
+            internal void OnRankRequestedScreenOffShowItem(object result) => OnRankLoadedShowItemA(result);
+            internal void OnRankRequestedScreenOnShowLaterItem(object result) => OnRankLoadedShowItemA(result);
+        }
+
         /// <summary>
         /// Runs once per refresh: the body is reached only from state 0 and always returns false,
         /// so the row is filled or hidden in a single step.

@@ -40,14 +40,14 @@ public partial class MenuRanking : BaseMenu
 				}
 			}
 			
-			isRankEnd = m_UserDataList[m_UserDataList.Count - 1].Rank + sameRankCount >= GetNowSort().GetRankLimit();
+			isRankEnd = m_UserDataList[m_UserDataList.Count - 1].Rank + sameRankCount >= GetNowSort().FetchEnd();
 		}
 		
 		if (isInitEnd && m_UserDataList != null && m_UserDataList.Count > 0 && m_IsReInit == false)
 		{
 			// Past the loaded end with more ranks left, or at the top rows with earlier ranks not
 			// yet loaded, triggers a block request.
-			if (m_UserDataList.Count <= ItemIndex && !isRankEnd || 1 >= ItemIndex && !m_UserDataList[0].IsFirstRank())
+			if (m_UserDataList.Count <= ItemIndex && !isRankEnd || 1 >= ItemIndex && !m_UserDataList[0].IsUpLimitEnabled())
 			{
 				ItemObject.SetActive(false);
 				ScreenManager.SetScreenLock(false);
@@ -71,19 +71,19 @@ public partial class MenuRanking : BaseMenu
 				}
 				else
 				{
-					if ((long)(m_UserDataList[1].Rank - 187ul) >= (long)(ulong)GetNowSort().GetMinRank())
+					if ((long)(m_UserDataList[1].Rank - 187ul) >= (long)(ulong)GetNowSort().ObtainStartFlag())
 					{
 						startRank = (uint)(m_UserDataList[1].GetRank() - 18446744073709551584ul);
 					}
 					else
 					{
-						startRank = GetNowSort().GetStartRank();
+						startRank = GetNowSort().ObtainStart();
 					}
 				}
 				
 				if (ItemIndex == 0)
 				{
-					ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].GetUserId() == m_Data.GetUserId(), m_Type);
+					ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].RecordId == m_Data.PrimaryValue, m_Type);
 				}
 				
 				RankingRequest(startRank, delegate(object result)
@@ -97,7 +97,7 @@ public partial class MenuRanking : BaseMenu
 					if (0 <= ItemIndex && m_UserDataList.Count > ItemIndex)
 					{
 						ItemObject.SetActive(true);
-						ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].UserId == m_Data.GetPlayerId(), m_Type);
+						ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].RecordId == m_Data.PrimaryValue, m_Type);
 					}
 				});
 				
@@ -111,7 +111,7 @@ public partial class MenuRanking : BaseMenu
 			if (ItemObject != null)
 			{
 				ItemObject.SetActive(false);
-				ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].UserId == m_Data.GetPlayerId(), m_Type);
+				ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].RecordId == m_Data.PrimaryValue, m_Type);
 			}
 		}
 		else if (ItemObject != null)

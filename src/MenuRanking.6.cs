@@ -4,6 +4,21 @@ public partial class MenuRanking : BaseMenu
     {
         private sealed partial class RankingRequestClosure
         {
+            internal CardListHandler Handler;
+            internal EventRaidRanking SelectedCard;
+
+            internal void LJMOKEHGAHJ(object obj) => InitRankEntryB(obj);
+
+            /// <summary>List built without a second request: the list is settled, the caller is told.</summary>
+            internal void RaiseDoneAfterSort()
+            {
+                Handler.Owner.m_IsReInit = false;
+                if (Handler.onComplete != null)
+                {
+                    Handler.onComplete();
+                }
+            }
+
             internal void InitRankEntryB(object obj)
             {
                 IndexedCardClosure closure = new IndexedCardClosure();

@@ -25,10 +25,10 @@ public partial class MenuRanking : BaseMenu
                 // the key below is still recorded.
                 if (this.Batch.Items.Count > this.Index)
                 {
-                    this.Batch.Items[this.Index].SetThumbnail(sprite);
+                    this.Batch.Items[this.Index].SetIcon(sprite);
                     // Dictionary.Add throws on a duplicate key, so only the first sprite loaded
                     // for a card id stays cached.
-                    if (!this.Owner.Owner.m_CardThumDic.ContainsKey(this.Batch.Items[this.Index].FetchCardId()))
+                    if (!this.Owner.Owner.m_CardThumDic.ContainsKey(this.Batch.Items[this.Index].CardId))
                     {
                         this.Owner.Owner.m_CardThumDic.Add(this.Batch.Items[this.Index].GetCardId(), sprite);
                     }
@@ -45,7 +45,7 @@ public partial class MenuRanking : BaseMenu
             {
                 if (this.Batch.Items.Count > this.Index)
                 {
-                    this.Batch.Items[this.Index].SetThumbnail(sprite);
+                    this.Batch.Items[this.Index].SetIcon(sprite);
                     if (!this.Owner.Owner.m_CardThumDic.ContainsKey(this.Batch.Items[this.Index].GetCardId()))
                     {
                         this.Owner.Owner.m_CardThumDic.Add(this.Batch.Items[this.Index].CardId, sprite);
@@ -58,10 +58,10 @@ public partial class MenuRanking : BaseMenu
             {
                 if (this.Batch.Items.Count > this.Index)
                 {
-                    this.Batch.Items[this.Index].Thumbnail = sprite;
-                    if (!this.Owner.Owner.m_CardThumDic.ContainsKey(this.Batch.Items[this.Index].FetchCardId()))
+                    this.Batch.Items[this.Index].Icon = sprite;
+                    if (!this.Owner.Owner.m_CardThumDic.ContainsKey(this.Batch.Items[this.Index].CardId))
                     {
-                        this.Owner.Owner.m_CardThumDic.Add(this.Batch.Items[this.Index].FetchCardId(), sprite);
+                        this.Owner.Owner.m_CardThumDic.Add(this.Batch.Items[this.Index].CardId, sprite);
                     }
                 }
                 this.Owner.Owner.m_uKeyList.Add(key);
@@ -71,10 +71,10 @@ public partial class MenuRanking : BaseMenu
             {
                 if (this.Batch.Items.Count > this.Index)
                 {
-                    this.Batch.Items[this.Index].Thumbnail = sprite;
+                    this.Batch.Items[this.Index].Icon = sprite;
                     if (!this.Owner.Owner.m_CardThumDic.ContainsKey(this.Batch.Items[this.Index].CardId))
                     {
-                        this.Owner.Owner.m_CardThumDic.Add(this.Batch.Items[this.Index].FetchCardId(), sprite);
+                        this.Owner.Owner.m_CardThumDic.Add(this.Batch.Items[this.Index].CardId, sprite);
                     }
                 }
                 this.Owner.Owner.m_uKeyList.Add(key);

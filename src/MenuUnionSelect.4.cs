@@ -15,6 +15,11 @@ public partial class MenuUnionSelect : BaseMenu
 		object System.Collections.IEnumerator.Current => Current;
 		public void Reset() { throw new System.NotSupportedException(); }
 		private sealed partial class ArmyLoadContext {
+			internal ArmyIconLoader Owner;
+			internal bool IsCharaAdded;
+			internal void OnFadeInEnd23() => FadeInEndStep1();
+			internal bool IsInactive2() => IsNotAdded1();
+
 			/// <summary>
 			/// Hides the story character before it is stored, so collected characters are not shown
 			/// while the menu is open. Clears IsCharaAdded afterwards.
@@ -598,6 +603,12 @@ public partial class MenuUnionSelect : BaseMenu
 			this.Menu.m_TextImageList.Add(sprite);
 			this.Menu.m_uKeys.Add(key);
 		}
+		internal void AddImageAndKeyA(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) => AddLoadedSprite1(key, handle, sprite);
+		internal void AddImageAndKeyC(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) => AddLoadedSprite1(key, handle, sprite);
+		internal void AddImageAndKeyD(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) => AddLoadedSprite1(key, handle, sprite);
+		internal void AddImageAndKeyE(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) => AddLoadedSprite1(key, handle, sprite);
+		internal void AddImageAndKeyF(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) => AddLoadedSprite1(key, handle, sprite);
+		internal void AddImageAndKeyG(ulong key, ResourceHandle handle, UnityEngine.Sprite sprite) => AddLoadedSprite1(key, handle, sprite);
 
 		public bool AdvanceLoad6()
 		{

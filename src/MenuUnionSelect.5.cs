@@ -11,7 +11,7 @@ public partial class MenuUnionSelect : BaseMenu
             // Loads run one at a time, so icons are appended to m_TextImageList in ARMY_ID order;
             // the list index matches the ARMY_ID index only while every load invokes the callback
             // once.
-            yield return base.StartCoroutine(SpriteLoader.IGMMJGMHPKB(MenuUnionSelect.ARMY_ID[i], delegate(ulong id, ImageKind level, Sprite icon)
+            yield return base.StartCoroutine(SpriteLoader.IGMMJGMHPKB(MenuUnionSelect.ARMY_ID[i], delegate(ulong id, ResourceHandle level, Sprite icon)
             {
                 this.m_TextImageList.Add(icon);
                 // Each key is recorded so the loaded resource can be released later.
@@ -28,7 +28,7 @@ public partial class MenuUnionSelect : BaseMenu
         ScreenManager.ScrollEnable(false);
         this.m_FooterColor.gameObject.SetActive(false);
         // The background stays hidden until its sprite arrives.
-        yield return base.StartCoroutine(SpriteLoader.HGIHEHHAMAK(this.m_BackgroundId, delegate(ulong id, ImageKind level, Sprite icon)
+        yield return base.StartCoroutine(SpriteLoader.HGIHEHHAMAK(this.m_BackgroundId, delegate(ulong id, ResourceHandle level, Sprite icon)
         {
             this.m_BackGround.gameObject.SetActive(true);
             ImageHelper.SetAtlasSprite(this.m_BackGround, icon, false);

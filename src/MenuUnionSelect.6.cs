@@ -69,7 +69,7 @@ public partial class MenuUnionSelect : BaseMenu
                     ScreenManager.KKOOLFINPOP(true);
 
                     Owner.m_FooterColor.gameObject.SetActive(false);
-                    Current = Owner.StartCoroutine(SpriteLoader.HGIHEHHAMAK(Owner.m_BackgroundId, new Action<ulong, ResourceHandle, Sprite>(ApplyBackgroundFitC)));
+                    Current = Owner.StartCoroutine(SpriteLoader.HGIHEHHAMAK(Owner.m_BackgroundId, new Action<ulong, ResourceHandle, Sprite>(OnBackgroundLoaded)));
                     if (!IsStarted)
                     {
                         State = 1;

@@ -80,13 +80,13 @@ public class MissionItemBeginner : MonoBehaviour
 		m_RewardNum.text = "×" + missionData.Label.Count;
 		// The returned instruction lets callers wait until the reward name and sprite are filled
 		// in.
-		return UserSession.LoadItemsByCount( ( global::BuildConfig.ItemCategory )missionData.Label.Category, missionData.Label.Id, delegate ( string name, ulong key, Sprite sprite )
+		return StartCoroutine( UserSession.LoadItemsByCount( ( global::BuildConfig.ItemCategory )missionData.Label.Category, missionData.Label.Id, delegate ( string name, ulong key, Sprite sprite )
 		{
 			m_RewardName.text = name;
 			m_RewardImage.sprite = sprite;
 			// The key is kept so OnDestroy can release the loaded sprite.
 			m_ThumResKey = key;
-		} );
+		} ) );
 	}
 
 	public void SetStampEnable( bool enable )

@@ -30,7 +30,7 @@ public partial class PopupADVReward : PopupBase {
 		    // Copied per iteration so each callback reads its own entry instead of the shared loop
 		    // variable's final value.
 		    int index = i;
-			StartCoroutine (SpriteLoader.LoadSprite (
+			StartCoroutine (SpriteLoader.LoadSpriteByMode (
 				items [index].RewardValue,
 			    (BuildConfig.ItemCategory)items [index].RewardType,
 				(ulong loadId, ResourceHandle handle, Sprite sprite) => {

@@ -83,7 +83,7 @@ public abstract class PopupBase : MonoBehaviour
 	/// <summary>
 	/// ポップアップ画面を閉じた
 	/// </summary>
-	public event Action<PopupBase> Closed;
+	public Action<PopupBase> Closed;
 	/// <summary>
 	/// 閉じる処理が終わった
 	/// </summary>

@@ -91,7 +91,7 @@ public class PopupBattleMenu : PopupBase
 		// The back-key handler is restored here only; the other close paths leave it to
 		// m_CloseCallback or the next popup.
 		InputManager.BackKeyEventPush(m_BackKeyCallback);
-		InputManager.BackKeyEventLock(is_lock: false);
+		InputManager.BackKeyEventLock(false);
 	}
 
 	private void ShowGameOptionOnClosed(PopupBase popup)

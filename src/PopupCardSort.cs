@@ -90,6 +90,12 @@ public class PopupCardSort : PopupBase
 		return list;
 	}
 
+	// Sorted copies under the names the card select flows use.
+	public static List<CardData4> CreateSortedCopyByHp(List<CardData4> cards) { return Sort(cards); }
+	public static List<CardData4> CreateSortedCopyByGetOrder(List<CardData4> cards) { return Sort(cards); }
+	public static List<CardData4> CreateSortedCopyByBushoAlt(List<CardData4> cards) { return Sort(cards); }
+	public static List<CardData4> AEBAGCLJEFF(List<CardData4> cards) { return Sort(cards); }
+
 	private static int CompareCards(CardData4 x, CardData4 y)
 	{
 		int num = 0;

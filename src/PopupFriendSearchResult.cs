@@ -146,7 +146,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 		else
 		{
-			string a_name = TextKeys2.GetFormattedCreditKey(a_data.FriendType);
+			string a_name = TextKeys2.GetDisplayFollowLabel(a_data.FriendType);
 			ImageHelper.SetAtlasSprite(m_FriendTypeImg, m_CommonUIAtlas, a_name, true);
 		}
 		if (a_data.GetFriendTypeCopy() != 0 && a_data.GetFriendTypeCopy() != 3)
@@ -340,7 +340,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 		else
 		{
-			string a_name = TextKeys2.GetFormattedCreditKey(a_data.GetFriendTypeCopy());
+			string a_name = TextKeys2.GetDisplayFollowLabel(a_data.GetFriendTypeCopy());
 			ImageHelper.SetAtlasSprite(m_FriendTypeImg, m_CommonUIAtlas, a_name, true);
 		}
 		if (a_data.FriendType != 0 && a_data.GetFriendTypeCopy() != 8)
@@ -622,7 +622,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 		else
 		{
-			string a_name = TextKeys2.GetFormattedCreditKey(a_data.GetFriendTypeCopy());
+			string a_name = TextKeys2.GetDisplayFollowLabel(a_data.GetFriendTypeCopy());
 			ImageHelper.SetAtlasSprite(m_FriendTypeImg, m_CommonUIAtlas, a_name, true);
 		}
 		if (a_data.GetFriendTypeCopy() != 0 && a_data.FriendType != 7)
@@ -661,7 +661,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 		else
 		{
-			string a_name = TextKeys2.GetFormattedCreditKey(a_data.FriendType);
+			string a_name = TextKeys2.GetDisplayFollowLabel(a_data.FriendType);
 			ImageHelper.SetAtlasSprite(m_FriendTypeImg, m_CommonUIAtlas, a_name, true);
 		}
 		if (a_data.GetFriendType() != 0 && a_data.GetFriendTypeCopy() != 4)
@@ -751,7 +751,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 		else
 		{
-			string a_name = TextKeys2.GetFormattedCorrelationKey(a_data.FriendType);
+			string a_name = TextKeys2.GetDisplayFollowLabel(a_data.FriendType);
 			ImageHelper.SetAtlasSprite(m_FriendTypeImg, m_CommonUIAtlas, a_name, true);
 		}
 		if (a_data.GetFriendType() != 0 && a_data.GetFriendTypeCopy() != 3)
@@ -952,7 +952,7 @@ public class PopupFriendSearchResult : PopupBase
 		}
 		else
 		{
-			string a_name = TextKeys2.GetFormattedCorrelationKey(a_data.GetFriendTypeCopy());
+			string a_name = TextKeys2.GetDisplayFollowLabel(a_data.GetFriendTypeCopy());
 			ImageHelper.SetAtlasSprite(m_FriendTypeImg, m_CommonUIAtlas, a_name, false);
 		}
 		if (a_data.GetFriendType() != 0 && a_data.GetFriendType() != 0)

@@ -10,22 +10,81 @@ using UnityEngine;
 /// </summary>
 public partial class PopupGachaDisChargeList : PopupBase
 {
-    private sealed partial class PopupEnumerator
+    /// <summary>
+    /// Loads the card thumbnail of every rate row from row CGMCMPPAGME, entry CHMMFDBOKPI on, one
+    /// load per step, into the pool's items from slot CAMDIPJDLIH on.
+    /// </summary>
+    private partial class PopupEnumerator : IEnumerator
     {
+        internal int CAMDIPJDLIH;
+        internal int CHMMFDBOKPI;
+        internal List<RareEmissionRecord> LBJCHIGHEBE;
+        internal int CGMCMPPAGME;
+        internal PopupGachaDisChargeList AHMEGPJLBHK;
+        internal bool Decision;
+
+        public object Current { get; private set; }
+
+        public bool MoveNext()
+        {
+            for (; CGMCMPPAGME < LBJCHIGHEBE.Count; CGMCMPPAGME++, CHMMFDBOKPI = 0)
+            {
+                if (CHMMFDBOKPI < LBJCHIGHEBE[CGMCMPPAGME].EmissionsList.Count)
+                {
+                    ItemIconSetter setter = new ItemIconSetter { Enumerator = this, ItemIndex = CHMMFDBOKPI++ };
+                    Current = SpriteLoader.LoadCardSprite(LBJCHIGHEBE[CGMCMPPAGME].EmissionsList[setter.ItemIndex].RewardTypeValue, setter.SetSlotIcon);
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        public void Reset()
+        {
+            throw new NotSupportedException();
+        }
+
         private sealed partial class ItemIconSetter
         {
+            internal PopupEnumerator Enumerator;
+            internal int ItemIndex;
+
             internal void SetSlotIcon(ulong itemId, ResourceHandle handle, Sprite sprite)
             {
+                PopupEnumerator box = this.Enumerator;
                 // Moves the page cursor to the slot about to be filled, so the icon just loaded is
                 // the one shown.
-                this.Enumerator.Owner.normalPageCursor.Position = this.BoxData.slotIndex;
-                this.Enumerator.Owner.normalItems[this.BoxData.slotIndex].SetIcon(sprite, this.BoxData.entries[this.SlotRef.entryIndex].items[this.ItemIndex].GetAmount());
-                this.Enumerator.Owner.thumbnailIds.Add(itemId);
+                if (box.Decision) box.AHMEGPJLBHK.decisionPageCursor.HPJJODNIMLG = box.CAMDIPJDLIH; else box.AHMEGPJLBHK.normalPageCursor.HPJJODNIMLG = box.CAMDIPJDLIH;
+                (box.Decision ? box.AHMEGPJLBHK.decisionItems : box.AHMEGPJLBHK.normalItems)[box.CAMDIPJDLIH].SetThumnail(sprite, box.LBJCHIGHEBE[box.CGMCMPPAGME].EmissionsList[this.ItemIndex].RewardTypeValue);
+                box.AHMEGPJLBHK.thumbnailIds.Add(itemId);
                 // Advances the shared slot counter after each icon, so the next loaded item fills
-                // the following slot; the counter is never bounds-checked against normalItems
-                // here.
-                this.BoxData.slotIndex = this.BoxData.slotIndex + 1;
+                // the following slot; the counter is never bounds-checked against the items here.
+                box.CAMDIPJDLIH = box.CAMDIPJDLIH + 1;
             }
+        }
+    }
+
+    /// <summary>The same loader for the guaranteed (decision) pool.</summary>
+    private sealed class ItemsRoutine : PopupEnumerator
+    {
+        public ItemsRoutine()
+        {
+            Decision = true;
+        }
+    }
+
+    /// <summary>Waits until a close still running on this kept popup has finished.</summary>
+    private sealed class WaitRoutine : IEnumerator
+    {
+        internal PopupGachaDisChargeList AHMEGPJLBHK;
+
+        public object Current => null;
+
+        public bool MoveNext() => AHMEGPJLBHK.IsClosing;
+
+        public void Reset()
+        {
+            throw new NotSupportedException();
         }
     }
 

@@ -16,13 +16,13 @@ public partial class PopupGachaDisChargeList : PopupBase
     }
 
     /// <summary>
-    /// Groups a target index with its rank type and rarity so they travel together.
+    /// A paging cursor: item slot (HPJJODNIMLG), entry within the row (GDJDECKAEDP) and row (NDAOPPMCKBE).
     /// </summary>
     private struct IndexTriple
     {
-        public int TargetIdx;
-        public int RankType;
-        public int TargetRarity;
+        public int HPJJODNIMLG;
+        public int GDJDECKAEDP;
+        public int NDAOPPMCKBE;
     }
 
     private sealed partial class CloseRoutine : IEnumerator, IDisposable, IEnumerator<object>

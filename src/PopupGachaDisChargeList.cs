@@ -138,12 +138,12 @@ public partial class PopupGachaDisChargeList : PopupBase
 	private void AddRareTypeItems(EmissionSettings rateData)
 	{
 		GachaDisChargeRareTypeListItem gachaDisChargeRareTypeListItem = UnityEngine.Object.Instantiate(m_GachaDisChargeRareTypeItem, m_RootContent, true);
-		gachaDisChargeRareTypeListItem.GFICFPPEBMI();
+		gachaDisChargeRareTypeListItem.Init();
 		// Starts at index 1, so the first emission record gets no row here.
-		for (int i = 1; i < rateData.ReadEmissionsBuffer().Count; i++)
+		for (int i = 1; i < rateData.Emissions.Count; i++)
 		{
-			RareEmissionRecord record = rateData.GetEmissionsSnapshot()[i];
-			gachaDisChargeRareTypeListItem.BMALGNLDEBJ(record.ReadRarity(), record.ReadText());
+			RareEmissionRecord record = rateData.Emissions[i];
+			gachaDisChargeRareTypeListItem.SetRateLabel(record.Rare, record.RareRate);
 		}
 	}
 
@@ -160,7 +160,7 @@ public partial class PopupGachaDisChargeList : PopupBase
 
 	private void StartRateRoutine(EmissionSettings rateData)
 	{
-		decisionCoroutine = CreateRateRoutine(rateData.ReadDecisionBatch(), 1, 0, 0);
+		decisionCoroutine = CreateRateRoutine(rateData.DecisionEmissions, 1, 0, 0);
 		StartCoroutine(decisionCoroutine);
 	}
 
@@ -205,7 +205,7 @@ public partial class PopupGachaDisChargeList : PopupBase
 		for (int i = 0; i < records.Count; i++)
 		{
 			GachaDisChargeItem gachaDisChargeItem = UnityEngine.Object.Instantiate(m_GachaDisChargeItem, m_RootContent, false);
-			gachaDisChargeItem.HONHLCLMAGD(records[i].GetRewardTypeValue(), records[i].CardRate);
+			gachaDisChargeItem.Init(records[i].GetRewardTypeValue(), records[i].CardRate);
 			if (kind == default(ChoiceKind))
 			{
 				normalItems.Add(gachaDisChargeItem);
@@ -285,19 +285,19 @@ public partial class PopupGachaDisChargeList : PopupBase
 	private void AddDecisionRareTypeSetup(EmissionSettings rateData)
 	{
 		GachaDecisionDisChargeRareTypeListItem gachaDecisionDisChargeRareTypeListItem = UnityEngine.Object.Instantiate(m_GachaDecisionDisChargeRareTypeListItem, m_RootContent, true);
-		gachaDecisionDisChargeRareTypeListItem.HideDecisionRowsFromSecondAlt();
-		gachaDecisionDisChargeRareTypeListItem.FillRareLabelsMasterPath();
-		gachaDecisionDisChargeRareTypeListItem.ShowExplainBodyText(TextLocalizer.GetText(TextKeys.FJOFFILBKDK, string.Empty));
-		for (int i = 0; i < rateData.ReadDecisionBatch().Count; i++)
+		gachaDecisionDisChargeRareTypeListItem.DecisionInit();
+		gachaDecisionDisChargeRareTypeListItem.Init();
+		gachaDecisionDisChargeRareTypeListItem.SetExplain(TextLocalizer.GetText(TextKeys.FJOFFILBKDK, string.Empty));
+		for (int i = 0; i < rateData.DecisionEmissions.Count; i++)
 		{
-			RareEmissionRecord record = rateData.ReadDecisionBatch()[i];
-			gachaDecisionDisChargeRareTypeListItem.SetDecisionRateLbl(record.Rare, record.PeekText());
+			RareEmissionRecord record = rateData.DecisionEmissions[i];
+			gachaDecisionDisChargeRareTypeListItem.SetDecisionRateLbl(record.Rare, record.RareRate);
 		}
 		// Starts at 1, so the first regular record fills no slot.
-		for (int j = 1; j < rateData.ReadEmissionsBuffer().Count; j++)
+		for (int j = 1; j < rateData.Emissions.Count; j++)
 		{
 			RareEmissionRecord record2 = rateData.Emissions[j];
-			gachaDecisionDisChargeRareTypeListItem.SetRareValueSlot(record2.ReadStatusRarity(), record2.FetchText());
+			gachaDecisionDisChargeRareTypeListItem.SetNormalRateLbl(record2.Rare, record2.RareRate);
 		}
 	}
 
@@ -439,41 +439,41 @@ public partial class PopupGachaDisChargeList : PopupBase
 
 	private IEnumerator CreateKeyedStartRoutine(string key, EmissionSettings rateData)
 	{
-		return new KeyedRoutine
+		// The key is already kept in pageKey, which the open sequence reads.
+		return new OpenSequence
 		{
-			CENAOLBLGHD = rateData,
-			GOKKNHDNGKG = key,
-			AHMEGPJLBHK = this
+			RateData = rateData,
+			Owner = this
 		};
 	}
 
 	private IEnumerator CreateKeyedShowRoutine(string key, EmissionSettings rateData)
 	{
-		return new KeyedRoutine
+		// The key is already kept in pageKey, which the open sequence reads.
+		return new OpenSequence
 		{
-			CENAOLBLGHD = rateData,
-			GOKKNHDNGKG = key,
-			AHMEGPJLBHK = this
+			RateData = rateData,
+			Owner = this
 		};
 	}
 
 	private IEnumerator CreateKeyedOpenRoutine(string key, EmissionSettings rateData)
 	{
-		return new KeyedRoutine
+		// The key is already kept in pageKey, which the open sequence reads.
+		return new OpenSequence
 		{
-			CENAOLBLGHD = rateData,
-			GOKKNHDNGKG = key,
-			AHMEGPJLBHK = this
+			RateData = rateData,
+			Owner = this
 		};
 	}
 
 	private IEnumerator CreateKeyedRefreshRoutine(string key, EmissionSettings rateData)
 	{
-		return new KeyedRoutine
+		// The key is already kept in pageKey, which the open sequence reads.
+		return new OpenSequence
 		{
-			CENAOLBLGHD = rateData,
-			GOKKNHDNGKG = key,
-			AHMEGPJLBHK = this
+			RateData = rateData,
+			Owner = this
 		};
 	}
 
@@ -546,16 +546,33 @@ public partial class PopupGachaDisChargeList : PopupBase
 			case 2:
 				FirstRowCount = 0;
 				SecondRowCount = 0;
+				// The rows are built anew on every open; those of an earlier open stay hidden.
+				Owner.allItems.Clear();
+				Owner.normalItems.Clear();
+				Owner.decisionItems.Clear();
+				Owner.normalPageCursor = default(IndexTriple);
+				Owner.decisionPageCursor = default(IndexTriple);
+				Owner.hasDecision = RateData.DecisionEmissions.Count > 0;
+				if (Owner.hasDecision)
+				{
+					Owner.AddDecisionRareTypeHeader(RateData);
+				}
+				else
+				{
+					Owner.AddRareTypeRates(RateData);
+				}
 				for (int i = 0; i < RateData.DecisionEmissions.Count; i++)
 				{
 					// Assignment, not a sum: after the loop this holds the entry count of the last
 					// guaranteed record only, or stays 0 when there are none. For example, lists
 					// of 3 and 7 give 7.
 					FirstRowCount = RateData.DecisionEmissions[i].EmissionsList.Count;
+					Owner.AddItemsInit(ChoiceKind.Decision, RateData.DecisionEmissions[i].EmissionsList);
 				}
 				for (int j = 0; j < RateData.Emissions.Count; j++)
 				{
 					SecondRowCount = RateData.Emissions[j].EmissionsList.Count;
+					Owner.AddItemsInit(ChoiceKind.Normal, RateData.Emissions[j].EmissionsList);
 				}
 				// Balances the LoadingAddCount made in Open, so the loading indicator count
 				// returns to where it was before opening.

@@ -28,11 +28,11 @@ public partial class PopupGachaUnionChange : PopupBase
                 {
                     // The chosen index is handed to onClickGachaUnionBtn, so the caller receives a
                     // position in gachaData.
-                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].PrimaryData.NGEMGDDINPD, onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].PrimaryData.PriceValue, onClickGachaUnionBtn, true);
                 }
                 else
                 {
-                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].PrimaryData.NGEMGDDINPD, onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].PrimaryData.PriceValue, onClickGachaUnionBtn, false);
                 }
             }
         }
@@ -90,11 +90,11 @@ public partial class PopupGachaUnionChange : PopupBase
             {
                 if (index == targetIdx)
                 {
-                    listView[index].SetupBattleCharaState(index, gachaData[index].GetItemId(), gachaData[index].PrimaryData.MHDCJPDJHDO(), onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].GetItemId(), gachaData[index].PrimaryData.PriceValue, onClickGachaUnionBtn, true);
                 }
                 else
                 {
-                    listView[index].SetupCardIdState(index, gachaData[index].GetItemId(), gachaData[index].ReadPrimaryDataCopy2().NGEMGDDINPD, onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].GetItemId(), gachaData[index].ReadPrimaryDataCopy2().PriceValue, onClickGachaUnionBtn, false);
                 }
             }
         }
@@ -138,11 +138,11 @@ public partial class PopupGachaUnionChange : PopupBase
             {
                 if (index == targetIdx)
                 {
-                    listView[index].SetupChapterRefreshState(index, gachaData[index].ReadItemId(), gachaData[index].GetPrimaryData().MHDCJPDJHDO(), onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].ReadItemId(), gachaData[index].GetPrimaryData().PriceValue, onClickGachaUnionBtn, true);
                 }
                 else
                 {
-                    listView[index].SetupLineTextState(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryData().MHDCJPDJHDO(), onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryData().PriceValue, onClickGachaUnionBtn, false);
                 }
             }
         }

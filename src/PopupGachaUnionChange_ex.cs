@@ -19,11 +19,11 @@ public partial class PopupGachaUnionChange : PopupBase
                 {
                     // Even the targetIdx entry passes false, so no button is set up as current
                     // here.
-                    listView[index].SetupBattleCharaState(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryDataCopy2().MHDCJPDJHDO(), onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryDataCopy2().PriceValue, onClickGachaUnionBtn, false);
                 }
                 else
                 {
-                    listView[index].SetupLineTextState(index, gachaData[index].ReadItemId(), gachaData[index].GetPrimaryData().MHDCJPDJHDO(), onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].ReadItemId(), gachaData[index].GetPrimaryData().PriceValue, onClickGachaUnionBtn, false);
                 }
             }
         }
@@ -68,11 +68,11 @@ public partial class PopupGachaUnionChange : PopupBase
             {
                 if (index == targetIdx)
                 {
-                    listView[index].SetupCardIdState(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryDataCopy().NGEMGDDINPD, onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryDataCopy().PriceValue, onClickGachaUnionBtn, false);
                 }
                 else
                 {
-                    listView[index].SetupStaminaRefreshState(index, gachaData[index].GetItemId(), gachaData[index].ReadPrimaryDataCopy2().NGEMGDDINPD, onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].GetItemId(), gachaData[index].ReadPrimaryDataCopy2().PriceValue, onClickGachaUnionBtn, true);
                 }
             }
         }
@@ -96,11 +96,11 @@ public partial class PopupGachaUnionChange : PopupBase
             {
                 if (index == targetIdx)
                 {
-                    listView[index].SetupGreenState(index, gachaData[index].ReadItemIdCopy(), gachaData[index].ReadPrimaryDataCopy().PNOMAIMHICI(), onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].ReadItemIdCopy(), gachaData[index].ReadPrimaryDataCopy().PriceValue, onClickGachaUnionBtn, true);
                 }
                 else
                 {
-                    listView[index].SetupNetworkState(index, gachaData[index].GetItemId(), gachaData[index].ReadPrimaryDataCopy2().PNOMAIMHICI(), onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].GetItemId(), gachaData[index].ReadPrimaryDataCopy2().PriceValue, onClickGachaUnionBtn, true);
                 }
             }
         }
@@ -124,11 +124,11 @@ public partial class PopupGachaUnionChange : PopupBase
             {
                 if (index == targetIdx)
                 {
-                    listView[index].SetupLineTextState(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryDataCopy2().NGEMGDDINPD, onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].ItemId, gachaData[index].ReadPrimaryDataCopy2().PriceValue, onClickGachaUnionBtn, true);
                 }
                 else
                 {
-                    listView[index].SetupUserIdState(index, gachaData[index].ReadItemIdCopy2(), gachaData[index].ReadPrimaryDataCopy().NGEMGDDINPD, onClickGachaUnionBtn, false);
+                    listView[index].Init(index, gachaData[index].ReadItemIdCopy2(), gachaData[index].ReadPrimaryDataCopy().PriceValue, onClickGachaUnionBtn, false);
                 }
             }
         }
@@ -153,11 +153,11 @@ public partial class PopupGachaUnionChange : PopupBase
             {
                 if (index == targetIdx)
                 {
-                    listView[index].SetupItemListState(index, gachaData[index].ReadItemIdCopy2(), gachaData[index].ReadPrimaryDataCopy2().MHDCJPDJHDO(), onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].ReadItemIdCopy2(), gachaData[index].ReadPrimaryDataCopy2().PriceValue, onClickGachaUnionBtn, true);
                 }
                 else
                 {
-                    listView[index].SetupStaminaState(index, gachaData[index].ReadItemId(), gachaData[index].PrimaryData.PNOMAIMHICI(), onClickGachaUnionBtn, true);
+                    listView[index].Init(index, gachaData[index].ReadItemId(), gachaData[index].PrimaryData.PriceValue, onClickGachaUnionBtn, true);
                 }
             }
         }

@@ -183,7 +183,7 @@ public class PopupLackCube : PopupBase
             {
                 // Whichever of these lambdas is assigned first stays in the static field, so the
                 // lambdas in later handlers never run once another handler has set it.
-                closeCallback = popup => ShopManager.OMBKAKHMBLG();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -213,7 +213,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -228,7 +228,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.FDJMMEPGGAJ();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -243,7 +243,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.OMBKAKHMBLG();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -258,7 +258,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.FDJMMEPGGAJ();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -273,7 +273,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.OMBKAKHMBLG();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -288,7 +288,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.OMBKAKHMBLG();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -318,7 +318,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -333,7 +333,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -348,7 +348,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.OMBKAKHMBLG();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -363,7 +363,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -378,7 +378,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.FDJMMEPGGAJ();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -393,7 +393,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -423,7 +423,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.OMBKAKHMBLG();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -438,7 +438,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }
@@ -453,7 +453,7 @@ public class PopupLackCube : PopupBase
         {
             if (closeCallback == null)
             {
-                closeCallback = popup => ShopManager.JNOLOLOKPLP();
+                closeCallback = popup => ShopManager.OpenShop();
             }
             Closed += closeCallback;
         }

@@ -382,7 +382,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
         internal void AddGachaDetailPopupMovie(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("movie/", manager, true);
-            DetailPopup.ShowPopupVariant26(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             // Recorded only after the show call returns, matching the order used in the other two
             // classes.
             PopupManager.openPopups.Add(DetailPopup);
@@ -390,55 +390,55 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
         internal void AddGachaDetailPopupAfLevel(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("af_level", manager, false);
-            DetailPopup.ShowPopupVariant15(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupItemList(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("item/itemList", manager, true);
-            DetailPopup.ShowPopupVariant16(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupUnderscore(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("_", manager, true);
-            DetailPopup.ShowPopupVariant04(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupAreaDetail(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("PopupAreaDetail", manager, false);
-            DetailPopup.ShowPopupVariant16(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupSignature(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("signature", manager, false);
-            DetailPopup.ShowPopupVariant19(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupNextMenu(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("next_menu", manager, false);
-            DetailPopup.ShowPopupVariant15(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupCharaStand(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("chara_stand/chara_stand_", manager, true);
-            DetailPopup.ShowPopupVariant10(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupHpMax(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("hp_max", manager, false);
-            DetailPopup.ShowPopupVariant15(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupIdToken(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("id_token", manager, false);
-            DetailPopup.ShowPopupVariant13(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupCardListThumb(PopupManager manager)
@@ -446,7 +446,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
             // The name ends in an underscore and is used exactly as written, with no suffix
             // appended in this method.
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("card_list_thum/ca_list_thum_", manager, false);
-            DetailPopup.ShowPopupVariant23(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         /// <summary>
@@ -461,7 +461,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
         internal void AddGachaDetailPopupVoiceDownload(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("voiceDownloadData", manager, true);
-            DetailPopup.ShowPopupVariant08(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupToonMaterial(PopupManager manager)
@@ -469,31 +469,31 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
             // The resource name contains a space and a slash. It is passed unchanged, like every
             // other name here.
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("Custom/ToonCharacter Lit", manager, false);
-            DetailPopup.ShowPopupVariant31(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupLastLoginTime(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("last_login_time", manager, false);
-            DetailPopup.ShowPopupVariant10(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupLockFlag(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("lock_flg", manager, true);
-            DetailPopup.ShowPopupVariant24(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupVoiceCard(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("voice/card/", manager, false);
-            DetailPopup.ShowPopupVariant19(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
         internal void AddGachaDetailPopupCoopMenu(PopupManager manager)
         {
             DetailPopup = PopupManager.InstantiatePopup<PopupGachaDisChargeDetail>("MenuCoopMain", manager, false);
-            DetailPopup.ShowPopupVariant29(Text, ItemId, Subtitle, Caption);
+            DetailPopup.Open(Text, ItemId, Subtitle, Caption);
             PopupManager.openPopups.Add(DetailPopup);
         }
     }

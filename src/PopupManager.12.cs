@@ -20,7 +20,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The field is overwritten on every call, so a popup opened earlier is no longer
 			// reachable through RankingPopup. Only openPopups still holds it.
 			RankingPopup = InstantiatePopup<PopupRankingSort>("min_level", manager, true);
-			RankingPopup.OpenAlternateList(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			// openPopups is used without an instance from a nested class, so it is a static list
 			// shared by every opener. Each call adds one entry, and calling twice adds two popups.
 			openPopups.Add (RankingPopup);
@@ -47,7 +47,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenMenuPreboxRanking(PopupManager manager)
 		{
 			RankingPopup = InstantiatePopup<PopupRankingSort>("menu_prebox_name", manager, false);
-			RankingPopup.OpenAlternateList(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			openPopups.Add (RankingPopup);
 		}
 
@@ -58,21 +58,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenIdRanking(PopupManager manager)
 		{
 			RankingPopup = InstantiatePopup<PopupRankingSort>("id", manager, true);
-			RankingPopup.OpenWrappedGrid(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			openPopups.Add (RankingPopup);
 		}
 
 		internal void OpenMuteRanking(PopupManager manager)
 		{
 			RankingPopup = InstantiatePopup<PopupRankingSort>("ミュート", manager, false);
-			RankingPopup.OpenAlternateList(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			openPopups.Add (RankingPopup);
 		}
 
 		internal void OpenBillingErrorRanking(PopupManager manager)
 		{
 			RankingPopup = InstantiatePopup<PopupRankingSort>("billing_useid_error_ttl", manager, false);
-			RankingPopup.OpenWrappedGrid(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			openPopups.Add (RankingPopup);
 		}
 
@@ -86,14 +86,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenStoryIdRanking(PopupManager manager)
 		{
 			RankingPopup = InstantiatePopup<PopupRankingSort>("story_id", manager, false);
-			RankingPopup.OpenAlternateList(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			openPopups.Add (RankingPopup);
 		}
 
 		internal void OpenSlideRanking(PopupManager manager)
 		{
 			RankingPopup = InstantiatePopup<PopupRankingSort>("slideL", manager, false);
-			RankingPopup.OpenWrappedGrid(RankingData, Index, OnChanged);
+			RankingPopup.Open(RankingData, Index, OnChanged);
 			openPopups.Add (RankingPopup);
 		}
 
@@ -151,28 +151,28 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenBackDataSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("back_data", manager, false);
-			RaidHelpPopup.PopulateListEnableScrollDlmB(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenStoneCountSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("stoneCount", manager, true);
-			RaidHelpPopup.PopulateListScrollOnNoFlag(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenSeSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("SE", manager, false);
-			RaidHelpPopup.PopulateListPehoDisableDch(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenSlashSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("/", manager, false);
-			RaidHelpPopup.PopulateListEnableScrollKpf(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
@@ -181,56 +181,56 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The template name contains a format placeholder. It is passed to InstantiatePopup as
 			// it stands, and nothing here fills it in.
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("ElnotecBV_{0}", manager, true);
-			RaidHelpPopup.PopulateListSecondaryScrollOff(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenUserBpSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("user_bp", manager, false);
-			RaidHelpPopup.PopulateListScrollOnNoFlag(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenMstSkillSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("mst_skill", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollMbp(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenAfCurrencySelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("af_currency", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollDlm(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenUnionRewardSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("UnionBattleUnionRewardMenu", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollMbp(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenSelfSaleCountSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("self_sale_count", manager, false);
-			RaidHelpPopup.PopulateListEnableScrollMbp(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenUserIdSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("user_id", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollMbpC(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenCautionSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("注意", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollMbpB(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
@@ -247,77 +247,77 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenInventoryErrorSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("queryInventoryFailedEvent: ", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollMbp(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenDeleteFileSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("DeleteFile", manager, true);
-			RaidHelpPopup.PopulateListDisableScrollLlb(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenCommonAlertSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("common_alert", manager, true);
-			RaidHelpPopup.PopulateListHideScrollDlm(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenCoopMyRankSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("coop_ranking_myrank", manager, true);
-			RaidHelpPopup.PopulateListHideScrollDlm(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenParam2Select(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("param2_name", manager, true);
-			RaidHelpPopup.PopulateListSecondaryScrollOff(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenCurrentActivitySelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("currentActivity", manager, false);
-			RaidHelpPopup.PopulateListSecondaryScrollOff(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenMissionClearSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("ミッション達成", manager, false);
-			RaidHelpPopup.PopulateListAmnhDisable(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenTypeSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("type", manager, true);
-			RaidHelpPopup.PopulateListHideScrollDlm(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenSetFlagsSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("setFlags", manager, false);
-			RaidHelpPopup.PopulateListEnableScrollLlb(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenTextSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("text/", manager, true);
-			RaidHelpPopup.PopulateListEnableScrollDlm(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 
 		internal void OpenPresentTextSelect(PopupManager manager)
 		{
 			RaidHelpPopup = InstantiatePopup<PopupRaidHelpSelect>("present_text", manager, false);
-			RaidHelpPopup.PopulateListHideScroll(Entries, Sprites, OnChosen);
+			RaidHelpPopup.Open(Entries, Sprites, OnChosen);
 			openPopups.Add (RaidHelpPopup);
 		}
 	}
@@ -341,7 +341,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenRaidSprNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("raid_spr", manager, false);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			// This += adds a handler on the new popup instance only. Handlers added to earlier
 			// popups stay attached to them, and all of them call the same current Callback.
 			NewsPopup.Hidden += InvokeOnClose2;
@@ -374,7 +374,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The template argument is a whole message with a newline and a format placeholder. It
 			// is used verbatim as the name and is not formatted.
 			NewsPopup = InstantiatePopup<PopupNews>("- 所持戦刻石を消費してコンティニューしますか？\n所持戦刻石：{0}個", manager, true);
-			NewsPopup.ShowConfirmDialog();
+			NewsPopup.Open();
 			// Shown as a confirm dialog. The hide handler runs Callback whether the dialog is
 			// confirmed or dismissed, because nothing here checks the outcome.
 			NewsPopup.Hidden += InvokeOnClose19;
@@ -384,7 +384,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenLoadSceneNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("load_scene", manager, false);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			NewsPopup.Hidden += InvokeOnClose6;
 			openPopups.Add (NewsPopup);
 		}
@@ -478,7 +478,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenCardStatusNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("cardStatus", manager, true);
-			NewsPopup.ShowConfirmDialog();
+			NewsPopup.Open();
 			// Uses a different handler from the story-title popup. Keep each opener's handler
 			// pairing when editing.
 			NewsPopup.Hidden += RaiseClosed;
@@ -514,7 +514,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenAreaNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("areaID", manager, false);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			NewsPopup.Hidden += InvokeOnClose17;
 			openPopups.Add (NewsPopup);
 		}
@@ -529,7 +529,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenCoopPointNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("coop_allpoint_point_text", manager, true);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			NewsPopup.Hidden += InvokeOnClose6;
 			openPopups.Add (NewsPopup);
 		}
@@ -553,7 +553,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenStorySelectEventNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("story/selectEvent", manager, false);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			NewsPopup.Hidden += InvokeOnClose2;
 			openPopups.Add (NewsPopup);
 		}
@@ -591,7 +591,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// Opens a news popup using a template named after another popup type. Only the
 			// template differs, and the popup is still a PopupNews.
 			NewsPopup = InstantiatePopup<PopupNews>("PopupUnionSelect", manager, true);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			NewsPopup.Hidden += InvokeOnClose21;
 			openPopups.Add (NewsPopup);
 		}
@@ -650,7 +650,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenCardDescriptionNews(PopupManager manager)
 		{
 			NewsPopup = InstantiatePopup<PopupNews>("card_description", manager, false);
-			NewsPopup.ShowVideoPlaybackError();
+			NewsPopup.Open();
 			NewsPopup.Hidden += InvokeOnClose8;
 			openPopups.Add (NewsPopup);
 		}

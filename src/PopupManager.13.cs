@@ -71,11 +71,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// the text has no {0}, the point type is left out of the title. If it refers to {1} or
 			// higher, string.Format throws FormatException before the popup is opened or recorded.
 			string str = string.Format(TextLocalizer.GetText("id", string.Empty), Data.ToString());
-			// OpenRecoveryPopup, OpenRecoveryPopupWithTouch, OpenRecoveryPopupFromIndexOne and
-			// Open are the three modes plus the plain call. Methods in this class differ only in
-			// prefab name, text key, the boolean passed to InstantiatePopup and which of these is
-			// chosen.
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			// The popup is added to openPopups only after it has been opened. If an Open method
 			// throws, the instance already exists but is never listed.
 			PopupManager.openPopups.Add(Popup);
@@ -86,7 +82,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("targetID", manager, false);
 			string str = string.Format(TextLocalizer.GetText("coop_ranking_title", string.Empty), Data.ToString());
 			// Opens in touch mode instead of the default recovery mode.
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -94,7 +90,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("deviceVersion", manager, false);
 			string str = string.Format(TextLocalizer.GetText("cardNo", string.Empty), Data.ToString());
-			// Uses the plain Open call rather than one of the OpenRecoveryPopup variants.
 			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -104,17 +99,15 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("path", manager, false);
 			string str = string.Format(TextLocalizer.GetText("rightBtnName", string.Empty), Data.ToString());
 			// Opens in the from-index-one mode.
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void CreateRecoveryPopup05(PopupManager manager)
 		{
-			// This variant passes true to InstantiatePopup, unlike CreateRecoveryPopup01, but
-			// still opens with OpenRecoveryPopup.
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("SETimeline", manager, true);
 			string str = string.Format(TextLocalizer.GetText("skinshipPoint2", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -122,7 +115,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("mst_unit_skill_id", manager, false);
 			string str = string.Format(TextLocalizer.GetText("エリアマスタは読み込まれていない", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -130,7 +123,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("albumFlag", manager, false);
 			string str = string.Format(TextLocalizer.GetText("mst_card_id", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -139,7 +132,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// The prefab name is taken literally and is not formatted with Data.
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("{0}", manager, true);
 			string str = string.Format(TextLocalizer.GetText("ulh", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -147,7 +140,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("user_nickname", manager, true);
 			string str = string.Format(TextLocalizer.GetText("on", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -155,7 +148,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("0.00", manager, false);
 			string str = string.Format(TextLocalizer.GetText("back_menu", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -165,7 +158,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// The text key here is used exactly as written, and the localized result is still
 			// treated as a format string.
 			string str = string.Format(TextLocalizer.GetText(" : ", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -173,7 +166,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>(" instance", manager, false);
 			string str = string.Format(TextLocalizer.GetText("ElnotecAV_00", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -201,7 +194,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("menu_prebox_list_empty", manager, true);
 			string str = string.Format(TextLocalizer.GetText("open_menu", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -225,7 +218,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("ef_battle_atk_{0}{1}", manager, false);
 			string str = string.Format(TextLocalizer.GetText("enemyCardDataList", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -233,7 +226,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("mst_skill_effect_id", manager, true);
 			string str = string.Format(TextLocalizer.GetText("beforeLevel", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -241,7 +234,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("/webview/tos/agreement.html", manager, false);
 			string str = string.Format(TextLocalizer.GetText("story_script_name", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -249,7 +242,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("presentType", manager, false);
 			string str = string.Format(TextLocalizer.GetText("userID", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -257,7 +250,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("cardParam", manager, true);
 			string str = string.Format(TextLocalizer.GetText("playerID", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -265,7 +258,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("type", manager, false);
 			string str = string.Format(TextLocalizer.GetText(" is nothing", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -273,7 +266,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("mstCardID", manager, false);
 			string str = string.Format(TextLocalizer.GetText("senkokuKnightBlood", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -281,7 +274,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("mst_event_raid_id", manager, true);
 			string str = string.Format(TextLocalizer.GetText("com_btn_m_gray", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -291,7 +284,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// CreateRecoveryPopup46 uses the same text key, flag and open mode with a different
 			// prefab. A change to the key's text affects both.
 			string str = string.Format(TextLocalizer.GetText("back_data", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -309,7 +302,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("mst_event_id", manager, false);
 			string str = string.Format(TextLocalizer.GetText("gachaListParam", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -325,7 +318,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("eventstory_title", manager, true);
 			string str = string.Format(TextLocalizer.GetText("DeleteFile", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -333,7 +326,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("waveNo", manager, false);
 			string str = string.Format(TextLocalizer.GetText(" Object", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -341,7 +334,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("can't convert: from ", manager, false);
 			string str = string.Format(TextLocalizer.GetText("user_max_bp", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -357,7 +350,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>(",", manager, false);
 			string str = string.Format(TextLocalizer.GetText("back", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -365,7 +358,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("eventMovieData", manager, true);
 			string str = string.Format(TextLocalizer.GetText("mst_union_id", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -373,7 +366,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("chara_description", manager, true);
 			string str = string.Format(TextLocalizer.GetText("unitedit_addalbum_popup_title", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -381,7 +374,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("albumListIndex", manager, false);
 			string str = string.Format(TextLocalizer.GetText("」", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -397,7 +390,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("friend_follow", manager, true);
 			string str = string.Format(TextLocalizer.GetText("skinship/", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -405,7 +398,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("unionmove_type", manager, false);
 			string str = string.Format(TextLocalizer.GetText("ー", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -421,13 +414,16 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("set_title", manager, false);
 			string str = string.Format(TextLocalizer.GetText("result_reward_cammaformat", string.Empty), Data.ToString());
-			Popup.OpenRecoveryPopup(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 	}
 
 	private sealed partial class RecoveryPopupBuilderB
 	{
+		/// <summary>Text key of the title format.</summary>
+		internal string JONIMHPFNDA;
+
 		/// <summary>
 		/// Builder B has the same fields and contract as RecoveryPopupBuilderA: set Data and
 		/// Callback, call one method, then read Popup.
@@ -443,7 +439,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// string.Format renders an enum argument by its name in both cases, so the two
 			// builders produce the same title text.
 			string str = string.Format(TextLocalizer.GetText("*", string.Empty), Data);
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -461,7 +457,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("cad_base_type_2", manager, false);
 			string str = string.Format(TextLocalizer.GetText("loginBonusCount", string.Empty), Data);
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -469,7 +465,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		{
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("skillInfo", manager, true);
 			string str = string.Format(TextLocalizer.GetText("back_data", string.Empty), Data);
-			Popup.OpenRecoveryPopupFromIndexOne(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -491,7 +487,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// CreateRecoveryPopup21 uses the same text key and touch mode with a different prefab
 			// and the same false flag, here paired with true.
 			string str = string.Format(TextLocalizer.GetText("userID", string.Empty), Data);
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -500,7 +496,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// The prefab name is passed exactly as written, and no lookup is done here.
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("七", manager, false);
 			string str = string.Format(TextLocalizer.GetText("rewardDataList", string.Empty), Data);
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -510,7 +506,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// CreateRecoveryPopup36.
 			Popup = PopupManager.InstantiatePopup<PopupRecovery>("MenuUnionSelect", manager, true);
 			string str = string.Format(TextLocalizer.GetText("menu_prebox_btn_filter_other", string.Empty), Data);
-			Popup.OpenRecoveryPopupWithTouch(str, Data, Callback);
+			Popup.Open(str, Data, Callback);
 			PopupManager.openPopups.Add(Popup);
 		}
 

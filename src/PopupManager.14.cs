@@ -21,7 +21,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             var message = string.Format(TextLocalizer.GetText("WhiteoutStCb", string.Empty), Data);
             // Popup must be assigned before this call, because the open variant is invoked on the
             // instance just created.
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             // Registering after opening keeps openPopups holding only dialogs that have already
             // been filled.
             PopupManager.openPopups.Add(Popup);
@@ -33,7 +33,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // next line goes through string.Format.
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("{0}/", manager, false);
             var message = string.Format(TextLocalizer.GetText("id", string.Empty), Data);
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -52,7 +52,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("（後半）", manager, false);
             var message = string.Format(TextLocalizer.GetText("option_gameoption_section_se", string.Empty), Data);
-            Popup.OpenRecoveryPopupWithTouch(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -61,7 +61,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // Passes true as the third argument, while most builders in this class pass false.
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("common_stamina_recovery_title", manager, true);
             var message = string.Format(TextLocalizer.GetText("menu_prebox_recieved_title", string.Empty), Data);
-            Popup.OpenRecoveryPopupWithTouch(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -69,7 +69,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("story/selectEvent", manager, false);
             var message = string.Format(TextLocalizer.GetText("helpUserData", string.Empty), Data);
-            Popup.OpenRecoveryPopupWithTouch(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -77,7 +77,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("Network error.", manager, true);
             var message = string.Format(TextLocalizer.GetText("id", string.Empty), Data);
-            Popup.OpenRecoveryPopupWithTouch(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -85,7 +85,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("mst_card_id", manager, false);
             var message = string.Format(TextLocalizer.GetText("se_", string.Empty), Data);
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -93,7 +93,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("mst_card_id", manager, false);
             var message = string.Format(TextLocalizer.GetText("user_max_follower", string.Empty), Data);
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -101,9 +101,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("se_", manager, false);
             var message = string.Format(TextLocalizer.GetText("rewardDataList", string.Empty), Data);
-            // OpenRecoveryPopup is a separate variant from the FromIndexOne and WithTouch ones, so
-            // switching between them changes how the dialog opens.
-            Popup.OpenRecoveryPopup(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -111,7 +109,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("week_cds", manager, false);
             var message = string.Format(TextLocalizer.GetText("userInfo", string.Empty), Data);
-            Popup.OpenRecoveryPopup(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -120,7 +118,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("pvp/generator", manager, true);
             // The key is the literal text "null", not a null reference.
             var message = string.Format(TextLocalizer.GetText("null", string.Empty), Data);
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -128,7 +126,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("turnID", manager, true);
             var message = string.Format(TextLocalizer.GetText("rare_rate", string.Empty), Data);
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -136,7 +134,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("result_lvup_upbp_info", manager, false);
             var message = string.Format(TextLocalizer.GetText("option_gameoption_button_fast", string.Empty), Data);
-            Popup.OpenRecoveryPopupWithTouch(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -144,7 +142,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             Popup = PopupManager.InstantiatePopup<PopupRecovery>("rank", manager, true);
             var message = string.Format(TextLocalizer.GetText("followers", string.Empty), Data);
-            Popup.OpenRecoveryPopupFromIndexOne(message, Data, Callback);
+            Popup.Open(message, Data, Callback);
             PopupManager.openPopups.Add(Popup);
         }
     }

@@ -15,7 +15,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The field is overwritten on every call. Any earlier popup stays in openPopups but
 			// this factory no longer holds it.
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("access_token", in_parent, true);
-			CardPopup.OpenWithCharaMessage(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			// This runs only after the open call returns. If opening throws, the popup is left in
 			// CardPopup but is never added to the shared openPopups list.
 			PopupManager.openPopups.Add(CardPopup);
@@ -24,7 +24,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowUserNameCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("user_name", in_parent, true);
-			CardPopup.OpenWithBaseLayer(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
@@ -35,77 +35,77 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowTypeCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("type", in_parent, false);
-			CardPopup.OpenWithDownloadVersion(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowBaseSkillCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("cad_base_skill_yellow", in_parent, true);
-			CardPopup.OpenWithBaseLayer(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowShortageStoneCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("- 戦刻石が不足しています。\nショップに移動して戦刻石を購入しますか？", in_parent, false);
-			CardPopup.OpenWithStartTime(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowCharaMiniCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("chara_mini/chara_mini_", in_parent, false);
-			CardPopup.OpenWithPresentBox(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowFaqCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("http://www-test.example/test/web/sb/faq/", in_parent, false);
-			CardPopup.OpenWithRarityTutorial(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowPathCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("path", in_parent, false);
-			CardPopup.OpenWithStartTime(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowMenuStillStoryCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("MenuStillStory", in_parent, false);
-			CardPopup.OpenWithStartTime(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowSlashCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("/", in_parent, true);
-			CardPopup.OpenWithBeginnerMission(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowNickNameCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("testNickName", in_parent, false);
-			CardPopup.OpenWithBeginnerMission(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowUserIdCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("userID", in_parent, false);
-			CardPopup.OpenWithBeginnerMission(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowGameOptionCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("option_menu_button_gameoption", in_parent, true);
-			CardPopup.OpenWithBaseLayer(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
@@ -120,14 +120,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowDownloadCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("download", in_parent, false);
-			CardPopup.OpenWithPresentBox(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowEnemyUserIdCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("enemyUserID", in_parent, false);
-			CardPopup.OpenWithBaseLayer(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
@@ -138,14 +138,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowBackMenuCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("back_menu", in_parent, true);
-			CardPopup.OpenWithBaseLayer(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
 		internal void ShowAreaMasterMissingCard(PopupManager in_parent)
 		{
 			CardPopup = PopupManager.InstantiatePopup<PopupCardSort>("エリアマスタは読み込まれていない", in_parent, false);
-			CardPopup.OpenWithCharaMessage(Cards, OnCardsSelected);
+			CardPopup.Open(Cards, OnCardsSelected);
 			PopupManager.openPopups.Add(CardPopup);
 		}
 
@@ -193,7 +193,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			string _uKey = string.Format(TextLocalizer.GetText("mst_card_id", string.Empty), CardId);
 			// NamePopup is replaced on each call. Earlier popups remain only in openPopups.
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("StoryVoice", in_parent, true);
-			NamePopup.ShowWithSwitchJNDE(TextLocalizer.GetText("/", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("/", string.Empty), _uKey, DefaultText, OnClose, true);
 			// The popup is added after the Show call, so a throw inside Show leaves it out of
 			// openPopups.
 			PopupManager.openPopups.Add(NamePopup);
@@ -203,7 +203,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("charaID", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("regist", in_parent, true);
-			NamePopup.ShowWithSwitchPBMOB(TextLocalizer.GetText("mst_card_id", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("mst_card_id", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -211,7 +211,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("back_data", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("mstCardID", in_parent, false);
-			NamePopup.ShowWithSwitchGOHEB(TextLocalizer.GetText("next_menu", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("next_menu", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -219,7 +219,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("enemyUserName", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("appear_enemy_count", in_parent, true);
-			NamePopup.ShowWithSwitchPBMOB(TextLocalizer.GetText("gacha_discharge", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("gacha_discharge", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -227,7 +227,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("user_bp_time", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("DebugPrefabs/{0}", in_parent, true);
-			NamePopup.ShowWithSwitchPBMOC(TextLocalizer.GetText("color", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("color", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -235,7 +235,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("totalPower", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("signature", in_parent, false);
-			NamePopup.ShowWithSwitchPBMO(TextLocalizer.GetText("appAccessToken", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("appAccessToken", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -243,7 +243,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("userID", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("back_menu", in_parent, true);
-			NamePopup.ShowWithSwitchGOHEC(TextLocalizer.GetText("downloadList", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("downloadList", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -251,7 +251,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("end_scenario_id", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("unitedit_not_save_title", in_parent, true);
-			NamePopup.ShowWithSwitchGOHE(TextLocalizer.GetText("ElnotecToitu.acb", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("ElnotecToitu.acb", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -261,7 +261,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// prefab key used elsewhere in this file.
 			string _uKey = string.Format(TextLocalizer.GetText("type", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("getWindow", in_parent, true);
-			NamePopup.ShowWithSwitchHEOPB(TextLocalizer.GetText("resultData", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("resultData", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -271,7 +271,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// A prefab key shared with CardPopupFactory.ShowZeroCard, which requests a
 			// PopupCardSort.
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("00", in_parent, false);
-			NamePopup.ShowWithHeMableFlag(TextLocalizer.GetText("user_max_follower", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("user_max_follower", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -279,7 +279,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("skinship/releaseBreakaway", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("event_type", in_parent, true);
-			NamePopup.ShowWithSwitchPBMOC(TextLocalizer.GetText("achieveType", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("achieveType", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -287,7 +287,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("device_code", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("srare", in_parent, false);
-			NamePopup.ShowWithSwitchKGDNB(TextLocalizer.GetText("）", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("）", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -306,7 +306,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("menu_prebox_btn_recieve", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("waveReward", in_parent, false);
-			NamePopup.ShowWithSwitchPBMOB(TextLocalizer.GetText("voiceDownloadData", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("voiceDownloadData", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -316,7 +316,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The same "type" prefab key as ShowTypeNameList and CardPopupFactory.ShowTypeCard.
 			// Each of these differs in its arguments and in the method used to open the popup.
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("type", in_parent, true);
-			NamePopup.ShowWithHeMableFlag(TextLocalizer.GetText("0", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("0", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -324,7 +324,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("userMaxLevel", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("gachaListParam", in_parent, false);
-			NamePopup.ShowWithSwitchKGDN(TextLocalizer.GetText("battlemenu_troopselect_non_card", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("battlemenu_troopselect_non_card", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -332,7 +332,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("friend_follow_faild_title", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("dllist.txt", in_parent, true);
-			NamePopup.ShowWithSwitchLNFH(TextLocalizer.GetText("option_menu_button_opening", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("option_menu_button_opening", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -340,7 +340,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("chara_scale", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("MenuRanking", in_parent, false);
-			NamePopup.ShowWithSwitchBBNNB(TextLocalizer.GetText(" Object", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText(" Object", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -350,17 +350,15 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// if the localized result contains {0}.
 			string _uKey = string.Format(TextLocalizer.GetText("00", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("[", in_parent, false);
-			NamePopup.ShowWithSwitchBBNNC(TextLocalizer.GetText("loginbonus_reward_received", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("loginbonus_reward_received", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
 		internal void ShowTypeNameList(PopupManager in_parent)
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("eventPoint", string.Empty), CardId);
-			// Opens with ShowWithSwitchDMIG and passes false as the last argument. ShowUsmTypeList
-			// uses ShowWithHeMableFlag with true on the same prefab key.
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("type", in_parent, false);
-			NamePopup.ShowWithSwitchDMIG(TextLocalizer.GetText("Play", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("Play", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -368,7 +366,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("menu_prebox_btn_filter_card", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("DebugCommand", in_parent, false);
-			NamePopup.ShowWithSwitchGOHEB(TextLocalizer.GetText("×", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("×", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -376,7 +374,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("atkSeNo", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>(" instance", in_parent, true);
-			NamePopup.ShowWithHeMableFlag(TextLocalizer.GetText("voiceDownloadData", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("voiceDownloadData", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -384,7 +382,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("specialSkillInfo", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("id", in_parent, true);
-			NamePopup.ShowWithSwitchGOHE(TextLocalizer.GetText("enemyCardDataList", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("enemyCardDataList", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -392,7 +390,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("item_new", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("mstEventID", in_parent, true);
-			NamePopup.ShowWithSwitchHEOP(TextLocalizer.GetText("event_script_list", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("event_script_list", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -400,7 +398,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("Enter", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("criticalType", in_parent, true);
-			NamePopup.ShowWithSwitchHEOP(TextLocalizer.GetText("deckID", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("deckID", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -422,7 +420,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// key text for the same CardId.
 			string _uKey = string.Format(TextLocalizer.GetText("00", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("ResourceLoad Faild uKey=", in_parent, true);
-			NamePopup.ShowWithSwitchKGDNC(TextLocalizer.GetText("userRewardBadge", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("userRewardBadge", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -430,7 +428,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("evolution", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("url", in_parent, true);
-			NamePopup.ShowWithSwitchHEOPB(TextLocalizer.GetText("lotsID error", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("lotsID error", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -438,7 +436,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("*", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("mstCardID4", in_parent, false);
-			NamePopup.ShowWithSwitchGOHEC(TextLocalizer.GetText("market_url", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("market_url", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -446,7 +444,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("mst_union_id", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("shop_stone_breakdown_popup_title", in_parent, false);
-			NamePopup.ShowWithSwitchPBMO(TextLocalizer.GetText("menu_type", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("menu_type", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -454,7 +452,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("MainMenu_iPhone5", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("データ連携", in_parent, false);
-			NamePopup.ShowWithSwitchPBMOC(TextLocalizer.GetText("area_no", string.Empty), _uKey, DefaultText, OnClose, false);
+			NamePopup.Open(TextLocalizer.GetText("area_no", string.Empty), _uKey, DefaultText, OnClose, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 
@@ -462,7 +460,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			string _uKey = string.Format(TextLocalizer.GetText("enemy_image", string.Empty), CardId);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("option_news_title", in_parent, true);
-			NamePopup.ShowWithSwitchPBMOD(TextLocalizer.GetText("common_ask_use_really", string.Empty), _uKey, DefaultText, OnClose, true);
+			NamePopup.Open(TextLocalizer.GetText("common_ask_use_really", string.Empty), _uKey, DefaultText, OnClose, true);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 	}
@@ -488,10 +486,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// If the lookup falls back, the key text is string.Empty.
 			string _uKey = TextLocalizer.GetText(" MB", string.Empty);
 			NamePopup = PopupManager.InstantiatePopup<PopupNameList>("card_rare", in_parent, false);
-			NamePopup.ShowWithSwitchPBMOD(TextLocalizer.GetText("chara_name/chara_name_0101", string.Empty), _uKey, Caption, Callback, false);
-			// The popup is recorded only after ShowWithSwitchPBMOD returns. As in the other
-			// factories, a throw during opening leaves NamePopup set but the popup out of
-			// openPopups.
+			NamePopup.Open(TextLocalizer.GetText("chara_name/chara_name_0101", string.Empty), _uKey, Caption, Callback, false);
 			PopupManager.openPopups.Add(NamePopup);
 		}
 	}

@@ -30,7 +30,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The first argument is passed to InstantiatePopup exactly as written. Changing it
 			// changes which pop-up is loaded.
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("！！！動画再生エラー！！！\nコールバックを実行します", manager, true);
-			Popup.ShowActiveWithClose(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -40,63 +40,63 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The Show variants used in this class differ in name and hold the same arguments in
 			// the same order. Swapping one for another keeps the call compiling, so check the
 			// variant against the intended pop-up.
-			Popup.ShowHiddenWithCloseE(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowCodePopup(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("000000", manager, true);
-			Popup.ShowHiddenWithEnterC(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowEventStoryError(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("eventstory_error_event_get", manager, false);
-			Popup.ShowActiveWithCloseF(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowCoopBattleData(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("coopBattleData", manager, false);
-			Popup.ShowHiddenWithEnterC(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowSpecialButton(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("com_btn_l_special{0}", manager, false);
-			Popup.ShowHiddenWithConfirmC(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowBannerImage(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("banner_image", manager, false);
-			Popup.ShowActiveWithCancel(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowPointReceiveTime(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("point_receive_time", manager, true);
-			Popup.ShowHiddenWithCancel(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowBattleRaidTitle(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("battle_raid_title", manager, true);
-			Popup.ShowActiveWithConfirm(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void ShowZeroCodePopup(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupShopStoneBreakDown>("0000", manager, false);
-			Popup.ShowActiveWithEnter2(Message, Level, Amount, Index, OnClose);
+			Popup.Open(Message, Level, Amount, Index, OnClose);
 			PopupManager.openPopups.Add(Popup);
 		}
 	}

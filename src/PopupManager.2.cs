@@ -52,10 +52,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupFriendListSort popupFriendListSort = InstantiatePopup<PopupFriendListSort>(PopupPath.FriendListSort, manager);
-			popupFriendListSort.Message = caption;
-			popupFriendListSort.SetView(index);
-			popupFriendListSort.OnChangeDisplay = onSelect;
-			popupFriendListSort.Show();
+			popupFriendListSort.Open(caption, index, onSelect);
 			result = popupFriendListSort;
 		});
 		return result;
@@ -97,10 +94,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupFriendListSort popupFriendListSort = InstantiatePopup<PopupFriendListSort>(PopupPath.FriendListSort, manager);
-			popupFriendListSort.Message = caption;
-			popupFriendListSort.SetView(index);
-			popupFriendListSort.OnChangeDisplay = onSelect;
-			popupFriendListSort.Show();
+			popupFriendListSort.Open(caption, index, onSelect);
 			result = popupFriendListSort;
 		});
 		return result;
@@ -116,11 +110,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 		PopupSkinShipBreakAwayList popupSkinShipBreakAwayList = InstantiatePopup<PopupSkinShipBreakAwayList>(PopupPath.SkinShipBreakAwayList, manager);
-		// The data is set before Init and Show, so the popup has its description and callback by
-		// the time it is initialized.
-		popupSkinShipBreakAwayList.SetData(description, callback);
-		popupSkinShipBreakAwayList.Init();
-		popupSkinShipBreakAwayList.Show();
+			popupSkinShipBreakAwayList.Open(title, description, callback);
 			result = popupSkinShipBreakAwayList;
 		});
 		return result;
@@ -152,11 +142,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupPresentFilter popupPresentFilter = InstantiatePopup<PopupPresentFilter>(PopupPath.PresentFilter, manager);
-			// The callback is set before Init. The popup is then initialized a second time here,
-			// after InstantiatePopup already called Init once.
-			popupPresentFilter.SetProgress(callback);
-			popupPresentFilter.Init();
-			popupPresentFilter.Show();
+			popupPresentFilter.Open(callback);
 			result = popupPresentFilter;
 		});
 		return result;
@@ -168,8 +154,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupOptionSns popupOptionSns = InstantiatePopup<PopupOptionSns>(PopupPath.OptionSns, manager);
-			popupOptionSns.SetProgress(onClose);
-			popupOptionSns.Show();
+			popupOptionSns.Open(onClose);
 			result = popupOptionSns;
 		});
 		return result;
@@ -197,10 +182,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The battle menu is placed on the front root, above the ordinary popup layer.
 			PopupBattleMenu popupBattleMenu = InstantiatePopup<PopupBattleMenu>(PopupPath.BattleMenu, manager, true);
-			// The flag is true only for Mission battles; every other battle type passes false.
-			bool inFlag = battleType == BattleManager.BattleType.Mission;
-			popupBattleMenu.SetProgress(inFlag, onConfirm, onCancel);
-			popupBattleMenu.Show();
+			popupBattleMenu.Open(battleType, onConfirm, onCancel);
 			result = popupBattleMenu;
 		});
 		return result;
@@ -212,9 +194,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupGachaDisChargeList popupGachaDisChargeList = InstantiatePopup<PopupGachaDisChargeList>(PopupPath.GachaDisChargeList, manager);
-			popupGachaDisChargeList.Message = title;
-			popupGachaDisChargeList.SetProgress(options);
-			popupGachaDisChargeList.Show();
+			popupGachaDisChargeList.Open(title, options);
 			result = popupGachaDisChargeList;
 		});
 		return result;
@@ -229,8 +209,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupRecovery popupRecovery = InstantiatePopup<PopupRecovery>(PopupPath.Recovery, manager);
-			popupRecovery.SetProgress(data, callback);
-			popupRecovery.Show();
+			popupRecovery.Open(string.Empty, data, callback);
 			result = popupRecovery;
 		});
 		return result;
@@ -245,9 +224,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupGachaUnionChange popupGacha = InstantiatePopup<PopupGachaUnionChange>(PopupPath.GachaUnionChange, manager);
-			popupGacha.Message = message;
-			popupGacha.SetProgress(amount, items, callback);
-			popupGacha.Show();
+			popupGacha.Open(message, amount, items, callback);
 			result = popupGacha;
 		});
 		return result;
@@ -262,8 +239,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupGameOption popupGameOption = InstantiatePopup<PopupGameOption>(PopupPath.GameOption, manager);
-			popupGameOption.SetProgress(onClose);
-			popupGameOption.Show();
+			popupGameOption.Open(onClose);
 			result = popupGameOption;
 		});
 		return result;
@@ -278,10 +254,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupADVReward popup = InstantiatePopup<PopupADVReward>(PopupPath.ADVReward, manager);
-			popup.Title = title;
-			popup.Message = message;
-			popup.SetItemDataArray(rewards, onClose);
-			popup.Show();
+			popup.Open(title, message, rewards, onClose);
 			result = popup;
 		});
 		return result;
@@ -296,12 +269,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 		PopupShopStoneBreakDown popupStoneBreakDown = InstantiatePopup<PopupShopStoneBreakDown>(PopupPath.ShopStoneBreakDown, manager);
-			popupStoneBreakDown.Message = message;
-			// Init runs before SetProduct, so the product values are applied after this second
-			// initialization rather than being reset by it.
-			popupStoneBreakDown.Init();
-			popupStoneBreakDown.SetProduct(level, amount, index, onClose);
-			popupStoneBreakDown.Show();
+			popupStoneBreakDown.Open(message, level, amount, index, onClose);
 			result = popupStoneBreakDown;
 		});
 		return result;
@@ -331,11 +299,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupGachaDisChargeDetail popupGachaDisChargeDetail = InstantiatePopup<PopupGachaDisChargeDetail>(PopupPath.GachaDisChargeDetail, manager);
-			popupGachaDisChargeDetail.Message = text;
-			// Passes how many popups are currently tracked, counting hidden ones as well as
-			// visible ones.
-			popupGachaDisChargeDetail.SetProgress(itemId, subtitle, caption, openPopups.Count);
-			popupGachaDisChargeDetail.Show();
+			popupGachaDisChargeDetail.Open(text, itemId, subtitle, caption);
 			result = popupGachaDisChargeDetail;
 		});
 		return result;
@@ -351,8 +315,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// Only the text is applied; index is not passed to the popup.
 			PopupLackCube popup = InstantiatePopup<PopupLackCube>(PopupPath.LackCube, manager);
-			popup.Message = text;
-			popup.Show();
+			popup.Init(text, index);
 			result = popup;
 		});
 		return result;
@@ -367,8 +330,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupRecovery popupRecovery = InstantiatePopup<PopupRecovery>(PopupPath.Recovery, manager);
-			popupRecovery.SetProgress(data, callback);
-			popupRecovery.Show();
+			popupRecovery.Open(string.Empty, data, callback);
 			result = popupRecovery;
 		});
 		return result;
@@ -383,11 +345,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupUnlockStory popupUnlockStory = InstantiatePopup<PopupUnlockStory>(PopupPath.UnlockStory, manager);
-			// The story data is set before Init, and the callbacks are attached only after Init.
-			popupUnlockStory.SetData(storyId, index);
-			popupUnlockStory.Init();
-			popupUnlockStory.SetCallback(onConfirm, onCancel);
-			popupUnlockStory.Show();
+			popupUnlockStory.Open(storyId, index, onConfirm, onCancel);
 			result = popupUnlockStory;
 		});
 		return result;
@@ -402,10 +360,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupSkinShipParamUpResult popup = InstantiatePopup<PopupSkinShipParamUpResult>(PopupPath.SkinShipParamUpResult, manager);
-			// The title is shown as the message; body is not passed to the popup.
-			popup.Message = title;
-			popup.SetCallBack(onClose);
-			popup.Show();
+			popup.Open(title, body, onClose);
 			result = popup;
 		});
 		return result;
@@ -450,10 +405,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupShopStoneBreakDown popupStoneBreakDown = InstantiatePopup<PopupShopStoneBreakDown>(PopupPath.ShopStoneBreakDown, manager);
-			popupStoneBreakDown.Message = message;
-			popupStoneBreakDown.Init();
-			popupStoneBreakDown.SetProduct(level, amount, index, onClose);
-			popupStoneBreakDown.Show();
+			popupStoneBreakDown.Open(message, level, amount, index, onClose);
 			result = popupStoneBreakDown;
 		});
 		return result;
@@ -499,11 +451,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 		PopupSkinShipReleaseStoryList popup = InstantiatePopup<PopupSkinShipReleaseStoryList>(PopupPath.SkinShipReleaseStoryList, manager);
-			popup.Title = title;
-			popup.Message = message;
-			popup.OnSubmit = onSubmit;
-			popup.OnCheckDetail = onCheckDetail;
-			popup.Show();
+			popup.Open(title, message, onSubmit, onCheckDetail);
 			result = popup;
 		});
 		return result;
@@ -515,9 +463,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupBattleMissionDic popupBattleMissionDic = InstantiatePopup<PopupBattleMissionDic>(PopupPath.BattleMissionDic, manager);
-			popupBattleMissionDic.Message = message;
-			popupBattleMissionDic.SetProgress(battleMissionData);
-			popupBattleMissionDic.Show();
+			popupBattleMissionDic.Open(message, battleMissionData);
 			result = popupBattleMissionDic;
 		});
 		return result;
@@ -544,10 +490,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 		PopupShopStoneBreakDown popupStoneBreakDown = InstantiatePopup<PopupShopStoneBreakDown>(PopupPath.ShopStoneBreakDown, manager);
-			popupStoneBreakDown.Message = message;
-			popupStoneBreakDown.Init();
-			popupStoneBreakDown.SetProduct(level, amount, index, onClose);
-			popupStoneBreakDown.Show();
+			popupStoneBreakDown.Open(message, level, amount, index, onClose);
 			result = popupStoneBreakDown;
 		});
 		return result;
@@ -580,11 +523,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
         {
 			PopupShopAgeCheck popupShopAgeCheck = InstantiatePopup<PopupShopAgeCheck>(PopupPath.ShopAgeCheck, manager);
-			popupShopAgeCheck.Message = message;
-			// Init runs before the selection and close callbacks are attached.
-			popupShopAgeCheck.Init();
-			popupShopAgeCheck.SetProduct(onSelected, onClosed);
-			popupShopAgeCheck.Show();
+			popupShopAgeCheck.Open(message, onSelected, onClosed);
 			result = popupShopAgeCheck;
 		});
 		return result;
@@ -599,8 +538,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupRecovery popupRecovery = InstantiatePopup<PopupRecovery>(PopupPath.Recovery, manager);
-			popupRecovery.SetProgress(data, callback);
-			popupRecovery.Show();
+			popupRecovery.Open(string.Empty, data, callback);
 			result = popupRecovery;
 		});
 		return result;
@@ -617,9 +555,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The area detail is placed on the front root. Any reset handler left on the prefab is
 			// cleared before the popup is configured.
 			PopupAreaDetail popup = InstantiatePopup<PopupAreaDetail>(PopupPath.AreaDetail, manager, true);
-			popup.OnReset = null;
-			popup.SetProgress(context);
-			popup.Show();
+			// The info URL is unused by the popup; no end action is given.
+			popup.Open(string.Empty, context, null);
 			result = popup;
 		});
 		return result;
@@ -631,9 +568,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupBattleMissionDic popupBattleMissionDic = InstantiatePopup<PopupBattleMissionDic>(PopupPath.BattleMissionDic, manager);
-			popupBattleMissionDic.Message = message;
-			popupBattleMissionDic.SetProgress(battleMissionData);
-			popupBattleMissionDic.Show();
+			popupBattleMissionDic.Open(message, battleMissionData);
 			result = popupBattleMissionDic;
 		});
 		return result;
@@ -686,8 +621,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupAutoUnitEdit popup = InstantiatePopup<PopupAutoUnitEdit>(PopupPath.AutoUnitEdit, manager);
-			popup.SetProgress(callback);
-			popup.Show();
+			popup.Open(callback);
 			result = popup;
 		});
 		return result;
@@ -710,8 +644,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupOptionSns popupOptionSns = InstantiatePopup<PopupOptionSns>(PopupPath.OptionSns, manager);
-			popupOptionSns.SetProgress(onClose);
-			popupOptionSns.Show();
+			popupOptionSns.Open(onClose);
 			result = popupOptionSns;
 		});
 		return result;
@@ -737,40 +670,11 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupCommonConfirmMessage popupCommonConfirmMessage = InstantiatePopup<PopupCommonConfirmMessage>(PopupPath.CommonConfirmMessage, manager);
-			popupCommonConfirmMessage.Title = title;
 			// The localized exit text is appended directly after the caller's message, with no
-			// separator in between.
+			// separator in between. Both buttons are shown: the negative one (close) runs onCancel
+			// and then onClose, the positive one (enter) always quits the application.
 			string m = message + TextLocalizer.GetText("popup_confirm_exit_game", string.Empty);
-			popupCommonConfirmMessage.Message = m;
-			popupCommonConfirmMessage.ConfirmMessage = confirmMessage;
-			// confirmType defaults to 1 and is passed through unchanged.
-			popupCommonConfirmMessage.ConfirmType = confirmType;
-			popupCommonConfirmMessage.OnClose = onClose;
-			string text = TextLocalizer.GetText("popup_exit_game_cancel", string.Empty);
-			// A cancelType of 2 switches the cancel label to the terms-of-service text. Any other
-			// value keeps the exit-cancel label.
-			if (cancelType == 2)
-			{
-				text = TextLocalizer.GetText("popup_show_termsofservice_cancel_button_text", string.Empty);
-			}
-			// The buttons are passed negative first, then positive. Only the positive button's
-			// action is fixed here; onCancel may be null.
-			popupCommonConfirmMessage.Show(new PopupCommonConfirmMessage.ButtonData
-			{
-				ColorType = ButtonColorType.Negative,
-				Text = text,
-				OnClick = onCancel
-			}, new PopupCommonConfirmMessage.ButtonData
-			{
-				ColorType = ButtonColorType.Positive,
-				Text = TextLocalizer.GetText("popup_exit_game_open", string.Empty),
-				OnClick = delegate
-				{
-					// The positive button always quits the application, whatever onClose was
-					// given.
-					AppManager.Instance.Quit();
-				}
-			});
+			popupCommonConfirmMessage.Open(title, m, confirmMessage, 2, () => { if (onCancel != null) onCancel(); if (onClose != null) onClose(); }, () => AppManager.Instance.Quit(), confirmType);
 			result = popupCommonConfirmMessage;
 		});
 		return result;
@@ -785,9 +689,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupGachaDisChargeDetail popupGachaDisChargeDetail = InstantiatePopup<PopupGachaDisChargeDetail>(PopupPath.GachaDisChargeDetail, manager);
-			popupGachaDisChargeDetail.Message = text;
-			popupGachaDisChargeDetail.SetProgress(itemId, subtitle, caption, openPopups.Count);
-			popupGachaDisChargeDetail.Show();
+			popupGachaDisChargeDetail.Open(text, itemId, subtitle, caption);
 			result = popupGachaDisChargeDetail;
 		});
 		return result;
@@ -804,10 +706,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The retire confirmation is also placed on the front root so it shows above battle UI
 			// under m_Root.
 			PopupBattleRetireConf popup = InstantiatePopup<PopupBattleRetireConf>(PopupPath.BattleRetireConf, manager, true);
-			popup.OnSubmit = onSubmit;
-			popup.OnCancel = onCancel;
-			popup.OnSubSubmit = onSubSubmit;
-			popup.Show();
+			popup.Open(onSubmit, onCancel, onSubSubmit);
 			result = popup;
 		});
 		return result;
@@ -822,8 +721,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		Access(delegate(PopupManager manager)
 		{
 			PopupRaidHelpSelect popup = InstantiatePopup<PopupRaidHelpSelect>(PopupPath.RaidHelpSelect, manager);
-			popup.SetProgress(entries, sprites, onChosen);
-			popup.Show();
+			popup.Open(entries, sprites, onChosen);
 			result = popup;
 		});
 		return result;

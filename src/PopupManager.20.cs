@@ -453,14 +453,10 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         /// </summary>
         internal Action<int> OnSelect;
 
-        /// <summary>
-        /// Opens through OpenSlideHiddenScreenOffTwo, where CreateUserIdSortPopup uses Open. Both
-        /// take the same caption, index and callback.
-        /// </summary>
         internal void CreateCardStandSortPopup(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("cardstand", manager, true);
-            FriendListPopup.OpenSlideHiddenScreenOffTwo(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             // Registered after opening, the same order as the confirm builders, so an exception
             // while opening leaves openPopups unchanged.
             PopupManager.openPopups.Add(FriendListPopup);

@@ -22,7 +22,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // launcher's OnSelect afterwards does not change the delegate this popup already
             // received. No null check is made, so a null caption or callback is passed on
             // unchanged.
-            FriendListPopup.OpenSlideShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             // The popup is added only after Open returns. If Open throws, the instance already
             // exists and is held in FriendListPopup, but it never reaches openPopups. Calling a
             // helper twice adds two separate instances, one for each call.
@@ -32,119 +32,119 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowRecovery(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("PopupRecovery", manager, true);
-            FriendListPopup.OpenSlideShownScreenOnTwo(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowRaidItemValue(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("raid_item_value", manager, true);
-            FriendListPopup.OpenEmissionsShownScreenOnAlt(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowMissingGridLayoutPopup(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("not found GridLayoutGroup", manager, false);
-            FriendListPopup.OpenSlideShownScreenOnTwo(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowBattleComeBack(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("battleComeBackID", manager, true);
-            FriendListPopup.OpenSortShownScreenOn(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowCardIdPopup(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("mstCardID", manager, true);
-            FriendListPopup.OpenSlideShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowLimitFlag(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("limitFlg", manager, false);
-            FriendListPopup.OpenSlideShownScreenOnTwo(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowSubheadName(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("subheadName", manager, false);
-            FriendListPopup.OpenDefaultHiddenScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowRightButtonUrl(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("rightBtnUrl", manager, false);
-            FriendListPopup.OpenSortHiddenScreenOn(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowComSymbol(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("com_symbol_{0:D3}", manager, true);
-            FriendListPopup.OpenSortHiddenScreenOn(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowWhiteColor(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("#ffffffff", manager, true);
-            FriendListPopup.OpenDeckHiddenScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowCardIdList(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("mstCardID", manager, true);
-            FriendListPopup.OpenSlideShownScreenOffThree(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowFriendFollowerLimit(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("friend_follower_limit", manager, true);
-            FriendListPopup.OpenGreetingShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowAggregationFlag(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("aggregationFlg", manager, false);
-            FriendListPopup.OpenSortShownScreenOn(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowNextMenu(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("next_menu", manager, true);
-            FriendListPopup.OpenSlideShownScreenOffThree(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowUserCardList(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("userCardList", manager, true);
-            FriendListPopup.OpenSlideHiddenScreenOn(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowUserDeckList(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("userDeckDataList", manager, true);
-            FriendListPopup.OpenDeckHiddenScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowWeekTuesday(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("common_week_tuesday", manager, true);
-            FriendListPopup.OpenSlideShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
@@ -168,63 +168,63 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowCharaPopup(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("chara", manager, false);
-            FriendListPopup.OpenRankShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowEventLoginBonus(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("eventLoginBonusDataList", manager, false);
-            FriendListPopup.OpenSlideShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowCardIdInfo(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("mstCardID", manager, false);
-            FriendListPopup.OpenRankHiddenScreenOn(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowAchiveType(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("achive_type", manager, false);
-            FriendListPopup.OpenBottleShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowCardRare(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("card_rare", manager, true);
-            FriendListPopup.OpenBottleShownScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowFirstRewards(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("first_rewards", manager, true);
-            FriendListPopup.OpenDefaultHiddenScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowLastLoginTime(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("last_login_time", manager, true);
-            FriendListPopup.OpenEmissionsHiddenScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowOptionItemListDateLimit(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("option_itemlist_date_limit", manager, false);
-            FriendListPopup.OpenSlideShownScreenOffThree(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
 
         internal void ShowBannerImage(PopupManager manager)
         {
             FriendListPopup = PopupManager.InstantiatePopup<PopupFriendListSort>("banner_image", manager, true);
-            FriendListPopup.OpenEmissionsHiddenScreenOff(Caption, Index, OnSelect);
+            FriendListPopup.Open(Caption, Index, OnSelect);
             PopupManager.openPopups.Add(FriendListPopup);
         }
     }
@@ -505,16 +505,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowEditionType(PopupManager manager)
         {
             OptionPopup = PopupManager.InstantiatePopup<PopupOptionMain>("editionType", manager, true);
-            // This uses OpenWithDevelopFlags instead of Open. The close callback is handed over in
-            // the same way.
-            OptionPopup.OpenWithDevelopFlags(OnClose);
+            OptionPopup.Open(OnClose);
             PopupManager.openPopups.Add(OptionPopup);
         }
 
         internal void ShowOneDayItemUsed(PopupManager manager)
         {
             OptionPopup = PopupManager.InstantiatePopup<PopupOptionMain>("item_oneday_used", manager, true);
-            OptionPopup.OpenWithDevelopFlags(OnClose);
+            OptionPopup.Open(OnClose);
             PopupManager.openPopups.Add(OptionPopup);
         }
 

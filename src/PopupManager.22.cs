@@ -16,7 +16,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenMissionDetailsPopup(PopupManager manager)
         {
             OptionPopup = PopupManager.InstantiatePopup<PopupOptionMain>("battlemenu_troopselect_missiondetails", manager, true);
-            OptionPopup.OpenWithDevelopFlags(OnClose);
+            OptionPopup.Open(OnClose);
             PopupManager.openPopups.Add(OptionPopup);
         }
 
@@ -53,9 +53,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenSkillTakeOver(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupTakeOver>("skillName", manager, true);
-            // ShowDialogTop and Open receive identical arguments, so switching a method between
-            // the two changes only the display mode, not the data passed.
-            Popup.ShowDialogTop(Title, Message, OnConfirm, OnDecline, OnDismiss);
+            Popup.Open(Title, Message, OnConfirm, OnDecline, OnDismiss);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -74,7 +72,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenNumTakeOver(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupTakeOver>("num", manager, true);
-            Popup.ShowDialogTop(Title, Message, OnConfirm, OnDecline, OnDismiss);
+            Popup.Open(Title, Message, OnConfirm, OnDecline, OnDismiss);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -88,16 +86,11 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenSkipTakeOver(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupTakeOver>("skip", manager, false);
-            Popup.ShowDialogTop(Title, Message, OnConfirm, OnDecline, OnDismiss);
+            Popup.Open(Title, Message, OnConfirm, OnDecline, OnDismiss);
             PopupManager.openPopups.Add(Popup);
         }
     }
 
-    /// <summary>
-    /// Every method opens a PopupOptionSns with the single OnClose callback. The only things that
-    /// vary are the prefab name, the boolean passed to InstantiatePopup, and which of Open,
-    /// FadeInNothing, OpenForBase or OpenCheckIn10ReResult is called.
-    /// </summary>
     private sealed class OptionSnsBuilder
     {
         /// <summary>
@@ -135,35 +128,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenUntaggedSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("nothing tag", manager, false);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenAreaSelectSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("areaID", manager, true);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenCorrelationSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("correlation_txt", manager, false);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenResultSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("Base Layer.10Ren_Result", manager, true);
-            Popup.OpenCheckIn10ReResult(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenUnitSkillSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("unit_skill_name", manager, false);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -177,35 +170,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenReceivedDateSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("menu_prebox_date_recieved", manager, true);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenEventPointSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("eventPoint", manager, true);
-            Popup.OpenCheckIn10ReResult(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenSupporterSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("mstEventSupporterID", manager, false);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenMasterVersionSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("masterVersion", manager, false);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenZeroConfirmSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("0", manager, true);
-            Popup.OpenCheckIn10ReResult(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -219,21 +212,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenRaidBossSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("raidBossData", manager, false);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenSimpleUserSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("simpleUserData", manager, true);
-            Popup.OpenCheckIn10ReResult(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenFollowResultSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("followResultType", manager, false);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -242,21 +235,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // The slash in the name is passed through unchanged. Moving the asset out of that
             // subpath breaks this lookup.
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("pvp/battlePlayerList", manager, false);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenProcessTypeSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("processType", manager, false);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenEnemySkillListSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("enemyUnitSkillDataList", manager, true);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -264,7 +257,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             // This name is used verbatim as a prefab key like any other.
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("#,0", manager, false);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -278,14 +271,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenPresentFlagSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("isPresentFlg", manager, true);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenMainStoryTitleSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("mainstory_menu_title", manager, false);
-            Popup.OpenForBase(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
@@ -299,14 +292,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenCharaFaceSns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("chara_face", manager, true);
-            Popup.FadeInNothing(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
 
         internal void OpenQuantitySns(PopupManager manager)
         {
             Popup = PopupManager.InstantiatePopup<PopupOptionSns>("af_quantity", manager, false);
-            Popup.OpenCheckIn10ReResult(OnClose);
+            Popup.Open(OnClose);
             PopupManager.openPopups.Add(Popup);
         }
     }
@@ -443,14 +436,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenUserLevelPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("user_level", manager, false);
-            PeriodPopup.ShowPeriodsNoSubtext(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenBigUpPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("bigup", manager, true);
-            PeriodPopup.ShowPeriodsSkipFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
@@ -461,28 +454,24 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
-        /// <summary>
-        /// The name "id" is also used by OpenIdFallbackPeriod, with the flag false and
-        /// ShowPeriodsAllZero. The two differ only in those two choices.
-        /// </summary>
         internal void OpenIdPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("id", manager, true);
-            PeriodPopup.ShowPeriodsNoSubtext(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenUnionBadgePeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("unionRewardBadge", manager, true);
-            PeriodPopup.ShowPeriodsAllFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenSkinshipPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("skinship_evolution_confirm_popup_content", manager, false);
-            PeriodPopup.ShowPeriodsAllFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
@@ -498,21 +487,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // This whole multi-line literal is the lookup name, newlines included, so any edit to
             // its text changes which prefab is requested.
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("- レイドボスに敗北しました。\nボス出現画面より再挑戦することができます。\n※再挑戦時、フレンドのデッキを借りて戦うことも\n可能です。", manager, false);
-            PeriodPopup.ShowPeriodsAllFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenSelectedCardPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("selected_card_id", manager, false);
-            PeriodPopup.ShowPeriodsIndexOne(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenBackDataPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("back_data", manager, false);
-            PeriodPopup.ShowPeriodsAllZero(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
@@ -521,21 +510,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // The "{0}" is never formatted here, so the braces are passed literally as part of the
             // name.
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("ElnotecBV_{0}", manager, false);
-            PeriodPopup.ShowPeriodsNoSubtext(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenIdFallbackPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("id", manager, false);
-            PeriodPopup.ShowPeriodsAllZero(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenSkillIconPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("skill_icon_id", manager, true);
-            PeriodPopup.ShowPeriodsSkipFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
@@ -550,7 +539,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenEffectPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("ef_020000001_01", manager, false);
-            PeriodPopup.ShowPeriodsIndexOne(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
@@ -564,14 +553,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void OpenPvpSelectPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("menu_com_title_pvpselect", manager, false);
-            PeriodPopup.ShowPeriodsAllFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
         internal void OpenRetreatPeriod(PopupManager manager)
         {
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("raid_popup_retreat_title", manager, false);
-            PeriodPopup.ShowPeriodsAllZero(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 
@@ -586,7 +575,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             // As with the Elnotec name, "{0}" reaches InstantiatePopup unformatted.
             PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("cad_icon_type_{0}", manager, false);
-            PeriodPopup.ShowPeriodsSkipFirst(Title, Items, OnClosed, Flags);
+            PeriodPopup.Open(Title, Items, OnClosed, Flags);
             PopupManager.openPopups.Add(PeriodPopup);
         }
 

@@ -24,52 +24,37 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			PopupManager.openPopups.Add(PeriodPopup);
 		}
 
-		/// <summary>
-		/// Same steps as ShowPeriodPopup, but passes true as the third InstantiatePopup argument
-		/// and opens through ShowPeriodsAllZero instead of Open. The popup is added to openPopups
-		/// only after ShowPeriodsAllZero returns, so an exception there leaves a created popup that
-		/// is not in the list.
-		/// </summary>
 		internal void ShowAutoEditPeriodPopup(PopupManager manager)
 		{
 			//ウィンドウを生成
 			PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("OnAutoEditEnd : ", manager, true);
 
 			//照会情報を設定
-			PeriodPopup.ShowPeriodsAllZero(Title, Items, OnClosed, Flags);
+			PeriodPopup.Open(Title, Items, OnClosed, Flags);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(PeriodPopup);
 		}
 
-		/// <summary>
-		/// Opens through ShowPeriodsAllFirst with true as the third argument.
-		/// ShowUnitEditPeriodPopup uses ShowPeriodsAllZero instead, so the two methods differ only
-		/// in the name string and the open call.
-		/// </summary>
 		internal void ShowBackPeriodPopup(PopupManager manager)
 		{
 			//ウィンドウを生成
 			PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("back", manager, true);
 
 			//照会情報を設定
-			PeriodPopup.ShowPeriodsAllFirst(Title, Items, OnClosed, Flags);
+			PeriodPopup.Open(Title, Items, OnClosed, Flags);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(PeriodPopup);
 		}
 
-		/// <summary>
-		/// Takes the same arguments as ShowAutoEditPeriodPopup (true, then ShowPeriodsAllZero) and
-		/// differs only in the name string passed to InstantiatePopup.
-		/// </summary>
 		internal void ShowUnitEditPeriodPopup(PopupManager manager)
 		{
 			//ウィンドウを生成
 			PeriodPopup = PopupManager.InstantiatePopup<PopupSelectPeriod>("unitedit", manager, true);
 
 			//照会情報を設定
-			PeriodPopup.ShowPeriodsAllZero(Title, Items, OnClosed, Flags);
+			PeriodPopup.Open(Title, Items, OnClosed, Flags);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(PeriodPopup);
@@ -108,12 +93,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		/// </summary>
 		internal System.Action<System.Collections.Generic.List<StillData>> OnApply;
 
-		/// <summary>
-		/// Every FilterPopupLauncher method repeats one sequence: create the popup with a name
-		/// string and a bool, pass Items and OnApply through either Open or ShowWithCallback, then
-		/// append it to openPopups. The popup must be opened before it is appended, so the list
-		/// only ever gains popups that have already received their data.
-		/// </summary>
 		internal void ShowRuleImageFilter(PopupManager manager)
 		{
 			//ウィンドウを生成
@@ -126,26 +105,18 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			PopupManager.openPopups.Add(FilterPopup);
 		}
 
-		/// <summary>
-		/// Uses ShowWithCallback, not Open. Which of the two a method uses is fixed per method and
-		/// is not derived from the name string.
-		/// </summary>
 		internal void ShowQuestTypeFilter(PopupManager manager)
 		{
 			//ウィンドウを生成
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("quest_type", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
 		}
 
-		/// <summary>
-		/// Shares the name string "00" with ShowSecondCodeFilter. This method uses Open and the
-		/// other uses ShowWithCallback, so calling both adds two separate entries to openPopups.
-		/// </summary>
 		internal void ShowCodeZeroFilter(PopupManager manager)
 		{
 			//ウィンドウを生成
@@ -158,11 +129,6 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			PopupManager.openPopups.Add(FilterPopup);
 		}
 
-		/// <summary>
-		/// Passes false as the third argument. The bool is chosen per method and does not follow
-		/// from the open call: both Open and ShowWithCallback methods appear with true and with
-		/// false.
-		/// </summary>
 		internal void ShowAreaIdFilter(PopupManager manager)
 		{
 			//ウィンドウを生成
@@ -205,7 +171,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("raid_boss_name", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -229,7 +195,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("title", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -257,7 +223,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("gachaResultList", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -273,7 +239,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>(" s", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -285,7 +251,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("battle_result_eventreward_point", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -297,7 +263,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("mission/receiveBeginnerMissionReward", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -309,7 +275,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("menu_com_title_skinship", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -369,7 +335,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("back_menu", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -393,7 +359,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("Play", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -432,7 +398,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("event_script_list", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -444,7 +410,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("mstDailyMissionDetailID", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -462,16 +428,13 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			PopupManager.openPopups.Add(FilterPopup);
 		}
 
-		/// <summary>
-		/// Same name string as ShowCodeZeroFilter, but opens through ShowWithCallback.
-		/// </summary>
 		internal void ShowSecondCodeFilter(PopupManager manager)
 		{
 			//ウィンドウを生成
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("00", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -483,7 +446,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("devicePushToken", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -495,7 +458,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("deckFlg", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -548,7 +511,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("tutorial/battleGenerator", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -585,7 +548,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("card_status_takeout_album_content", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -597,7 +560,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("sort", manager, false);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -609,7 +572,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			FilterPopup = PopupManager.InstantiatePopup<PopupStillFilter>("menu_pvpbattleselect", manager, true);
 
 			//照会情報を設定
-			FilterPopup.ShowWithCallback(Items, OnApply);
+			FilterPopup.Open(Items, OnApply);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(FilterPopup);
@@ -677,7 +640,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("card/ca_", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecond(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -689,7 +652,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("mst_area_mission", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstRefreshC(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -720,7 +683,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("com_btn_tab_{0}", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshB(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -732,7 +695,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("Movie_", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstLayout(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -744,7 +707,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("haveEvolutionFlg", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshE(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -762,17 +725,13 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			PopupManager.openPopups.Add(Description2);
 		}
 
-		/// <summary>
-		/// Uses ShowPagesFromFirstRefreshC with true. ShowAreaMissionDescription and
-		/// ShowScriptDescription use the same open method with false.
-		/// </summary>
 		internal void ShowPasswordDescription(PopupManager manager)
 		{
 			//ウィンドウを生成
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("password", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstRefreshC(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -784,7 +743,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("scriptName", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstRefreshC(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -796,7 +755,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("MenuEventAnnounce", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstLayout(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -808,7 +767,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("skinship/", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshE(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -820,7 +779,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("se_play", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecond(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -832,7 +791,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("skinship_cardstory_release_popup_title", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshF(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -844,7 +803,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("mstCardID3", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshE(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -856,7 +815,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("raid_thum/raid_", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshE(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -872,23 +831,19 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("チップスマスタは読み込まれていない", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstLayout(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
 		}
 
-		/// <summary>
-		/// Shares ShowPagesFromFirst and the true flag with ShowPayloadDescription, and differs
-		/// only in the name string.
-		/// </summary>
 		internal void ShowStoreErrorDescription(PopupManager manager)
 		{
 			//ウィンドウを生成
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("billing_ios_store_upd_error_msg", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirst(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -900,22 +855,19 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("developerPayload", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirst(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
 		}
 
-		/// <summary>
-		/// Uses ShowPagesFromFirstRefreshD. No other method in this class uses it.
-		/// </summary>
 		internal void ShowRaidDefeatDescription(PopupManager manager)
 		{
 			//ウィンドウを生成
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("- レイドボス敗走", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromFirstRefreshD(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
@@ -939,23 +891,19 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("ef_020000001_01", manager, false);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondRefreshE(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);
 		}
 
-		/// <summary>
-		/// Uses ShowPagesFromSecondLayout, and its name string contains "{0}", which is passed
-		/// through without formatting.
-		/// </summary>
 		internal void ShowContributionDescription(PopupManager manager)
 		{
 			//ウィンドウを生成
 			Description2 = PopupManager.InstantiatePopup<PopupDescription>("{0}個人貢献度：", manager, true);
 
 			//照会情報を設定
-			Description2.ShowPagesFromSecondLayout(Description, OnClose, Arguments);
+			Description2.Open(Description, OnClose, Arguments);
 
 			//リストへ格納
 			PopupManager.openPopups.Add(Description2);

@@ -60,14 +60,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenStandStPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("stand/st_", manager, false);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenUserIdPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("userID", manager, false);
-			CurrentPopup.OpenRetireHiddenMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -86,30 +86,28 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 			// per method and is not derived from anything here, so keep it as it is when copying a
 			// method.
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("userBp", manager, true);
-			CurrentPopup.OpenRetireToggleMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenUserIdFallbackPopup(PopupManager manager)
 		{
-			// Loads the same "userID" prefab as OpenUserIdPopup but calls OpenRetireToggleMenu
-			// instead of OpenRetireHiddenMenu, so the two methods cannot stand in for each other.
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("userID", manager, false);
-			CurrentPopup.OpenRetireToggleMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenChapterNameFormatPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("mainstory_chapter_name_format", manager, true);
-			CurrentPopup.OpenRetireNeverMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenDownloadListPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("downloadList", manager, true);
-			CurrentPopup.OpenRetireNeverMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -123,7 +121,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenPreboxReceivedSubtitlePopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("menu_prebox_recieved_subtitle", manager, true);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -137,35 +135,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenTimePopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("time", manager, false);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenLoadGameUrlPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("https://game-loader.example", manager, true);
-			CurrentPopup.OpenRetireNeverMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenFriendPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("friend", manager, false);
-			CurrentPopup.OpenRetireShownMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenLimitTimePopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("limit_time", manager, false);
-			CurrentPopup.OpenRetireConditionalMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenNoticeCategoryPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("option_gameoption_category_notice", manager, false);
-			CurrentPopup.OpenRetireNeverMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -179,21 +177,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenAutoEditEndPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("OnAutoEditEnd : ", manager, false);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenThreePopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("3", manager, false);
-			CurrentPopup.OpenRetireHiddenMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenSaturdayPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("common_week_saturday", manager, false);
-			CurrentPopup.OpenRetireToggleMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -207,23 +205,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenSelectCardPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("story/selectCard", manager, true);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenMenuPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("open_menu", manager, false);
-			CurrentPopup.OpenRetireNeverMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenAfterMaxBpPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("afterMaxBp", manager, false);
-			// One of only two openers that call OpenRetireMenuRefresh. OpenCharaPopup is the
-			// other, and it passes true as the third argument where this one passes false.
-			CurrentPopup.OpenRetireMenuRefresh(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -237,22 +233,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenCenterPeriodPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("centerPriod", manager, true);
-			CurrentPopup.OpenRetireToggleMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenCharaPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("chara", manager, true);
-			CurrentPopup.OpenRetireMenuRefresh(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenMainStoryIdPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("mst_main_story_id", manager, true);
-			// The only opener here that calls OpenRetireInvertedMenu.
-			CurrentPopup.OpenRetireInvertedMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -262,14 +257,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 			// BattleRetireConfPopupOpener.OpenRetireCardIdPopup, but with PopupBattleRetireConf as
 			// the type argument. Changing the name here does not change that opener.
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("mst_card_id", manager, false);
-			CurrentPopup.OpenRetireShownMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenSpdPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("spd", manager, true);
-			CurrentPopup.OpenRetireToggleMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
@@ -283,42 +278,42 @@ public partial class PopupManager : CommonBehaviour<PopupManager>{
 		internal void OpenFilterOtherPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("menu_prebox_btn_filter_other", manager, false);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenPersonalStatusPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("mst_personal_status", manager, true);
-			CurrentPopup.OpenRetireConditionalMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenToonCharacterPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("Custom/ToonCharacter Lit", manager, false);
-			CurrentPopup.OpenRetireShownMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenCardStandPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("cardstand", manager, true);
-			CurrentPopup.OpenRetireAlwaysMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenBaseLayerStartPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("Base Layer.Start", manager, false);
-			CurrentPopup.OpenRetireConditionalMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 
 		internal void OpenMagicQuartzPopup(PopupManager manager)
 		{
 			CurrentPopup	= PopupManager.InstantiatePopup<PopupBattleMenu>("skinship_magic_quartz_yellow", manager, false);
-			CurrentPopup.OpenRetireHiddenMenu(Options, OnConfirm, OnCancel);
+			CurrentPopup.Open(Options, OnConfirm, OnCancel);
 			PopupManager.openPopups.Add(CurrentPopup);
 		}
 	}

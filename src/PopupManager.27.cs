@@ -143,14 +143,11 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		}
 	}
 
-	/// <summary>
-	/// Holds the list of keys for a rule page popup. Each opener chooses one of Init,
-	/// ShowPagesWithLoading, StartPageLoading, QueuePageLoading, ShowPagesImmediately or
-	/// ResetPageLoading to fill it. Keys is passed as the same list reference, so changing the list
-	/// after opening may affect the popup.
-	/// </summary>
 	private sealed class EventRulePopupBuilder
 	{
+		/// <summary>Prefab name of the configured rule popup.</summary>
+		internal string NoDeviceDataPopupName;
+
 		internal PopupEventRule Popup;
 		/// <summary>
 		/// Keys is not checked for null or empty anywhere in this class. Whatever it holds goes
@@ -161,7 +158,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenBattleRetryTitle(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("battle_retry_title", manager, true);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -171,14 +168,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("common_receive_already", manager, true);
 			// In this builder the fill step varies independently of the name and of the true or
 			// false argument. Check all three before merging openers that look alike.
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenFriendListSort(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("PopupFriendListSort", manager, true);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -192,7 +189,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenSeRule(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("se_", manager, false);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -200,21 +197,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// mission_percent_complete
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("mission_percent_complete", manager, true);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenId(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("id", manager, false);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenPassHash(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("passHash", manager, true);
-			Popup.ShowPagesImmediately(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -222,21 +219,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The name is the literal six-character string and is passed unchanged.
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("000000", manager, true);
-			Popup.ShowPagesImmediately(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenTips(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("tips/", manager, false);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenPage(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("page", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -244,7 +241,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// common_filter
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("common_filter", manager, true);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -258,28 +255,28 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenMessage(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("message", manager, true);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenAppIdToken(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("appIdToken", manager, false);
-			Popup.ResetPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenSnsNoReward(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("option_sns_noreward", manager, false);
-			Popup.ShowPagesImmediately(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenSnsReceiveReward(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("sns/receiveReward", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -295,21 +292,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// Unlike most openers here, this one takes its name from NoDeviceDataPopupName rather
 			// than a literal, so the prefab opened follows that member's value.
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>(NoDeviceDataPopupName, manager, true);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenSaveDataRestore(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("セーブデータの復元", manager, true);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenGetTime(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("getTime", manager, false);
-			Popup.ShowPagesImmediately(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -317,7 +314,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// back_menu
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("back_menu", manager, false);
-			Popup.ShowPagesImmediately(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -332,7 +329,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The name is a single space character.
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>(" ", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -353,7 +350,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenQuestType(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("questType", manager, true);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -361,21 +358,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The name comes from FMT_PREFAB_PATH and is passed without formatting.
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>(FMT_PREFAB_PATH, manager, true);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenFirstRewards(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("first_rewards", manager, true);
-			Popup.ShowPagesImmediately(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenPersonalStatusKind(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("personal_status_kind", manager, true);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -384,14 +381,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The {0} placeholder is passed as is. No string.Format call is applied before
 			// InstantiatePopup.
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("UseID={0}", manager, true);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenCautionRule(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("注意", manager, false);
-			Popup.ResetPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -406,14 +403,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenFilesDir(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("getFilesDir", manager, true);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenTransferSlider(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("PopupTransferPerfumeSlider", manager, true);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -421,14 +418,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// rewardData
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("rewardData", manager, false);
-			Popup.QueuePageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenTotalExp(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("total_exp", manager, false);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -436,42 +433,42 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// option_gameoption_section_se
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("option_gameoption_section_se", manager, true);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenCommonNo(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("common_no", manager, false);
-			Popup.ShowPagesWithLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenJapaneseLocale(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("ja-JP", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenStatusRank(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("status_rank", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenAutoEditTitle(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("popup_autoedit_title", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenActionTypeValue(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEventRule>("actionTypeValue", manager, false);
-			Popup.StartPageLoading(Keys);
+			Popup.Init(Keys);
 			PopupManager.openPopups.Add(Popup);
 		}
 	}

@@ -126,7 +126,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenNamedStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("name", manager, true);
-			Popup.ShowStoryDismissSound2Loading(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -135,7 +135,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The "{0}" placeholder is passed through unformatted, as in OpenKamonStoryList.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("com_btn_l_special{0}", manager, false);
-			Popup.ShowStoryConfirmSound2Loop(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -143,7 +143,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenToonStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("Custom/ToonCharacter", manager, true);
-			Popup.ShowStoryConfirmSound3Blur(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -151,7 +151,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenTypedStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("type", manager, false);
-			Popup.ShowStoryDismissSound0LoopThirdOverlay(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -159,7 +159,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenBillingStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("BillingManager", manager, false);
-			Popup.ShowStoryDismissSound0LoopAgain(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -181,7 +181,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("mst_enemy_skill_id", manager, false);
 			// This variant is also used by OpenMultipliedStoryList and OpenRevenueStoryList, which
 			// differ only in template string and the third InstantiatePopup argument.
-			Popup.ShowStoryDismissSound0LoopThirdFade(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -189,7 +189,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenIdStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("id", manager, true);
-			Popup.ShowStoryConfirmSound3Dim(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -197,7 +197,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenMultipliedStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("×{0}", manager, true);
-			Popup.ShowStoryDismissSound0LoopThirdFade(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -205,7 +205,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenRevenueStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("af_revenue", manager, true);
-			Popup.ShowStoryDismissSound0LoopThirdFade(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -213,7 +213,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenZeroStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("0000", manager, true);
-			Popup.ShowStoryDismissSound0LoopThird(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -221,7 +221,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenFriendReleaseStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("friend_follower_release_success", manager, false);
-			Popup.ShowStoryDismissSound2(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -229,7 +229,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenEventStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("mst_event_id", manager, true);
-			Popup.ShowStoryConfirmSound5(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -237,7 +237,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenDoubleZeroStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("00", manager, false);
-			Popup.ShowStoryDismissSound5Overlay(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -245,7 +245,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenFilterItemStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("menu_prebox_btn_filter_item", manager, false);
-			Popup.ShowStoryDismissSound2Loading(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -253,7 +253,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenCdnStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("https://cdn.example", manager, false);
-			Popup.ShowStoryDismissSound5(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}
@@ -261,7 +261,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void OpenLevelUpRewardStoryList(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipReleaseStoryList>("levelUpRewardCount", manager, false);
-			Popup.ShowStoryDismissSound0LoopThirdFlash(Title, Message, OnClose, OnComplete);
+			Popup.Open(Title, Message, OnClose, OnComplete);
 
 			PopupManager.openPopups.Add(Popup);
 		}

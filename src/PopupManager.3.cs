@@ -211,6 +211,24 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         return context.Popup;
     }
 
+    /// <summary>Kind of a failed connection that asks whether to retry.</summary>
+    public enum ConnectErrorType { DLMBAKFJOMD }
+
+    /// <summary>
+    /// Retry-or-title dialog after a failed connection: the popup closes and onSelect gets true
+    /// for retry (yes), false for back to the title (no).
+    /// </summary>
+    public static PopupMultiSelect KMAKDDKKCAJ(ConnectErrorType type, Action<bool> onSelect)
+    {
+        return ShowTwoSelect(TextLocalizer.GetText(TextKeys.RetryFailedTitle, string.Empty), TextLocalizer.GetText(TextKeys.RetryFailedMessage, string.Empty), (yes, close) => { close(); onSelect(yes); });
+    }
+
+    /// <summary>The seven-argument confirm (title, message, sub message, layout, close, enter, yes-switch).</summary>
+    public static PopupCommonConfirmMessage DLOJKAKHNOL(string title, string message, string subMessage = null, int buttonLayout = 1, Action onClose = null, Action onEnter = null, int yesButtonState = 1)
+    {
+        return ShowPopupCommonConfirm(title, message, subMessage, buttonLayout, onClose, onEnter, yesButtonState);
+    }
+
     private sealed partial class PopupLauncher
     {
         /// <summary>

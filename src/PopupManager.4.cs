@@ -6,6 +6,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 {
 	private sealed partial class PopupLauncher
 	{
+		/// <summary>Text key of the default button label.</summary>
+		private const string TextCategory = TXT_COM_OK;
+
 		/// <summary>
 		/// Callback wins when set. Otherwise a no-op is stored in DefaultCallback on first use and
 		/// reused on later calls. The pressed index is never passed on, so every button leads to
@@ -50,7 +53,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("common_conf", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenChoiceListOrYes(Title, Message, InvokeRetryCallback,
+			Popup.Open(Title, Message, InvokeRetryCallback,
 				new string[] { ButtonLabel ?? TextLocalizer.GetText("h", "kamon_blur_{0}") });
 			//ポップアップ追加
 			openPopups.Add(Popup);
@@ -63,7 +66,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[0];
 			buttons[0] = ButtonLabel ?? TextLocalizer.GetText("gachaResultList", "battle_retire_button");
 			//ポップアップ内容
-			Popup.OpenTwoChoiceAlt(Title, Message, RunCallback2, buttons);
+			Popup.Open(Title, Message, RunCallback2, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -133,7 +136,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[0];
 			buttons[1] = ButtonLabel ?? TextLocalizer.GetText("coop_title", "correlationTitle");
 			//ポップアップ内容
-			Popup.OpenFiveChoiceDialog(Title, Message, RunCallback, buttons);
+			Popup.Open(Title, Message, RunCallback, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -150,7 +153,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[0];
 			buttons[1] = ButtonLabel ?? TextLocalizer.GetText("battle_effect/ef_battle_cardskill_op_", "stillstory_title");
 			//ポップアップ内容
-			Popup.OpenMultiSelectChoices(Title, Message, InvokeCancelCallback, buttons);
+			Popup.Open(Title, Message, InvokeCancelCallback, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -162,7 +165,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[1];
 			buttons[1] = ButtonLabel ?? TextLocalizer.GetText("IDToken", "spd");
 			//ポップアップ内容
-			Popup.OpenSevenChoiceAlt(Title, Message, RunCallback4, buttons);
+			Popup.Open(Title, Message, RunCallback4, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -202,7 +205,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			buttons[1] = FirstOption;
 			buttons[1] = SecondOption;
 			//ポップアップ内容
-			Popup.OpenMultiSelectChoices(Title, Message, selectHandler, buttons);
+			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -227,7 +230,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[] { FirstOption, null, null, null, null };
 			buttons[0] = SecondOption;
 			//ポップアップ内容
-			Popup.OpenSevenChoiceAlt(Title, Message, selectHandler, buttons);
+			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -305,7 +308,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			buttons[0] = FirstOption;
 			buttons[0] = SecondOption;
 			//ポップアップ内容
-			Popup.OpenTwoChoiceAlt(Title, Message, selectHandler, buttons);
+			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -317,7 +320,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[] { null, FirstOption, null, null, null, null };
 			buttons[1] = SecondOption;
 			//ポップアップ内容
-			Popup.OpenSevenChoiceMenu(Title, Message, selectHandler, buttons);
+			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -330,7 +333,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("union_name", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenEightChoiceDetail(Title, Message, selectHandler, new string[] { FirstOption, SecondOption, null, null, null, null });
+			Popup.Open(Title, Message, selectHandler, new string[] { FirstOption, SecondOption, null, null, null, null });
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -353,7 +356,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			var buttons = new string[] { null, FirstOption, null, null, null };
 			buttons[1] = SecondOption;
 			//ポップアップ内容
-			Popup.OpenFiveChoiceDialog(Title, Message, selectHandler, buttons);
+			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -366,7 +369,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("#ffffffff", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenEightChoiceDetail(Title, Message, selectHandler, new string[] { FirstOption, SecondOption });
+			Popup.Open(Title, Message, selectHandler, new string[] { FirstOption, SecondOption });
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -465,7 +468,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("senburadebug", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenStoryDetail(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -475,7 +478,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("common_army", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenRankingDetail(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -512,7 +515,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("option_sns_url_android_twitter", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenWithCountLimit(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -538,7 +541,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("nextScene", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenFriendMenu(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -556,7 +559,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("com_symbol_{0}", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenFriendMenu(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -653,7 +656,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("PopupNameList", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenStoryDetail(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -663,7 +666,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("back_menu", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenStoryDetail(Title, Message, selectHandler);
+			Popup.Open(Title, Message, selectHandler);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -707,7 +710,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("tutorial/userHeader", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenTwoChoiceList(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -717,7 +720,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("userMaxAp", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenChoiceListOrYes(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -727,7 +730,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("raid_spr", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenEightChoiceDetail(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -737,7 +740,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("jp.clinks.lib.notification.NotificationData", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenSevenChoiceAlt(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -747,7 +750,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("event/unionbattle/", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenFiveChoices(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -757,7 +760,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("battleData", manager, false);
 
 			//ポップアップ内容
-			Popup.OpenEightChoiceDetail(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}
@@ -767,7 +770,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("billing_ill_rcpt_del_conf_msg", manager, true);
 
 			//ポップアップ内容
-			Popup.OpenFiveChoiceDialog(Title, Message, onConfirm, Options);
+			Popup.Open(Title, Message, onConfirm, Options);
 			//ポップアップ追加
 			openPopups.Add(Popup);
 		}

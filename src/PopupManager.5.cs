@@ -22,7 +22,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// Popup is overwritten on every call, so after several opens this binder keeps only
 			// the last instance. Earlier ones stay reachable only through openPopups.
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("detailUrl" , manager , false);
-			Popup.OpenTwoChoiceAlt(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			// The popup is recorded in the shared openPopups list only after Open returns, so if
 			// Open throws, the instance exists in the scene but is not recorded as open.
 			PopupManager.openPopups.Add(Popup);
@@ -31,14 +31,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		internal void OpenGreenSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("green" , manager , false);
-			Popup.OpenRankingChoices(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenTypeSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("type" , manager , false);
-			Popup.OpenOneChoiceMenu(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -52,28 +52,28 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		internal void OpenUnitSkillSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("mst_unit_skill_id" , manager , true);
-			Popup.OpenFiveChoices(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenPvpMenuSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("pvpmenu_title" , manager , true);
-			Popup.OpenChoiceOrYesNoList(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenDefaultSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("_" , manager , false);
-			Popup.OpenOneChoiceMenu(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenSettlementSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("settlementID" , manager , true);
-			Popup.OpenSevenChoiceMenu(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -87,7 +87,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		internal void OpenStoryEventSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("story/selectEvent" , manager , true);
-			Popup.OpenSevenChoiceMenu(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -97,14 +97,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// They differ only in the third InstantiatePopup argument and in the opener method, so
 			// changing that prefab affects all three.
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("type" , manager , false);
-			Popup.OpenEightChoiceDetail(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenFriendListSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("friend/followList" , manager , true);
-			Popup.OpenChoiceListOrYes(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
@@ -113,21 +113,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// OpenDateSelectWithHelp uses the same prefab name with a different third argument and
 			// opener. Keep both in mind when editing that prefab.
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("00月00日" , manager , true);
-			Popup.OpenEightChoiceDetail(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenRequiredTypeSelect(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("type" , manager , true);
-			Popup.OpenEightChoiceDetail(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 
 		internal void OpenDateSelectWithHelp(PopupManager manager)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupMultiSelect>("00月00日" , manager , false);
-			Popup.OpenChoiceOrYesNoList(Title , Message , onConfirm , Options);
+			Popup.Open(Title , Message , onConfirm , Options);
 			PopupManager.openPopups.Add(Popup);
 		}
 	}
@@ -316,65 +316,63 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// The instance is recorded in openPopups only after the opener returns. An exception
 			// inside the opener leaves it untracked.
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("prize_count" , manager , false);
-			unlockStory.OpenCommonItemCountPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenGachaSetStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("gachaSetID" , manager , false);
-			unlockStory.OpenMstRewardPackPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenSelectCardStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("story/selectCard" , manager , false);
-			unlockStory.OpenMenuPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenGachaConsumeConfirm(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("PopupGachaConsumeConfirm" , manager , true);
-			unlockStory.OpenNewsDatePopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenEndTimeStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("end_time" , manager , false);
-			unlockStory.OpenKamonPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenCoopMainStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("MenuCoopMain" , manager , true);
-			unlockStory.OpenTypePopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenTimeStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("time" , manager , false);
-			unlockStory.OpenGachaListPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenCardStoryNickname(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("cardstory_nickname" , manager , true);
-			unlockStory.OpenDialogProgressPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenTransferFailedStory(PopupManager manager)
 		{
-			// OpenTransferFailedRetryStory instantiates the same prefab name, but with true as the
-			// third argument and with OpenNewsDatePopup as the opener.
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("データの引き継ぎに失敗しました。" , manager , false);
-			unlockStory.OpenMstRewardPackPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
@@ -388,30 +386,28 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		internal void OpenBattleDataStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("battleData" , manager , false);
-			unlockStory.OpenMstRewardPackPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenUserCardListStory(PopupManager manager)
 		{
-			// OpenUserCardDataStory uses the same prefab name, userCardDataList. The two differ
-			// only in the opener, OpenBillingManagerPopup here and OpenKamonPopup there.
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("userCardDataList" , manager , false);
-			unlockStory.OpenBillingManagerPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenUserCardDataStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("userCardDataList" , manager , false);
-			unlockStory.OpenKamonPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenBattleRewardPointStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("battle_result_eventreward_point" , manager , true);
-			unlockStory.OpenNewsDatePopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
@@ -425,35 +421,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		internal void OpenDownloadVersionStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("download_version" , manager , true);
-			unlockStory.OpenGachaListPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenGrayStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("gray" , manager , false);
-			unlockStory.OpenMultiPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenSpeedStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("speed" , manager , false);
-			unlockStory.OpenBillingManagerPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenUserIdStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("userID" , manager , true);
-			unlockStory.OpenDialogProgressPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenEndStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("end" , manager , false);
-			unlockStory.OpenGachaListPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
@@ -462,21 +458,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// The prefab name is passed exactly as written, including the leading space and the
 			// markup. Any edit to it changes which prefab is looked up.
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>(" <color=#ff3c3cff><size=20>(+{0})</size></color>" , manager , false);
-			unlockStory.OpenKamonPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenChapterNumStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("mainstory_chapter_num_format" , manager , true);
-			unlockStory.OpenKamonPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenOutTimeStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("out_time" , manager , false);
-			unlockStory.OpenMultiSelectPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
@@ -485,70 +481,70 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// The single-character names "." here and "\t" in OpenTabStory are lookup keys like
 			// any other and must match the prefab names exactly.
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("." , manager , true);
-			unlockStory.OpenDialogProgressPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenCommonFilterStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("common_filter" , manager , true);
-			unlockStory.OpenTypePopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenScriptNameStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("scriptName" , manager , true);
-			unlockStory.OpenMultiSelectPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenAttackSeStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("atkSeNo" , manager , true);
-			unlockStory.OpenTotalExpPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenMainStoryMenuStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("mainstory_menu_title" , manager , true);
-			unlockStory.OpenBillingManagerPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenBackMenuStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("back_menu" , manager , false);
-			unlockStory.OpenKamonPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenTransferFailedRetryStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("データの引き継ぎに失敗しました。" , manager , true);
-			unlockStory.OpenNewsDatePopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenTabStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("\t" , manager , true);
-			unlockStory.OpenBillingManagerPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenUrStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("UR" , manager , false);
-			unlockStory.OpenKamonPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenSkillInfoStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("skill_info" , manager , false);
-			unlockStory.OpenCommonItemCountPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
@@ -565,14 +561,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 		internal void OpenRedButtonStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("com_btn_m_off_red" , manager , false);
-			unlockStory.OpenGachaListPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
 		internal void OpenSStory(PopupManager manager)
 		{
 			unlockStory = PopupManager.InstantiatePopup<PopupUnlockStory>("s" , manager , false);
-			unlockStory.OpenUserBpPopup(storyId , index , onConfirm , onCancel);
+			unlockStory.Open(storyId , index , onConfirm , onCancel);
 			PopupManager.openPopups.Add(unlockStory);
 		}
 
@@ -607,9 +603,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager> {
 			// ThirdNumber, then Sprites and OnSelected. Reordering the three ints silently swaps
 			// their meaning, because they share a type.
 			Popup = PopupManager.InstantiatePopup<PopupTransferPerfumeSlider>("common_symbol_cross" , manager , true);
-			Popup.OpenWithMessageKey(Title , FirstNumber , SecondNumber , ThirdNumber , Sprites , OnSelected);
-			// Added to the shared openPopups list only after OpenWithMessageKey returns. The same
-			// order is used in every opener in this file.
+			Popup.Open(Title , FirstNumber , SecondNumber , ThirdNumber , Sprites , OnSelected);
 			PopupManager.openPopups.Add(Popup);
 		}
 	}

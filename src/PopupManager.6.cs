@@ -17,7 +17,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // Title, the three numbers, Sprites and OnSelected are read at this moment, so the
             // caller must set them before calling; values changed afterwards do not reach this
             // window.
-            Popup.OpenWithTextFormatB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             // Registration happens only after the open call returns, so if instantiation or
             // opening throws, the window is never added to openPopups.
             openPopups.Add(Popup);
@@ -42,21 +42,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowReplaceCard(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("replace_card_id", manager, false);
-            Popup.OpenWithSpriteKeyA(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowUnionSelect(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("unionSelectIndex", manager, false);
-            Popup.OpenWithSpriteKeyB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowNextMenu(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("next_menu", manager, false);
-            Popup.OpenWithTextFormatB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
@@ -66,42 +66,42 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // keep each value as it stands when copying a method, since the shown code gives no
             // reason for it.
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("helpUserID", manager, true);
-            Popup.OpenWithSpriteKeyA(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowUserCardParam(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("userCardParamData", manager, true);
-            Popup.OpenWithSpriteKeyB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowVoiceOption(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("option_gameoption_section_voice", manager, false);
-            Popup.OpenWithSpriteKeyB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowPresentList(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("presentBox/presentList", manager, false);
-            Popup.OpenWithSpriteSetA(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowDisplayFollow(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("com_display_follow", manager, true);
-            Popup.OpenWithTextFormatB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowRedPopup(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("red", manager, false);
-            Popup.OpenWithSpriteKeyB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
@@ -115,14 +115,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowPreboxList(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("menu_prebox_list_title", manager, true);
-            Popup.OpenWithTextFormatC(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
 
         internal void ShowRevenue(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupTransferPerfumeSlider>("af_revenue", manager, true);
-            Popup.OpenWithSpriteKeyB(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
+            Popup.Open(Title, FirstNumber, SecondNumber, ThirdNumber, Sprites, OnSelected);
             openPopups.Add(Popup);
         }
     }
@@ -154,7 +154,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowDlType(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("dlType", manager, true);
-            Popup.ShowHiddenMessageForAwakeningCloseTwoSound4294967242(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             // Registration follows the show call, so the list never contains a window whose show
             // call failed.
             openPopups.Add(Popup);
@@ -163,21 +163,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowMegaPopup(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("兆", manager, false);
-            Popup.ShowHiddenMessageForSeparationWithTouchGuardSound36(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowMstItem(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("mst_item", manager, true);
-            Popup.ShowHiddenMessageForAwakeningAndCloseSound76(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowCardStatus(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("back_cardStatusFlg", manager, false);
-            Popup.ShowVisibleMessageForAwakeningWithTouchGuardSound4(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
@@ -186,7 +186,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // The key is a message text, not an identifier; InstantiatePopup receives it exactly
             // as written, so a template must exist under this exact text.
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("データの引き継ぎが完了しました。一度タイトルへ戻ります。", manager, false);
-            Popup.ShowHiddenMessageForSeparationProgressFiveSound4294967272(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
@@ -206,42 +206,42 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowUnionId(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("mst_union_id", manager, true);
-            Popup.ShowHiddenMessageForAwakeningCloseTwoSound4294967211(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowSixPopup(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("六", manager, true);
-            Popup.ShowVisibleMessageForSeparationFirstProgressSound42(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowLevelUpReward(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("levelUpReward", manager, false);
-            Popup.ShowHiddenMessageForSeparationProgressFiveSound100(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowGreen(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("green", manager, false);
-            Popup.ShowVisibleMessageForSeparationAndCloseSe1Sound78(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowCardDescription(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("card_description", manager, false);
-            Popup.ShowHiddenMessageForSeparationFirstProgressSound4294967294(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowDot(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>(".", manager, true);
-            Popup.ShowVisibleMessageForTouchStartAndCloseSound4294967266(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
@@ -250,91 +250,91 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("00", manager, true);
             // This uses the same show method as ShowTransferComplete; only the template key and
             // the boolean differ between the two.
-            Popup.ShowHiddenMessageForSeparationProgressFiveSound4294967272(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowOutlineColor(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("_OutlineColor", manager, true);
-            Popup.ShowHiddenMessageForSeparationFirstProgressSound4294967294(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowTripleZero(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("000", manager, false);
-            Popup.ShowVisibleMessageForAwakeningSe5CloseSound4294967242(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowUseAp(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("use_ap", manager, true);
-            Popup.ShowHiddenMessageForSeparationSe6TutorialSound4294967188(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowSystemUi(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("setSystemUiVisibility", manager, true);
-            Popup.ShowHiddenMessageForTouchStartAndCloseSound4294967193(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowWave(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("〜", manager, false);
-            Popup.ShowHiddenMessageForAwakeningWithSeTwoSound11(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowRaidBoss(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("mst_raid_boss_id", manager, true);
-            Popup.ShowHiddenMessageForAwakeningAndCloseSound76(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowDlEnd(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("dlEndFlg", manager, true);
-            Popup.ShowHiddenMessageForTouchStartAndCloseSound4294967274(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowMstUnionId(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("mstUnionID", manager, false);
-            Popup.ShowHiddenMessageForAwakeningWithTouchGuardSound18(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowCharaId(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("mst_chara_id", manager, true);
-            Popup.ShowHiddenMessageForSeparationSe6TutorialSound4294967188(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowToonShader(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("Custom/ToonCharacter Transparent", manager, true);
-            Popup.ShowVisibleMessageForSeparationSe6Sound117(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowInvalidData(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("は無効なデータです！", manager, false);
-            Popup.ShowHiddenMessageForSeparationProgressFiveSound94(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowName(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("name", manager, true);
-            Popup.ShowVisibleMessageForAwakeningAndCloseSound82(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
@@ -343,21 +343,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // The braces are part of the key passed to InstantiatePopup; no formatting is applied
             // to it here.
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("skp_icon_bottle_{0}", manager, true);
-            Popup.ShowHiddenMessageForSeparationSe6TutorialSound4294967188(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowOffButton(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("com_btn_m_off_white", manager, false);
-            Popup.ShowHiddenMessageForTouchStartAndCloseSound4294967193(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
 
         internal void ShowFilePathError(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipParamUpResult>("CheckFilePathError", manager, false);
-            Popup.ShowVisibleMessageForClosePopupSound4294967259(Title, Body, OnClose);
+            Popup.Open(Title, Body, OnClose);
             openPopups.Add(Popup);
         }
     }
@@ -385,77 +385,77 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowBracketConfirm(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("]", manager, true);
-            Popup.ShowHiddenPopupThenEnterSe6PinnedThirdAgain(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowHelpCardConfirm(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("helpCardID", manager, true);
-            Popup.ShowVisiblePopupThenEnterSe5UnpinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowAccessTokenConfirm(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("appAccessToken", manager, true);
-            Popup.ShowVisiblePopupThenEnterSe5UnpinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowInputRequired(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("入力してください", manager, false);
-            Popup.ShowHiddenPopupThenEnterSe1UnpinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowEndTime(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("end_time", manager, true);
-            Popup.ShowVisiblePopupThenEnterSe8PinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowCardNo(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("cardNo", manager, true);
-            Popup.ShowVisiblePopupThenEnterSe5UnpinnedSecondAgain(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowEventRaid(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("mstEventRaidID", manager, true);
-            Popup.ShowHiddenPopupThenCloseSe2PinnedThird(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowSkillInfo(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("skill_info", manager, true);
-            Popup.ShowHiddenPopupThenEnterSe1UnpinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowQuestName(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("quest_name", manager, true);
-            Popup.ShowHiddenPopupThenCloseSe1PinnedSecondAgain(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowUnsavedTitle(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("unitedit_not_save_title", manager, true);
-            Popup.ShowVisiblePopupThenCloseSe5Unpinned(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowZeroFour(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("0000", manager, false);
-            Popup.ShowHiddenPopupThenCloseSe2PinnedThird(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
@@ -474,7 +474,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("menu_type", manager, false);
             // ShowMenuType and ShowStorageAlert call the same show method and differ only in the
             // key and the boolean.
-            Popup.ShowHiddenPopupThenEnterSe6PinnedThird(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
@@ -483,14 +483,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // This key is a full message text with embedded line breaks; InstantiatePopup receives
             // it exactly as written, so a template must exist under this exact text.
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("セーブデータが壊れている可能性があります、\nバックアップファイルから読み込みが可能です。\n\n読み込みますか？", manager, true);
-            Popup.ShowHiddenPopupThenEnterSe5Unpinned(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowOpenMenu(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("open_menu", manager, true);
-            Popup.ShowHiddenPopupThenCloseSe2PinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
@@ -499,21 +499,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // A single-character key is looked up like any other; there is no special handling for
             // short or symbol keys here.
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("/", manager, false);
-            Popup.ShowVisiblePopupThenCloseSe5UnpinnedAgain(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowMuteConfirm(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("ミュート", manager, true);
-            Popup.ShowVisiblePopupThenEnterSe8PinnedSecond(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
 
         internal void ShowStorageAlert(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupSkinShipBreakAwayConfirm>("dl_alart_storage", manager, false);
-            Popup.ShowHiddenPopupThenEnterSe6PinnedThird(Title, Body, Callback);
+            Popup.Open(Title, Body, Callback);
             openPopups.Add(Popup);
         }
     }

@@ -11,7 +11,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// Popup is overwritten on each call. After two calls it refers only to the newer
 			// instance, while openPopups keeps both.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("chara_letter/chara_letter_", self, true);
-			Popup.ShowVisiblePopupThenCloseSe5UnpinnedAgain(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			// openPopups is reached without going through self, so all factories and all
 			// PopupManager instances add to the same collection. It is recorded after the Show
 			// call, so if that call throws, the popup is never listed as open.
@@ -21,7 +21,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowBreakAwayCardIdsPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("breakawayCardIDs", self, false);
-			Popup.ShowVisiblePopupThenEnterSe2Unpinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			// Nothing checks for an existing entry first. Calling this twice adds two separate
 			// popups to openPopups.
 			openPopups.Add(Popup);
@@ -30,14 +30,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowFollowRequestResultPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("result_followrequest_msg", self, false);
-			Popup.ShowHiddenPopupThenEnterSe5Unpinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowSelectedCardPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("selected_card_param", self, false);
-			Popup.ShowVisiblePopupThenEnterSe7Pinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -46,21 +46,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// "{0}%" is passed as a literal key. Nothing here runs string.Format on it, so the
 			// braces are part of the lookup string.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("{0}%", self, true);
-			Popup.ShowHiddenPopupThenEnterSe0Pinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowMstCardPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("mstCardID", self, true);
-			Popup.ShowHiddenPopupThenCloseSe5Unpinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowFastOptionPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("option_gameoption_button_fast", self, false);
-			Popup.ShowVisiblePopupThenEnterSe7Pinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -68,42 +68,42 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The leading space is part of the key. Trimming it would change which popup is found.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>(" is nothing", self, true);
-			Popup.ShowHiddenPopupThenCloseSe1PinnedSecondAgain(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCharaFacePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("chara_face", self, true);
-			Popup.ShowVisiblePopupThenEnterSe5UnpinnedThird(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowBackPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("back", self, true);
-			Popup.ShowHiddenPopupThenEnterSe5Unpinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowPurchaseConfirmPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("購入確認", self, false);
-			Popup.ShowHiddenPopupThenEnterSe6PinnedThirdAgain(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCommonConfirmPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("common_conf", self, true);
-			Popup.ShowVisiblePopupThenEnterSe5UnpinnedThird(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowReadCountPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("read count", self, true);
-			Popup.ShowVisiblePopupThenCloseSe5Unpinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -112,14 +112,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The placeholders in "[{0}]{1}" are never filled here. The whole string, braces
 			// included, is the key.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("[{0}]{1}", self, true);
-			Popup.ShowHiddenPopupThenCloseSe1PinnedSecond(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowEventTypePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("eventType", self, true);
-			Popup.ShowVisiblePopupThenEnterSe5UnpinnedSecondAgain(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -127,35 +127,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// "com_btn_s_simple_{0}" is looked up literally, with no index substituted.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("com_btn_s_simple_{0}", self, false);
-			Popup.ShowHiddenPopupThenCloseSe1PinnedSecond(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowHelpPointPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("helpPoint", self, false);
-			Popup.ShowHiddenPopupThenCloseSe2PinnedThird(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowWaveRewardPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("waveReward", self, false);
-			Popup.ShowHiddenPopupThenEnterSe2Pinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowEventPointResultPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("battle_result_eventpoint_format", self, true);
-			Popup.ShowVisiblePopupThenEnterSe8PinnedSecond(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowPagePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("page", self, true);
-			Popup.ShowHiddenPopupThenEnterSe5Unpinned(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -164,7 +164,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// "userID" also appears in SkinShipBreakAwayPopupLauncher with a different popup type.
 			// Keep the type argument in step with the key when changing either.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayConfirm>("userID", self, false);
-			Popup.ShowHiddenPopupThenEnterSe6PinnedThirdAgain(Title, Body, Callback);
+			Popup.Open(Title, Body, Callback);
 			openPopups.Add(Popup);
 		}
 	}
@@ -176,6 +176,9 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 	/// </summary>
 	private sealed class EvolutionPopupFactory
 	{
+		/// <summary>Prefab name of the looked-up evolution popup.</summary>
+		internal string EvolutionLookupKey;
+
 		/// <summary>
 		/// Holds only the most recent popup created through this factory. Earlier ones stay
 		/// reachable through openPopups alone.
@@ -197,104 +200,98 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The key is passed exactly as written. A one-character key like "(" is used as-is for
 			// the lookup and is not treated as a pattern or prefix.
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("(", self, true);
-			// The Open variant picks the display style. Several keys share a variant, for example
-			// OpenCancel for "p", "evolution", "lotsID error" and "open_menu".
-			Popup.OpenCounter(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowPEvolutionPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("p", self, false);
-			Popup.OpenCancel(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowNewFlagEvolutionPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("new_flg", self, false);
-			Popup.OpenOption(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowSkinshipCardStatusPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("skinshipcardstatus", self, false);
-			Popup.OpenRevert(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowRaidBossNamePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("raid_boss_name", self, false);
-			Popup.OpenNextCancel(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCardStoryTitlePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("cardstory_title", self, false);
-			Popup.OpenDouble(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowMissionAchievedTitlePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("result_mission_title_achive", self, false);
-			Popup.OpenPurchaseLimitation(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowSupporterUnionDescPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("supporter_union_desc", self, false);
-			Popup.OpenRemarks(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowStaminaRecoveryTitlePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("common_stamina_recovery_title", self, false);
-			Popup.OpenPresent(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
-		/// <summary>
-		/// Uses the same OpenCancel style as ShowPEvolutionPopup but a different key and a
-		/// different third argument. Do not merge the two without keeping both.
-		/// </summary>
 		internal void ShowEvolutionPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("evolution", self, true);
-			Popup.OpenCancel(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowDataLinkPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("データ連携", self, true);
-			Popup.OpenWithText(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowPresentCountPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("present_count", self, false);
-			Popup.OpenPresent(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowSumPointPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("sumPoint", self, true);
-			Popup.OpenNextCancel(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCardBattleThumbPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("card_btl_thum/ca_btl_thum_", self, false);
-			Popup.OpenIllustrator(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -302,35 +299,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The key is the string "0", not a number, and it is matched as text.
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("0", self, false);
-			Popup.OpenPurchase(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowLotsIdErrorPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("lotsID error", self, true);
-			Popup.OpenCancel(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowModePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("mode", self, false);
-			Popup.OpenOption(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowLevelUpBpHealInfoPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("result_lvup_bpheal_info", self, true);
-			Popup.OpenRevert(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCardIllustratorPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("card_illustrator", self, false);
-			Popup.OpenDoubleWithText(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -340,14 +337,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// on that member holding a key that InstantiatePopup can resolve at the moment of the
 			// call. All other methods in this class pass a fixed string.
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>(EvolutionLookupKey, self, true);
-			Popup.OpenCancellable(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCommonNoPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("common_no", self, true);
-			Popup.OpenPurchase(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -355,7 +352,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// The trailing colon and space are part of the key and must match exactly.
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("consumePurchaseFailedEvent: ", self, true);
-			Popup.OpenError(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -364,7 +361,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The whole 36-character string is the key. Reordering or shortening it changes the
 			// lookup.
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("0123456789abcdefghijklmnopqrstuvwxyz", self, false);
-			Popup.OpenIllustratorWithLink(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -380,7 +377,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowOpenMenuPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("open_menu", self, false);
-			Popup.OpenCancel(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -401,35 +398,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowAreaRewardTitlePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("battle_result_areareward_title", self, true);
-			Popup.OpenEvent(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowOptionSettingPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("option/getOptionSetting", self, false);
-			Popup.OpenPurchaseLimitation(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowCharaTopSilverFramePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("com_frame_chara_top_silver", self, true);
-			Popup.OpenPurchase(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowEventIdPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("mst_event_id", self, false);
-			Popup.OpenRoom(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowBossAppearWavePopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupEvolutionConfirmation>("battle_bossappear_wave_", self, false);
-			Popup.OpenPurchase(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 	}
@@ -454,23 +451,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowAlbumFlagListPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("albumFlg", self, true);
-			// OpenPopupDuodenary is shared with ShowCardNicknameListPopup. The two differ only in
-			// key and in the third argument.
-			Popup.OpenPopupDuodenary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowResponseTypeListPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("response_type", self, true);
-			Popup.OpenPopupSecondary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowUserLevelListPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("mst_user_level", self, false);
-			Popup.OpenPopupOctonary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -479,21 +474,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// The key contains the character "¥" followed by "n", not a line break. The lookup
 			// must match that exact two-character sequence.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("¥n", self, true);
-			Popup.OpenPopupUndenary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowDeleteFileListPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("DeleteFile", self, true);
-			Popup.OpenPopupSeptenary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
 		internal void ShowOnListPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("on", self, false);
-			Popup.OpenPopupSecondary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -509,7 +504,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		internal void ShowCardNicknameListPopup(PopupManager self)
 		{
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("card_nickname", self, false);
-			Popup.OpenPopupDuodenary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -517,7 +512,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			// "ElnotecBV_{0}" is passed unformatted, so the braces are part of the key.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("ElnotecBV_{0}", self, true);
-			Popup.OpenPopupOctonary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 
@@ -527,7 +522,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			// PopupSkinShipBreakAwayConfirm. The type argument, not the key alone, decides what is
 			// created.
 			Popup = PopupManager.InstantiatePopup<PopupSkinShipBreakAwayList>("userID", self, false);
-			Popup.OpenPopupSenary(Title, Description, Callback);
+			Popup.Open(Title, Description, Callback);
 			openPopups.Add(Popup);
 		}
 	}

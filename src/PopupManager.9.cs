@@ -12,14 +12,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void ShowStoryVoiceSelect(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupHelpSelect>("story_voice_id", manager, false);
-            Popup.OpenMoveHelp(SelectedIndex, OnSelected, OnCancel);
+            Popup.Init(SelectedIndex, OnSelected, OnCancel);
             openPopups.Add(Popup);
         }
 
         internal void ShowUnionSelect(PopupManager manager)
         {
             Popup = InstantiatePopup<PopupHelpSelect>("mst_union_id", manager, true);
-            Popup.OpenMstEventStory(SelectedIndex, OnSelected, OnCancel);
+            Popup.Init(SelectedIndex, OnSelected, OnCancel);
             openPopups.Add(Popup);
         }
     }

@@ -29,28 +29,28 @@ public partial class PopupManager
             // The first argument is passed to InstantiatePopup as it stands; here it is prose, not
             // a short key, and changing it changes what InstantiatePopup receives.
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("未決済のアイテムがあるので処理を行います。", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel15(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowUserDeckData(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("userDeckData", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel1(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowReadFile(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("ReadFile", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel7(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowPath(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("path", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel8(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
@@ -59,21 +59,21 @@ public partial class PopupManager
             // Passes true as the third argument, unlike most siblings here; the flag is chosen per
             // dialog and copying a method must keep its own value.
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("eventstory_error_title", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel2(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowPresentType(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("presentType", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel9(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowCharaMessage(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("chara_message", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel5(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
@@ -84,56 +84,56 @@ public partial class PopupManager
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("raid_text_number_{0}", manager, false);
             // Panel9 is also used by ShowPresentType and ShowOpenStoneCount; the panel choice is
             // not tied to the key string.
-            battleMissionPopup.ShowBattleMissionPanel9(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowNext(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("next", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel29(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowId(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("id", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel5(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowMainStoryUnlock(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("mainstory_unlock_title", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel19(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowMstCard(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("mst_card_id", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel21(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowOpenStoneCount(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("open_stone_count", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel9(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowTutorialStoryList(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("tutorial/mainStoryList", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel21(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowType(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("type", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel8(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
@@ -141,28 +141,28 @@ public partial class PopupManager
         {
             // The key "0%" goes to InstantiatePopup unchanged, like every other key here.
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("0%", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel31(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowNextMenu(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("nextMenu", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel13(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowMainTex(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("_MainTex", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel24(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowReceipt(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("receipt", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel12(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
@@ -171,28 +171,28 @@ public partial class PopupManager
             // The key string contains a newline; it is passed through unchanged like the other
             // keys.
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("- 戦刻石が不足しています。\nショップに移動して戦刻石を購入しますか？", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel1(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowRaidBossGenerator(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("eventRaid/bossGenerator", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel30(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowColor(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("color", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel17(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowRejectHealCallback(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("rejectHealCallback", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel17(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
@@ -210,7 +210,7 @@ public partial class PopupManager
         internal void ShowSortNo(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("sort_no", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel28(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
@@ -218,28 +218,28 @@ public partial class PopupManager
         {
             // A dotted name is used as the key here and passed through as it stands.
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("jp.clinks.lib.gcm.GcmManager", manager, false);
-            battleMissionPopup.ShowBattleMissionPanel3(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowUserMaxFollow(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("user_max_follow", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel11(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowParam1Name(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("param1_name", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel26(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
 
         internal void ShowTargets(PopupManager manager)
         {
             battleMissionPopup = InstantiatePopup<PopupBattleMissionDic>("targets", manager, true);
-            battleMissionPopup.ShowBattleMissionPanel7(message, battleMissionData);
+            battleMissionPopup.Open(message, battleMissionData);
             openPopups.Add(battleMissionPopup);
         }
     }

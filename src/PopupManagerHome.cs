@@ -34,7 +34,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             // The text is passed as the first argument and is not opened as a file here.
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("file:///", manager, false);
-            AutoUnitEditPopup.OpenWithTitleB(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -48,14 +48,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void AddMenuQuestionPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("option_menu_button_question", manager, true);
-            AutoUnitEditPopup.OpenSkinship(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddSnsLinePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("option_sns_url_android_line", manager, true);
-            AutoUnitEditPopup.OpenWithTitleA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -69,35 +69,35 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void AddEventTypePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("event_type", manager, true);
-            AutoUnitEditPopup.OpenUp(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddCharaPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("chara", manager, false);
-            AutoUnitEditPopup.OpenUp(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddFileNamePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("file_name", manager, false);
-            AutoUnitEditPopup.OpenGcmPopup(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddItemThumbPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("item/item_thum_", manager, true);
-            AutoUnitEditPopup.OpenWithCodeA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddRegistrationIdPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("mRegisterationId", manager, false);
-            AutoUnitEditPopup.OpenWithTitleA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -106,42 +106,42 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // "id" with true is also used by AddIdSelectPopup; the two differ only in the open
             // variant, so the call chosen decides how the dialog opens.
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("id", manager, true);
-            AutoUnitEditPopup.OpenGcmPopup(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddTwoPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("2", manager, false);
-            AutoUnitEditPopup.OpenUp(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddTroopItemPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("MenuPrefabs/TroopItem", manager, true);
-            AutoUnitEditPopup.OpenWithTitleA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddBackDataPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("backData", manager, true);
-            AutoUnitEditPopup.OpenSkinship(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddAchieveIdPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("achieveID", manager, true);
-            AutoUnitEditPopup.OpenUp(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddSimpleButtonPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("com_btn_s_simple_{0}", manager, false);
-            AutoUnitEditPopup.OpenWithTitleA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -155,7 +155,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void AddGachaBattlePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("gacha_consume_confirm_popup_get_battle", manager, true);
-            AutoUnitEditPopup.OpenWithTitleB(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -169,7 +169,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         internal void AddFileVersionPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("file_version", manager, false);
-            AutoUnitEditPopup.OpenWithCodeA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -178,21 +178,21 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // The text is passed unchanged as the first argument, in the same way as every other
             // value.
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("#3c3c3cff", manager, false);
-            AutoUnitEditPopup.OpenWithTitleA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddBushoLevelPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("result_busho_plus_lv", manager, true);
-            AutoUnitEditPopup.OpenUp(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddStorySubTitlePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("story_sub_title", manager, false);
-            AutoUnitEditPopup.OpenWithTitleA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -201,14 +201,14 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
             // Uses the same first argument as AddPvpGeneratorPopup but creates a different dialog
             // type.
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("pvp/generator", manager, false);
-            AutoUnitEditPopup.OpenWithTitleB(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddDeviceCodePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("deviceCd", manager, false);
-            AutoUnitEditPopup.OpenGcmPopup(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
@@ -216,49 +216,49 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
         {
             // The text is passed unchanged; it is not turned into a number.
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("00000", manager, false);
-            AutoUnitEditPopup.OpenWithTitleB(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddIdSelectPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("id", manager, true);
-            AutoUnitEditPopup.OpenEventBattle(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddSkinshipCardPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("skinshipCardList", manager, false);
-            AutoUnitEditPopup.OpenUp(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddUnionDescriptionPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("union_description", manager, true);
-            AutoUnitEditPopup.OpenWithCodeA(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddPathPopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("path", manager, true);
-            AutoUnitEditPopup.OpenGcmPopup(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddSaveFilePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("senbura_srv.sav", manager, false);
-            AutoUnitEditPopup.OpenSkinship(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
 
         internal void AddMenuTypePopup(PopupManager manager)
         {
             AutoUnitEditPopup = PopupManager.InstantiatePopup<PopupAutoUnitEdit>("menu_type", manager, true);
-            AutoUnitEditPopup.OpenGcmPopup(Callback);
+            AutoUnitEditPopup.Open(Callback);
             PopupManager.openPopups.Add(AutoUnitEditPopup);
         }
     }

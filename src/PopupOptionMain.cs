@@ -1,3 +1,4 @@
+using Elnotec;
 using UnityEngine;
 using UnityEngine.UI;
 using System;

@@ -120,7 +120,7 @@ public class PopupRecovery : PopupBase
 
 	private void ProceedWithCube(Action onComplete)
 	{
-		PurchaseFlow.ELEJNPIMPBB(1u, (m_PointType == 0) ? PurchaseFlow.ShopItemKind.RECOVERY_CUBE_BP : PurchaseFlow.ShopItemKind.RECOVERY_CUBE_SP, onComplete);
+		PurchaseFlow.ELEJNPIMPBB(1u, (m_PointType == 0) ? PurchaseFlow.ShopItemKind.HealBP : PurchaseFlow.ShopItemKind.HealSP, onComplete);
 	}
 
 	protected override void OnButtonPressed(int index)
@@ -143,16 +143,16 @@ public class PopupRecovery : PopupBase
 		int num = ((pointType != 0) ? 8 : 7);
 		for (int i = 0; i < UserSession.EEJEAAHJFKK.Count; i++)
 		{
-			ItemMaster itemMaster = MasterTable<ItemMaster>.Lookup(UserSession.EEJEAAHJFKK[i].CJKEEJBEGDD.ToString());
+			ItemMaster itemMaster = MasterTable<ItemMaster>.Lookup(UserSession.EEJEAAHJFKK[i].MstItemId.ToString());
 			// Lists only items of that category, inside their valid date window, with a positive
 			// count.
-			if (itemMaster != null && num == itemMaster.HEAMJPIFNMJ && itemMaster.KBMICEHEGDK <= DateTime.Now && itemMaster.JGNAENPLNCK >= DateTime.Now && UserSession.EEJEAAHJFKK[i].LLLLBHEKEBD > 0)
+			if (itemMaster != null && num == itemMaster.HEAMJPIFNMJ && itemMaster.KBMICEHEGDK <= DateTime.Now && itemMaster.JGNAENPLNCK >= DateTime.Now && UserSession.EEJEAAHJFKK[i].Count > 0)
 			{
 				PopupRecoveryItem popupRecoveryItem = UnityEngine.Object.Instantiate(m_Item, m_Item.transform.parent);
 				// Each clone is given the next list index, so its button index lines up with
 				// m_ItemIds.
-				popupRecoveryItem.Init(m_ItemIds.Count, UserSession.EEJEAAHJFKK[i].CJKEEJBEGDD, UserSession.EEJEAAHJFKK[i].LLLLBHEKEBD, false);
-				m_ItemIds.Add(UserSession.EEJEAAHJFKK[i].CJKEEJBEGDD);
+				popupRecoveryItem.Init(m_ItemIds.Count, UserSession.EEJEAAHJFKK[i].MstItemId, UserSession.EEJEAAHJFKK[i].Count, false);
+				m_ItemIds.Add(UserSession.EEJEAAHJFKK[i].MstItemId);
 			}
 		}
 		ButtonGroup.ResetChildReference();

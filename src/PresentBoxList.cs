@@ -289,7 +289,7 @@ public class PresentBoxList : MonoBehaviour {
 
     void setNewOldList() {
 		// A y scale of -1 mirrors the sort icon for oldest first, and 1 shows it for newest first.
-		ArrayUtility.SetLocalScale(m_TraSort, 1f, (m_eSort == SortMode.eOldSort ? -1 : +1), 1f);
+		ArrayUtility.SetScale(m_TraSort, 1f, (m_eSort == SortMode.eOldSort ? -1 : +1), 1f);
 	}
 
 	void OnSortListNewOld() {
@@ -345,7 +345,7 @@ public class PresentBoxList : MonoBehaviour {
 	void OnAllReceive() {
 		// Passes the first entry's ID even when receiving everything. The button is only enabled
 		// when at least one entry exists.
-		ApiReceive(( int )ReceiveMode.eAllReceive, m_PresentBoxData.Entries[0].ID);
+		ApiReceive(( int )ReceiveMode.eAllReceive, m_PresentBoxData.Entries[0].Id);
 	}
 	void onReceive(uint id) {
 		ApiReceive(( int )ReceiveMode.eOneReceive , id );

@@ -197,6 +197,22 @@ public class ProfileData : DataReader {
 		userRewardBadge = value;
 	}
 	
+	// The reward read under the names the union battle menu uses.
+	public int IECEFPDLGPL { get { return PresentType; } }
+	public uint OCFCAFLBOGB { get { return PresentValue; } }
+	public uint NKCDDJNPBKJ { get { return PresentValue; } }
+	public int JFBBIEFBAPH() { return PresentType; }
+	public int MCAAIDCGDKF() { return PresentType; }
+	public int EIFJDMLCFHD() { return PresentType; }
+	public int BPMMGGPJGFN() { return PresentType; }
+	public int JNCHHMLGOCH() { return PresentType; }
+	public uint OMOPPHAOLOM() { return PresentValue; }
+	public uint GCHDDKIHFLJ() { return PresentValue; }
+	public uint KJOPFILHPKH() { return PresentValue; }
+	public uint HGDEOMPINCG() { return PresentValue; }
+	public uint AKOMOPOLNEA() { return PresentValue; }
+	public uint EHONNKPHPKF() { return PresentValue; }
+
 	public string GetRank()
 	{
 		return rank;

@@ -382,7 +382,7 @@ public partial class ProfilePageMenu : BaseMenu {
             m_FriendProfileUI.m_FriendTypeImg.gameObject.SetActive(true);
             return;
         }
-        string spriteName = TextKeys2.GetFormattedCorrelationKey(friendType);
+        string spriteName = TextKeys2.GetDisplayFollowLabel(friendType);
         ImageHelper.SetAtlasSprite(m_FriendProfileUI.m_FriendTypeImg, m_CommonUIAtlas, spriteName, true);
     }
 
@@ -396,7 +396,7 @@ public partial class ProfilePageMenu : BaseMenu {
             m_FriendProfileUI.m_FriendTypeImg.gameObject.SetActive(true);
             return;
         }
-        string spriteName = TextKeys2.GetFormattedCorrelationKey(friendType);
+        string spriteName = TextKeys2.GetDisplayFollowLabel(friendType);
         ImageHelper.SetAtlasSprite(m_FriendProfileUI.m_FriendTypeImg, m_CommonUIAtlas, spriteName, false);
     }
 

@@ -7,6 +7,27 @@ public static partial class PurchaseFlow
 {
     private sealed partial class BillingDialogFlow : IEnumerator, IDisposable, IEnumerator<object>
     {
+        // 処理済みレシートの持ち主, its file and its product
+        internal uint ExpectedToken;
+        internal string CacheKey;
+        internal string CallbackKey;
+        internal int State;
+        internal bool IsDisposed;
+        private object CoroutineHandle;
+        private ArrayList MatchedKeys;
+        private ClosureState ClosureScope;
+        private static Action CompletionCallback;
+        private static Action CloseCallback;
+
+        private static void OnStoryFallback() { }
+        private static void OnMenuDone() { }
+        private static void OnSelectionDone() { }
+        private static void NoOpCancel() { }
+        private static void NoOpConfirm() { }
+        private static void NoOpDismiss() { }
+        private static void NoOpFinish() { }
+        private static void NoOpTimeout() { }
+
         public bool LoadRewardList()
         {
             // Uses the same step layout as MoveNext, with its own dialog texts, storage key and

@@ -5,6 +5,8 @@ using System.Collections.Generic;
 
 public static partial class PurchaseFlow {
  private sealed partial class CoroutineEnumerator : IEnumerator, IDisposable, IEnumerator<object> {
+ internal object CurrentValue;
+ internal int State;
  public bool MoveNext()
  {
   // This runs in one step: it clears both purchase-waiting flags and finishes without yielding.

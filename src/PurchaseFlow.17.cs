@@ -16,6 +16,11 @@ public static partial class PurchaseFlow
         private sealed class CallbackScope
         {
             // Methods
+            internal void FinishSuccess() { SetState01A(); }
+            internal void FinishFailure() { SetState00A(); }
+            internal void OnInventoryLoaded(object response) { OnResponseA(response); }
+            internal void OnInventoryError(string error, bool flag) { OnError00A(error, flag); }
+
             internal void SetState00A()
             {
                 // The digits in these setter names give the values written: the first is

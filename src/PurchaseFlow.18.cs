@@ -56,6 +56,7 @@ public static partial class PurchaseFlow
                 {
                     yield return null;
                 }
+                isCheckingRestore = false;
 
                 // Reached only after the wait ends, so the loading count stays raised for the
                 // whole query.
@@ -88,7 +89,7 @@ public static partial class PurchaseFlow
         {
             productId
         };
-        List<InAppPurchase> purchases = null;
+        List<Prime31.GooglePurchase> purchases = null;
         // Success and failure both just end the wait.
         billing.QueryInventory(productIds, inventory => HandleRestoredPurchases(platform, inventory, () => isWaiting = false, () => isWaiting = false), (error, canceled) => isWaiting = false);
         while (isWaiting)

@@ -573,6 +573,12 @@ public static partial class PurchaseFlow
         /// runs first fixes both handlers for every later instance and every variant, and the
         /// handler named in a later variant is then never used.
         /// </summary>
+        // The cached no-op ends the sync passes hand to the finish routine
+        private static void OnItemDone() { }
+        private static void OnPageDone() { }
+        private static void OnBillingFailed() { }
+        private static void OnRefreshDone() { }
+        private static void OnPurchaseSyncDone() { }
         private static Action CachedOnComplete;
         private static Action CachedOnFailure;
 

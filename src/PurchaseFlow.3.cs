@@ -18,6 +18,12 @@ public static partial class PurchaseFlow
             /// ItemId. The handlers differ only in the IsFromCache value they leave for the step-2
             /// check.
             /// </summary>
+            internal void OnPurchaseResult(object LastResponse) => OnConfirmed(LastResponse);
+            internal void OnSynced(object LastResponse) => OnConfirmed(LastResponse);
+            internal void OnStored(object LastResponse) => OnConfirmed(LastResponse);
+            internal void OnRestored(object LastResponse) => OnConfirmed(LastResponse);
+            internal void OnCounted(object LastResponse) => OnConfirmed(LastResponse);
+
             internal void OnConfirmed(object LastResponse)
             {
                 HandlePurchaseResponse(LastResponse, ProductId);
@@ -117,6 +123,10 @@ public static partial class PurchaseFlow
         /// <summary>
         /// Chooses between the dialog and FallbackAction at the end of a run.
         /// </summary>
+        private static Func<IEnumerator> retryRoutineFactory;
+        private static ulong UserId { get { return UserSession.UserId2; } }
+        private static IEnumerator RetryRoutine() { return FailureRoutine(); }
+
         internal bool ShowPopup;
 
         /// <summary>

@@ -91,6 +91,9 @@ public static partial class PurchaseFlow
 	private static void FinishPurchase(Dictionary<string, int> products, string productId)
 	{
 		ScreenManager.LoadingAddCount();
+		// 購入中の商品 (kept until the purchase is applied, so RestoreTempPurchase can pick it up)
+		PlayerPrefs.SetString(TEMP_PRODUCT_KEY, productId);
+		PlayerPrefs.SetString(TEMP_USER_KEY, UserSession.UserId2.ToString());
 		SingletonMonoBehaviour<BillingManager>.Instance.BuyItem(productId, SettlementId.ToString(), delegate(object result)
 		{
 			GooglePurchase purchase = result as GooglePurchase;
@@ -124,7 +127,33 @@ public static partial class PurchaseFlow
 	private static IEnumerator ApplyRoutine()
 	{
 		yield return CreateUpdateRoutine();
+		PlayerPrefs.DeleteKey(TEMP_PRODUCT_KEY);
+		PlayerPrefs.DeleteKey(TEMP_USER_KEY);
 		onPurchaseDone?.Invoke();
+	}
+
+	private const string TEMP_PRODUCT_KEY = "billing_temp_product";
+	private const string TEMP_USER_KEY = "billing_temp_user";
+
+	private static string LoadTempProductCode()
+	{
+		return PlayerPrefs.GetString(TEMP_PRODUCT_KEY, string.Empty);
+	}
+
+	private static ulong LoadTempUserId()
+	{
+		ulong userId;
+		return ulong.TryParse(PlayerPrefs.GetString(TEMP_USER_KEY, string.Empty), out userId) ? userId : 0UL;
+	}
+
+	// 見つかった購入をレシートとして保存し、再送する
+	private static IEnumerator CreateHandlePurchasesRoutine(List<GooglePurchase> purchases)
+	{
+		foreach (GooglePurchase purchase in purchases)
+		{
+			SaveReceipt(purchase);
+		}
+		yield return RestorePurchasesRoutine(null, null);
 	}
 
 	private static IEnumerator OnSettlementError()
@@ -181,7 +210,7 @@ public static partial class PurchaseFlow
 	// 決済状態の問い合わせ: waits until the reply clears isRestoring or a failure interrupts
 	private static IEnumerator CreateRequestRoutine(Action<object> onResponse, Func<IEnumerator> retry)
 	{
-		RequestPurchaseStart(0, onResponse, retry, string.Empty, string.Empty);
+		RequestPurchaseStart(0, response => onResponse(new GameResponse(response)), retry, string.Empty, string.Empty);
 		while (isRestoring && !isRecoveryPending)
 		{
 			yield return null;
@@ -251,6 +280,112 @@ public static partial class PurchaseFlow
 	}
 	#endregion
 
+	#region 再試行・同期 (the other names the enumerator pieces call these steps by)
+	private static bool IsWaitingResponse;
+
+	private static bool IsWaiting()
+	{
+		return isCheckingRestore;
+	}
+
+	private static void HandleResponse(ulong userKey, object inventory, Action onSuccess, Action onFailure)
+	{
+		HandleRestoredPurchases(userKey, inventory, onSuccess, onFailure);
+	}
+
+	// 一時購入の復元をやり直す (until the retries run out)
+	private static void RunWithRetry(Action onSuccess, Action onFailure, int remainingRetries)
+	{
+		if (remainingRetries < 0)
+		{
+			onFailure?.Invoke();
+			return;
+		}
+		SingletonMonoBehaviour<BillingManager>.Instance.StartCoroutine(RestoreTempPurchase(remainingRetries, onSuccess, onFailure));
+	}
+
+	private static void RetryAfterDelay(string error, int remainingRetries, Action onSuccess, Action onFailure)
+	{
+		RunWithRetry(onSuccess, onFailure, remainingRetries);
+	}
+
+	private static IEnumerator CreateFinishPurchaseRoutine(Action onSucceeded, Action onFailedAction)
+	{
+		return RestorePurchasesRoutine(onSucceeded, onFailedAction);
+	}
+
+	private static ulong GetSyncStamp()
+	{
+		return UserSession.UserId2;
+	}
+
+	private static void RecordPurchase(ulong stamp, GooglePurchase purchase, int index)
+	{
+		SaveReceipt(purchase, stamp);
+	}
+
+	// 保存したレシートを送る
+	private static void SendPurchaseReport(string message, ulong first, ulong count)
+	{
+		SingletonMonoBehaviour<BillingManager>.Instance.StartCoroutine(RestorePurchasesRoutine(null, null));
+	}
+
+	private static bool IsRequestPending { get { return IsPending; } set { IsPending = value; } }
+
+	private static ulong CreateBatchHandle() { return GetSyncStamp(); }
+	private static ulong LoadTempSettlementId() { return GetSyncStamp(); }
+	private static void SaveBatchPurchase(ulong stamp, GooglePurchase purchase, int index) { RecordPurchase(stamp, purchase, index); }
+	private static void LoadPendingReceipt(ulong stamp, GooglePurchase purchase, int index) { RecordPurchase(stamp, purchase, index); }
+	private static void UpdateBatchState(string message, ulong first, ulong count) { SendPurchaseReport(message, first, count); }
+	private static void SaveTempBillingData(string message, ulong first, ulong count) { SendPurchaseReport(message, first, count); }
+
+	private static IEnumerator CreateVerifyPurchasesRoutine(Dictionary<string, int> products, Action<bool, bool> onComplete)
+	{
+		return RunBillingCheck(products, onComplete);
+	}
+
+	private static IEnumerator ProcessPendingPurchases(Action onSucceeded, Action onFailedAction)
+	{
+		return RestorePurchasesRoutine(onSucceeded, onFailedAction);
+	}
+
+	// 保存済みレシートがあれば読む (the read sets LastRequestId to the saved user key)
+	private static bool CanUseCache()
+	{
+		return HasStoredPurchases();
+	}
+
+	private static void ApplyCachedName(string path)
+	{
+		RestorePurchaseReceipt(path);
+	}
+
+	// ダイアログを出し、閉じるまで待つ
+	private static IEnumerator ShowConfirmDialog(string title, string message, Action onClose, string button)
+	{
+		bool open = true;
+		ShowBillingPopup(title, message, delegate
+		{
+			open = false;
+			onClose?.Invoke();
+		}, button);
+		while (open)
+		{
+			yield return null;
+		}
+	}
+
+	private static object ParseStoredPurchase(string path)
+	{
+		return RestorePurchaseReceipt(path);
+	}
+
+	private static void ClearStoredPurchases()
+	{
+		FinishRestore();
+	}
+	#endregion
+
 	#region レシート保存
 	private static bool IsStorageReady()
 	{
@@ -287,7 +422,12 @@ public static partial class PurchaseFlow
 
 	private static void SaveReceipt(GooglePurchase purchase)
 	{
-		PurchaseWriteState state = new PurchaseWriteState { PurchaseKey = UserSession.UserId2, Purchase = purchase };
+		SaveReceipt(purchase, UserSession.UserId2);
+	}
+
+	private static void SaveReceipt(GooglePurchase purchase, ulong key)
+	{
+		PurchaseWriteState state = new PurchaseWriteState { PurchaseKey = key, Purchase = purchase };
 		string path = Path.Combine(ConfigPath, purchase.productId + "_" + purchase.purchaseTime);
 		DataStorage.BKFKGGLHMGK(path, state.WritePurchaseFields1, null, null, true, false, true);
 		hasPendingPurchase = true;
@@ -344,5 +484,36 @@ public static partial class PurchaseFlow
 	{
 		ShowBillingPopup(title, message, onClose, button);
 	}
+	#endregion
+
+	#region 処理済みレシートの削除 (BillingDialogFlow, LoadStepContext)
+	private const int MaxRetryCount = 3;
+
+	// ダイアログを出し、閉じるまで待つ
+	private static IEnumerator KKMPOJJHHIL(string title, string message, Action onClose, string button)
+	{
+		return new CallbackIterator { FirstKey = title, SecondKey = message, Callback = onClose, ThirdKey = button };
+	}
+
+	private static IEnumerator ShowDialogRoutine(string title, string message, Action onClose, string button) { return KKMPOJJHHIL(title, message, onClose, button); }
+
+	private static void ShowErrorDialog(string title, string message, Action onClose, string button) { ShowBillingPopup(title, message, onClose, button); }
+
+	private static void AHMNCPMGFMN(string path) { RemoveStoredItem(path); }
+
+	private static void StoreCacheKey(string path) { AHMNCPMGFMN(path); }
+
+	// 購入の消費: a failure is retried up to MaxRetryCount, then the error dialog runs onComplete
+	private static void SendRequest(string productId, Action onComplete, int index)
+	{
+		LoadStepContext context = new LoadStepContext { OnComplete = onComplete, Index = index, ResourcePath = productId };
+		SingletonMonoBehaviour<BillingManager>.Instance.ConsumePurchase(productId, context.InvokeOnTap, context.RetryWithDialog);
+	}
+
+	private static void BMFDEKBFOCC(string productId, Action onComplete, int index) { SendRequest(productId, onComplete, index); }
+
+	private static void LHGLOLIBFEI() { ClearStoredPurchases(); }
+
+	private static void OnNoEntries() { LHGLOLIBFEI(); }
 	#endregion
 }

@@ -221,7 +221,7 @@ public class PvPCardDrum : MonoBehaviour
 
 	private void Update()
 	{
-		if (!SingletonMonoBehaviour<InputManager>.IsInitialized || ScreenManager.IsFade) {
+		if (!SingletonMonoBehaviour<InputManager>.IsInitialized || ScreenManager.IsFade()) {
 			return;
 		}
 

@@ -51,7 +51,11 @@ public enum Difficulty
 {
     Normal,
     Beginner,
-    Special
+    Special,
+    None,
+    Expert,
+    Campaign,
+    Event
 }
 
 /// <summary>
@@ -242,7 +246,28 @@ public enum SceneId
     Standby,
     Status,
     Story,
-    UnitEditMenu
+    UnitEditMenu,
+    // Scenes named by GachaResultAnimation's variant loaders (.10/.11).
+    GachaResultMenu = GachaResult,
+    TenStockDrawResultMenu = UnitEditMenu + 1,
+    ANJFCNDIMIE, BBFIDPDDKIJ, CMEJDNPEFEL, CPLMJGOIEGI, DFACGJJFGNF, ELLKILMHMBM, ENJNABKMDAB, FINOIJAMNOE, HGBHPHFIGPF, HLOILEDJPHH,
+    HPGMGCOMJNN, JAIPHKNOFED, JAPKDDHGOCD, KDEBHCFMFEN, LBOANHPJPDB, LKODLIOKCFG, MFBPOMPFBPM, MGLJMHNGFMK, OMOBFFCGIDC,
+    AwakeningStory,
+    AwakeningStoryDetail,
+    AwakeningStoryList,
+    CardStory,
+    CardStoryList,
+    DebugStory,
+    DebugStoryList,
+    EventList,
+    MainStory,
+    MainStoryList,
+    SkinShipStory,
+    SkinShipStoryList,
+    TutorialStory,
+    TutorialStoryList,
+    VoiceMenu,
+    VoiceSubMenu
 }
 
 /// <summary>

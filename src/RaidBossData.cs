@@ -8,6 +8,25 @@ public class RaidBossData : DataReader
 
     public int RaidBossType { get; set; }
 
+    // The names the raid cut-ins read: the boss image, the evolved image, and whether the boss evolved
+    public uint captureEffectID { get { return RaidBossImage; } }
+    public uint timeOverEffectID { get { return EvolutionRaidBossImage; } }
+    public int time_over { get { return RaidBossType == (int)BossKind.Evo ? 1 : 0; } }
+
+    // The names the decompiled raid loaders (BattleManager.15/.16) read the same three values under,
+    // matched by position onto the readable loader BattleManager._FinishBattle.
+    public int LDIMPGGLPEE { get { return time_over; } }
+    public uint AHLGDBJONCH { get { return captureEffectID; } }
+    public uint BOPAKPPIMAC { get { return timeOverEffectID; } }
+    public uint MOIHOADPAHB() { return captureEffectID; }
+    public uint GDNHMEOPCDB() { return captureEffectID; }
+    public uint CJNGOGPKBLM() { return captureEffectID; }
+    public uint HGHGBDEGFBG() { return timeOverEffectID; }
+    public uint KGGGMCILJOJ() { return timeOverEffectID; }
+    public int BCDJLKLIJLC() { return time_over; }
+    public int LCONMIBCENL() { return time_over; }
+    public int EBFDHFCLNDG() { return time_over; }
+
     public RaidBossData()
     {
     }

@@ -25,7 +25,7 @@ public class RaidQuestResponse : DataReader
 	private HelpUserData helpUser;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private RaidBossData raidBoss;
+	public RaidBossData raidBoss;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private List<RewardPresentEntry> areaRewards;
@@ -182,6 +182,13 @@ public class RaidQuestResponse : DataReader
 			isEnabled = value;
 		}
 	}
+
+	// The names the decompiled raid loaders reach the raid boss under
+	public RaidBossData CFIFEBDMEJN { get { return raidBoss; } }
+	public RaidBossData EALJEPFHJAO() { return raidBoss; }
+	public RaidBossData MHPIBPINILD() { return raidBoss; }
+	public RaidBossData JJKLCJIEGEP() { return raidBoss; }
+	public RaidBossData AMIGIMIAHFE() { return raidBoss; }
 
 	public RaidQuestResponse()
 	{

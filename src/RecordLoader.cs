@@ -8,6 +8,16 @@ public class RecordLoader : DataReader
 {
 	public uint PrimaryValue { get; private set; }
 
+	// Names the ranking list copies read the user's record id by.
+	public uint FINBHLCFBJK => PrimaryValue;
+	public uint BBOPFICNJNO() => PrimaryValue;
+	public uint BMNGJBFONGK() => PrimaryValue;
+	public uint FCAIDJEDCPB() => PrimaryValue;
+	public uint FOMJNDGGOFO() => PrimaryValue;
+	public uint GNLNKNFKCJO() => PrimaryValue;
+	public uint HCKPKCBCLMI() => PrimaryValue;
+	public uint IOOJKLFPMBK() => PrimaryValue;
+
 	public List<DisplayRangeRecord> Choices { get; private set; }
 
 	public string Label { get; private set; }

@@ -135,6 +135,7 @@ public class RewardItem : MonoBehaviour
 
 	public void MGHOOIJCOJL(string name, ulong id, Sprite sprite) { SetRewardData(name, id, sprite); }
 	public void SetInfoFromBanner(string name, Sprite sprite) { SetRewardData(name, 0ul, sprite); }
+	public void Init(ulong id, string name, Sprite sprite) { SetRewardData(name, id, sprite); }
 
 	public void SetFrame(Sprite frame, Vector2 size)
 	{

@@ -120,6 +120,15 @@ public class RewardPresentEntry : DataReader
 		}
 	}
 
+	// The reward read under the names the mission items use.
+	public int Type { get { return RewardType; } }
+	public int Category { get { return RewardType; } }
+	public uint Id { get { return RewardValue; } }
+	public int Num { get { return RewardCount; } }
+	public int Count { get { return RewardCount; } }
+	public uint DLAFFDHBLEC { get { return RewardValue; } }
+	public int OBFANKHCJHM { get { return RewardType; } }
+
 	public RewardPresentEntry(object data)
 		: base(data)
 	{

@@ -340,21 +340,17 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
     public static YieldInstruction InvokeWhenReady(Action callback) => FadeOut(callback);
     public static YieldInstruction StartTransition(Action callback) => FadeOut(callback);
     public static YieldInstruction FadeTransitionStart(BFAEKNOKNJK kind, Action callback) => FadeOut(callback);
-    public static YieldInstruction FadeWithColor(float time, Color color, Action callback) => FadeOut(time, color, callback);
-    public static YieldInstruction FadeWithColor2(float time, Color color, Action callback) => FadeOut(time, color, callback);
-    public static YieldInstruction FadeWithColor3(float time, Color color, Action callback) => FadeOut(time, color, callback);
 
     /// <summary>The fade board shown or hidden without a tween and without touching the fade state.</summary>
     static void SetBoard(bool disp) { Access(manager => manager.m_FadeImage.enabled = disp); }
     public static bool IsFadeActive { get => IsFadeout(); set => SetBoard(value); }
-    public static bool FlashVisible { get => IsFadeout(); set => SetBoard(value); }
     public static void SetOverlayVisible(bool disp) => SetBoard(disp);
-    public static void SetFadeInVisible(bool disp) => SetBoard(disp);
     public static void SetOverlayState(bool disp) => SetBoard(disp);
-    public static void ShowScreen(bool disp) => SetBoard(disp);
     public static void HAIENNNALCI(bool disp) => SetBoard(disp);
     public static void SetScreenVisible(bool visible) => SetBoard(!visible);
     public static void SetMenuScreenVisible(bool visible) => SetBoard(!visible);
+    public static void ShowScreen(bool visible) => SetBoard(!visible);
+    public static void SetScreenActive(bool visible) => SetBoard(!visible);
 
     /// <summary>
     /// Busy flag (a dialog or transition is running): while set, the back key and the flick
@@ -402,6 +398,7 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
     /// <summary>A screen transition is under way.</summary>
     public static bool IsTransitioning;
     public static bool IsInTransition { get => IsTransitioning; set => IsTransitioning = value; }
+    public static bool IsTransitionLocked { get => IsTransitioning; set => IsTransitioning = value; }
     public static bool IsBackTransition { get => IsTransitioning; set => IsTransitioning = value; }
     public static bool screenMoving { get => IsTransitioning; set => IsTransitioning = value; }
     public static bool FlagIsTransitionLightFilter { get => IsTransitioning; set => IsTransitioning = value; }
@@ -465,9 +462,6 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
     public void Reset() => m_Loading.Reset();
     public void ShowCanvas() => m_Loading.ShowCanvas();
     public void HideCanvas() => m_Loading.HideCanvas();
-    /// <summary>Brings the screen back (fade-in); ForceReplaceScreen drops the board at once.</summary>
-    public void BackScreen() => FadeIn();
-    public void ForceReplaceScreen() => DispFadeBoad(false);
 
     /// <summary>Closing title of a story: shown, held while the screen fades out, hidden.</summary>
     public static void SetEndTextActive(bool active, Text endText) => endText.gameObject.SetActive(active);

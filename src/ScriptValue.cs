@@ -24,6 +24,13 @@ public class ScriptValue
 
 	private int rewardCategory;
 
+	/// <summary>Count of the next reward (read beside its id and type).</summary>
+	public int Count { get; private set; }
+
+	public int ItemType => rewardCategory;
+
+	public uint ItemId => rewardId;
+
 	public ScriptValue(DataReader reader)
 	{
 		CurrentPoint = reader.GetValue<ulong>("point");
@@ -35,6 +42,7 @@ public class ScriptValue
 		ANKMNKFKGOE = reader.GetValue<uint>("mstEventStoryID");
 		rewardId = reader.GetValue<uint>("nextRewardID");
 		rewardCategory = reader.GetValue<int>("nextRewardType");
+		Count = reader.GetValue<int>("nextRewardCount");
 	}
 
 	public uint GetRewardId() => rewardId;

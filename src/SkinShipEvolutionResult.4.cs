@@ -76,6 +76,8 @@ public partial class SkinShipEvolutionResult : BaseMenu
 		private sealed partial class CharaVisibility
 		{
 			internal bool IsPosed;
+			internal void ApplyStandPose24(StoryChara chara) { IsPosed = true; }
+			internal bool IsStandPoseClear12() { return !IsPosed; }
 		}
 	}
 }

@@ -514,9 +514,4 @@ public class SoundManager : SingletonMonoBehaviour<SoundManager>
     public static uint PlayVoice(string cueName, VoiceCallback onFinished = null) => PlayVoiceName(cueName, onFinished);
     public static uint PlayVoice(string cueName, int priority, VoiceCallback onFinished) => PlayVoiceName(cueName, onFinished);
 
-    /// <summary>Voice banks of the story kinds: main story, event story, or a bank named by path.</summary>
-    public static void InstallPairedVoice(uint chapterId, uint storyId, string fileName, Action onInstalled) => InstallMainStoryVoice(chapterId, storyId, fileName, onInstalled);
-    public static void InstallOpenMenuVoice(uint eventId, uint storyId, string fileName, Action onInstalled) => InstallEventStoryVoice(eventId, storyId, fileName, onInstalled);
-    public static void InstallVoiceFromPath(string fileName, Action onInstalled) => InstallStoryVoice(fileName, onInstalled);
-    public static void InstallRewardVoice(string fileName, Action onInstalled) => InstallStoryVoice(fileName, onInstalled);
 }

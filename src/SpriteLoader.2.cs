@@ -35,8 +35,8 @@ public static partial class SpriteLoader
 			case 0u:
 				Handler = new JsonCallbackClosure();
 				Handler.Callback = Callback;
-				Handler.Id = ResourceHandle.PackHandle(14u, 2u, 1u, 5u, 1u);
 				ResourcePath = "json/" + ResourcePath;
+				Handler.Id = ResourceHandle.PackHandle(14u, 2u, PathId(ResourcePath), 5u, 1u);
 				YieldedValue = CoroutineHost.StartCoroutine(LoadTextAsset(ResourcePath, Handler.Id, Handler.OnJsonPathLoaded));
 				// A Dispose during the first step sets IsStopped; then State stays -1 and the next
 				// MoveNext returns false.

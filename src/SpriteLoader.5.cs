@@ -11,7 +11,7 @@ public static partial class SpriteLoader {
 	private static IEnumerator LoadScenario(string assetKey, Action<string> onLoaded=null) {
 		assetKey = "scenario/" + assetKey;
 		ulong loadHandle = 0;
-		loadHandle = ResourceHandle.PackHandle(6,32,1,5,5);
+		loadHandle = ResourceHandle.PackHandle(6,32,PathId(assetKey),5,5);
 		// The handle argument is ignored; only the text reaches onLoaded, which may be null.
 		yield return CoroutineHost.StartCoroutine(DCFOLKAHDLN(assetKey,loadHandle,(ResourceHandle handle, string text) => {
 			if (onLoaded != null) {

@@ -123,4 +123,40 @@ public static partial class SpriteLoader
             internal void OnUserMaxApLoaded(ulong id, ResourceHandle handle, Sprite sprite) => RelaySpriteFirst(id, handle, sprite);
         }
     }
+
+    private sealed partial class FileLoadIterator
+    {
+        private sealed partial class AssetDeliveryHandler
+        {
+            internal Action<ulong, UnityEngine.Object> Callback;
+            internal ulong RequestId;
+            internal string AssetPath;
+        }
+    }
+
+    private sealed partial class SpriteLoadIterator4
+    {
+        private sealed partial class SpriteLoadClosure
+        {
+            internal void OnSpriteForwardedE(ulong id, ResourceHandle handle, Sprite sprite) => HandleSpriteLoaded01(id, handle, sprite);
+            internal void OnSpriteForwardedF(ulong id, ResourceHandle handle, Sprite sprite) => HandleSpriteLoaded01(id, handle, sprite);
+        }
+    }
+
+    private sealed partial class SpriteLoadEnumerator
+    {
+        private sealed partial class SpriteCallbackContext
+        {
+            internal void OnSpriteLoaded02(ResourceHandle handle) => ForwardPrimarySprite1Variant1(handle);
+            internal void OnSpriteLoaded06(ResourceHandle handle) => ForwardPrimarySprite1Variant1(handle);
+        }
+    }
+
+    private sealed partial class PreloadEnumerator
+    {
+        private sealed partial class PreloadClosure
+        {
+            internal void RelayFourthSprite(ulong resourceId, ResourceHandle handle, Sprite sprite) => OnSpriteReady(resourceId, handle, sprite);
+        }
+    }
 }

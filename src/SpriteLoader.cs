@@ -83,6 +83,74 @@ public static partial class SpriteLoader
 
     public static void ReleaseAsset(ulong id) => ReleaseResource(id);
 
+    /// <summary>Card thumbnail (card_thum), item thumbnail (item/item_thum_), category thumbnail (present/present_thum_).</summary>
+    public static IEnumerator LoadCardSprite(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteByIdQueued(id, onLoaded);
+    public static IEnumerator OEBOEDOPCGP(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteByIdQueued(id, onLoaded);
+    public static IEnumerator LoadItemSprite(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot29(id, onLoaded);
+    public static IEnumerator LoadCategorySprite(int category, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot31(category, onLoaded);
+
+    public static IEnumerator LoadItemIcon(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadItemSprite(id, onLoaded);
+    public static IEnumerator KMFHMGIAJOF(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadItemSprite(id, onLoaded);
+    /// <summary>Card standing picture (card_stand/ca_stand_) and tutorial picture (tutorial/).</summary>
+    public static IEnumerator LoadCardStandSprite(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot22(id, onLoaded);
+    public static IEnumerator ECNOGKKKBMP(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot51(name, onLoaded);
+
+    /// <summary>Banner by name or path (banner/, the id taken from the name's last number).</summary>
+    public static IEnumerator LoadBanner(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot41(name, onLoaded);
+
+    /// <summary>Card name plate by name (card_frame_name/) or by card id (card_frame_name/s_card/); story background (bg/).</summary>
+    public static IEnumerator LoadCardNameSprite(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteFromName(name, onLoaded);
+    public static IEnumerator LoadSCardNameSprite(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot26(id, onLoaded);
+    public static IEnumerator FENABAFNAIK(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteFromPathSlot33(name, onLoaded);
+
+    /// <summary>Character mini icon (chara_mini/), story item picture (item thumbnail), story character model (stand/), scenario text (scenario/).</summary>
+    public static IEnumerator LoadIconSprite(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot10(id, onLoaded);
+    public static IEnumerator LoadAsset(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadItemSprite(id, onLoaded);
+    public static IEnumerator BIFJFNLHLFK(uint id, Action<ulong, UnityEngine.Object> onLoaded) => LoadObjectById(id, onLoaded);
+    public static IEnumerator JJGLAEBJLPB(string storyId, Action<string> onLoaded) => ReadTextFile(storyId, onLoaded);
+
+    /// <summary>Sprite of a reward by item category and id; rule page image by path; JSON by path.</summary>
+    public static IEnumerator ECJAPKEBJOH(uint id, BuildConfig.ItemCategory category, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteByMode(id, category, onLoaded);
+    public static IEnumerator GetUserImage(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteFromPath(path, onLoaded);
+    public static IEnumerator MNFDHLNKJHL(string path, Action<ulong, ResourceHandle, object> onLoaded) => LoadFromPath(path, onLoaded);
+
+    /// <summary>Raid boss picture by its image id (raid/raid_).</summary>
+    public static IEnumerator LoadEntries(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot15(id, onLoaded);
+    /// <summary>Letter icon of a login bonus (chara_letter/).</summary>
+    public static IEnumerator AGBDNPGEAAL(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteById(id, onLoaded);
+    /// <summary>Character standing picture by character id (chara_stand/chara_stand_); album list picture (chara_stand/chara_al_).</summary>
+    public static IEnumerator LoadSprite(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot8(id, onLoaded);
+    public static IEnumerator BJLAKGCGHIK(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot8(id, onLoaded);
+    public static IEnumerator LoadAlbumCharaListFromUnitID(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot11(id, onLoaded);
+    /// <summary>Standing picture of a deck's leader card (card_stand/ca_stand_).</summary>
+    public static IEnumerator FHHFKOLNDEK(uint cardId, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadCardStandSprite(cardId, onLoaded);
+    /// <summary>Union battle event key visual by name (event/unionbattle/); union move background.</summary>
+    public static IEnumerator LoadKeyVisual(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot37(name, onLoaded);
+    public static IEnumerator OKEOICOJANL(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot37(name, onLoaded);
+    public static IEnumerator LoadUnionImage(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot37(name, onLoaded);
+    public static IEnumerator LoadUnionBattleImgAsyncAndSetSprite(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot37(name, onLoaded);
+    public static IEnumerator HGIHEHHAMAK(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot38(name, onLoaded);
+    /// <summary>Event banner by name (banner/), or by id as "banner_NN".</summary>
+    public static IEnumerator BJMEPCBGKEA(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadBanner(name, onLoaded);
+    public static IEnumerator LoadUnionBattleBannerAsyncAndSetSprite(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadBanner(name, onLoaded);
+    public static IEnumerator LoadEventBanner(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadBanner("banner_" + id.ToString("00"), onLoaded);
+    public static IEnumerator LoadUnionBattleClanBanner(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadEventBanner(id, onLoaded);
+    public static IEnumerator LoadUnionBattleClanTKBBanner(uint id, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadEventBanner(id, onLoaded);
+    /// <summary>Raid (coop) event background by name (event/raid/).</summary>
+    public static IEnumerator LoadBackground(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadRaidBackground(name, onLoaded);
+    public static IEnumerator DPHCPIELFNL(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadRaidBackground(name, onLoaded);
+    public static IEnumerator LoadEventImage(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadRaidBackground(name, onLoaded);
+    public static IEnumerator LoadEventSprite(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadRaidBackground(name, onLoaded);
+    /// <summary>Chapter background by name (chapter_bg/): a union's chapters, a story event's key image.</summary>
+    public static IEnumerator LoadAsync(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot43(name, onLoaded);
+    public static IEnumerator LoadStorySprite(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot43(name, onLoaded);
+    /// <summary>Union key image and union text image by union id.</summary>
+    public static IEnumerator ADAPNMFAOJJ(uint unionId, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot39(unionId, onLoaded);
+    public static IEnumerator IGMMJGMHPKB(uint unionId, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot40(unionId, onLoaded);
+    /// <summary>Story still by file name (still/), from the still list and from a scenario.</summary>
+    public static IEnumerator LoadStillAsync(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteFromPath("still/" + name, onLoaded);
+    public static IEnumerator CMAJNDNIHGE(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadStillAsync(name, onLoaded);
+
     /// <summary>Runs the loaders' coroutines (the resource manager singleton).</summary>
     private static ResourceManager CoroutineHost => ResourceManagerInstance;
 
@@ -189,10 +257,31 @@ public static partial class SpriteLoader
         return LoadCardSkillOpponentEffect(id, onLoaded);
     }
 
+    /// <summary>
+    /// The id field of a resource named by path alone (its 32-bit FNV-1a hash), so each path gets
+    /// its own handle and one path always shares one handle.
+    /// </summary>
+    private static uint PathId(string path)
+    {
+        uint id = 2166136261u;
+        foreach (char c in path) { id = (id ^ c) * 16777619u; }
+        return id;
+    }
+
+    /// <summary>A sprite named by its path alone (kind Sprite).</summary>
     public static IEnumerator LoadSpriteFromPath(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded)
     {
-        return new PreloadSequence();
+        return LoadSpriteWithHash(path, ResourceHandle.PackHandle(0u, 0u, PathId(path), 6u, 3u), onLoaded);
     }
+
+    public static IEnumerator LoadSprite(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteFromPath(path, onLoaded);
+    public static IEnumerator LoadSpriteAsync(string path, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteFromPath(path, onLoaded);
+
+    /// <summary>List banner of an event, story or quest (list_banner/).</summary>
+    public static IEnumerator LoadBannerSprite(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot44(name, onLoaded);
+    public static IEnumerator LoadBannerImage(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot44(name, onLoaded);
+    public static IEnumerator JLFDGJHDCKC(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot44(name, onLoaded);
+    public static IEnumerator LoadAssetStorageForQuestListBG(string name, Action<ulong, ResourceHandle, UnityEngine.Sprite> onLoaded) => LoadSpriteSlot44(name, onLoaded);
 
     public static IEnumerator LoadObjectSlot21(uint id, string path, Action<ulong, UnityEngine.Object> onLoaded)
     {

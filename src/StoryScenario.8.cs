@@ -12,7 +12,7 @@ public partial class StoryScenario : MonoBehaviour
         SoundManager.StopAllSE(false, 3f);
         SoundManager.StopAllVoice();
         SoundManager.UninstallStoryVoice();
-        SoundManager.StopBGM(force: false);
+        SoundManager.StopBGM(immediate: false);
 
         if (m_IsEndTextShow)
         {
@@ -20,7 +20,7 @@ public partial class StoryScenario : MonoBehaviour
             m_EndTextMove.FadeIn(0.5f, () =>
             {
                 m_ComText.TextClear();
-                CommandEnd();
+                CommandEnd(m_nowCommand_cnt);
                 isCallbackDone = true;
             });
             yield return new WaitForSeconds(0.2f);
@@ -37,7 +37,7 @@ public partial class StoryScenario : MonoBehaviour
 
             // Reset so the next wait blocks until the fade-out callback.
             isCallbackDone = false;
-            m_EndTextMove.FadeOut(0.5f, () => { CommandEnd(); isCallbackDone = true; });
+            m_EndTextMove.FadeOut(0.5f, () => { CommandEnd(m_nowCommand_cnt); isCallbackDone = true; });
             yield return new WaitUntil(() => isCallbackDone == true);
         }
         else

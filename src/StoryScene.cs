@@ -30,7 +30,9 @@ public class StoryScene : BaseScene
 		AWAKENING,
 		TUTORIAL,
 		OTHER,
-		DEBUG
+		DEBUG,
+		AWAKEN = AWAKENING,
+		EPISODE = CARD
 	}
 
 	[SerializeField]

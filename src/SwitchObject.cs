@@ -55,6 +55,12 @@ public class SwitchObject : MonoBehaviour {
         }
     }
 
+	// The same on/off state read and set under other names.
+	public bool HEMABLEMLCB { get { return IsOn; } set { IsOn = value; } }
+	public bool On { get { return IsOn; } set { IsOn = value; } }
+	public bool CheckIsOn() { return IsOn; }
+	public bool PeekIsOn() { return IsOn; }
+
 	//----------------------------------------------------------------------
 	void OnValidate() {
         // Reapplies the state after Inspector edits, so changing the arrays also refreshes the

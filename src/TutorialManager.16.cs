@@ -22,7 +22,11 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		/// <summary>
 		/// Max equals the number of steps before it (11), so it must stay last.
 		/// </summary>
-		Max
+		Max,
+
+		// Names the friend-list screens lock the back key by: the friend dialog tutorial.
+		IllustratedBook = Friend, BackFollowPopup = Friend, BreakPlayerPopup = Friend,
+		MultiFlowEventRewardCardChangeClose = Friend, LastVolumeQuestDialogCardChangeClose = Friend, FriendListDetailClose = Friend
 	}
 
 	/// <summary>
@@ -170,6 +174,13 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		Tier3 = 3, Left = 3, Disable = 4, Tier5 = 5, Right = 5, Center = 6, Tier7 = 7, Top = 7, Bottom = 8, _2000 = 2000
 	}
+
+	/// <summary>True while the first-run tutorial runs (set up and not yet at End).</summary>
+	public static bool IsTutorialActive => IsInitialized && IsNotEnded;
+
+	// The battle screens' description popups (ShowBattleDescription: once per battle).
+	public void EKIEKPMICNH(BattleDescId descId) => ShowBattleDescription(descId);
+	public void EndBattleCheck(BattleDescId descId) => ShowBattleDescription(descId);
 
 	// Touch layer of a highlighted object: put on above the guard, or taken off again.
 	private void ActivateTarget(object target) => SetObjectTouch(target as GameObject);

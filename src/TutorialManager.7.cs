@@ -144,7 +144,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "back_menu" ] = AppState.Length;
 			args[ "mst_item" ] = ArgInt;
-			args[ "Appear_armys" ] = DownloadMenu.DownloadCategory.None;
+			args[ "Appear_armys" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ "user_id" ] = ArgValue;
 			args[ "jp.beldarel.lib.notification.NotificationManager" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.Boot, args, true );
@@ -154,7 +154,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "data_regist_popup_content" ] = AppState.TestIphone5MainMenu;
 			args[ "バトル選択" ] = ArgInt;
-			args[ "friend_follow_and_follower_limit" ] = DownloadMenu.DownloadCategory.None;
+			args[ "friend_follow_and_follower_limit" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ "tutorial/battleGenerator" ] = ArgValue;
 			args[ "red" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.BattleTeamRecommended, args, true );
@@ -164,7 +164,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "user_bp" ] = AppState.Download;
 			args[ "silver" ] = ArgInt;
-			args[ "_" ] = DownloadMenu.DownloadCategory.None;
+			args[ "_" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ " " ] = ArgValue;
 			args[ "\n" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.Story, args, false );
@@ -174,7 +174,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "open_menu" ] = AppState.Length;
 			args[ "type" ] = ArgInt;
-			args[ "{0} : {1} : {2}" ] = DownloadMenu.DownloadCategory.None;
+			args[ "{0} : {1} : {2}" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ "UnionBattleUnionRewardMenu" ] = ArgValue;
 			args[ "voiceDownloadData" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.TestIphone5MainMenu, args, false );
@@ -194,7 +194,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "cardstory_title" ] = AppState.Battle;
 			args[ "eventRaid/bossResult" ] = ArgInt;
-			args[ "user_nickname" ] = DownloadMenu.DownloadCategory.None;
+			args[ "user_nickname" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ " Object" ] = ArgValue;
 			args[ "mainstory_unlock_key_lack" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.Length, args, false );
@@ -224,7 +224,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "user_id" ] = AppState.Story;
 			args[ "shop_settlement_popup_title" ] = ArgInt;
-			args[ "Blank" ] = DownloadMenu.DownloadCategory.None;
+			args[ "Blank" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ "mRegisterationId" ] = ArgValue;
 			args[ "still_file_name" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.Title, args, false );
@@ -244,7 +244,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			Dictionary<string, object> args = new Dictionary<string, object>();
 			args[ "status_exp" ] = AppState.Download;
 			args[ "mstEventNoticeID" ] = ArgInt;
-			args[ "com_display_{0}" ] = DownloadMenu.DownloadCategory.None;
+			args[ "com_display_{0}" ] = DownloadMenu.DownloadCategory.Nothing;
 			ArgMap[ "event/announce/EventAnnounce_text" ] = ArgValue;
 			args[ "img_thum_{0:D2}" ] = ArgMap;
 			UnitySceneManager.LoadScene( AppState.Boot, args, true );
@@ -292,12 +292,12 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void SetBusyFlag5() { Owner.downloadPending = true; }
 		internal void StartKind6DownloadAndNotify()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short5 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartKind7DownloadAndNotify()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short6 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void SetBusyFlag6() { Owner.downloadPending = true; }
@@ -305,7 +305,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void ClearBusyFlag7() { Owner.downloadPending = false; }
 		internal void StartKind8DownloadAndNotify()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short7 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartShort2DownloadAndNotify()
@@ -321,14 +321,14 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void ClearBusyFlag8() { Owner.downloadPending = false; }
 		internal void StartKind7DownloadAndNotify2()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short6 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void SetBusyFlag7() { Owner.downloadPending = true; }
 		internal void SetBusyFlag8() { Owner.downloadPending = true; }
 		internal void StartKind8DownloadAndNotify2()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short7 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartShort2DownloadAndNotify2()
@@ -348,7 +348,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 		internal void StartKind8DownloadAndNotify3()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short7 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartVoiceDownloadAndNotify2()
@@ -377,7 +377,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void ClearBusyFlag10() { Owner.downloadPending = false; }
 		internal void StartKind7DownloadAndNotify3()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short6 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartVoiceDownloadAndNotify3()
@@ -394,7 +394,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 		internal void StartKind8DownloadAndNotify4()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short7 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartShort3DownloadAndNotify2()
@@ -409,14 +409,14 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 		internal void StartKind6DownloadAndNotify2()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short5 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void SetBusyFlag11() { Owner.downloadPending = true; }
 		internal void SetBusyFlag12() { Owner.downloadPending = true; }
 		internal void StartKind6DownloadAndNotify3()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short5 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartShort4DownloadAndNotify3()
@@ -427,7 +427,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void SetBusyFlag13() { Owner.downloadPending = true; }
 		internal void StartKind6DownloadAndNotify4()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short5 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void SetBusyFlag14() { Owner.downloadPending = true; }
@@ -439,17 +439,17 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void ClearBusyFlag13() { Owner.downloadPending = false; }
 		internal void StartKind7DownloadAndNotify4()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short6 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartKind8DownloadAndNotify5()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short7 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartKind8DownloadAndNotify6()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short7 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartShort4DownloadAndNotify4()
@@ -460,7 +460,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		internal void ClearBusyFlag14() { Owner.downloadPending = false; }
 		internal void StartKind7DownloadAndNotify5()
 		{
-			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short6 );
+			Owner.downloadMenu.StartDL( ContentDownloader.DownloadMode.Short2 );
 			OnDownloaded.Invoke();
 		}
 		internal void StartShortDownloadAndNotify2()

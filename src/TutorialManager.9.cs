@@ -264,7 +264,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             SkinshipResultData response = new SkinshipResultData(data);
             // The master id is converted to a string because MasterTable lookups are keyed by
             // string.
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 // Only a null result triggers the fallback. A found but incomplete master is used
                 // as it is.
@@ -272,15 +272,14 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             }
 
             // The first argument is 1 in some handlers and 0 in others. The remaining four come
-            // from master in the order hp, attack, defense, speed. Handlers mix property reads and
-            // getter methods for these values.
+            // from master in the order hp, attack, defense, speed.
             CardData4 cardData = new CardData4
             (
                      1
                     ,master.Hp
                     ,master.Attack
-                    ,master.GetDefenseOut()
-                    ,master.GetSpeed()
+                    ,master.Defense
+                    ,master.Speed
             );
 
             // The callback receives both the wrapped response and the derived stats before the
@@ -293,7 +292,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         
         internal void BindCharacterSprite(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 // This fallback key contains format placeholders and is passed to the lookup
                 // unformatted.
@@ -303,10 +302,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
-                    ,master.GetAttackValue()
-                    ,master.GetDefenseValue()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -325,10 +324,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      0
-                    ,master.GetHp()
-                    ,master.GetAttackRaw()
+                    ,master.Hp
+                    ,master.Attack
                     ,master.Defense
-                    ,master.GetSpeed()
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -336,7 +335,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindPvpMenuTitle(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("pvpmenu_title");
             }
@@ -344,10 +343,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
-                    ,master.GetAttack()
+                    ,master.Hp
+                    ,master.Attack
                     ,master.Defense
-                    ,master.GetSpeed()
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -364,10 +363,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
-                    ,master.GetAttack()
-                    ,master.GetDefenseRaw()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -384,8 +383,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             (
                      0
                     ,master.Hp
-                    ,master.GetAttack()
-                    ,master.GetDefenseOut()
+                    ,master.Attack
+                    ,master.Defense
                     ,master.Speed
             );
 
@@ -402,10 +401,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      0
-                    ,master.GetHp()
-                    ,master.GetAttackRaw()
-                    ,master.GetDefense()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -413,11 +412,11 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         /// <summary>
         /// BindUserId, BindUserIdRecord and BindUserIdFallback share the same fallback key but
-        /// differ in the first CardData4 argument, the stat getters and the refresh they call.
+        /// differ in the first CardData4 argument, and the refresh they call.
         /// </summary>
         internal void BindUserId(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("userID");
             }
@@ -437,7 +436,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindUserIdRecord(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("userID");
             }
@@ -446,9 +445,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             (
                      1
                     ,master.Hp
-                    ,master.GetAttackRaw()
-                    ,master.GetDefense()
-                    ,master.GetSpeed()
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -475,7 +474,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindBillingErrorTitle(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("billing_error_title");
             }
@@ -485,8 +484,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
                      1
                     ,master.Hp
                     ,master.Attack
-                    ,master.GetDefenseRaw()
-                    ,master.GetSpeed()
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -494,7 +493,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindPassHash(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("passHash");
             }
@@ -503,9 +502,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             (
                      0
                     ,master.Hp
-                    ,master.GetAttackValue()
-                    ,master.GetDefenseValue()
-                    ,master.GetSpeed()
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -513,7 +512,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindYenFormat(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 // The fallback key is a display format string. It is used only as a lookup key
                 // here and is never formatted.
@@ -523,9 +522,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      0
-                    ,master.GetHp()
-                    ,master.GetAttackValue()
-                    ,master.GetDefenseOut()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
                     ,master.Speed
             );
 
@@ -537,7 +536,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// </summary>
         internal void BindWevbiewClose(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("wevbiew_close");
             }
@@ -545,10 +544,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
-                    ,master.GetAttackRaw()
-                    ,master.GetDefenseRaw()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -556,18 +555,18 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindMenuEventAnnounce(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("MenuEventAnnounce");
             }
 
-            // Mixes property reads (Attack, Speed) with getters (GetHp, GetDefenseRaw).
+            // Reads the stats as properties (Hp, Attack, Defense, Speed).
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
+                    ,master.Hp
                     ,master.Attack
-                    ,master.GetDefenseRaw()
+                    ,master.Defense
                     ,master.Speed
             );
 
@@ -576,7 +575,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindUserIdFallback(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("userID");
             }
@@ -584,10 +583,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      0
-                    ,master.GetHp()
-                    ,master.GetAttack()
-                    ,master.GetDefenseOut()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -603,10 +602,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
-                    ,master.GetAttack()
+                    ,master.Hp
+                    ,master.Attack
                     ,master.Defense
-                    ,master.GetSpeed()
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -614,7 +613,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindStillStoryText(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("stillstory_non_text");
             }
@@ -622,10 +621,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
-                    ,master.GetAttack()
-                    ,master.GetDefenseOut()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -633,7 +632,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindLinesBackground(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("Lines/Background");
             }
@@ -642,8 +641,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             (
                      0
                     ,master.Hp
-                    ,master.GetAttack()
-                    ,master.GetDefenseOut()
+                    ,master.Attack
+                    ,master.Defense
                     ,master.Speed
             );
 
@@ -661,9 +660,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             (
                      0
                     ,master.Hp
-                    ,master.GetAttackRaw()
-                    ,master.GetDefense()
-                    ,master.GetSpeed()
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -671,7 +670,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
         internal void BindAwbExtension(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.GetUserCardDataValue().MasterId.ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.MasterId.ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup(".awb");
             }
@@ -680,8 +679,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             (
                      0
                     ,master.Hp
-                    ,master.GetAttackValue()
-                    ,master.GetDefenseRaw()
+                    ,master.Attack
+                    ,master.Defense
                     ,master.Speed
             );
 
@@ -698,10 +697,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      1
-                    ,master.GetHp()
+                    ,master.Hp
                     ,master.Attack
-                    ,master.GetDefense()
-                    ,master.GetSpeed()
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -719,8 +718,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
                      0
                     ,master.Hp
                     ,master.Attack
-                    ,master.GetDefenseValue()
-                    ,master.GetSpeed()
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);
@@ -732,7 +731,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         /// </summary>
         internal void BindPersonalValueList(object data) {
             SkinshipResultData response = new SkinshipResultData(data);
-            CardMaster master = MasterTable<CardMaster>.Lookup(response.ReadUserCardDataField().GetMasterId().ToString());
+            CardMaster master = MasterTable<CardMaster>.Lookup(response.UserCardData.GetMasterId().ToString());
             if (master == null) {
                 master = MasterTable<CardMaster>.Lookup("personal_value_list");
             }
@@ -740,10 +739,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             CardData4 cardData = new CardData4
             (
                      0
-                    ,master.GetHp()
-                    ,master.GetAttackValue()
-                    ,master.GetDefenseValue()
-                    ,master.GetSpeed()
+                    ,master.Hp
+                    ,master.Attack
+                    ,master.Defense
+                    ,master.Speed
             );
 
             Callback(response, cardData);

@@ -114,10 +114,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 						case ProfileData.TimingPhase.BEFORE:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodBefore, "first_rewards");
 							break;
-						case ProfileData.TimingPhase.NOW:
-							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodNow, "targets");
-							break;
 						case ProfileData.TimingPhase.AFTER:
+							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodNow, "targets");
 							break;
 						default:
 							break;
@@ -319,7 +317,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						case ProfileData.TimingPhase.BEFORE:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodBefore, "- コンティニュー");
 							break;
-						case ProfileData.TimingPhase.NOW:
+						case ProfileData.TimingPhase.AFTER:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodNow, " ");
 							break;
 						default:

@@ -113,7 +113,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						Owner.EventPeriodTypeUIChange();
 						if (Owner.IsJoinEvent())
 						{
-							Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasRankingReward());
+							Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasRankingReward);
 							Owner.m_RewardListReceiveBadge.SetActive(Owner.EventUserData.UserRewardBadge);
 							CrestData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetUnionId().ToString());
 							// A union id missing from the master table leaves crest, name and
@@ -128,10 +128,10 @@ public partial class UnionBattleMainMenu : BaseMenu
 							// Phases other than CARD and GOLD leave the period label as it was.
 							switch (Owner.EventUserData.GetTimingPhase())
 							{
-							case ProfileData.TimingPhase.CARD:
+							case ProfileData.TimingPhase.BEFORE:
 								Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodTypeCard, "editing_card_List");
 								break;
-							case ProfileData.TimingPhase.GOLD:
+							case ProfileData.TimingPhase.AFTER:
 								Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodTypeGold, "MainMenu_iphone5_tuujou");
 								break;
 							}
@@ -344,7 +344,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						Owner.EventPeriodTypeUIChange();
 						if (Owner.IsJoinEvent())
 						{
-							Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasRankingReward());
+							Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasRankingReward);
 							Owner.m_RewardListReceiveBadge.SetActive(Owner.EventUserData.GetUnionRewardFlag());
 							CrestData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetCrestId().ToString());
 							if (CrestData != null)
@@ -356,10 +356,10 @@ public partial class UnionBattleMainMenu : BaseMenu
 							}
 							switch (Owner.EventUserData.EditionType)
 							{
-							case ProfileData.TimingPhase.CARD:
+							case ProfileData.TimingPhase.BEFORE:
 								Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodTypeCard, "card_name");
 								break;
-							case ProfileData.TimingPhase.ITEM:
+							case ProfileData.TimingPhase.AFTER:
 								Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodTypeGold, "gachaListParam");
 								break;
 							}

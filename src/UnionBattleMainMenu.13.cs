@@ -120,7 +120,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 												case ProfileData.TimingPhase.BEFORE:
 														m_PeriodTypeLbl.text = TextLocalizer.GetText( TextKeys.PeriodBefore, "*" );
 														break;
-												case ProfileData.TimingPhase.CHALLENGE:
+												case ProfileData.TimingPhase.AFTER:
 														m_PeriodTypeLbl.text = TextLocalizer.GetText( TextKeys.PeriodChallenge, "item_new" );
 														break;
 												}

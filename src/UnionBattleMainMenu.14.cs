@@ -110,7 +110,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					Owner.EventPeriodTypeUIChange();
 					if (Owner.IsJoinEvent())
 					{
-						Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasRankingReward());
+						Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasRankingReward);
 						Owner.m_RewardListReceiveBadge.SetActive(Owner.EventUserData.GetUnionRewardFlag());
 						// The crest lookup keys on the crest id as a string; a missing entry
 						// leaves the crest, name and point labels unchanged.
@@ -129,7 +129,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						case ProfileData.TimingPhase.BEFORE:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodBefore, "masterVersion");
 							break;
-						case ProfileData.TimingPhase.POST:
+						case ProfileData.TimingPhase.AFTER:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodAfter, "ElnotecMV_00");
 							break;
 						}
@@ -358,7 +358,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						case ProfileData.TimingPhase.BEFORE:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodBefore, "userID");
 							break;
-						case ProfileData.TimingPhase.DURING:
+						case ProfileData.TimingPhase.AFTER:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodAfter, "pvpBattleData");
 							break;
 						}

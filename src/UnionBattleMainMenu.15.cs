@@ -43,11 +43,11 @@ public partial class UnionBattleMainMenu : BaseMenu
 						// Otherwise the load waits for the screen callback and is recalled.
 						if (ScreenManager.LDPFKFPJAJP == ScreenManager.ScreenState.ML)
 						{
-							UnitySceneManager.LoadMenu(SceneId.MenuLoveMainSub, sceneParams, isRecallScene: false);
+							UnitySceneManager.LoadMenu(SceneId.MenuLoveMainSub, sceneParams, false);
 						}
 						else
 						{
-							ScreenManager.NDKNKEFJJPH(() => UnitySceneManager.LoadMenu(SceneId.ArmySelect, sceneParams, isRecallScene: true));
+							ScreenManager.NDKNKEFJJPH(() => UnitySceneManager.LoadMenu(SceneId.ArmySelect, sceneParams, true));
 						}
 						yield break;
 					}
@@ -225,11 +225,11 @@ public partial class UnionBattleMainMenu : BaseMenu
 						// load waits for the screen callback.
 						if (ScreenManager.AOAHKIIOLAE() == ScreenManager.ScreenState.HB)
 						{
-							UnitySceneManager.LoadMenu(SceneId.MenuPK3SurvivalTeamSelect, sceneParams, isRecallScene: true);
+							UnitySceneManager.LoadMenu(SceneId.MenuPK3SurvivalTeamSelect, sceneParams, true);
 						}
 						else
 						{
-							ScreenManager.OEBOPNNKIHG(() => UnitySceneManager.LoadMenu(SceneId.MenuEventTeamSelect, sceneParams, isRecallScene: true));
+							ScreenManager.OEBOPNNKIHG(() => UnitySceneManager.LoadMenu(SceneId.MenuEventTeamSelect, sceneParams, true));
 						}
 						yield break;
 					}
@@ -263,7 +263,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 								case ProfileData.TimingPhase.BEFORE:
 									m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.AEPFMLENHOB, "2");
 									break;
-								case ProfileData.TimingPhase.RAID:
+								case ProfileData.TimingPhase.AFTER:
 									m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.APLJPCCFGMF, "eventRaid/ranking");
 									break;
 								}

@@ -23,7 +23,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.OMOPPHAOLOM().ToString());
 					// An empty or null nickname shows the card name alone; otherwise both go
 					// through SUB_CARD_NAME_FORMAT.
-					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameText(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.OCFCAFLBOGB;
@@ -63,7 +63,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				{
 					// The same field supplies both the card id and the quantity on this path.
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.GCHDDKIHFLJ().ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameValue(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.OCFCAFLBOGB;
@@ -100,7 +100,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.MCAAIDCGDKF() == 5)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.OMOPPHAOLOM().ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameText()) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameRaw(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.HGDEOMPINCG();
@@ -128,7 +128,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.EIFJDMLCFHD() == 4)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.NKCDDJNPBKJ.ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameText()) ? card.GPOIFOICIMI() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameText(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.GPOIFOICIMI() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.KJOPFILHPKH();
@@ -157,7 +157,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.BPMMGGPJGFN() == 8)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.NKCDDJNPBKJ.ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameText()) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameValue(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.OCFCAFLBOGB;
@@ -184,7 +184,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.EIFJDMLCFHD() == 2)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.GCHDDKIHFLJ().ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameValue()) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameRaw(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.EHONNKPHPKF();
@@ -241,6 +241,10 @@ public partial class UnionBattleMainMenu : BaseMenu
 			/// Tap handler that uses PFICNBHOINL rather than EEOMDOOGEEI, with an explicitly typed
 			/// null dictionary and action.
 			/// </summary>
+			private static void BIJOBOHJNEH(uint rewardId, uint rewardType) => OpenUnionBattleReward(rewardId, rewardType);
+			private static void KIDOCBJLJKL(uint rewardId, uint rewardType) => OpenUnionBattleReward(rewardId, rewardType);
+			private static void HANKOPEHPFH(uint rewardId, uint rewardType) => OpenUnionBattleReward(rewardId, rewardType);
+
 			private static void OpenUnionBattleReward(uint rewardId, uint rewardType)
 			{
 				UserSession.PFICNBHOINL(rewardId, rewardType, SceneId.UnionBattleMainMenu, (Dictionary<string, object>)null, (Action)null);
@@ -262,7 +266,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.JNCHHMLGOCH() == 0)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.OMOPPHAOLOM().ToString());
-					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameValue(), card.GPOIFOICIMI()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.GPOIFOICIMI()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.AKOMOPOLNEA();
@@ -298,7 +302,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.IECEFPDLGPL == 2)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.OMOPPHAOLOM().ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameText()) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameValue(), card.CardName));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.CardName));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.EHONNKPHPKF();
@@ -324,7 +328,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.IECEFPDLGPL == 5)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.GCHDDKIHFLJ().ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameValue(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.ENBFBEOLFGF() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.EHONNKPHPKF();
@@ -351,7 +355,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.EIFJDMLCFHD() == 5)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.OMOPPHAOLOM().ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.CardName : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.HGDEOMPINCG();
@@ -378,7 +382,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.IECEFPDLGPL == 2)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.NKCDDJNPBKJ.ToString());
-					name = (string.IsNullOrEmpty(card.GetNickname()) ? card.GPOIFOICIMI() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNicknameText(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.GPOIFOICIMI() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.AKOMOPOLNEA();
@@ -439,7 +443,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				if (Coroutine.Owner.EventUserData.JFBBIEFBAPH() == 2)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(Coroutine.Owner.EventUserData.NKCDDJNPBKJ.ToString());
-					name = (string.IsNullOrEmpty(card.GetNicknameRaw()) ? card.GPOIFOICIMI() : string.Format(SUB_CARD_NAME_FORMAT, card.GetNickname(), card.ENBFBEOLFGF()));
+					name = (string.IsNullOrEmpty(card.Nickname) ? card.GPOIFOICIMI() : string.Format(SUB_CARD_NAME_FORMAT, card.Nickname, card.ENBFBEOLFGF()));
 					RewardItem rewardView = RewardView;
 					Sprite sprite = icon;
 					uint icon_id = Coroutine.Owner.EventUserData.HGDEOMPINCG();

@@ -50,7 +50,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 		{
 			// Handlers that pass backToNone: false differ from the others only in that argument.
 			// Keep it per handler when moving or renaming them.
-			UnitySceneManager.LoadMenu(SceneId.TestIphone5MainMenu, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.TestIphone5MainMenu, MenuParameters, false);
 		}
 	}
 
@@ -74,12 +74,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlot11()
 		{
-			UnitySceneManager.LoadMenu(SceneId.MenuCharacter, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuCharacter, MenuParameters, false);
 		}
 
 		internal void OpenStageBattleSelectMenu()
 		{
-			UnitySceneManager.LoadMenu(SceneId.MenuStageBattleSelect, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuStageBattleSelect, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlot2()
@@ -94,12 +94,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlot13()
 		{
-			UnitySceneManager.LoadMenu(SceneId.OrganizeEventQuest, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.OrganizeEventQuest, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlot14()
 		{
-			UnitySceneManager.LoadMenu(SceneId.MenuDuelSelect, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.MenuDuelSelect, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlot3()
@@ -114,7 +114,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlot5()
 		{
-			UnitySceneManager.LoadMenu(SceneId.Shop, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.Shop, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlot6()
@@ -154,7 +154,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenVoiceManageMenu()
 		{
-			UnitySceneManager.LoadMenu(SceneId.VoiceManageMenu, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.VoiceManageMenu, MenuParameters, false);
 		}
 	}
 
@@ -176,7 +176,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlotA2()
 		{
-			UnitySceneManager.LoadMenu(SceneId.Cutin, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.Cutin, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlotA3()
@@ -191,17 +191,17 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlotA5()
 		{
-			UnitySceneManager.LoadMenu(SceneId.ExchangeShop, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.ExchangeShop, MenuParameters, false);
 		}
 
 		internal void OpenStoryMenuSelect()
 		{
-			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.StoryMenuSelect, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlotA6()
 		{
-			UnitySceneManager.LoadMenu(SceneId.FriendSearch, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.FriendSearch, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlotA7()
@@ -211,7 +211,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlotA8()
 		{
-			UnitySceneManager.LoadMenu(SceneId.MissionBeginner, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.MissionBeginner, MenuParameters, false);
 		}
 
 		internal void OpenMenuSlotA9()
@@ -231,12 +231,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OpenMenuSlotA11()
 		{
-			UnitySceneManager.LoadMenu(SceneId.ItemExchange, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.ItemExchange, MenuParameters, false);
 		}
 
 		internal void OpenMissionDailyMenu()
 		{
-			UnitySceneManager.LoadMenu(SceneId.MissionDaily, MenuParameters, backToNone: false);
+			UnitySceneManager.LoadMenu(SceneId.MissionDaily, MenuParameters, false);
 		}
 	}
 }

@@ -246,7 +246,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				Hashtable hashtable = new Hashtable();
 				hashtable["achive_type"] = UserSession.UserId;
 				hashtable["charaIcon"] = ParamReader.GetValue<uint>(Arguments, "atkSeNo", 0U);
-				Api.Request("rare", hashtable, new Action<object>(OnUnionTopDataArrived), new Func<IEnumerator>(Owner.GetUnionBattleTopDataFaild));
+				Api.Request("rare", hashtable, new Action<object>(OnDataReceivedC), new Func<IEnumerator>(Owner.GetUnionBattleTopDataFaild));
 			}
 			return true;
 		}
@@ -354,7 +354,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				Hashtable hashtable = new Hashtable();
 				hashtable[" "] = UserSession.UserId;
 				hashtable["common_week_wednesday"] = ParamReader.GetValue<uint>(Arguments, "0.00", 0U);
-				Api.SendDefaultRequest("targets", hashtable, new Action<object>(OnUnionTopDataLoaded), new Func<IEnumerator>(Owner.GetUnionBattleTopDataFaild));
+				Api.SendDefaultRequest("targets", hashtable, new Action<object>(OnDataReceivedD), new Func<IEnumerator>(Owner.GetUnionBattleTopDataFaild));
 			}
 			return true;
 		}
@@ -562,7 +562,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				hashtable["000"] = ParamReader.GetValue<uint>(Arguments, "load_menu", 0U);
 				// This sequence is the only one that uses SendRequestSilently for the top-data
 				// request.
-				Api.SendRequestSilently("requestHash", hashtable, new Action<object>(OnTopDataResult), new Func<IEnumerator>(Owner.GetUnionBattleTopDataFaild));
+				Api.SendRequestSilently("requestHash", hashtable, new Action<object>(OnDataReceivedE), new Func<IEnumerator>(Owner.GetUnionBattleTopDataFaild));
 			}
 			return false;
 		}

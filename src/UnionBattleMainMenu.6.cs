@@ -137,7 +137,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                                 case ProfileData.TimingPhase.BEFORE:
                                 Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.AEPFMLENHOB, "file_name");
                                 break;
-                                case ProfileData.TimingPhase.FINISHED:
+                                case ProfileData.TimingPhase.AFTER:
                                 Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.APLJPCCFGMF, "00");
                                 break;
                             }
@@ -241,7 +241,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
             // Music, common UI and the fade-in run on every path that reaches here, including the
             // no-guild and tutorial path.
-            SoundManager.PlayBGM(BuildConfig.SceneId.Event);
+            SoundManager.PlayBGM(BuildConfig.SceneId.MainMenu);
             Owner.CommonUIInitialize();
             // The fade-in callback is cached in a static field, so the delegate is allocated only
             // once.
@@ -442,7 +442,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
                             switch (Owner.EventUserData.GetTimingPhase())
                             {
-                                case ProfileData.TimingPhase.NONE:
+                                case ProfileData.TimingPhase.BEFORE:
                                 Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.AEPFMLENHOB, "jingle");
                                 break;
                                 case ProfileData.TimingPhase.AFTER:

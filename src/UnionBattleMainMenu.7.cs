@@ -21,6 +21,10 @@ public partial class UnionBattleMainMenu : BaseMenu
 			internal UnionBattleMenuCoroutine Coroutine;
 			internal RewardItem RewardView;
 			private static Action<uint, uint> RewardCallback;
+			internal void ApplyRewardIcon(string name, ulong resourceKey, Sprite icon) => InitRewardByRankThree(name, resourceKey, icon);
+			internal void InitRewardByKind(string name, ulong resourceKey, Sprite icon) => InitRewardByRankThree(name, resourceKey, icon);
+			internal void OnRewardSpriteLoaded(string name, ulong resourceKey, Sprite icon) => InitRewardByRankThree(name, resourceKey, icon);
+			internal void OnRewardSpriteReady(string name, ulong resourceKey, Sprite icon) => InitRewardByRankThree(name, resourceKey, icon);
 		}
 
 		/// <summary>Scene arguments of a deferred menu change: each Load* runs as the fade-out callback and loads the scene its caller's direct branch loads.</summary>
@@ -162,15 +166,15 @@ public partial class UnionBattleMainMenu : BaseMenu
 					Owner.EventPeriodTypeUIChange();
 					if (Owner.IsJoinEvent())
 					{
-						Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.HasReceivableReward);
+						Owner.m_UnionRankingRewardReceiveBadge.SetActive(Owner.EventUnionData.UnionRewardBadge);
 						Owner.m_RewardListReceiveBadge.SetActive(Owner.EventUserData.UserRewardBadge);
-						CrestData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.UnionId.ToString());
+						CrestData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetUnionId().ToString());
 						if (CrestData != null)
 						{
-							ImageHelper.SetAtlasSprite(Owner.m_CrestImg, UserSession.GetCrestSprite(Owner.m_CrestAtlas, Owner.EventUnionData.UnionId), true);
-							Owner.m_CrestImg.color = UserSession.GetCrestColor(Owner.EventUnionData.UnionId);
+							ImageHelper.SetAtlasSprite(Owner.m_CrestImg, UserSession.GetCrestSprite(Owner.m_CrestAtlas, Owner.EventUnionData.GetUnionId()), true);
+							Owner.m_CrestImg.color = UserSession.GetCrestColor(Owner.EventUnionData.GetUnionId());
 							Owner.m_UserUnionNameLbl.text = string.Format(TextLocalizer.GetText(TextKeys.UnionContribution, "{0}個人貢献度："), CrestData.Name);
-							Owner.m_UserUnionPointLbl.text = string.Format(TextLocalizer.GetText(TextKeys.PointFormat), Owner.EventUnionData.TotalPoint);
+							Owner.m_UserUnionPointLbl.text = string.Format(TextLocalizer.GetText(TextKeys.PointFormat), Owner.EventUnionData.UnionPoint);
 						}
 						switch (Owner.EventUserData.EditionType)
 						{
@@ -202,7 +206,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						Owner.m_RewardItemPrefab.gameObject.SetActive(value: false);
 					}
 				}
-				if (Owner.EventUnionData.RankingList.Count == 0)
+				if (Owner.EventUnionData.Ranking.Count == 0)
 				{
 					Owner.m_UnionRankingWaitingTextObj.SetActive(value: true);
 				}
@@ -218,15 +222,15 @@ public partial class UnionBattleMainMenu : BaseMenu
 							UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i).gameObject);
 						}
 					}
-					ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.RankingList.Count, Owner.m_UnionRankingItemRootTra, worldPositionStays: false);
+					ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.Ranking.Count, Owner.m_UnionRankingItemRootTra, false);
 					for (int j = 0; j < rankingItems.Count; j++)
 					{
-						UnionData unionData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.RankingList[j].UnionId.ToString());
+						UnionData unionData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.Ranking[j].UnionId.ToString());
 						// A union missing from the master table leaves its row uninitialised
 						// rather than failing the whole list.
 						if (unionData != null)
 						{
-							rankingItems[j].Init(Owner.EventUnionData.RankingList[j].Rank, unionData.Name, Owner.EventUnionData.RankingList[j].Point);
+							rankingItems[j].Init(Owner.EventUnionData.Ranking[j].Rank, unionData.Name, Owner.EventUnionData.Ranking[j].Point);
 						}
 					}
 				}

@@ -106,7 +106,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						CrestData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetSelectedUnionId().ToString());
 						if (CrestData != null)
 						{
-							ImageHelper.SetAtlasSprite(Owner.m_CrestImg, UserSession.GetCrestSprite(Owner.m_CrestAtlas, Owner.EventUnionData.CrestId), bPixelPerfect: true);
+							ImageHelper.SetAtlasSprite(Owner.m_CrestImg, UserSession.GetCrestSprite(Owner.m_CrestAtlas, Owner.EventUnionData.CrestId), true);
 							Owner.m_CrestImg.color = UserSession.GetCrestColor(Owner.EventUnionData.GetCrestColorId());
 							Owner.m_UserUnionNameLbl.text = string.Format(TextLocalizer.GetText(TextKeys.UnionNameFormat, "last_login_str"), CrestData.ReadNameKey());
 							Owner.m_UserUnionPointLbl.text = string.Format(TextLocalizer.GetText(TextKeys.PointFormat, string.Empty), Owner.EventUnionData.GetUnionPoint());
@@ -116,10 +116,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 						case ProfileData.TimingPhase.BEFORE:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodBefore, "masterVersion");
 							break;
-						case ProfileData.TimingPhase.IN_PROGRESS:
+						case ProfileData.TimingPhase.AFTER:
 							Owner.m_PeriodTypeLbl.text = TextLocalizer.GetText(TextKeys.PeriodInProgress, "  ");
-							break;
-						case ProfileData.TimingPhase.END:
 							break;
 						}
 						Owner.m_UserRaningGetPointLbl.text = string.Format(TextLocalizer.GetText(TextKeys.PointFormat, string.Empty), Owner.EventUserData.Point);
@@ -179,7 +177,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 							Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i).gameObject);
 						}
 					}
-					ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.GetRankingPoints().Count, Owner.m_UnionRankingItemRootTra);
+					ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.GetRankingPoints().Count, Owner.m_UnionRankingItemRootTra, false);
 					for (int i = 1; i < rankingItems.Count; i++)
 					{
 						UnionData rankedUnion = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetRankingUnions()[i].GetUnionId().ToString());
@@ -219,7 +217,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 				Owner.CommonUIInitialize();
 				ScreenManager.FadeIn(delegate
 				{
-					InputManager.BackKeyEventLock(state: false);
+					InputManager.BackKeyEventLock(false);
 				});
 			}
 			return false;
@@ -236,7 +234,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 		/// </summary>
 		internal void OnBannerLoaded2(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
-			ImageHelper.SetAtlasSprite(Owner.m_BannerImg, sprite, bPixelPerfect: true);
+			ImageHelper.SetAtlasSprite(Owner.m_BannerImg, sprite, true);
 			Owner.m_ResourceKeyList.Add(resourceKey);
 		}
 
@@ -252,7 +250,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OnKeyVisualLoaded3(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
-			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, bPixelPerfect: false);
+			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, false);
 			Owner.m_ResourceKeyList.Add(resourceKey);
 		}
 
@@ -268,18 +266,18 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OnBannerLoadedWithoutFade(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
-			ImageHelper.SetAtlasSprite(Owner.m_BannerImg, sprite, bPixelPerfect: false);
+			ImageHelper.SetAtlasSprite(Owner.m_BannerImg, sprite, false);
 			Owner.m_ResourceKeyList.Add(resourceKey);
 		}
 
 		private static void LockBackKey()
 		{
-			InputManager.BackKeyEventLock(state: true);
+			InputManager.BackKeyEventLock(true);
 		}
 
 		internal void OnKeyVisualLoadedWithFade(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
-			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, bPixelPerfect: true);
+			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, true);
 			Owner.m_ResourceKeyList.Add(resourceKey);
 		}
 
@@ -295,7 +293,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OnKeyVisualLoadedWithoutFade(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
-			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, bPixelPerfect: false);
+			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, false);
 			Owner.m_ResourceKeyList.Add(resourceKey);
 		}
 
@@ -306,7 +304,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		private static void UnlockBackKey2()
 		{
-			InputManager.BackKeyEventLock(state: false);
+			InputManager.BackKeyEventLock(false);
 		}
 
 		/// <summary>
@@ -339,7 +337,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		internal void OnKeyVisualLoadedAlternate(ulong resourceKey, ResourceHandle handle, Sprite sprite)
 		{
-			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, bPixelPerfect: true);
+			ImageHelper.SetAtlasSprite(Owner.m_KeyVisualImg, sprite, true);
 			Owner.m_ResourceKeyList.Add(resourceKey);
 		}
 
@@ -350,7 +348,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 		private static void LockBackKeyAlternate()
 		{
-			InputManager.BackKeyEventLock(state: true);
+			InputManager.BackKeyEventLock(true);
 		}
 	}
 }

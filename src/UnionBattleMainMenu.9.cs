@@ -7,6 +7,10 @@ using UnityEngine.UI;
 
 public partial class UnionBattleMainMenu : BaseMenu
 {
+	/// <summary>Raid boss banner shown while the event runs.</summary>
+	[SerializeField]
+	private Image m_RaidBossRootImg = null;
+
 	/// <summary>
 	/// Builds the event main menu in order: a due story, then a due scripted scene, then a due
 	/// tutorial hand-off, and only if none applies the normal screen. Every early exit skips the
@@ -78,14 +82,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 							// boss banner's key is not added.
 							yield return base.StartCoroutine(SpriteLoader.LoadSprite(this.EventInfoData.GetBannerPath(), delegate(ulong resourceKey, ResourceHandle keyInfo, Sprite sprite)
 							{
-								ImageUtility.SetSprite(this.m_BannerImg, sprite, false);
+								ImageHelper.SetAtlasSprite(this.m_BannerImg, sprite, false);
 								this.m_ResourceKeyList.Add(resourceKey);
 							}));
 							if (this.IsEventStart())
 							{
 								yield return base.StartCoroutine(SpriteLoader.LoadSpriteAsync(this.EventInfoData.GetRaidBossBannerPath(), delegate(ulong resourceKey, ResourceHandle keyInfo, Sprite sprite)
 								{
-									ImageUtility.SetSprite(this.m_RaidBossRootImg, sprite, true);
+									ImageHelper.SetAtlasSprite(this.m_RaidBossRootImg, sprite, true);
 								}));
 							}
 							this.ChangeUnionSelectedUI();
@@ -94,7 +98,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 								this.EventPeriodTypeUIChange();
 								if (this.IsJoinEvent())
 								{
-									this.m_UnionRankingRewardReceiveBadge.SetActive(this.EventUnionData.HasRankingReward());
+									this.m_UnionRankingRewardReceiveBadge.SetActive(this.EventUnionData.HasRankingReward);
 									this.m_RewardListReceiveBadge.SetActive(this.EventUserData.GetUnionRewardFlag());
 									// The master lookup takes the union id as a string key. When
 									// no entry is found, the crest, union name and union score are
@@ -198,7 +202,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 								{
 									TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, delegate()
 									{
-										this.UnionClickQuest();
+										this.OnUnionSelect();
 									});
 								}
 							}
@@ -208,11 +212,11 @@ public partial class UnionBattleMainMenu : BaseMenu
 			}
 		}
 		// Reached only when no earlier branch has exited, including when the event data is null.
-		SoundManager.PlayBGM(BuildConfig.SceneId.UnionBattle);
+		SoundManager.PlayBGM(BuildConfig.SceneId.MainMenu);
 		this.CommonUIInitialize();
 		ScreenManager.FadeIn(delegate()
 		{
-			this.OutGameMenuAutoTransition(null, null);
+			ScreenManager.IsTransitioning = false;
 		});
 		yield break;
 	}

@@ -359,15 +359,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 
         // apiの結果取得
         DataReader res = new DataReader(result);
-        // Every accessor in this class reads this object; until this line runs, EventInfoData,
-        // EventUserData and EventUnionData would dereference null.
-        m_UnionBattleMenuData = new EventDataSet(res.GetValue<Dictionary<string, object>>("mstEvent"));
-
-        // 軍選択が終了したのでUIも軍選択済み用に変更
-        ChangeUnionSelectedUI();
-
-        // 画面切り替えのタイミングで共通UIの初期化
-        CommonUIInitialize();
+        // The screen fill (UnionBattleMenuCoroutine) builds m_UnionBattleMenuData from this object,
+        // switches the union-selected UI, fills the screen, initialises the common UI and fades in.
+        UnionBattleMenuCoroutine fill = new UnionBattleMenuCoroutine();
+        fill.Owner = this;
+        fill.RawMenuData = res.GetValue<Dictionary<string, object>>("mstEvent");
+        yield return fill;
     }
 
     /// <summary>

@@ -14,6 +14,14 @@ public class UnionData : MasterTable<UnionData>
 
     public uint LeaderCharaId { get; private set; }
 
+    // Other names the union battle screen copies read the name by.
+    public string ReadName() => Name;
+    public string ReadNameCode() => Name;
+    public string ReadNameFull() => Name;
+    public string ReadNameKey() => Name;
+    public string ReadNameLabel() => Name;
+    public string ReadNameTag() => Name;
+    public string ReadNameValue() => Name;
     public string Name { get; private set; }
 
     public uint Id { get; private set; }

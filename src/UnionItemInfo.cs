@@ -5,6 +5,23 @@ public class UnionItemInfo : DataReader {
 
 	public GachaDetail SecondaryData { get; private set; }
 
+	// Other names the gacha screens read them by: the id, the single ("Primary") and the multi ("Secondary") draw.
+	public uint GetItemId() => ItemId;
+	public uint ReadItemId() => ItemId;
+	public uint ReadItemIdCopy() => ItemId;
+	public uint ReadItemIdCopy2() => ItemId;
+	public GachaDetail GetPrimaryData() => PrimaryData;
+	public GachaDetail ReadPrimaryData() => PrimaryData;
+	public GachaDetail ReadPrimaryDataCopy() => PrimaryData;
+	public GachaDetail ReadPrimaryDataCopy2() => PrimaryData;
+	public GachaDetail HEMNPGACAJF => PrimaryData;
+	public GachaDetail HAKALDKINLN() => PrimaryData;
+	public GachaDetail AECBAJIJOAH() => PrimaryData;
+	public GachaDetail NOABIEOJFIA => SecondaryData;
+	public GachaDetail OCDACILOKCK() => SecondaryData;
+	public GachaDetail ANMKFJEKIDC() => SecondaryData;
+	public GachaDetail GJMMOMEMNND() => SecondaryData;
+
 	public UnionItemInfo() {
 	}
 

@@ -48,6 +48,23 @@ public class UnionMissionInfo : DataReader
         }
     }
 
+    // Other names the union battle screen copies read the row by: union id, point, rank.
+    public uint Id => UnionId;
+    public uint GetUnionId() => UnionId;
+    public uint FMHHHCFBIBC() => UnionId;
+    public uint CONFDMOMGDC() => UnionId;
+    public uint BCFFFGMBDFJ() => UnionId;
+    public string Score => Point;
+    public string EGCMGFMKBOJ => Point;
+    public string GetPoint() => Point;
+    public string ABEANANEJNF() => Point;
+    public int NFGAKIGGLNJ => Rank;
+    public int GetRank() => Rank;
+    public int GetRankText() => Rank;
+    public int KAHHOAGHBIL() => Rank;
+    public int HOENPGENGHK() => Rank;
+    public int AIFHIEINCEO() => Rank;
+
     public UnionMissionInfo()
     {
     }

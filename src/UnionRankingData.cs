@@ -70,6 +70,52 @@ public class UnionRankingData : DataReader {
 		}
 	}
 	
+	// Other names the union battle screen copies read the data by: the reward badge, the user's
+	// union id (kept in StartTime, read from "mstUnionID"), the union point and the ranking rows.
+	public bool IHOENCGLIEF => UnionRewardBadge;
+	public bool HasRankingReward => UnionRewardBadge;
+	public bool HasUnionRankingReward => UnionRewardBadge;
+	public bool RankingRewardAvailable => UnionRewardBadge;
+	public bool isUnionRankRewardReceive => UnionRewardBadge;
+	public bool HPFIGCGFGHH() => UnionRewardBadge;
+	public uint UnionId => StartTime;
+	public uint CrestId => StartTime;
+	public uint EmblemColorId => StartTime;
+	public uint ClanBannerId => StartTime;
+	public uint ABPDKBBMEBN => StartTime;
+	public uint ILKHGEICCBI() => StartTime;
+	public uint GBBPDMADMHP() => StartTime;
+	public uint CGGJONLAABD() => StartTime;
+	public uint GetCrestId() => StartTime;
+	public uint GetCrestIconId() => StartTime;
+	public uint GetCrestColorId() => StartTime;
+	public uint GetSelectedUnionId() => StartTime;
+	public uint GetEmblemId() => StartTime;
+	public string Point => UnionPoint;
+	public string TotalPoint => UnionPoint;
+	public string OHLHGEINJIL => UnionPoint;
+	public string LEJGIBKCAPB() => UnionPoint;
+	public string KLLICMCOJBJ() => UnionPoint;
+	public string GetPoint() => UnionPoint;
+	public string GetUnionPoint() => UnionPoint;
+	public string GetUnionPointTotal() => UnionPoint;
+	public string GetScore() => UnionPoint;
+	public List<UnionMissionInfo> RankingList => Ranking;
+	public List<UnionMissionInfo> RankingDataList => Ranking;
+	public List<UnionMissionInfo> ODNLCKLDNLP => Ranking;
+	public List<UnionMissionInfo> BMHBNPAEKOI() => Ranking;
+	public List<UnionMissionInfo> CNBNFNCDINN() => Ranking;
+	public List<UnionMissionInfo> LAPLFJHFJAL() => Ranking;
+	public List<UnionMissionInfo> LOGHNMGMNHL() => Ranking;
+	public List<UnionMissionInfo> GetRankingDisplayList() => Ranking;
+	public List<UnionMissionInfo> GetRankingInfo() => Ranking;
+	public List<UnionMissionInfo> GetRankingPoints() => Ranking;
+	public List<UnionMissionInfo> GetRankingRanks() => Ranking;
+	public List<UnionMissionInfo> GetRankingRows() => Ranking;
+	public List<UnionMissionInfo> GetRankingSummary() => Ranking;
+	public List<UnionMissionInfo> GetRankingUnionList() => Ranking;
+	public List<UnionMissionInfo> GetRankingUnions() => Ranking;
+
 	public UnionRankingData()
 	{
 	}

@@ -83,7 +83,7 @@ public class UnitEdit : BaseMenu
 		m_UnitGroup.CheckUnitSave(delegate
 		{
 			ScreenManager.FNOHEOJKIOF = true;
-			InputManager.BackKeyEventLock(isLock: true);
+			InputManager.BackKeyEventLock(state: true);
 			Dictionary<string, object> menuParam = new Dictionary<string, object>
 			{
 				{

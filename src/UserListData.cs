@@ -371,6 +371,12 @@ public class UserListData : DataReader
 		return followerList;
 	}
 
+	public System.Collections.Generic.List<UserProfile> followApplied { get { return FollowList; } }
+
+	public System.Collections.Generic.List<UserProfile> MGIKPMANIPK { get { return FollowList; } }
+
+	public System.Collections.Generic.List<UserProfile> followIn { get { return FollowerList; } }
+
 	public UserListData()
 	{
 	}

@@ -70,6 +70,11 @@ public partial class UtilBattle
 			OnDone();
 		}
 
+		internal Sprite[] Sprites;
+		internal List<ulong> Ids;
+		internal int Index;
+		internal Action OnDone;
+
 		public SpriteLoadContext()
 		{
 		}

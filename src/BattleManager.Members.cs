@@ -117,6 +117,12 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 		m_ModeState = BattlePhase.Whiteout;
 	}
 
+	// 同じ報酬 (same reward type and value)
+	private bool MatchesIdentityAndSlot(RewardPresentEntry a, RewardPresentEntry b)
+	{
+		return a.RewardType == b.RewardType && a.RewardValue == b.RewardValue;
+	}
+
 	public bool IsNullResultData()
 	{
 		return m_ResultData == null;

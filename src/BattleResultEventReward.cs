@@ -82,6 +82,6 @@ public class BattleResultEventReward : MonoBehaviour
 
     private void Init_LoadMissionIconImage(){
         for(int i = 0; i<_EventReward.Count;i++)
-            m_manager.StartCoroutine(LoadRewardIconImage(_EventReward [i].Present, null));
+            m_manager.StartCoroutine(LoadRewardIconImage(_EventReward [i].Reward, null));
     }
 }

@@ -96,6 +96,8 @@ public class BattleSetupData : DataReader
     public List<CharaData> enemies { get { return Enemies; } }
     public uint NJPBFNAFHBI { get { return BackgroundId; } }
     public uint FDDKMAOIKKC { get { return LotsId; } }
+    public uint NextMoveType { get { return LotsId; } }
+    public List<RewardPresentEntry> EndRewardItemList { get { return Rewards; } }
     public List<CharaData> IDILCJFICPE { get { return Enemies; } }
     public List<CardStatusResponse> OMOHCIMANIH { get { return EnemyCards; } }
     public string boss_message;

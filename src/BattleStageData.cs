@@ -78,6 +78,7 @@ public class BattleStageData : DataReader
 	}
 
 	public List<BattleSetupData> EFBBIPJBHPD { get { return Waves; } }
+	public List<BattleSetupData> StageWaveParam { get { return Waves; } }
 	public List<CardStatusResponse> MFMKHNGIGBL { get { return FirstWaveUnits; } }
 	public void ListUpdate (){ RefreshCurrentWave(); }
 

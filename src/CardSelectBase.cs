@@ -531,7 +531,7 @@ public partial class CardSelectBase : CharaSelectBase
 				hashtable[TextKeys.CJFGHBFKJHE] = UserSession.UserId;
 				hashtable[TextKeys.CJGMHPHJPBI] = (int)cardParam.APIBBMNFNDC;
 				hashtable[TextKeys.CJMIFNELBGB] = 2;
-				Api.Request(TextKeys.CJAHOKFCGDK, hashtable, BreakAwayReleaseRequestSuccess, ApiUtil.DefaultFail(BreakAwayReleaseRequestFailed), maintCheck: true);
+				Api.Request(TextKeys.CJAHOKFCGDK, hashtable, BreakAwayReleaseRequestSuccess, ApiUtil.DefaultFail(BreakAwayReleaseRequestFailed), true);
 			}
 			catch
 			{

@@ -321,6 +321,10 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		/// <summary>Friend list titles show the relation icon.</summary>
 		FriendListDescendingOrder = Relation,
 		FriendListAscendingOrder = Relation,
+		/// <summary>Names the copies of VoiceMangeMenu's Init use; its own Init shows Other.</summary>
+		CharaFVP = Other,
+		CardShopFVP = Other,
+		CharaTraining = Other,
 	}
 
 	public enum PageKind : int
@@ -336,6 +340,8 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 		Battle = 3,
 		PvPSelect = 4,
 		PvPConfirm = 5,
+		/// <summary>ProfilePageMenu's layouts; the profile shares the SkinShip page, as its other layouts show.</summary>
+		Profile = SkinShip,
 		/// <summary>
 		/// Counts the real page kinds, 0 through 5, and can size per-page arrays. A new page kind
 		/// must go before this entry, and this value must rise with it.

@@ -51,7 +51,7 @@ public partial class MenuCoopMain : BaseMenu
 
 		yield return StartCoroutine(SpriteLoader.DPHCPIELFNL(m_Data.IDNKKCFPPKI.MKOGHOJBNKL, (id, type, sprite) =>
 		{
-			m_TopBannerImage.sprite = sprite;
+			m_BG.sprite = sprite;
 		}));
 		
 		// イベント

@@ -42,6 +42,10 @@ public class ResourceRecord : DataReader
 
 		public string CaptionText { get; private set; }
 
+		public string MKOGHOJBNKL { get { return BackgroundImage; } }
+
+		public ClearStatus AOMIPIEILGH { get { return RewardKind; } }
+
 		public override void LoadRawValue(object data)
 		{
 			base.LoadRawValue(data);

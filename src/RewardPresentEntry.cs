@@ -128,6 +128,7 @@ public class RewardPresentEntry : DataReader
 	public int Count { get { return RewardCount; } }
 	public uint DLAFFDHBLEC { get { return RewardValue; } }
 	public int OBFANKHCJHM { get { return RewardType; } }
+	public int PNCFEDPNHFI { get { return RewardCount; } }
 
 	public RewardPresentEntry(object data)
 		: base(data)

@@ -135,7 +135,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 										RewardItem rewardItem = UnityEngine.Object.Instantiate<RewardItem>(this.m_RewardItemPrefab, this.m_RewardParentTra, false);
 										yield return UserSession.LoadItemsByCount((BuildConfig.ItemCategory)this.EventUserData.GetApplicationLayer(), this.EventUserData.PresentValue, delegate(string backGroundImgName, ulong resourceKey, Sprite sprite)
 										{
-											rewardItem.SetItem(backGroundImgName, sprite, null, null, false);
+											rewardItem.SetInfoFromBanner(backGroundImgName, sprite);
 											this.m_ResourceKeyList.Add(resourceKey);
 										});
 									}

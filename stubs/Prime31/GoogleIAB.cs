@@ -38,6 +38,16 @@ namespace Prime31
 
     public class GoogleSkuInfo { }
 
+    public static class Utils
+    {
+        // Prime31's debug helper: writes the object to the log.
+        public static void logObject(object obj)
+        {
+            Debug.Log(obj is System.Collections.IEnumerable list && !(obj is string)
+                ? string.Join(", ", System.Linq.Enumerable.Cast<object>(list)) : obj);
+        }
+    }
+
     public static class GoogleIAB
     {
         static bool answerPaid;

@@ -17,6 +17,15 @@ namespace UnityEngine
         public GUIStyle(string styleName) { name = styleName; }
     }
 
+    public enum EventType { MouseDown, MouseUp, MouseMove, MouseDrag, KeyDown, KeyUp, ScrollWheel, Repaint, Layout }
+    // the GUI event being handled: nothing is drawn and no key reaches the GUI, so it is a layout pass
+    public sealed class Event
+    {
+        public static Event current { get; } = new Event { type = EventType.Layout };
+        public EventType type { get; set; }
+        public KeyCode keyCode { get; set; }
+    }
+
     public static class GUI
     {
         public static bool Button(Rect position, string text) => false;

@@ -124,6 +124,7 @@ namespace Host
         {
             var c = Add(null, type, name, 0);
             if (name == "Startup") Set(c, "serverCd", v => Enum.Parse(v, options.Env, true));
+            if (name == "TitleMenu") c.GetComponentInChildren<Animator>(true)?.Play("Title");   // its controller's default state
             if (name == "Splash") Set(c, "m_SplashSprites", _ => new[] { "Splash1", "Splash2" }.Select(n => (Sprite)Engine.Placeholder(typeof(Sprite), n)).ToArray());
             c.gameObject.SetActive(true);
             return c;

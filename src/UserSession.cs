@@ -115,7 +115,7 @@ public static class UserSession
         PEAHOKJANEH = option.CENINIPPBBC;
         GCDIACBAGCN = option.ECEKGPCMAPN;
         PJMAGFNDHMB = option.CNGPEBDMIGG;
-        LoginHash = option.HOANHPMNBFA;
+        LoginHash = option.HOANHPMNBFA ?? string.Empty;
     }
 
     // ======== options ========
@@ -140,7 +140,7 @@ public static class UserSession
     public static uint UserId { get; set; }
     public static uint UserId2 => UserId;
     public static uint CurrentUserId => UserId;
-    public static string LoginHash { get; set; }
+    public static string LoginHash { get; set; } = string.Empty;
     public static string CAFJNOANABB => LoginHash;
     public static int MasterVersion { get; set; }
     public static int IKHHDOEGDKI { get => MasterVersion; set => MasterVersion = value; }

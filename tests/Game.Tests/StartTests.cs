@@ -1,0 +1,27 @@
+using System.Linq;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void StartupBootAndSplashLeadToTheTitle()
+    {
+        using (var program = new Program())
+        {
+            string output = program.Run("Release", "until Ver. 60");
+            Assert.Contains("shown at TitleMenu/m_AppVersionLbl: \"Ver.1.2.1\"", output);
+            Assert.DoesNotContain(program.Server.Requests, r => r.Path == "common/checkInReview");
+        }
+    }
+
+    [Fact]
+    public void AReviewBuildAsksTheServerWhichEnvironmentToUse()
+    {
+        using (var program = new Program())
+        {
+            string output = program.Run("InReview", "until Ver. 60");
+            Assert.Contains("shown at TitleMenu", output);
+            Assert.Single(program.Server.Requests, r => r.Path == "common/checkInReview");
+        }
+    }
+}

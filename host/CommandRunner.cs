@@ -98,7 +98,7 @@ namespace Host
                     sb.Append(c switch
                     {
                         Text x when x.isActiveAndEnabled => " text \"" + Flat(x.text) + "\"",
-                        Button x => x.interactable ? " button" : " button(not interactable)",
+                        Button x => x.interactable && x.enabled ? " button" : " button(not interactable)",
                         Toggle x => " toggle " + (x.isOn ? "on" : "off") + (x.interactable ? "" : "(not interactable)"),
                         Slider x => " slider " + x.value.ToString(CultureInfo.InvariantCulture),
                         InputField x => " input \"" + Flat(x.text) + "\"",
@@ -121,7 +121,7 @@ namespace Host
             foreach (var h in t.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
             foreach (var h in t.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
             var sel = t.GetComponent<Selectable>();
-            return "pressed " + PathOf(t) + (sel != null && !sel.interactable ? " (not interactable: nothing happens)" : "")
+            return "pressed " + PathOf(t) + (sel != null && !(sel.interactable && sel.enabled) ? " (not interactable: nothing happens)" : "")
                 + (t.GetComponent<Toggle>() is Toggle tg ? " toggle " + (tg.isOn ? "on" : "off") : "");
         }
 

@@ -68,6 +68,7 @@ namespace Host
             Engine.BuildScenes.Clear();
             Engine.BuildScenes.AddRange(Table.Select(s => s.scene));
             Engine.SceneTable = Build;
+            Engine.LivePart = (t, name) => !OwnObject(t) && !PrefabField(name);   // a prefab's parts are its children, as in a scene
             if (Game == null) { Report("Assembly-CSharp is not there"); return; }
             foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
             {
@@ -114,7 +115,7 @@ namespace Host
             Object.DontDestroyOnLoad(persistent);
             persistent.SetActive(false);
             foreach (var name in Singletons)
-                if (Find(name) is Type t) Add(persistent.transform, t, name, 1);
+                if (Find(name) is Type t) { var c = Add(persistent.transform, t, name, 1); if (name == "CommonUI") Buttons(c, "m_ButtonGroup", "Back", "Top", "StonePlus", "BPPlus", "SPPlus"); }
                 else Report("singleton " + name + " is not in the build");
             persistent.SetActive(true);
         }
@@ -147,16 +148,30 @@ namespace Host
                 foreach (var f in t.GetFields(Fields))
                     if (!f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsDefined(typeof(NonSerializedAttribute))
                         && f.FieldType.Assembly == Game && typeof(Component).IsAssignableFrom(f.FieldType) && !f.FieldType.IsAbstract
-                        && !OwnObject(f.FieldType) && f.GetValue(c) as Object == null && !Regex.IsMatch(f.Name, "Prefab|Org|Template|Original", RegexOptions.IgnoreCase))
+                        && !OwnObject(f.FieldType) && f.GetValue(c) as Object == null && !PrefabField(f.Name))
                         f.SetValue(c, Add(c.transform, f.FieldType, f.Name, depth + 1));
             Engine.Fill(c);
         }
+        static bool PrefabField(string name) => Regex.IsMatch(name, "Prefab|Org|Template|Original", RegexOptions.IgnoreCase);
         // a singleton, a menu or a scene stands on its own: never a child made for a field
         static bool OwnObject(Type t)
         {
             for (; t != null; t = t.BaseType)
                 if (t.Name is "CommonBehaviour`1" or "SingletonMonoBehaviour`1" or "BaseMenu" or "BaseScene") return true;
             return false;
+        }
+
+        // a button group's buttons (MenuButtonContents numbered in order), as the prefab holds them (CommonUI: CommonUI.ButtonKind)
+        static void Buttons(Component c, string field, params string[] names)
+        {
+            var group = (Component)c.GetType().GetField(field, Fields).GetValue(c);
+            for (int i = 0; i < names.Length; i++)
+            {
+                var b = new GameObject(names[i]);
+                b.transform.SetParent(group.transform, false);
+                b.AddComponent<UnityEngine.UI.Button>();
+                Find("MenuButtonContents").GetProperty("buttonNum").SetValue(b.AddComponent(Find("MenuButtonContents")), i);
+            }
         }
 
         static void Set(Component c, string field, Func<Type, object> value)

@@ -19,7 +19,8 @@ public class StreamTextWriter : FileOperations.IFileWriter
 
     public void Write23(byte[] buffer)
     {
-        TextWriter.Write((object)buffer);
+        TextWriter.Flush();
+        TextWriter.BaseStream.Write(buffer, 0, buffer.Length);
     }
 
     public void Write22(char value)

@@ -120,12 +120,14 @@ namespace UnityEngine.StandIn
                 }
             }
         }
+        /// <summary>Set by the host: whether a project component field (type, name) is a part of its prefab (a live child), not another prefab.</summary>
+        public static Func<Type, string, bool> LivePart;
         static Object Filler(Component owner, Type ft, string name, int depth)
         {
             bool engineType = IsEngine(ft) || ft.Assembly != owner.GetType().Assembly;   // engine and plugin types are live parts
             if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
             {
-                bool template = !engineType;
+                bool template = !engineType && LivePart?.Invoke(ft, name) != true;
                 var go = new GameObject(name, false, true) { isTemplate = true };
                 if (template) AddRoot(go); else go.transform.SetParentRaw(owner.transform);
                 var c = ft == typeof(GameObject) ? null : ft == typeof(Transform) ? go.transform : go.AddComponent(ft);

@@ -17,6 +17,7 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public abstract class Graphic : UIBehaviour
     {
         [SerializeField] protected Color m_Color = Color.white;

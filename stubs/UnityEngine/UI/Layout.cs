@@ -2,6 +2,7 @@
 // GraphicRaycaster): they hold their settings; no layout is computed.
 namespace UnityEngine.UI
 {
+    [RequireComponent(typeof(RectTransform))]
     public abstract class LayoutGroup : EventSystems.UIBehaviour { }
 
     public class GridLayoutGroup : LayoutGroup

@@ -1,6 +1,6 @@
 // The start (the engine's part): the typed command stand-in for the screen and the touch panel. One command a line:
 //   frames N | seconds S | until <text> [maxSeconds] | tree | press <path> | type <path> <text>
-//   call <path> <Component> <Method> [args...] | pause | resume | quit      (# starts a comment)
+//   call <path> <Component> <Method> [args...] | pause | resume (print the native calls made) | quit   (# starts a comment)
 // A path is an active object's hierarchy path "Root/Child/…" or a suffix of it ("Title/m_StartButton").
 using System;
 using System.Collections;
@@ -42,8 +42,8 @@ namespace Host
                     case "press": return Press(rest);
                     case "type": { var (path, text) = Split(rest); return TypeInto(path, text); }
                     case "call": return Call(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
-                    case "pause": Engine.ApplicationPause(true); return "paused";
-                    case "resume": Engine.ApplicationPause(false); return "resumed";
+                    case "pause": return Pause(true);
+                    case "resume": return Pause(false);
                     case "quit": Quit = true; return "bye";
                     default: return Fail("unknown command " + cmd + " (frames, seconds, until, tree, press, type, call, pause, resume, quit)");
                 }
@@ -53,6 +53,13 @@ namespace Host
         }
 
         string Fail(string message) { Failures++; return "FAIL: " + message; }
+        // the app leaves or comes back to the foreground; prints the native (Android) calls the scripts made meanwhile
+        static string Pause(bool paused)
+        {
+            int n = Engine.AndroidCalls.Count;
+            Engine.ApplicationPause(paused);
+            return (paused ? "paused" : "resumed") + string.Concat(Engine.AndroidCalls.Skip(n).Select(c => "\n  android " + c));
+        }
         static (string, string) Split(string s) { int i = s.IndexOf(' '); return i < 0 ? (s, "") : (s.Substring(0, i), s.Substring(i + 1)); }
         static string Status() => string.Format(CultureInfo.InvariantCulture, "frame {0} t={1:0.00}s scene {2}", Time.frameCount, Time.time, SceneManager.GetActiveScene().name);
 

@@ -69,6 +69,7 @@ namespace Host
             Engine.BuildScenes.AddRange(Table.Select(s => s.scene));
             Engine.SceneTable = Build;
             Engine.LivePart = (t, name) => !OwnObject(t) && !PrefabField(name);   // a prefab's parts are its children, as in a scene
+            Engine.OwnObjectPart = (c, name) => name == "m_ButtonGroup" && Find("PopupBase")?.IsInstanceOfType(c) == true;   // a popup's buttons report to the group on its root
             if (Game == null) { Report("Assembly-CSharp is not there"); return; }
             foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
             {

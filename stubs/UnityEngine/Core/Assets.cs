@@ -122,11 +122,14 @@ namespace UnityEngine.StandIn
         }
         /// <summary>Set by the host: whether a project component field (type, name) is a part of its prefab (a live child), not another prefab.</summary>
         public static Func<Type, string, bool> LivePart;
+        /// <summary>Set by the host: whether a project component field (owner, name) is a component on the owner's own object.</summary>
+        public static Func<Component, string, bool> OwnObjectPart;
         static Object Filler(Component owner, Type ft, string name, int depth)
         {
             bool engineType = IsEngine(ft) || ft.Assembly != owner.GetType().Assembly;   // engine and plugin types are live parts
             if (ft == typeof(GameObject) || (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract))
             {
+                if (!engineType && OwnObjectPart?.Invoke(owner, name) == true) { var own = owner.gameObject.AddComponent(ft); Fill(own, own, depth + 1); return own; }
                 bool template = !engineType && LivePart?.Invoke(ft, name) != true;
                 var go = new GameObject(name, false, true) { isTemplate = true };
                 if (template) AddRoot(go); else go.transform.SetParentRaw(owner.transform);

@@ -79,8 +79,8 @@ public static class NumberFormatter
     }
 
     // ---- bit flags ----
-    public static void SetBits(ref uint flags, int bit) { flags |= 1u << bit; }
-    public static void ClearBits(ref uint flags, int bit) { flags &= ~(1u << bit); }
+    public static void SetBits(ref uint flags, int mask) { On(ref flags, (uint)mask); }
+    public static void ClearBits(ref uint flags, int mask) { Off(ref flags, (uint)mask); }
     public static void On(ref uint flags, uint mask) { flags |= mask; }
     public static void Off(ref uint flags, uint mask) { flags &= ~mask; }
     public static bool Sense(uint flags, uint mask) { return (flags & mask) != 0; }

@@ -30,6 +30,12 @@ public sealed class Program : IDisposable
         File.WriteAllText(path, json);
     }
 
+    /// <summary>Starts the program on one of the host's scripts (host/*.txt).</summary>
+    public string RunScript(string env, string script)
+    {
+        return Run(env, File.ReadAllLines(Path.Combine(Root, "host", script)));
+    }
+
     /// <summary>Starts the program and runs the host commands; returns what the host printed.</summary>
     public string Run(string env, params string[] commands)
     {

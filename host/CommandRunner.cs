@@ -1,6 +1,7 @@
 // The start (the engine's part): the typed command stand-in for the screen and the touch panel. One command a line:
 //   frames N | seconds S | until <text> [maxSeconds] | tree | press <path> | type <path> <text>
-//   call <path> <Component> <Method> [args...] | pause | resume (print the native calls made) | quit   (# starts a comment)
+//   call <path> <Component> <Method> [args...] | pause | resume (print the native calls made)
+//   web <message> (the shown web page sends a link message, e.g. load_scene/2) | quit        (# starts a comment)
 // A path is an active object's hierarchy path "Root/Child/…" or a suffix of it ("Title/m_StartButton").
 using System;
 using System.Collections;
@@ -44,8 +45,9 @@ namespace Host
                     case "call": return Call(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
                     case "pause": return Pause(true);
                     case "resume": return Pause(false);
+                    case "web": return Web(rest);
                     case "quit": Quit = true; return "bye";
-                    default: return Fail("unknown command " + cmd + " (frames, seconds, until, tree, press, type, call, pause, resume, quit)");
+                    default: return Fail("unknown command " + cmd + " (frames, seconds, until, tree, press, type, call, pause, resume, web, quit)");
                 }
             }
             catch (TargetInvocationException e) { return Fail("error: " + e.InnerException); }
@@ -59,6 +61,15 @@ namespace Host
             int n = Engine.AndroidCalls.Count;
             Engine.ApplicationPause(paused);
             return (paused ? "paused" : "resumed") + string.Concat(Engine.AndroidCalls.Skip(n).Select(c => "\n  android " + c));
+        }
+        // the page's link message, taken by the web view on the next frame; prints the URLs the scripts opened outside
+        static string Web(string message)
+        {
+            int n = Engine.OpenedUrls.Count;
+            string at = WebMediator.Url;
+            WebMediator.PushMessage(message);
+            Engine.Step();
+            return "web view at " + at + " sent " + message + string.Concat(Engine.OpenedUrls.Skip(n).Select(u => "\n  opened " + u));
         }
         static (string, string) Split(string s) { int i = s.IndexOf(' '); return i < 0 ? (s, "") : (s.Substring(0, i), s.Substring(i + 1)); }
         static string Status() => string.Format(CultureInfo.InvariantCulture, "frame {0} t={1:0.00}s scene {2}", Time.frameCount, Time.time, SceneManager.GetActiveScene().name);

@@ -69,6 +69,7 @@ namespace Host
             Engine.BuildScenes.AddRange(Table.Select(s => s.scene));
             Engine.SceneTable = Build;
             Engine.LivePart = (t, name) => !OwnObject(t) && !PrefabField(name);   // a prefab's parts are its children, as in a scene
+            Engine.PrefabBuilt = Parts;
             Engine.OwnObjectPart = (c, name) => name == "m_ButtonGroup" && Find("PopupBase")?.IsInstanceOfType(c) == true;   // a popup's buttons report to the group on its root
             if (Game == null) { Report("Assembly-CSharp is not there"); return; }
             foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
@@ -162,6 +163,66 @@ namespace Host
             return false;
         }
 
+        // what a prefab holds beyond its fields: (field whose object holds the parts, "" = the root; part; count). A part
+        // "Text" fills the text array field of that name; MenuButtonContents and ToggleContents are numbered in order
+        static readonly Dictionary<string, (string under, string part, int count)[]> PrefabParts = new()
+        {
+            ["PopupOptionMain"] = new[] { ("", "MenuButtonContents", 17), ("m_Texts", "Text", 16) },
+            ["OptionGameOption"] = new[] { ("m_TrnsPrmParts", "RectTransform", 3), ("m_TrnsOnOffParts", "RectTransform", 3), ("m_ToggleGroupContents", "ToggleContents", 4), ("m_Texts", "Text", 10) },
+        };
+        // (owner class, field, row class to add): templates laid out by RectTransform, as every UI object is
+        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem") };
+        // a UI prefab's objects that carry project components are laid out by RectTransform (children and referenced templates)
+        static void Ui(GameObject go, HashSet<GameObject> seen)
+        {
+            if (go == null || !seen.Add(go)) return;
+            var own = go.GetComponents<Component>().Where(x => x.GetType().Assembly == Game).ToArray();
+            if (own.Length > 0 && !(go.transform is RectTransform)) go.AddComponent<RectTransform>();
+            foreach (Transform child in go.transform) Ui(child.gameObject, seen);
+            foreach (var x in own)
+                for (var t = x.GetType(); t != null && t.Assembly == Game; t = t.BaseType)
+                    foreach (var f in t.GetFields(Fields))
+                        if (f.GetValue(x) is Object o && o) Ui(o as GameObject ?? (o as Component)?.gameObject, seen);
+                        else if (f.GetValue(x) is Array a && f.FieldType.GetElementType() is Type et && et.IsDefined(typeof(SerializableAttribute), false) && et.IsClass && et.Assembly == Game)
+                            for (int i = 0; i < a.Length; i++) a.SetValue(a.GetValue(i) ?? Activator.CreateInstance(et), i);   // the engine keeps no null in a serialized array
+        }
+        static void Rows(Component c)
+        {
+            Ui(c.gameObject, new HashSet<GameObject>());
+            foreach (var comp in c.GetComponentsInChildren<Component>(true))
+            {
+                foreach (var r in PrefabRows.Where(r => r.type == comp.GetType().Name))
+                    if ((Field(comp, r.field) as GameObject ?? (Field(comp, r.field) as Component)?.gameObject) is GameObject row)
+                    { row.AddComponent<RectTransform>(); if (r.row != null) Engine.Fill(row.AddComponent(Find(r.row))); }
+                // a project component added by [RequireComponent] has its own prefab fields; a list's ScrollRect scrolls its m_ContentRect
+                foreach (RequireComponent rc in comp.GetType().GetCustomAttributes(typeof(RequireComponent), true))
+                    foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
+                        if (t != null && t.Assembly == Game && comp.GetComponent(t) is Component req)
+                        {
+                            Engine.Fill(req);
+                            if (Field(req, "m_ScrollRect") is UnityEngine.UI.ScrollRect sr && sr.content == null) sr.content = Field(req, "m_ContentRect") as RectTransform;
+                        }
+            }
+        }
+        static void Parts(Component c)
+        {
+            Rows(c);
+            if (!PrefabParts.TryGetValue(c.GetType().Name, out var parts)) return;
+            foreach (var (under, part, count) in parts)
+            {
+                if (part == "Text") { Set(c, under, _ => Enumerable.Range(0, count).Select(i => Engine.Part(c.transform, under + i).AddComponent<UnityEngine.UI.Text>()).ToArray()); continue; }
+                var holder = under == "" ? c.transform : ((Component)c.GetType().GetField(under, Fields).GetValue(c)).transform;
+                for (int i = 0; i < count; i++)
+                {
+                    var go = Engine.Part(holder, part + i);
+                    if (part == "RectTransform") { go.AddComponent<RectTransform>(); continue; }
+                    if (part == "ToggleContents") go.AddComponent<UnityEngine.UI.Toggle>(); else go.AddComponent<UnityEngine.UI.Button>();
+                    var pc = go.AddComponent(Find(part));
+                    if (part == "ToggleContents") Find(part).GetProperty("Id").SetValue(pc, i); else Find(part).GetProperty("buttonNum").SetValue(pc, i);
+                }
+            }
+        }
+
         // a button group's buttons (MenuButtonContents numbered in order), as the prefab holds them (CommonUI: CommonUI.ButtonKind)
         static void Buttons(Component c, string field, params string[] names)
         {
@@ -175,6 +236,12 @@ namespace Host
             }
         }
 
+        static object Field(Component c, string name)
+        {
+            for (var t = c.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(name, Fields) is FieldInfo f) return f.GetValue(c);
+            return null;
+        }
         static void Set(Component c, string field, Func<Type, object> value)
         {
             for (var t = c.GetType(); t != null; t = t.BaseType)

@@ -70,6 +70,7 @@ public class ApplicationLayerManager
                 case "story":
                 {
                     isScreenMove = true;
+                    BannerScene = AppState.MainMenu;
                     loadMebuKey = SceneId.StoryMenuSelect;
                 } break;
 

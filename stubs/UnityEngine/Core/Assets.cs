@@ -70,7 +70,7 @@ namespace UnityEngine.StandIn
             var go = new GameObject(name, false, true) { isTemplate = true };
             AddRoot(go);
             var c = type == typeof(GameObject) ? null : go.AddComponent(type);
-            if (c != null) Fill(c);
+            if (c != null) { Fill(c); PrefabBuilt?.Invoke(c); }
             if (!template) Activate(go);
             return go;
         }
@@ -119,6 +119,15 @@ namespace UnityEngine.StandIn
                     Fill(owner, inner, depth + 1);
                 }
             }
+        }
+        /// <summary>Set by the host: adds the parts of a built prefab that its fields can't tell (numbered buttons, lists of texts).</summary>
+        public static Action<Component> PrefabBuilt;
+        /// <summary>A child object of a prefab part (a template while its parent is one).</summary>
+        public static GameObject Part(Transform parent, string name)
+        {
+            var go = new GameObject(name, false, true) { isTemplate = parent.gameObject.isTemplate };
+            go.transform.SetParentRaw(parent);
+            return go;
         }
         /// <summary>Set by the host: whether a project component field (type, name) is a part of its prefab (a live child), not another prefab.</summary>
         public static Func<Type, string, bool> LivePart;

@@ -1,5 +1,5 @@
 // The start (the engine's part): the typed command stand-in for the screen and the touch panel. One command a line:
-//   frames N | seconds S | until <text> [maxSeconds] | tree | press <path> | type <path> <text>
+//   frames N | seconds S | until <text> [maxSeconds] | tree | press <path> | tap | type <path> <text>
 //   call <path> <Component> <Method> [args...] | pause | resume (print the native calls made)
 //   web <message> (the shown web page sends a link message, e.g. load_scene/2) | quit        (# starts a comment)
 // A path is an active object's hierarchy path "Root/Child/…" or a suffix of it ("Title/m_StartButton").
@@ -41,6 +41,7 @@ namespace Host
                     case "until": return Until(rest);
                     case "tree": return Tree();
                     case "press": return Press(rest);
+                    case "tap": Engine.MouseDown(Vector2.zero); return Frames(1);   // a touch on the screen outside any control (Input.GetMouseButtonDown)
                     case "type": { var (path, text) = Split(rest); return TypeInto(path, text); }
                     case "call": return Call(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
                     case "pause": return Pause(true);

@@ -120,6 +120,8 @@ namespace Host
                 if (Find(name) is Type t) { var c = Add(persistent.transform, t, name, 1); if (name == "CommonUI") Buttons(c, "m_ButtonGroup", "Back", "Top", "StonePlus", "BPPlus", "SPPlus"); }
                 else Report("singleton " + name + " is not in the build");
             persistent.SetActive(true);
+            // BillingManager makes its own hidden singleton in its static constructor (Unity runs it on loading the script)
+            if (Find("BillingManager") is Type billing) System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(billing.TypeHandle);
         }
 
         // a root object with its component, woken (Awake, OnEnable) once its fields hold what the scene would give them
@@ -169,15 +171,21 @@ namespace Host
         {
             ["PopupOptionMain"] = new[] { ("", "MenuButtonContents", 17), ("m_Texts", "Text", 16) },
             ["OptionGameOption"] = new[] { ("m_TrnsPrmParts", "RectTransform", 3), ("m_TrnsOnOffParts", "RectTransform", 3), ("m_ToggleGroupContents", "ToggleContents", 4), ("m_Texts", "Text", 10) },
+            ["GameOptionParameterSlider"] = new[] { ("", "RectTransform", 0), ("m_Slider", "Range", 100) },
+            ["GameOptionOnOffSlider"] = new[] { ("", "RectTransform", 0), ("m_Texts", "Text", 2) },
+            ["UtilSlider"] = new[] { ("", "Handle", 1) },
+            ["MainStorySelect"] = new[] { ("m_ArmyPageGridRoot", "RectTransform", 2) },
         };
         // (owner class, field, row class to add): templates laid out by RectTransform, as every UI object is
-        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem") };
+        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem"), ("MenuBannerList", "m_BannerPrefab", "Image") };
         // a UI prefab's objects that carry project components are laid out by RectTransform (children and referenced templates)
         static void Ui(GameObject go, HashSet<GameObject> seen)
         {
             if (go == null || !seen.Add(go)) return;
             var own = go.GetComponents<Component>().Where(x => x.GetType().Assembly == Game).ToArray();
             if (own.Length > 0 && !(go.transform is RectTransform)) go.AddComponent<RectTransform>();
+            if (go.GetComponent<UnityEngine.UI.ScrollRect>() is UnityEngine.UI.ScrollRect sr && sr.content == null)   // a scroll view always has its content
+                sr.content = Engine.Part(go.transform, "Content").AddComponent<RectTransform>();
             foreach (Transform child in go.transform) Ui(child.gameObject, seen);
             foreach (var x in own)
                 for (var t = x.GetType(); t != null && t.Assembly == Game; t = t.BaseType)
@@ -193,7 +201,7 @@ namespace Host
             {
                 foreach (var r in PrefabRows.Where(r => r.type == comp.GetType().Name))
                     if ((Field(comp, r.field) as GameObject ?? (Field(comp, r.field) as Component)?.gameObject) is GameObject row)
-                    { row.AddComponent<RectTransform>(); if (r.row != null) Engine.Fill(row.AddComponent(Find(r.row))); }
+                    { row.AddComponent<RectTransform>(); if (Find(r.row) is Type rt) Engine.Fill(row.AddComponent(rt)); else row.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + r.row)); }
                 // a project component added by [RequireComponent] has its own prefab fields; a list's ScrollRect scrolls its m_ContentRect
                 foreach (RequireComponent rc in comp.GetType().GetCustomAttributes(typeof(RequireComponent), true))
                     foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
@@ -211,13 +219,18 @@ namespace Host
             foreach (var (under, part, count) in parts)
             {
                 if (part == "Text") { Set(c, under, _ => Enumerable.Range(0, count).Select(i => Engine.Part(c.transform, under + i).AddComponent<UnityEngine.UI.Text>()).ToArray()); continue; }
+                if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root
+                if (part == "Handle") { var h = Engine.Part(c.transform, "Handle"); h.AddComponent<RectTransform>(); h.AddComponent<UnityEngine.UI.Image>(); c.GetComponent<UnityEngine.UI.Slider>().handleRect = (RectTransform)h.transform; continue; }
+                if (part == "Range") { var sl = ((Component)c.GetType().GetField(under, Fields).GetValue(c)).GetComponent<UnityEngine.UI.Slider>(); sl.maxValue = count; sl.wholeNumbers = true; continue; }   // a slider's range
                 var holder = under == "" ? c.transform : ((Component)c.GetType().GetField(under, Fields).GetValue(c)).transform;
+                if (part == "RectTransform" && !(holder is RectTransform)) { holder.gameObject.AddComponent<RectTransform>(); var rt = holder.gameObject.transform; Set(c, under, _ => rt); holder = rt; }   // anchors under a UI object
                 for (int i = 0; i < count; i++)
                 {
                     var go = Engine.Part(holder, part + i);
                     if (part == "RectTransform") { go.AddComponent<RectTransform>(); continue; }
                     if (part == "ToggleContents") go.AddComponent<UnityEngine.UI.Toggle>(); else go.AddComponent<UnityEngine.UI.Button>();
                     var pc = go.AddComponent(Find(part));
+                    Engine.Fill(pc);
                     if (part == "ToggleContents") Find(part).GetProperty("Id").SetValue(pc, i); else Find(part).GetProperty("buttonNum").SetValue(pc, i);
                 }
             }

@@ -3,6 +3,7 @@ using System.IO;
 using UnityEngine.StandIn;
 using Xunit;
 
+[Collection("Engine")]
 public class DownloadListTests
 {
     static Dictionary<string, object> Entry(string path, long version)

@@ -3,6 +3,7 @@ using UnityEngine.StandIn;
 using UnityEngine.UI;
 using Xunit;
 
+[Collection("Engine")]
 public class RegistrationRuleTests
 {
     static PopupUserRegist Popup()

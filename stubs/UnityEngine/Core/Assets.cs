@@ -143,7 +143,7 @@ namespace UnityEngine.StandIn
                 var go = new GameObject(name, false, true) { isTemplate = true };
                 if (template) AddRoot(go); else go.transform.SetParentRaw(owner.transform);
                 var c = ft == typeof(GameObject) ? null : ft == typeof(Transform) ? go.transform : go.AddComponent(ft);
-                if (c != null && !engineType) Fill(c, c, depth + 1);
+                if (c != null && !engineType) { Fill(c, c, depth + 1); PrefabBuilt?.Invoke(c); }
                 if (!template && !owner.go.isTemplate) Activate(go);
                 return (Object)c ?? go;
             }

@@ -165,8 +165,9 @@ namespace Host
             return false;
         }
 
-        // what a prefab holds beyond its fields: (field whose object holds the parts, "" = the root; part; count). A part
-        // "Text" fills the text array field of that name; MenuButtonContents and ToggleContents are numbered in order
+        // what a prefab holds beyond its fields: (field whose object holds the parts, "" = the root; part; count; count -1:
+        // the part on that object itself). A part "Text" or "Image" fills the array field of that name; MenuButtonContents and
+        // ToggleContents are numbered in order; "Range" is a slider's maximum; "Handle" a slider's handle
         static readonly Dictionary<string, (string under, string part, int count)[]> PrefabParts = new()
         {
             ["PopupOptionMain"] = new[] { ("", "MenuButtonContents", 17), ("m_Texts", "Text", 16) },
@@ -174,7 +175,12 @@ namespace Host
             ["GameOptionParameterSlider"] = new[] { ("", "RectTransform", 0), ("m_Slider", "Range", 100) },
             ["GameOptionOnOffSlider"] = new[] { ("", "RectTransform", 0), ("m_Texts", "Text", 2) },
             ["UtilSlider"] = new[] { ("", "Handle", 1) },
-            ["MainStorySelect"] = new[] { ("m_ArmyPageGridRoot", "RectTransform", 2) },
+            ["FriendProfilePageUI"] = new[] { ("m_BtnImgs", "Image", 3), ("m_Labels", "Text", 3) },
+            ["FriendListMenu"] = new[] { ("m_FriendListRectItem", "FriendListItem", -1) },   // the row template carries its row
+            ["MainStorySelect"] = new[] { ("m_ArmyPage", "RectTransform", 2), ("m_ArmyPageGridRoot", "=m_ArmyPage", 0) },   // the pages are the paging grid's children
+            ["StorySelectItem"] = new[] { ("", "Fill", 0), ("m_LockSwitch", "Switch", 3) },   // deeper than the fill depth; a button per lock type
+            ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1) },   // the yes/no buttons
+            ["GachaMenu"] = new[] { ("m_ButtonContent", "GachaGroupBtn", -1) },   // a gacha tab
         };
         // (owner class, field, row class to add): templates laid out by RectTransform, as every UI object is
         static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem"), ("MenuBannerList", "m_BannerPrefab", "Image") };
@@ -218,12 +224,23 @@ namespace Host
             if (!PrefabParts.TryGetValue(c.GetType().Name, out var parts)) return;
             foreach (var (under, part, count) in parts)
             {
-                if (part == "Text") { Set(c, under, _ => Enumerable.Range(0, count).Select(i => Engine.Part(c.transform, under + i).AddComponent<UnityEngine.UI.Text>()).ToArray()); continue; }
+                if (part is "Text" or "Image")
+                {
+                    var ty = part == "Text" ? typeof(UnityEngine.UI.Text) : typeof(UnityEngine.UI.Image);
+                    var a = Array.CreateInstance(ty, count);
+                    for (int i = 0; i < count; i++) a.SetValue(Engine.Part(c.transform, under + i).AddComponent(ty), i);
+                    Set(c, under, _ => a);
+                    continue;
+                }
+                if (part.StartsWith("=")) { var same = ((Component)Field(c, part.Substring(1))).transform; Set(c, under, _ => same); continue; }   // the same object as another field
+                if (part == "Fill") { Engine.Fill(c); continue; }
+                if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root
                 if (part == "Handle") { var h = Engine.Part(c.transform, "Handle"); h.AddComponent<RectTransform>(); h.AddComponent<UnityEngine.UI.Image>(); c.GetComponent<UnityEngine.UI.Slider>().handleRect = (RectTransform)h.transform; continue; }
                 if (part == "Range") { var sl = ((Component)c.GetType().GetField(under, Fields).GetValue(c)).GetComponent<UnityEngine.UI.Slider>(); sl.maxValue = count; sl.wholeNumbers = true; continue; }   // a slider's range
                 var holder = under == "" ? c.transform : ((Component)c.GetType().GetField(under, Fields).GetValue(c)).transform;
                 if (part == "RectTransform" && !(holder is RectTransform)) { holder.gameObject.AddComponent<RectTransform>(); var rt = holder.gameObject.transform; Set(c, under, _ => rt); holder = rt; }   // anchors under a UI object
+                if (count < 0) { Engine.Fill(holder.gameObject.AddComponent(Find(part))); continue; }   // on the holder itself
                 for (int i = 0; i < count; i++)
                 {
                     var go = Engine.Part(holder, part + i);

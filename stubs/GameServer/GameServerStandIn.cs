@@ -20,7 +20,7 @@ namespace GameServer
             public Dictionary<string, string> Form;
         }
 
-        readonly HttpListener listener = new HttpListener();
+        HttpListener listener;
         readonly Dictionary<string, int> counts = new Dictionary<string, int>();
         readonly List<RequestRecord> log = new List<RequestRecord>();
         readonly string dataFolder;
@@ -30,10 +30,15 @@ namespace GameServer
         public GameServerStandIn(string dataFolder, int port = 0)
         {
             this.dataFolder = Path.GetFullPath(dataFolder);
-            if (port == 0) port = FreePort();
-            BaseUrl = "http://127.0.0.1:" + port;
-            listener.Prefixes.Add(BaseUrl + "/");
-            listener.Start();
+            for (int attempt = 0; ; attempt++)
+            {
+                // a free port can be taken by another server between the probe and the start: probe again
+                int tried = port == 0 ? FreePort() : port;
+                listener = new HttpListener();
+                listener.Prefixes.Add("http://127.0.0.1:" + tried + "/");
+                try { listener.Start(); BaseUrl = "http://127.0.0.1:" + tried; break; }
+                catch (HttpListenerException) when (port == 0 && attempt < 5) { listener.Close(); }
+            }
             new Thread(Serve) { IsBackground = true }.Start();
         }
 

@@ -191,7 +191,6 @@ public class FriendSearchMenu : BaseMenu
         }
 
         UserSummaryResponse search_info = new UserSummaryResponse(response);
-System.Console.WriteLine("SEARCH-DEBUG " + search_info.FollowResultType + " f" + UnityEngine.Time.frameCount);
 
         // Result codes other than 201 and 1 end the search with no message.
         switch (search_info.FollowResultType)
@@ -204,7 +203,6 @@ System.Console.WriteLine("SEARCH-DEBUG " + search_info.FollowResultType + " f" +
                 // The image must finish loading before the popup, because m_FriendImg is read when
                 // the popup call is made.
                 yield return OnRequestFriendImage(search_info.CardId);
-System.Console.WriteLine("IMG-DONE f" + UnityEngine.Time.frameCount);
 
                 PopupManager.ShowPopupFriendSearchResult(TextLocalizer.GetText(TextKeys.FFDFNBMGPGB, string.Empty)
                                                             , search_info

@@ -38,13 +38,13 @@ namespace Host
             ("MainMenu", new string[0]),
             ("MainMenu_iPhone5", new[] { "MainMenuScene_iphone5" }),
             ("Story", new string[0]),
-            ("Battle", new[] { "BattleManager", "BattleCutInManager" }),
+            ("Battle", new[] { "BattleManager", "BattleCutInManager", "BattleDataFactory" }),
             ("Download", new string[0]),
             ("MenuBattle", new[] { "TestBattle" }),
         };
         // found by FindObjectOfType (CommonBehaviour<T>.Access, SingletonMonoBehaviour<T>.Instance) and kept across loads
         static readonly string[] Singletons = { "UnitySceneManager", "ScreenManager", "PopupManager", "CommonUI", "SoundManager",
-            "InputManager", "TutorialManager", "WebviewManager", "LocalPushManager", "NativeAttachManager", "ResourceManager", "MainManager" };
+            "InputManager", "TutorialManager", "WebviewManager", "LocalPushManager", "NativeAttachManager", "ResourceManager", "MainManager", "CommonObjectSingleton" };
         // menu prefab names (UnitySceneManager.MenuResourceNameTable) whose class is neither the name nor name+"Menu"
         static readonly Dictionary<string, string> MenuClasses = new()
         {
@@ -155,6 +155,7 @@ namespace Host
                         && !OwnObject(f.FieldType) && f.GetValue(c) as Object == null && !PrefabField(f.Name))
                         f.SetValue(c, Add(c.transform, f.FieldType, f.Name, depth + 1));
             Engine.Fill(c);
+            if (PrefabParts.ContainsKey(c.GetType().Name)) Parts(c);   // a scene object's layout as a prefab's
         }
         static bool PrefabField(string name) => Regex.IsMatch(name, "Prefab|Org|Template|Original", RegexOptions.IgnoreCase);
         // a singleton, a menu or a scene stands on its own: never a child made for a field
@@ -181,9 +182,17 @@ namespace Host
             ["StorySelectItem"] = new[] { ("", "Fill", 0), ("m_LockSwitch", "Switch", 3) },   // deeper than the fill depth; a button per lock type
             ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1) },   // the yes/no buttons
             ["GachaMenu"] = new[] { ("m_ButtonContent", "GachaGroupBtn", -1) },   // a gacha tab
+            ["ItemListCreator"] = new[] { ("m_ScrollRect", "UtilScrollRectEx", -1) },
+            ["CardStatus"] = new[] { ("m_PersonalmapNameLbls", "Text", 5) },   // the radar's axis names   // the list's scroll view is the extended one
+            ["MenuCoopMain"] = new[] { ("m_QuestButtonSprites", "Sprite", 2), ("m_StoryButtonSprites", "Sprite", 2), ("m_QuestButton", "Look", 0), ("m_StoryButton", "Look", 0) },   // open / closed button looks
+            ["UtilImageBlink"] = new[] { ("", "Look", 0) },   // blinks its own image
+            ["StageSelectItem"] = new[] { ("", "+LayoutElement", 0) },   // a stage row's height
+            ["MissionMenuBeginner"] = new[] { ("m_ItemRoot", "MissionItemBeginner", 3) },   // the prebuilt mission rows
+            ["StoryComBack"] = new[] { ("m_Image1", "UtilObjectMove", -1), ("m_Image2", "UtilObjectMove", -1) },   // the two background images move (shake, pan)
+            ["PopupAreaDetail"] = new[] { ("m_MissionText", "Text", 3), ("m_MissionImage", "Image", 3), ("m_SubTitleText", "Text", 3) },
         };
         // (owner class, field, row class to add): templates laid out by RectTransform, as every UI object is
-        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem"), ("MenuBannerList", "m_BannerPrefab", "Image") };
+        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem"), ("MenuBannerList", "m_BannerPrefab", "Image"), ("PopupAreaDetail", "m_Item", "RewardItem"), ("PopupHelpSelect", "m_HelperPref", "HelpSelectItem"), ("CardStatus", "m_PrefabCardInfo", "CardInfo"), ("CardStatus", "m_PrefabCardInfo", "Button"), ("CardStatus", "m_PrefabCardZoomTapGuard", "Button") };
         // a UI prefab's objects that carry project components are laid out by RectTransform (children and referenced templates)
         static void Ui(GameObject go, HashSet<GameObject> seen)
         {
@@ -232,8 +241,11 @@ namespace Host
                     Set(c, under, _ => a);
                     continue;
                 }
+                if (part == "Look") { (under == "" ? c : (Component)Field(c, under)).gameObject.AddComponent<UnityEngine.UI.Image>(); continue; }   // a button's own image
+                if (part == "Sprite") { var sp = Enumerable.Range(0, count).Select(i => (Sprite)Engine.Placeholder(typeof(Sprite), under + i)).ToArray(); Set(c, under, _ => sp); continue; }   // a sprite list
                 if (part.StartsWith("=")) { var same = ((Component)Field(c, part.Substring(1))).transform; Set(c, under, _ => same); continue; }   // the same object as another field
                 if (part == "Fill") { Engine.Fill(c); continue; }
+                if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root
                 if (part == "Handle") { var h = Engine.Part(c.transform, "Handle"); h.AddComponent<RectTransform>(); h.AddComponent<UnityEngine.UI.Image>(); c.GetComponent<UnityEngine.UI.Slider>().handleRect = (RectTransform)h.transform; continue; }
@@ -248,7 +260,7 @@ namespace Host
                     if (part == "ToggleContents") go.AddComponent<UnityEngine.UI.Toggle>(); else go.AddComponent<UnityEngine.UI.Button>();
                     var pc = go.AddComponent(Find(part));
                     Engine.Fill(pc);
-                    if (part == "ToggleContents") Find(part).GetProperty("Id").SetValue(pc, i); else Find(part).GetProperty("buttonNum").SetValue(pc, i);
+                    if (part == "ToggleContents") Find(part).GetProperty("Id").SetValue(pc, i); else Find(part).GetProperty("buttonNum")?.SetValue(pc, i);
                 }
             }
         }

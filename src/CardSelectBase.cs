@@ -325,7 +325,7 @@ public partial class CardSelectBase : CharaSelectBase
 	{
 		CardData4 cardData = gridItem.callbackData as CardData4;
 		Dictionary<string, object> dictionary = new Dictionary<string, object>();
-		dictionary.Add("back_menu", SceneId.Status);
+		dictionary.Add("back_menu", SceneId.CardSelectBase);
 		if (cardData != null)
 		{
 			dictionary.Add("mstCardId", cardData.APIBBMNFNDC);
@@ -335,7 +335,7 @@ public partial class CardSelectBase : CharaSelectBase
 		ScreenManager.SuppressTransition = true;
 		ScreenManager.FadeOut(delegate
 		{
-			UnitySceneManager.LoadMenu(SceneId.Status, dictionary, _isAllDestroy: true);
+			UnitySceneManager.LoadMenu(SceneId.CardStatus, dictionary, _isAllDestroy: true);
 		});
 	}
 

@@ -18,6 +18,11 @@ public static class ParamReader
         {
             return value is string s ? (T)Enum.Parse(type, s) : (T)Enum.ToObject(type, Convert.ToInt64(value));
         }
+        if (type == typeof(UnityEngine.Color) && value is string html)
+        {
+            UnityEngine.Color color;
+            return UnityEngine.ColorUtility.TryParseHtmlString(html, out color) ? (T)(object)color : defaultValue;
+        }
         return (T)Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
     }
 

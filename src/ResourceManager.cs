@@ -693,6 +693,7 @@ public class ResourceManager : SingletonMonoBehaviour<ResourceManager>
 			object obj;
 			if (string.IsNullOrEmpty(dirPath)) {
 				obj = Resources.Load(path);
+				if (obj is TextAsset textAsset) obj = textAsset.text;
 			} else {
 				WWW www = new WWW("file://" + Path.Combine(dirPath, path));
 				yield return www;

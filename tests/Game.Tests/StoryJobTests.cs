@@ -26,6 +26,29 @@ public class StoryJobTests
         }
     }
 
+    // T1: the open story's script (scenario/main_01_00_01, downloaded with the file list: fades, shake, flash, wait, two
+    // lines, end) plays in the Story scene:
+    // its first line shows, a tap moves to the next line, a tap at the last line ends it ([end]) and the main story
+    // select it came from comes back
+    [Fact]
+    public void AStoryScriptPlaysLineByLineAndReturnsToItsMenu()
+    {
+        using (var program = new Program())
+        {
+            Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+            Assert.Contains(program.Server.Requests, r => r.Path.EndsWith("scenario/main_01_00_01.txt"));
+            int before = program.Server.Requests.Count;
+            string output = program.RunScript("Release", "story-play.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            string played = output.Substring(output.IndexOf("called StorySelectItem.OnClick"));
+            Assert.Contains("m_ComText/m_Text: \"はじめまして\\nよろしくね\"", played);
+            Assert.Contains("m_ComText/m_Text: \"またあとで\" (frame", played.Substring(played.IndexOf("called StoryScenario.OnTouchTextEria")));
+            Assert.Contains("\"Chapter 0 of army 1\" (frame", played.Substring(played.LastIndexOf("called StoryScenario.OnTouchTextEria")));
+            var paths = program.Server.Requests.Skip(before).Select(r => r.Path).Where(p => p.StartsWith("story/")).ToList();
+            Assert.Equal(new[] { "story/storyList", "story/selectMain", "story/storyList" }, paths);
+        }
+    }
+
     // the scenario parser: [command key=value, …] (spaces and quotes dropped, keys lower-cased), 「…」 lines with
     // ¥n / \n as line breaks, other characters skipped, and a line starting with "end" stops it
     [Fact]

@@ -23,6 +23,7 @@ namespace UnityEngine
                 var type = Engine.PrefabType(path);
                 if (type == null && typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract) type = systemTypeInstance;
                 if (type != null) asset = Engine.Build(path.Substring(path.LastIndexOf('/') + 1), type, true);
+                else if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)) asset = TextAsset.Read(path);
                 else if (systemTypeInstance != typeof(Object) && !typeof(Component).IsAssignableFrom(systemTypeInstance) && systemTypeInstance != typeof(GameObject))
                     asset = Engine.Placeholder(systemTypeInstance, path.Substring(path.LastIndexOf('/') + 1));
                 if (asset == null) return null;
@@ -32,6 +33,19 @@ namespace UnityEngine
             return systemTypeInstance.IsInstanceOfType(asset) ? asset : null;
         }
         public static AsyncOperation UnloadUnusedAssets() { foreach (var k in loaded.Where(p => !p.Value).Select(p => p.Key).ToArray()) loaded.Remove(k); return new AsyncOperation(() => 1f); }
+    }
+
+    /// <summary>A text asset: Resources.Load of a path no component class names reads the file of that path (any extension) under the persistent folder, where downloads land.</summary>
+    public class TextAsset : Object
+    {
+        public byte[] bytes { get; private set; }
+        public string text => System.Text.Encoding.UTF8.GetString(bytes);
+        internal static TextAsset Read(string path)
+        {
+            var dir = System.IO.Path.GetDirectoryName(System.IO.Path.Combine(Application.persistentDataPath, path));
+            var file = System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir, System.IO.Path.GetFileName(path) + ".*").FirstOrDefault() : null;
+            return file == null ? null : new TextAsset { bytes = System.IO.File.ReadAllBytes(file), name = System.IO.Path.GetFileName(path) };
+        }
     }
 
     public sealed class AssetBundle : Object

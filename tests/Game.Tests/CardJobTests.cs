@@ -1,0 +1,76 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Xunit;
+
+/// <summary>Card select and card status (K2, K1), each run from the start as the host joins it.</summary>
+public class CardJobTests
+{
+    static Program Home(out int sent)
+    {
+        var program = new Program();
+        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+        sent = program.Server.Requests.Count;
+        return program;
+    }
+
+    // the card levels each "tree" command showed, in list order
+    static string[][] Levels(string output) =>
+        output.Split("> tree").Skip(1).Select(part => Regex.Matches(part.Split("\n> ")[0], @"m_ItemTemplate\(Clone\)/m_LevelLbl text ""(\d+)""")
+            .Select(m => m.Groups[1].Value).ToArray()).ToArray();
+
+    [Fact]
+    public void TheCardListShowsTheCountSortsByLevelBothWaysAndFilters()
+    {
+        using (var program = Home(out int sent))
+        {
+            string output = program.RunScript("Release", "cards.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("skinship/breakawayCardList", program.Server.Requests.Skip(sent).Select(r => r.Path));
+            Assert.Contains(@"m_NowCardNum text ""2", output);   // the two cards of main/alwaysProcess
+            var levels = Levels(output);
+            Assert.Equal(new[] { "3", "5" }, levels[0]);   // rarity 2 before rarity 1
+            Assert.Equal(new[] { "5", "3" }, levels[1]);   // sort popup: level, high first
+            Assert.Equal(new[] { "3", "5" }, levels[2]);   // order reversed
+            Assert.Contains("PopupCardFilter(Clone)", output);
+            Assert.Empty(levels[4]);                        // confirmed with no army chosen: nothing passes
+        }
+    }
+
+    [Fact]
+    public void CardStatusShowsTheCardDetailAndLocksIt()
+    {
+        using (var program = Home(out int sent))
+        {
+            string output = program.RunScript("Release", "card-status.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Equal(new[] { "card/cardDetail", "card/cardLock" }, program.Server.Requests.Skip(sent).Select(r => r.Path).Where(p => p.StartsWith("card/")));
+            string status = output.Split("> tree")[1];
+            Assert.Contains(@"m_HpLbl text ""150""", status);
+            Assert.Contains(@"m_AtkLbl text ""30""", status);
+            Assert.Contains(@"m_LevelLbl text ""1/<size=24>40</size>""", status);
+            Assert.Contains(@"m_SpecialSkillContentLbl text ""Flame Edge""", status);
+            Assert.DoesNotContain("m_PrefabCardLockIcon(Clone)", status);
+            Assert.Contains("m_PrefabCardLockIcon(Clone)", output.Split("> tree")[2]);   // locked by card/cardLock's lock_flg 1
+        }
+    }
+
+    static CardData4 Card(long id, long level) =>
+        new CardData4(new Dictionary<string, object> { { "mst_card_id", id }, { "level", level } });
+
+    [Fact]
+    public void TheCardSortPutsTheHigherKeyFirstAndBreaksTiesByAscendingId()
+    {
+        var key = typeof(PopupCardSort).GetField("currentSortKey", BindingFlags.NonPublic | BindingFlags.Static);
+        object before = key.GetValue(null);
+        try
+        {
+            key.SetValue(null, System.Enum.ToObject(key.FieldType, 1));   // Lv
+            var input = new List<CardData4> { Card(7, 5), Card(2, 3), Card(4, 5), Card(9, 3) };
+            Assert.Equal(new uint[] { 4, 7, 2, 9 }, PopupCardSort.Sort(input).Select(c => c.CardId));
+            Assert.Equal(new uint[] { 7, 2, 4, 9 }, input.Select(c => c.CardId));   // the caller's list is left as it was
+        }
+        finally { key.SetValue(null, before); }
+    }
+}

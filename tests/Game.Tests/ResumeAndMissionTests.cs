@@ -1,0 +1,54 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class ResumeAndMissionTests
+{
+    static Program ReturningWith(string from, string to)
+    {
+        var program = new Program();
+        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+        string login = File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data", "common", "userLogin.json"));
+        program.Reply("common/userLogin.json", login.Replace(from, to));
+        return program;
+    }
+
+    static string[] PathsAfter(Program program, int skip)
+    {
+        return program.Server.Requests.Skip(skip).Select(r => r.Path).Where(p => !p.StartsWith("files/")).ToArray();
+    }
+
+    // S6: the comeback id is the battle mode: 1 battle, 3 coop (eventRaid)
+    [Theory]
+    [InlineData(1, "battle/battleComeback")]
+    [InlineData(3, "eventRaid/battleComeback")]
+    public void ALoginWithAComebackIdResumesTheBattleOfItsMode(int mode, string comeback)
+    {
+        using (var program = ReturningWith("\"battleComeBackID\":0", "\"battleComeBackID\":" + mode))
+        {
+            int before = program.Server.Requests.Count;
+            string output = program.RunScript("Release", "resume.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("PopupMultiSelect(Clone)/m_Title: \"- バトル再開\"", output);
+            Assert.Contains("scene Battle", output.Substring(output.LastIndexOf("> seconds 3")));
+            Assert.Equal(new[] { "common/userLogin", "common/getUserGameData", comeback }, PathsAfter(program, before));
+        }
+    }
+
+    // H5: beginnerMissionFlg 0 opens the beginner missions; claiming the cleared one shows the reward popup
+    [Fact]
+    public void ALoginWithBeginnerMissionsOpenThemAndAClaimShowsTheRewardPopup()
+    {
+        using (var program = ReturningWith("\"beginnerMissionFlg\":1", "\"beginnerMissionFlg\":0"))
+        {
+            int before = program.Server.Requests.Count;
+            string output = program.RunScript("Release", "missions.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("MissionItemBeginner1/m_MissionDescription text \"Win one PvP battle\"", output);
+            Assert.Contains("MissionItemBeginner0/m_RewardNum text \"×50\"", output);
+            Assert.Contains("PopupMultiSelect(Clone)/m_Title text \"ミッション達成\"", output);
+            Assert.Contains("PopupMultiSelect(Clone)/m_Text text \"Received 50 stones\"", output);
+            Assert.Equal(new[] { "common/userLogin", "mission/beginnerMissionList", "mission/receiveBeginnerMissionReward" }, PathsAfter(program, before));
+        }
+    }
+}

@@ -70,6 +70,7 @@ namespace Host
             Engine.SceneTable = Build;
             Engine.LivePart = (t, name) => !OwnObject(t) && !PrefabField(name);   // a prefab's parts are its children, as in a scene
             Engine.PrefabBuilt = Parts;
+            if (Find("StoryChara") is Type chara) Engine.PrefabAliases["st_00101"] = chara;   // the default character picture (stand/st_00101), blank
             Engine.OwnObjectPart = (c, name) => name == "m_ButtonGroup" && Find("PopupBase")?.IsInstanceOfType(c) == true;   // a popup's buttons report to the group on its root
             if (Game == null) { Report("Assembly-CSharp is not there"); return; }
             foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
@@ -189,6 +190,7 @@ namespace Host
             ["StageSelectItem"] = new[] { ("", "+LayoutElement", 0) },   // a stage row's height
             ["MissionMenuBeginner"] = new[] { ("m_ItemRoot", "MissionItemBeginner", 3) },   // the prebuilt mission rows
             ["StoryComBack"] = new[] { ("m_Image1", "UtilObjectMove", -1), ("m_Image2", "UtilObjectMove", -1) },   // the two background images move (shake, pan)
+            ["StoryChara"] = new[] { ("m_FormList", "[CharaFace", 1) },   // a character picture's forms
             ["PopupAreaDetail"] = new[] { ("m_MissionText", "Text", 3), ("m_MissionImage", "Image", 3), ("m_SubTitleText", "Text", 3) },
         };
         // (owner class, field, row class to add): templates laid out by RectTransform, as every UI object is
@@ -245,6 +247,7 @@ namespace Host
                 if (part == "Sprite") { var sp = Enumerable.Range(0, count).Select(i => (Sprite)Engine.Placeholder(typeof(Sprite), under + i)).ToArray(); Set(c, under, _ => sp); continue; }   // a sprite list
                 if (part.StartsWith("=")) { var same = ((Component)Field(c, part.Substring(1))).transform; Set(c, under, _ => same); continue; }   // the same object as another field
                 if (part == "Fill") { Engine.Fill(c); continue; }
+                if (part.StartsWith("[")) { var et = Find(part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
                 if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root

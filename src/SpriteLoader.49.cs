@@ -21,8 +21,8 @@ public static partial class SpriteLoader
             {
                 if (callback != null)
                 {
-                    // Other load types hand back a bundle, not the asset itself.
-                    if (ResourceManager.loadType == ResourceManager.LoadType.All || ResourceManager.loadType == ResourceManager.LoadType.BuildInAssets)
+                    // Built-in resources (Release) hand back the asset itself; other load types a bundle.
+                    if (ResourceManager.loadType == ResourceManager.LoadType.Release || ResourceManager.loadType == ResourceManager.LoadType.All || ResourceManager.loadType == ResourceManager.LoadType.BuildInAssets)
                     {
                         callback(resourceUID, (UnityEngine.Object)handle.GetObject(0));
                     }

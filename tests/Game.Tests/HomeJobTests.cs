@@ -168,4 +168,35 @@ public class HomeJobTests
         typeof(PresentBoxList).GetField("m_ePresentTpyeList", Private).SetValue(list, new List<PresentBoxList.PresentBoxEntry>(chosen));
         Assert.Equal(csv, typeof(PresentBoxList).GetMethod("GetSortTypeCSV", Private).Invoke(list, null));
     }
+
+    [Fact]
+    public void TheLeaderSaysALineWithThePlayersNameAndItsBubbleHidesAfterEightSeconds()
+    {
+        using (var program = NewPlayer())
+        {
+            program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("今日もよろしくお願いします", "<主人公>さん、今日も"));
+            string output = program.RunScript("Release", "leader.txt");
+            Assert.DoesNotContain("Exception", output);
+            string spoken = Section(output, "tree m_CommanderSet");
+            Assert.Matches("m_CommanderSeriflbl text \"Player(様、おはようございます|さん、今日も)\"", spoken);
+            Assert.Contains("m_CharaRoot/st_00101(Clone) [StoryChara]", spoken);
+            Assert.Contains("m_CommanderSet/m_CommanderSerifImage\n", Section(output.Substring(output.IndexOf("> seconds 7")), "tree m_CommanderSet"));
+            Assert.DoesNotContain("m_CommanderSet/m_CommanderSerifImage\n", output.Substring(output.LastIndexOf("> tree m_CommanderSet")));
+        }
+    }
+
+    [Fact]
+    public void AnEventNoticeShowsItsMovieAndTellsTheServerItWasViewed()
+    {
+        using (var program = NewPlayer())
+        {
+            program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"charaMessageList\"",
+                "\"eventMovieData\":{\"mstEventNoticeID\":3,\"eventNoticeType\":1,\"keyImageName\":\"key_03\",\"bgImageName\":\"bg_03\",\"eventText\":\"text_03\",\"cardList\":[]},\"charaMessageList\""));
+            int before = program.Server.Requests.Count;
+            string output = program.RunScript("Release", "event-notice.txt");
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("m_Root/MenuEventAnnounce(Clone) [EventAnnounce]", Section(output, "tree MenuEventAnnounce(Clone)"));
+            Assert.Equal(new[] { "common/userLogin", "main/alwaysProcess", "event/viewedMovie", "main/alwaysProcess" }, PathsAfter(program, before));
+        }
+    }
 }

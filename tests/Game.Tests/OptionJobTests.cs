@@ -128,4 +128,23 @@ public class OptionJobTests
             Assert.Contains("MenuButtonContents14 [", inReview);
         }
     }
+    [Fact]
+    public void TheProfileShowsThePlayerAndChecksNameAndNicknameLengthsBeforeSending()
+    {
+        using (var program = Home(out int sent))
+        {
+            string output = program.RunScript("Release", "profile.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            var trees = output.Split("> tree").Skip(1).Select(t => t.Split("\n> ")[0]).ToArray();
+            Assert.Contains(@"m_UserProfileUI/m_UserLevelLbl text ""30""", trees[0]);
+            Assert.Contains(@"m_UserProfileUI/m_UserBirthDayLbl text ""2000-04-01""", trees[0]);
+            Assert.Contains("m_UserNameChangeBtn button(not interactable)", trees[1]);       // 11 letters
+            Assert.Contains("m_UserNickNameChangeBtn button(not interactable)", trees[1]);   // 7 letters
+            Assert.Contains("m_UserNameChangeBtn button\n", trees[2]);                       // 3 letters
+            Assert.Contains("m_UserNickNameChangeBtn button\n", trees[2]);                   // 6 letters
+            Assert.Contains("PopupCommonConfirmMessage(Clone)", trees[3]);
+            Assert.Equal(new[] { "friend/userMypage", "user/nameChange" },
+                Paths(program, sent).Where(p => p.StartsWith("friend/") || p.StartsWith("user/")));
+        }
+    }
 }

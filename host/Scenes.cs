@@ -174,6 +174,7 @@ namespace Host
         {
             ["PopupOptionMain"] = new[] { ("", "MenuButtonContents", 17), ("m_Texts", "Text", 16) },
             ["OptionGameOption"] = new[] { ("m_TrnsPrmParts", "RectTransform", 3), ("m_TrnsOnOffParts", "RectTransform", 3), ("m_ToggleGroupContents", "ToggleContents", 4), ("m_Texts", "Text", 10) },
+            ["PopupGameOption"] = new[] { ("", "MenuButtonContents", 2), ("m_SoundSliders", "[GameOptionParameterSlider", 3), ("m_TextSpeedToggle", "ToggleContents", 3) },
             ["GameOptionParameterSlider"] = new[] { ("", "RectTransform", 0), ("m_Slider", "Range", 100) },
             ["GameOptionOnOffSlider"] = new[] { ("", "RectTransform", 0), ("m_Texts", "Text", 2) },
             ["UtilSlider"] = new[] { ("", "Handle", 1) },
@@ -247,7 +248,7 @@ namespace Host
                 if (part == "Sprite") { var sp = Enumerable.Range(0, count).Select(i => (Sprite)Engine.Placeholder(typeof(Sprite), under + i)).ToArray(); Set(c, under, _ => sp); continue; }   // a sprite list
                 if (part.StartsWith("=")) { var same = ((Component)Field(c, part.Substring(1))).transform; Set(c, under, _ => same); continue; }   // the same object as another field
                 if (part == "Fill") { Engine.Fill(c); continue; }
-                if (part.StartsWith("[")) { var et = Find(part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
+                if (part.StartsWith("[")) { var et = Find(part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) Parts(x); arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
                 if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root

@@ -147,4 +147,18 @@ public class OptionJobTests
                 Paths(program, sent).Where(p => p.StartsWith("friend/") || p.StartsWith("user/")));
         }
     }
+    [Fact]
+    public void TheStoryOptionPopupKeepsAConfirmedVolumeAndDropsAnUnconfirmedOne()
+    {
+        using (var program = Home(out _))
+        {
+            // BGM 40 confirmed, then 70 closed without confirming: the popup shows 40 both times
+            string output = program.RunScript("Release", "story-option.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            var trees = output.Split("> tree").Skip(1).ToArray();
+            Assert.Equal(2, trees.Length);
+            foreach (string tree in trees)
+                Assert.Contains(@"PopupGameOption(Clone)/m_SoundSliders0/m_TextParcent text ""40<size=16>%</size>""", tree);
+        }
+    }
 }

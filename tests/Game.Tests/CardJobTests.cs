@@ -9,8 +9,7 @@ public class CardJobTests
 {
     static Program Home(out int sent)
     {
-        var program = new Program();
-        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+        var program = Program.NewPlayer();
         sent = program.Server.Requests.Count;
         return program;
     }

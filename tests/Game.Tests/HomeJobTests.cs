@@ -9,13 +9,6 @@ public class HomeJobTests
 {
     const string Envelope = "{\"code\":0,\"serverTime\":\"2026-12-14 06:00:00\",\"masterVersion\":1,\"result\":";
 
-    static Program NewPlayer()
-    {
-        var program = new Program();
-        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
-        return program;
-    }
-
     static string[] PathsAfter(Program program, int skip)
     {
         return program.Server.Requests.Skip(skip).Select(r => r.Path).Where(p => !p.StartsWith("files/")).ToArray();
@@ -37,7 +30,7 @@ public class HomeJobTests
     [Fact]
     public void HomeShowsItsReplyAndOpensOptionsAndThePresentBox()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             int before = program.Server.Requests.Count;
             string output = program.RunScript("Release", "home.txt");
@@ -54,7 +47,7 @@ public class HomeJobTests
     [Fact]
     public void TheMissionBadgeStopsAt99AndBannersWithoutTopGoToTheBottomList()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json")
                 .Replace("\"receivableCount\":2", "\"receivableCount\":120").Replace("\"banner_type\":0", "\"banner_type\":1"));
@@ -68,7 +61,7 @@ public class HomeJobTests
     [Fact]
     public void NewsFiltersByTabAndOpensTheReadNoticeInTheWebView()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             int before = program.Server.Requests.Count;
             string output = program.RunScript("Release", "news.txt");
@@ -84,7 +77,7 @@ public class HomeJobTests
     [Fact]
     public void APresentIsReceivedAndTheListReloaded()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             int before = program.Server.Requests.Count;
             string output = program.RunScript("Release", "presents.txt");
@@ -101,7 +94,7 @@ public class HomeJobTests
     [Fact]
     public void AnEmptyPresentBoxShowsItsLabel()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("presentBox/presentList.json", Envelope + "{\"presentList\":[]}}");
             var commands = File.ReadAllLines(Path.Combine(Program.Root, "host", "presents.txt")).TakeWhile(l => !l.StartsWith("until Login gift")).ToList();
@@ -117,7 +110,7 @@ public class HomeJobTests
     [Fact]
     public void ALoginBonusShowsItsBoardAndRewardThenGoesHome()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("common/userLogin.json", Shipped("common/userLogin.json").Replace("\"isLoginBonusFlg\":0", "\"isLoginBonusFlg\":1"));
             int before = program.Server.Requests.Count;
@@ -135,7 +128,7 @@ public class HomeJobTests
     [Fact]
     public void BeginnerNormalAndEventBoardsShowInTurn()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("common/userLogin.json", Shipped("common/userLogin.json").Replace("\"isLoginBonusFlg\":0", "\"isLoginBonusFlg\":1"));
             string board(string name, int count, int days) => "[{\"loginBonusName\":\"" + name + "\",\"backgroundImage\":\"https://cdn.example/files/loginbonus/bg_01.png\",\"loginBonusCount\":" + count + ",\"bonusDataList\":["
@@ -172,7 +165,7 @@ public class HomeJobTests
     [Fact]
     public void TheLeaderSaysALineWithThePlayersNameAndItsBubbleHidesAfterEightSeconds()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("今日もよろしくお願いします", "<主人公>さん、今日も"));
             string output = program.RunScript("Release", "leader.txt");
@@ -188,7 +181,7 @@ public class HomeJobTests
     [Fact]
     public void AnEventNoticeShowsItsMovieAndTellsTheServerItWasViewed()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"charaMessageList\"",
                 "\"eventMovieData\":{\"mstEventNoticeID\":3,\"eventNoticeType\":1,\"keyImageName\":\"key_03\",\"bgImageName\":\"bg_03\",\"eventText\":\"text_03\",\"cardList\":[]},\"charaMessageList\""));

@@ -7,8 +7,7 @@ public class OptionJobTests
 {
     static Program Home(out int sent)
     {
-        var program = new Program();
-        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+        var program = Program.NewPlayer();
         sent = program.Server.Requests.Count;
         return program;
     }

@@ -9,18 +9,10 @@ public class PlayerFlowTests
         return File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data-variants", name, file));
     }
 
-    static Program NewPlayer()
-    {
-        var program = new Program();
-        string output = program.RunScript("Release", "new-player.txt");
-        Assert.DoesNotContain("FAIL:", output);
-        return program;
-    }
-
     [Fact]
     public void ANewPlayerRegistersDownloadsAndComesBackWithoutRegistering()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             var first = program.Server.Requests.Select(r => r.Path).ToList();
             Assert.Equal(new[] { "common/userRegist", "download/fileList", "download/userUpdate" },
@@ -39,7 +31,7 @@ public class PlayerFlowTests
     [Fact]
     public void AReplyAskingForARetryIsResent()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("common/userLogin.1.json", Variant("retry", "common/userLogin.1.json"));
             string output = program.RunScript("Release", "retry.txt");
@@ -51,7 +43,7 @@ public class PlayerFlowTests
     [Fact]
     public void AMaintenanceReplyReturnsToTheTitle()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             program.Reply("common/userLogin.json", Variant("maintenance", "common/userLogin.json"));
             string output = program.RunScript("Release", "maintenance.txt");

@@ -30,6 +30,14 @@ public sealed class Program : IDisposable
         File.WriteAllText(path, json);
     }
 
+    /// <summary>A program whose player has registered and downloaded (host/new-player.txt).</summary>
+    public static Program NewPlayer()
+    {
+        var program = new Program();
+        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+        return program;
+    }
+
     /// <summary>Starts the program on one of the host's scripts (host/*.txt).</summary>
     public string RunScript(string env, string script)
     {

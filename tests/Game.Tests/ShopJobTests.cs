@@ -5,13 +5,6 @@ using Xunit;
 
 public class ShopJobTests
 {
-    static Program NewPlayer()
-    {
-        var program = new Program();
-        Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
-        return program;
-    }
-
     static List<string> PathsFrom(Program program, int from)
     {
         return program.Server.Requests.Skip(from).Select(r => r.Path).ToList();
@@ -20,7 +13,7 @@ public class ShopJobTests
     [Fact]
     public void AnUnpaidShopPurchaseShowsTheFailureAndGrantsNothing()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             int from = program.Server.Requests.Count;
             string output = program.RunScript("Release", "shop.txt");
@@ -38,7 +31,7 @@ public class ShopJobTests
     [Fact]
     public void AnItemRefillsBpAndNoStonesLeadToTheShop()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             int from = program.Server.Requests.Count;
             string output = program.RunScript("Release", "recovery.txt");
@@ -58,7 +51,7 @@ public class ShopJobTests
     [Fact]
     public void TheGachaTopShowsAPageAndATabPerGacha()
     {
-        using (var program = NewPlayer())
+        using (var program = Program.NewPlayer())
         {
             int from = program.Server.Requests.Count;
             string output = program.RunScript("Release", "gacha.txt");

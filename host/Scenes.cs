@@ -173,6 +173,8 @@ namespace Host
         static readonly Dictionary<string, (string under, string part, int count)[]> PrefabParts = new()
         {
             ["PopupOptionMain"] = new[] { ("", "MenuButtonContents", 17), ("m_Texts", "Text", 16) },
+            ["PopupOptionSns"] = new[] { ("", "MenuButtonContents", 4), ("m_Texts", "Text", 2) },   // close, Twitter, LINE, OK
+            ["OptionSnsContents"] = new[] { ("m_Texts", "Text", 2) },
             ["OptionGameOption"] = new[] { ("m_TrnsPrmParts", "RectTransform", 3), ("m_TrnsOnOffParts", "RectTransform", 3), ("m_ToggleGroupContents", "ToggleContents", 4), ("m_Texts", "Text", 10) },
             ["PopupGameOption"] = new[] { ("", "MenuButtonContents", 2), ("m_SoundSliders", "[GameOptionParameterSlider", 3), ("m_TextSpeedToggle", "ToggleContents", 3) },
             ["GameOptionParameterSlider"] = new[] { ("", "RectTransform", 0), ("m_Slider", "Range", 100) },

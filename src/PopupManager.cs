@@ -95,6 +95,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		PopupManager.Access( (manager) =>
 				{
 					popup = manager.ShowPopup<PopupOptionHelp>("PopupOptionHelp");
+					popup.Open();
 				});
 		return popup;
 	}

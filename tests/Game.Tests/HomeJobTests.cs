@@ -178,17 +178,21 @@ public class HomeJobTests
         }
     }
 
-    [Fact]
-    public void AnEventNoticeShowsItsMovieAndTellsTheServerItWasViewed()
+    [Theory]
+    [InlineData("[]", 1)]
+    [InlineData("[{\"000\":101,\"none scene\":\"v_101\"},{\"000\":102,\"none scene\":\"v_102\"}]", 3)]
+    public void AnEventNoticeShowsItsMovieAndTellsTheServerItWasViewed(string cards, int blurredImages)
     {
         using (var program = Program.NewPlayer())
         {
             program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"charaMessageList\"",
-                "\"eventMovieData\":{\"mstEventNoticeID\":3,\"eventNoticeType\":1,\"keyImageName\":\"key_03\",\"bgImageName\":\"bg_03\",\"eventText\":\"text_03\",\"cardList\":[]},\"charaMessageList\""));
+                "\"eventMovieData\":{\"mstEventNoticeID\":3,\"eventNoticeType\":1,\"keyImageName\":\"key_03\",\"bgImageName\":\"bg_03\",\"eventText\":\"text_03\",\"cardList\":" + cards + "},\"charaMessageList\""));
             int before = program.Server.Requests.Count;
             string output = program.RunScript("Release", "event-notice.txt");
             Assert.DoesNotContain("Exception", output);
             Assert.Contains("m_Root/MenuEventAnnounce(Clone) [EventAnnounce]", Section(output, "tree MenuEventAnnounce(Clone)"));
+            // a blurred stand per card and one for the background
+            Assert.Equal(blurredImages, Section(output, "tree MenuEventAnnounce(Clone)").Split("RenderTextureCreate/m_BushoStandBlurBaseImg(Clone)").Length - 1);
             Assert.Equal(new[] { "common/userLogin", "main/alwaysProcess", "event/viewedMovie", "main/alwaysProcess" }, PathsAfter(program, before));
         }
     }

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -146,6 +147,55 @@ public class OptionJobTests
                 Paths(program, sent).Where(p => p.StartsWith("friend/") || p.StartsWith("user/")));
         }
     }
+    [Fact]
+    public void AFriendsProfileFollowsUnfollowsAndBlocksWithTheButtonsTheRepliesGive()
+    {
+        using (var program = Home(out int sent))
+        {
+            string Reply(int friendType) => "{\"code\":0,\"serverTime\":\"2026-12-14 08:00:00\",\"result\":{\"followResultType\":1,\"friendType\":" + friendType + "}}";
+            program.Reply("friend/followExec.1.json", Reply(3));
+            program.Reply("friend/followExec.2.json", Reply(2));
+            program.Reply("friend/followExec.3.json", Reply(0));
+            string output = program.RunScript("Release", "friend-profile.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            // friend types 1 and 0 show the middle button alone, 3 and 2 the outer pair
+            string[] buttons = output.Split("> tree").Skip(1).Select(t => string.Join(",", Regex.Matches(t, @"m_FriendProfileUI/m_BtnImgs(\d)\n").Select(m => m.Groups[1].Value))).ToArray();
+            Assert.Equal(new[] { "1", "0,2", "0,2", "1" }, buttons);
+            Assert.Equal(new[] { "friend/followList", "friend/userMypage", "friend/followExec", "friend/followExec", "friend/followExec" },
+                Paths(program, sent).Where(p => p.StartsWith("friend/")));
+        }
+    }
+    [Theory]
+    [InlineData(0, "https://cdn.game-help.example/webview/help/")]
+    [InlineData(1, "https://appreview-cdn.game-help.example/webview/help/")]
+    public void HelpOpensTheEnvironmentsHelpPagesAndClosesThemThenTheTakeoverPopupOpens(int inReview, string page)
+    {
+        using (var program = Home(out _))
+        {
+            program.Reply("common/checkInReview.json", "{\"code\":0,\"serverTime\":\"2026-12-14 08:00:00\",\"result\":{\"in_review_status\":" + inReview + "}}");
+            string output = program.Run("InReview", File.ReadAllLines(Path.Combine(Program.Root, "host", "help.txt")));
+            Assert.Contains("web view at " + page + " sent", output);
+            string[] trees = output.Split("> tree").Skip(1).ToArray();
+            Assert.DoesNotContain("PopupOptionHelp(Clone)", trees[0]);
+            Assert.Contains("m_Root/PopupTakeOver(Clone) [PopupTakeOver", trees[1]);
+        }
+    }
+
+    [Theory]
+    [InlineData("android", new[] { "sns/top" })]
+    [InlineData("OSXEditor", new[] { "sns/top", "sns/receiveReward" })]
+    public void AnSnsShareClaimsItsRewardOnlyWhereTheShareOpened(string platform, string[] paths)
+    {
+        using (var program = Home(out int sent))
+        {
+            program.Platform = platform;
+            string output = program.RunScript("Release", "sns.txt");
+            Assert.DoesNotContain("Exception", output);
+            Assert.Equal(paths, Paths(program, sent).Where(p => p.StartsWith("sns/")));
+            Assert.Equal(paths.Length == 2, output.Split("> tree").Last().Contains("PopupOptionSnsRecieved(Clone)"));
+        }
+    }
+
     [Fact]
     public void TheStoryOptionPopupKeepsAConfirmedVolumeAndDropsAnUnconfirmedOne()
     {

@@ -44,6 +44,9 @@ public sealed class Program : IDisposable
         return Run(env, File.ReadAllLines(Path.Combine(Root, "host", script)));
     }
 
+    /// <summary>The host's --platform (the device the program runs on).</summary>
+    public string Platform = "android";
+
     /// <summary>Starts the program and runs the host commands; returns what the host printed.</summary>
     public string Run(string env, params string[] commands)
     {
@@ -51,7 +54,7 @@ public sealed class Program : IDisposable
         File.WriteAllLines(script, commands);
         var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
         foreach (string arg in new[] { Path.Combine(AppContext.BaseDirectory, "Host.dll"), "--server", Server.BaseUrl,
-            "--data", PlayerData, "--env", env, "--script", script })
+            "--data", PlayerData, "--env", env, "--platform", Platform, "--script", script })
             start.ArgumentList.Add(arg);
         using (var host = Process.Start(start))
         {

@@ -1,8 +1,8 @@
 // The start (the engine's part): the typed command stand-in for the screen and the touch panel. One command a line:
-//   frames N | seconds S | until <text> [maxSeconds] | tree | press <path> | tap | type <path> <text>
+//   frames N | seconds S | until <text> [maxSeconds] | tree | press <path> | tap | flick dx dy | type <path> <text>
 //   call <path> <Component> <Method> [args...] | pause | resume (print the native calls made)
 //   web <message> (the shown web page sends a link message, e.g. load_scene/2) | quit        (# starts a comment)
-// A path is an active object's hierarchy path "Root/Child/…" or a suffix of it ("Title/m_StartButton").
+// A path is an active object's hierarchy path "Root/Child/…" or a suffix of it ("Title/m_StartButton"); "#n" after it takes the n-th match.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -42,13 +42,14 @@ namespace Host
                     case "tree": return Tree();
                     case "press": return Press(rest);
                     case "tap": Engine.MouseDown(Vector2.zero); return Frames(1);   // a touch on the screen outside any control (Input.GetMouseButtonDown)
+                    case "flick": { var d = rest.Split(' '); Engine.Touch(Vector2.zero, TouchPhase.Began); Frames(1); Engine.Touch(new Vector2(float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture)), TouchPhase.Ended); return Frames(1); }   // a swipe by dx dy, released
                     case "type": { var (path, text) = Split(rest); return TypeInto(path, text); }
                     case "call": return Call(rest.Split(' ', StringSplitOptions.RemoveEmptyEntries));
                     case "pause": return Pause(true);
                     case "resume": return Pause(false);
                     case "web": return Web(rest);
                     case "quit": Quit = true; return "bye";
-                    default: return Fail("unknown command " + cmd + " (frames, seconds, until, tree, press, type, call, pause, resume, web, quit)");
+                    default: return Fail("unknown command " + cmd + " (frames, seconds, until, tree, press, tap, flick, type, call, pause, resume, web, quit)");
                 }
             }
             catch (TargetInvocationException e) { return Fail("error: " + e.InnerException); }
@@ -101,7 +102,9 @@ namespace Host
         /// <summary>The active object at the path (or the first whose path ends with it).</summary>
         public static GameObject Locate(string path)
         {
-            var hit = Live().FirstOrDefault(t => { var p = PathOf(t); return p == path || p.EndsWith("/" + path); });
+            int h = path.LastIndexOf('#'), n = 1;   // "path#2": the second active object at the path
+            if (h > 0 && int.TryParse(path.Substring(h + 1), out n)) path = path.Substring(0, h); else n = 1;
+            var hit = Live().Where(t => { var p = PathOf(t); return p == path || p.EndsWith("/" + path); }).Skip(n - 1).FirstOrDefault();
             return hit != null ? hit.gameObject : throw new ArgumentException("no active object at " + path);
         }
 

@@ -12,6 +12,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.StandIn;
 using Object = UnityEngine.Object;
+using Text = UnityEngine.UI.Text;
 
 namespace Host
 {
@@ -38,7 +39,7 @@ namespace Host
             ("MainMenu", new string[0]),
             ("MainMenu_iPhone5", new[] { "MainMenuScene_iphone5" }),
             ("Story", new string[0]),
-            ("Battle", new[] { "BattleManager", "BattleCutInManager", "BattleDataFactory" }),
+            ("Battle", new[] { "BattleManager", "BattleCutInManager", "BattleDataFactory", "BattleLobbyCameraManager" }),
             ("Download", new string[0]),
             ("MenuBattle", new[] { "TestBattle" }),
         };
@@ -182,6 +183,12 @@ namespace Host
             ["UtilSlider"] = new[] { ("", "Handle", 1) },
             ["FriendProfilePageUI"] = new[] { ("m_BtnImgs", "Image", 3), ("m_Labels", "Text", 3) },
             ["FriendListMenu"] = new[] { ("m_FriendListRectItem", "FriendListItem", -1) },   // the row template carries its row
+            ["MainMenu"] = new[] { ("m_MainMenuGroup", "MenuButtonContents", 4), ("m_InfoButtonGroup", "MenuButtonContents", 6) },   // story, gacha, skinship, battle; edit, option, present, mission, news, correlation
+            ["StoryMenuSelect"] = new[] { ("m_StoryMenuGroup", "MenuButtonContents", 4) },   // main, card, event, still
+            ["ArmySelect"] = new[] { ("m_ArmyGroup", "MenuButtonContents", 6), ("m_ChapterNums", "Text", 6), ("m_ProgressNums", "Text", 6) },   // a button, chapter count and progress per army
+            ["PersonalMapMenu"] = new[] { ("m_TextLbls", "Text", 5), ("m_CategoryBtnImgs", "Image", 5), ("m_CategoryButtons", "GameObject", 5) },   // the radar's five categories
+            ["PersonalParameterCategory"] = new[] { ("m_ValueTexts", "Text", 5) },
+            ["PersonalCategoryWindow"] = new[] { ("m_LineTexts", "Text", 3), ("m_DifferenceMarks", "GameObject", 3) },   // a category's status lines
             ["MainStorySelect"] = new[] { ("m_ArmyPage", "RectTransform", 2), ("m_ArmyPageGridRoot", "=m_ArmyPage", 0) },   // the pages are the paging grid's children
             ["StorySelectItem"] = new[] { ("", "Fill", 0), ("m_LockSwitch", "Switch", 3) },   // deeper than the fill depth; a button per lock type
             ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1) },   // the yes/no buttons
@@ -194,10 +201,42 @@ namespace Host
             ["MissionMenuBeginner"] = new[] { ("m_ItemRoot", "MissionItemBeginner", 3) },   // the prebuilt mission rows
             ["StoryComBack"] = new[] { ("m_Image1", "UtilObjectMove", -1), ("m_Image2", "UtilObjectMove", -1) },   // the two background images move (shake, pan)
             ["StoryChara"] = new[] { ("m_FormList", "[CharaFace", 1) },   // a character picture's forms
+            ["UIPositionRoll"] = new[] { ("m_PositionObjects", "[RectTransform", 5), ("m_MoveObjects", "Rects:AlbumCharaItem", 5) },   // the album roll's five slots and the pictures moved through them
+            ["PopupCharaFilter"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the army switches ("all" first) inside their group
+            ["PopupAutoUnitEdit"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the same army switches
+            ["UnitEdit"] = new[] { ("m_UnitPage", "Page", 5) },   // five deck pages; those past the deck count are hidden
+            ["MenuCoopReward"] = new[] { ("m_Toggle", "ToggleContents", 2) },   // ranking / point tabs
+            ["MenuRankingSortItem"] = new[] { ("m_ButtonImages", "Sprite", 2) },   // selected / not selected
+            ["MenuUnionSelect"] = new[] { ("m_PageGridLayout", "Reset", 0) },   // the paging grid's centering time
+            ["MenuUnionBattleRewardList"] = new[] { ("m_ItemListCreators", "[ItemListCreator", 3), ("m_Toggle", "ToggleContents", 3), ("m_Toggle", "Label", 0) },   // ranking / first half / latter half
+            ["UnionBattleUnionRewardMenu"] = new[] { ("m_ToggleGroup", "ToggleContents", 2) },   // win / lose
+            ["MenuRewardListItem"] = new[] { ("m_ButtonSprites", "Sprite", 3) },   // not achieved / receive / received
+            ["MenuRewardRankingListItem"] = new[] { ("m_ButtonSprites", "Sprite", 3) },
+            ["MenuCoopRaid"] = new[] { ("m_BossElementImages", "Sprite", 3), ("m_BossImage", "Image", 2), ("m_BossEffect", "[Animator", 2) },   // element icons, boss pictures, the normal/special boss effects
+            ["MenuPvPBattleSelect"] = new[] { ("m_EnemyParent", "=m_EnemyButtonGroup", 0) },   // the opponent rows are the button group's children
+            ["PvPCardGroup"] = new[] { ("m_CardSlots", "GameObject", 5) },   // the five card slots
+            ["PvPCardDrum"] = new[] { ("m_Button", "MenuButtonContents", 2) },   // button 1 turns the drum left (the buttons report the page shift)
+            ["MenuPvPBattleConfirm"] = new[] { ("m_EfectP", "GameObject", 2), ("m_EfectE", "GameObject", 2), ("m_MenuButtonGroup", "MenuButtonContents", 2) },   // each side's circle and drum effects; start, menu
+            ["SkinShipCardStatusMenu"] = new[] { ("m_PersonalMapAwakeAnim", "Play:PersonalMAP", 0) },   // the awake animation's last state
+            ["SkinShipTransferPerfumeMenu"] = new[] { ("m_TransferPefumeItems", "[SkinShipTransferPerfumeItem", 4), ("m_MixAnim", "Play:Interact_02", 0), ("m_SkinShipButton", "Button", -1) },   // the four perfume categories; the mix animation's last state
+            ["SkinShipTransferPerfumeItem"] = new[] { ("m_Digits", "Image", 3) },   // a count's three digits
+            ["MenuCardStory"] = new[] { ("m_List", "^m_ButtonGroup", 0) },   // the story rows are the button group's buttons
+            ["MenuEventStory"] = new[] { ("m_List", "^m_ButtonGroup", 0) },
+            ["MenuEventSelect"] = new[] { ("m_Texts", "Text", 3) },
+            ["MenuStillStoryItem"] = new[] { ("m_Canvas", "RectTransform", -1) },   // the still's frame is a UI object
+            ["PopupStillFilter"] = new[] { ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "^m_UnionButtonParent", 0), ("m_UnionButton", "SwitchObject", -1),
+                ("m_TypeButtonGroup", "SwitchObject", 4), ("m_TextsKind", "Text", 6), ("m_TextsPopupButton", "Text", 2) },   // army switches (one per union), kind switches [all, story, awakening, other]
+            ["FilterButtonItem"] = new[] { ("m_Text", "Text", 1) },
+            ["PopupSelectPeriod"] = new[] { ("m_Item", "^m_ItemButtonGroup", 0), ("m_Item", "SwitchObject", -1), ("m_Item", "Text", -1), ("m_Item", "MenuButtonContents", 1), ("m_BtnTexts", "Text", 2) },   // a period switch under the item group
+            ["EventStoryBannerList"] = new[] { ("m_PageItemNum", "#", 6), ("m_Grids", "[RectTransform", 2) },   // banners per page, the two page grids
+            ["GachaDisChargeRareTypeListItem"] = new[] { ("m_RareRateLbl", "Text", 5) },   // a rate label per rarity (1-5)
             ["PopupAreaDetail"] = new[] { ("m_MissionText", "Text", 3), ("m_MissionImage", "Image", 3), ("m_SubTitleText", "Text", 3) },
+            ["CutInChild"] = new[] { ("", "+Animator", 0) },   // a cut-in piece plays on its animator
+            ["BattleUI"] = new[] { ("hpScoreIconEnemy_Obj", "[BattleUI+HpScoreIcon", 4) },   // the four enemy HP icons
+            ["BattleCutInManager"] = new[] { ("", "*BattleCutInHeal", 1), ("", "*BattleCutInLose", 1), ("", "*BattleCutInWin", 1), ("", "*BattleCutInAllWin", 1) },   // the battle's cut-ins
         };
         // (owner class, field, row class to add): templates laid out by RectTransform, as every UI object is
-        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem"), ("MenuBannerList", "m_BannerPrefab", "Image"), ("PopupAreaDetail", "m_Item", "RewardItem"), ("PopupHelpSelect", "m_HelperPref", "HelpSelectItem"), ("CardStatus", "m_PrefabCardInfo", "CardInfo"), ("CardStatus", "m_PrefabCardInfo", "Button"), ("CardStatus", "m_PrefabCardZoomTapGuard", "Button") };
+        static readonly (string type, string field, string row)[] PrefabRows = { ("PopupNews", "m_NewsItem", "PopupNewsItem"), ("MenuBannerList", "m_BannerPrefab", "Image"), ("PopupAreaDetail", "m_Item", "RewardItem"), ("PopupHelpSelect", "m_HelperPref", "HelpSelectItem"), ("MenuPvPBattleSelect", "m_EnemyItem", "MenuButtonContents"), ("PvPConfirmContent", "m_CardOrigin", "Button"), ("PvPConfirmContent", "m_CardOrigin", "UtilLongPress"), ("PopupGachaConsumeConfirm", "m_FlameImagePattern", "RawImage"), ("GachaResultStatus", "m_CardInfo", "Button"), ("PopupGachaDisChargeDetail", "m_CardInfoPrefabObj", "Button"), ("PopupADVReward", "m_Item", "RewardItem"), ("MenuCoopReward", "m_PointListItem", "MenuRewardListItem"), ("MenuCoopReward", "m_RankingListItem", "MenuRewardRankingListItem"), ("MenuRewardRankingListItem", "m_RewardItem", "RewardItem"), ("MenuRanking", "m_ListItem", "MenuRankingItem"), ("PopupRankingSort", "m_ItemObj", "MenuRankingSortItem"), ("MenuUnionBattleRewardList", "m_rctRewardRankingItem", "MenuRewardRankingListItem"), ("MenuUnionBattleRewardList", "m_rctRewardItem", "MenuRewardListItem"), ("UnionBattleUnionRewardMenu", "m_UnionWinRewardItem", "MenuRewardRankingListItem"), ("UnionBattleUnionRewardMenu", "m_UnionLoseRewardItem", "MenuRewardRankingListItem"), ("CardStatus", "m_PrefabCardInfo", "CardInfo"), ("CharaCardList", "m_CardPrefab", "Button"), ("CardStatus", "m_PrefabCardInfo", "Button"), ("CardStatus", "m_PrefabCardZoomTapGuard", "Button"), ("SkinShipEvolutionResult", "m_CardInfoPrefabObj", "Button"), ("BattleCutInHeal", "m_CutInEnemyApperPref", "CutInChild"), ("BattleCutInLose", "m_CutInLosePref", "CutInChild"), ("BattleCutInAllWin", "m_CutInWinPref", "CutInChild"), ("BattleCutInWin", "m_CutInWinPref", "CutInChild"), ("MenuCardStory", "m_ListItem", "MenuCardStoryItem"), ("MenuEventStory", "m_ListItem", "MenuEventStoryItem") };
         // a UI prefab's objects that carry project components are laid out by RectTransform (children and referenced templates)
         static void Ui(GameObject go, HashSet<GameObject> seen)
         {
@@ -221,7 +260,7 @@ namespace Host
             {
                 foreach (var r in PrefabRows.Where(r => r.type == comp.GetType().Name))
                     if ((Field(comp, r.field) as GameObject ?? (Field(comp, r.field) as Component)?.gameObject) is GameObject row)
-                    { row.AddComponent<RectTransform>(); if (Find(r.row) is Type rt) Engine.Fill(row.AddComponent(rt)); else row.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + r.row)); }
+                    { row.AddComponent<RectTransform>(); if (Find(r.row) is Type rt) { var x = row.AddComponent(rt); Engine.Fill(x); if (PrefabParts.ContainsKey(rt.Name) || PrefabRows.Any(p => p.type == rt.Name)) Parts(x); } else row.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + r.row)); }
                 // a project component added by [RequireComponent] has its own prefab fields; a list's ScrollRect scrolls its m_ContentRect
                 foreach (RequireComponent rc in comp.GetType().GetCustomAttributes(typeof(RequireComponent), true))
                     foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
@@ -238,7 +277,7 @@ namespace Host
             if (!PrefabParts.TryGetValue(c.GetType().Name, out var parts)) return;
             foreach (var (under, part, count) in parts)
             {
-                if (part is "Text" or "Image")
+                if (part is "Text" or "Image" && count >= 0)
                 {
                     var ty = part == "Text" ? typeof(UnityEngine.UI.Text) : typeof(UnityEngine.UI.Image);
                     var a = Array.CreateInstance(ty, count);
@@ -246,23 +285,32 @@ namespace Host
                     Set(c, under, _ => a);
                     continue;
                 }
+                if (part.StartsWith("Rects:")) { var ra = new RectTransform[count]; for (int i = 0; i < count; i++) { var g = Engine.Part(c.transform, under + i); g.AddComponent<RectTransform>(); ra[i] = (RectTransform)g.transform; Engine.Fill(g.AddComponent(Find(part.Substring(6)))); } Set(c, under, _ => ra); continue; }   // a RectTransform array, each with a project part
                 if (part == "Look") { (under == "" ? c : (Component)Field(c, under)).gameObject.AddComponent<UnityEngine.UI.Image>(); continue; }   // a button's own image
+                if (part == "GameObject") { var gs = Enumerable.Range(0, count).Select(i => Engine.Part(c.transform, under + i)).ToArray(); Set(c, under, ft => { var et = ft.GetElementType(); if (et == typeof(GameObject)) return gs; var a = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) a.SetValue(gs[i].GetComponent(et) ?? gs[i].AddComponent(et), i); return a; }); continue; }   // a list of objects (or of one engine component on each)
                 if (part == "Sprite") { var sp = Enumerable.Range(0, count).Select(i => (Sprite)Engine.Placeholder(typeof(Sprite), under + i)).ToArray(); Set(c, under, _ => sp); continue; }   // a sprite list
                 if (part.StartsWith("=")) { var same = ((Component)Field(c, part.Substring(1))).transform; Set(c, under, _ => same); continue; }   // the same object as another field
                 if (part == "Fill") { Engine.Fill(c); continue; }
-                if (part.StartsWith("[")) { var et = Find(part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) Parts(x); arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
-                if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1))); continue; }   // an engine component on the root
+                if (part == "Label") { foreach (Transform t in ((Component)Field(c, under)).transform) Engine.Part(t, "Label").AddComponent<UnityEngine.UI.Text>(); continue; }   // each tab's label
+                if (part == "Reset") { var r = (Component)Field(c, under); r.GetType().GetMethod("Reset", Fields)?.Invoke(r, null); continue; }   // the editor defaults the prefab was saved with
+                if (part.StartsWith("Play:")) { ((Component)Field(c, under)).GetComponent<Animator>().Play(part.Substring(5)); continue; }   // the state its animator's controller runs to
+                if (part.StartsWith("*")) { var x = Engine.Part(c.transform, part.Substring(1)).AddComponent(Find(part.Substring(1))); Engine.Fill(x); Parts(x); continue; }   // a child laid out as a prefab
+                if (part.StartsWith("[")) { var et = Find(part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) { Parts(x); Ui(x.gameObject, new HashSet<GameObject>()); } arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
+                if (part == "#") { Set(c, under, _ => count); continue; }   // a number the prefab holds
+                if (part.StartsWith("^")) { At(c, under).SetParent(At(c, part.Substring(1)), false); continue; }   // an object inside another field's object
+                if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root
                 if (part == "Handle") { var h = Engine.Part(c.transform, "Handle"); h.AddComponent<RectTransform>(); h.AddComponent<UnityEngine.UI.Image>(); c.GetComponent<UnityEngine.UI.Slider>().handleRect = (RectTransform)h.transform; continue; }
                 if (part == "Range") { var sl = ((Component)c.GetType().GetField(under, Fields).GetValue(c)).GetComponent<UnityEngine.UI.Slider>(); sl.maxValue = count; sl.wholeNumbers = true; continue; }   // a slider's range
-                var holder = under == "" ? c.transform : ((Component)c.GetType().GetField(under, Fields).GetValue(c)).transform;
-                if (part == "RectTransform" && !(holder is RectTransform)) { holder.gameObject.AddComponent<RectTransform>(); var rt = holder.gameObject.transform; Set(c, under, _ => rt); holder = rt; }   // anchors under a UI object
-                if (count < 0) { Engine.Fill(holder.gameObject.AddComponent(Find(part))); continue; }   // on the holder itself
+                var holder = under == "" ? c.transform : At(c, under);
+                if (part == "RectTransform" && count >= 0 && !(holder is RectTransform)) { holder.gameObject.AddComponent<RectTransform>(); var rt = holder.gameObject.transform; Set(c, under, _ => rt); holder = rt; }   // anchors under a UI object
+                if (count < 0) { Engine.Fill(holder.gameObject.AddComponent(Find(part) ?? typeof(Text).Assembly.GetType("UnityEngine.UI." + part) ?? typeof(Text).Assembly.GetType("UnityEngine." + part))); continue; }   // on the holder itself
                 for (int i = 0; i < count; i++)
                 {
                     var go = Engine.Part(holder, part + i);
                     if (part == "RectTransform") { go.AddComponent<RectTransform>(); continue; }
+                    if (part == "Page") { go.AddComponent<RectTransform>(); Engine.Part(go.transform, "GroupRoot").AddComponent<RectTransform>(); continue; }   // a paging grid's page with its group anchor
                     if (part == "ToggleContents") go.AddComponent<UnityEngine.UI.Toggle>(); else go.AddComponent<UnityEngine.UI.Button>();
                     var pc = go.AddComponent(Find(part));
                     Engine.Fill(pc);
@@ -284,6 +332,7 @@ namespace Host
             }
         }
 
+        static Transform At(Component c, string name) => Field(c, name) is GameObject g ? g.transform : ((Component)Field(c, name)).transform;
         static object Field(Component c, string name)
         {
             for (var t = c.GetType(); t != null; t = t.BaseType)

@@ -292,7 +292,9 @@ public class AlbumCharaRoll : MonoBehaviour
 
   Color GetFamilyCrestColor(int rollNum)
   {
-    return UserSession.GetFamilyCrestColor( GetNowUnionID( rollNum ) );
+    // An army with no union row (99: no crest) takes the colour of a crest that belongs to no army.
+    uint unionId = GetNowUnionID( rollNum );
+    return unionId == BuildConfig.MaxRankValue ? UserSession.GetDefaultFamilyCrestColor() : UserSession.GetFamilyCrestColor( unionId );
   }
 
   uint GetNowUnionID(int rollNum)

@@ -730,7 +730,8 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 				}
 				else
 				{
-					retireEndCallback();
+					// コンティニュー確認 (declining sends the lose result)
+					PopupContinue();
 				}
 			}
 			else if (m_BattleType == BattleType.PvPBattle)

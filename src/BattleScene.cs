@@ -6,12 +6,12 @@ public class BattleScene : BaseScene
 	public override void Init(Dictionary<string, object> param)
 	{
 		base.Init(param);
-		uint areaId = ParamReader.GetValue<uint>(param, "areaID", 0u);
 		object pvp = ParamReader.GetValue<object>(param, "pvpBattleData", null);
 		object coop = ParamReader.GetValue<object>(param, "coopBattleData", null);
+		BattleStageData data = new BattleStageData(pvp ?? coop ?? ParamReader.GetValue<object>(param, "battleData", null));
+		// a battle resumed at login comes without "areaID": its area is the one the battle data names
+		uint areaId = ParamReader.GetValue<uint>(param, "areaID", data.AreaId);
 		BattleManager manager = SingletonMonoBehaviour<BattleManager>.Instance;
-		if (pvp != null) manager.InitBattleData(new BattleStageData(pvp), areaId, BattleManager.BattleType.PvPBattle);
-		else if (coop != null) manager.InitBattleData(new BattleStageData(coop), areaId, BattleManager.BattleType.CoopBattle);
-		else manager.InitBattleData(new BattleStageData(ParamReader.GetValue<object>(param, "battleData", null)), areaId, BattleManager.BattleType.StageBattle);
+		manager.InitBattleData(data, areaId, pvp != null ? BattleManager.BattleType.PvPBattle : coop != null ? BattleManager.BattleType.CoopBattle : BattleManager.BattleType.StageBattle);
 	}
 }

@@ -227,7 +227,7 @@ public partial class CardSelectBase : CharaSelectBase
 			dictionary.Add("cardSelectBase", 1);
 			ScreenManager.FadeOut(delegate
 			{
-				UnitySceneManager.LoadMenu(SceneId.UnitEdit, dictionary, _isAllDestroy: true);
+				UnitySceneManager.LoadMenu(SceneId.UnitEdit, dictionary, _isAllDestroy: false);
 			});
 		}
 	}
@@ -318,6 +318,7 @@ public partial class CardSelectBase : CharaSelectBase
 				m_CardList.GetScrollRectSe.HorizontalNormalizedPosition = m_HorizontalScrollValue;
 				m_HorizontalScrollValue = 0f;
 			}
+			if (createEndCallback != null) createEndCallback();
 		});
 	}
 
@@ -474,14 +475,14 @@ public partial class CardSelectBase : CharaSelectBase
 				d.Add("selected_card", cardData);
 				ScreenManager.FadeOut(delegate
 				{
-					UnitySceneManager.LoadMenu(SceneId.UnitEdit, d, _isAllDestroy: true);
+					UnitySceneManager.LoadMenu(SceneId.UnitEdit, d, _isAllDestroy: false);
 				});
 				break;
 			case CardSelectMode.CardStory:
 				d.Add("selected_card_param", cardData);
 				ScreenManager.FadeOut(delegate
 				{
-					UnitySceneManager.LoadMenu(SceneId.CardSelectBase, d, _isAllDestroy: true);
+					UnitySceneManager.LoadMenu(SceneId.MenuCardStorySelect, d, _isAllDestroy: true);
 				});
 				break;
 			case CardSelectMode.SkinShip:
@@ -502,7 +503,7 @@ public partial class CardSelectBase : CharaSelectBase
 					d.Add("userCardParamData", cardData);
 					ScreenManager.FadeOut(delegate
 					{
-						UnitySceneManager.LoadMenu(SceneId.SkinShip, d, _isAllDestroy: true);
+						UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, d, _isAllDestroy: true);
 					});
 					break;
 				}

@@ -15,7 +15,7 @@ public class CutInChild : MonoBehaviour
 	private Text m_Message2;
 	private Animator m_Animator;
 
-	public Animator AnimatorData { get { if (m_Animator == null) m_Animator = GetComponentInChildren<Animator>(); return m_Animator; } }
+	public Animator AnimatorData { get { if (m_Animator == null) m_Animator = GetComponentInChildren<Animator>(true); return m_Animator; } }
 	public string Message { get { return m_Message.text; } set { m_Message.text = value; } }
 	public string Message2 { get { return m_Message2.text; } set { m_Message2.text = value; } }
 

@@ -10,10 +10,10 @@ public static class DataStorage
     private const int PlainKey = -1;
 
     public static bool FileExists(string path) { return FileOperations.FileExists(path); }
-    public static bool EFOIBODDCCE(string path) { return FileExists(path); }
+    public static bool EFOIBODDCCE(string path) { return DirectoryExists(path); }
     public static bool ODBCJBMOJPM(string path) { return FileExists(path); }
     public static bool DeleteFile(string path) { return FileOperations.DeleteFile(path); }
-    public static bool GBMDCDNAMLN(string path) { return DeleteFile(path); }
+    public static bool GBMDCDNAMLN(string path) { return DeleteDirectory(path); }
     public static bool OHOJBNAIPGC(string path) { return DeleteFile(path); }
     public static bool DirectoryExists(string path) { return FileOperations.DirectoryExists(path); }
     public static bool DeleteDirectory(string path) { return FileOperations.DeleteDirectory(path); }

@@ -109,9 +109,8 @@ public partial class DownloadMenu : MonoBehaviour
                         LoadState.Pending = 0;
                         Items = new List<CharacterTip>();
                         PickIndex = 0;
-                        // Needs at least ten tips; with fewer, Random.Range(0, 0) returns 0 and
-                        // the indexer throws. Picked tips are removed, so none repeats.
-                        for (int k = 0; k < 10; k++)
+                        // Up to ten tips; picked tips are removed, so none repeats.
+                        for (int k = 0; k < 10 && Owner.tipsItems.Count > 0; k++)
                         {
                             PickIndex = UnityEngine.Random.Range(0, Owner.tipsItems.Count);
                             Items.Add(Owner.tipsItems[PickIndex]);

@@ -24,9 +24,6 @@ public class EventResponse : DataReader
 	private bool isInfoFlag;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-	private uint favoriteCharaId;
-
-	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 	private bool isPresentFlag;
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -165,11 +162,12 @@ public class EventResponse : DataReader
 	{
 		get
 		{
-			return favoriteCharaId;
+			return UserSession.FavoriteCharaId;
 		}
 		private set
 		{
-			favoriteCharaId = value;
+			// one storage with the correlation chart's favourite
+			UserSession.FavoriteCharaId = value;
 		}
 	}
 	public override void LoadRawValue(object rawValue)

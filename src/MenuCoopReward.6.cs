@@ -23,15 +23,8 @@ public partial class MenuCoopReward : BaseMenu
 		else
 		{
 			/*カード情報未取得なら取得しに行く*/
-			yield return UserSession.LoadItemsByCount((BuildConfig.ItemCategory)rewardItem.PresentType, rewardItem.PresentValue,
-				(nonUseString, nonUseUlong, cardSprite) =>
-				{
-					m_CardSpriteList[rewardItem.PresentValue] = cardSprite;
-
-					rewardItem.Image = m_CardSpriteList[rewardItem.PresentValue];
-					rewardItem.Text = (recordQueueType == MenuRewardListItem.RewardCategory.Point) ? m_PointCardNameList[rewardItem.PresentValue] : m_RankCardNameList[rewardItem.PresentValue];
-				}
-			);
+			CardSpriteLoader.CardLoadContext context = new CardSpriteLoader.CardLoadContext { Owner = new CardSpriteLoader { Owner = this }, Item = rewardItem, DisplayMode = recordQueueType };
+			yield return UserSession.LoadItemsByCount((BuildConfig.ItemCategory)rewardItem.PresentType, rewardItem.PresentValue, context.RegisterSelectedCard);
 			// Runs after the fetch coroutine returns, so the callback has already filled the
 			// entry.
 			if (onLoaded != null)	onLoaded();

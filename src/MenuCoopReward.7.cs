@@ -29,7 +29,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		public void Dispose() { }
 
-		private sealed partial class CardLoadContext
+		internal sealed partial class CardLoadContext
 		{
 			/// <summary>
 			/// Runs when a reward card's picture has loaded. The display name and picture are

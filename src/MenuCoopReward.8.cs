@@ -11,7 +11,7 @@ public partial class MenuCoopReward : BaseMenu
     // コルーチン
     private sealed partial class CardSpriteLoader : IEnumerator, IDisposable, IEnumerator<object>
     {
-        private sealed partial class CardLoadContext
+        internal sealed partial class CardLoadContext
         {
             internal CardSpriteLoader Owner;
             internal RewardPresentEntry Item;

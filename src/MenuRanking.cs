@@ -453,7 +453,7 @@ public partial class MenuRanking : BaseMenu
         {
             if (obj != null)
             {
-                obj.SetActive(false);
+                obj.SetActive(true);
                 obj.GetComponent<MenuRankingItem>().Init(m_UserDataList[num],
                         m_UserDataList[num].RecordId == m_Data.PrimaryValue, m_Type);
             }
@@ -581,15 +581,9 @@ public partial class MenuRanking : BaseMenu
         // the starting point.
         data["rank"] = (m_Data != null ? m_Data.Choices[_num].Start : 0);
 
-        Api.Request(API_NAME[(int)m_Type], data, result =>
-        {
-            AddApiSuccess(result, false);
-
-            // 初期位置をスクロールバーの一番上に移動
-            m_Scrollbar.value = 1;
-
-            end?.Invoke();
-        }, null);
+        // The reply takes the player's band and record from m_Data before the rows are filtered.
+        CardListHandler handler = new CardListHandler { RequestParams = data, onComplete = end, Owner = this };
+        Api.Request(API_NAME[(int)m_Type], data, handler.HandleRankResponse, null);
 
     }
 

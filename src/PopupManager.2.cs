@@ -285,9 +285,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			PopupMultiSelect popupMultiSelect = InstantiatePopup<PopupMultiSelect>(PopupPath.MultiSelect, manager);
 			popupMultiSelect.SetWindowSize(new Vector2(600f, 360f));
-			// Choices are reported 1-based, so the first entry in options arrives as 1 and the third
-			// as 3. The caller receives the close action.
-			popupMultiSelect.Open(title, message, (idx, close) => onSelect(idx + 1, close), options);
+			// The caller receives the choice's index in options and the close action.
+			popupMultiSelect.Open(title, message, onSelect, options);
 			result = popupMultiSelect;
 		});
 		return result;

@@ -199,7 +199,7 @@ public class ProfileData : DataReader {
 	
 	// The reward read under the names the union battle menu uses.
 	public int IECEFPDLGPL { get { return PresentType; } }
-	public uint OCFCAFLBOGB { get { return PresentValue; } }
+	public uint OCFCAFLBOGB { get { return ServerId; } }   // the reward count (read from "presentCount")
 	public uint NKCDDJNPBKJ { get { return PresentValue; } }
 	public int JFBBIEFBAPH() { return PresentType; }
 	public int MCAAIDCGDKF() { return PresentType; }

@@ -15,6 +15,7 @@ public class PvPListItem : MonoBehaviour
 	public void Init(BattleOpponentResponse enemy, Sprite cardSprite, int index)
 	{
 		Index = index;
+		GetComponent<MenuButtonContents>().buttonNum = index;   // the row reports its index to the list's button group
 		m_NameText.text = enemy.GetOpponentUserName();
 		m_LevelText.text = enemy.GetOpponentUserLevel().ToString();
 		m_CardImage.sprite = cardSprite;

@@ -210,6 +210,8 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
         // blocked. After a fade-in both are turned off.
         m_FadeImage.enabled = !isFadeIn;
         ScreenManager.TouchGuard = !isFadeIn;
+        // A finished fade-in ends the transition that set the busy flag.
+        if (isFadeIn) FNOHEOJKIOF = false;
         if (!isFadeIn && isLoading == true && ScreenManager.IsIsEnableLoading() == true)
         {
             ScreenManager.LoadingAddCount();
@@ -354,7 +356,7 @@ public class ScreenManager : CommonBehaviour<ScreenManager>
 
     /// <summary>
     /// Busy flag (a dialog or transition is running): while set, the back key and the flick
-    /// checks of the menus are ignored.
+    /// checks of the menus are ignored; a finished fade-in clears it.
     /// </summary>
     public static bool FNOHEOJKIOF { get; set; }
     public static bool SuppressTransition { get => FNOHEOJKIOF; set => FNOHEOJKIOF = value; }

@@ -113,7 +113,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 
 		m_EvolveAnimator.enabled = false;
 
-		ScreenManager.FadeIn(1265, Color.white, ()=> {
+		ScreenManager.FadeIn(1f, Color.white, ()=> {
 			SoundManager.PlayJingle(2);
 			StartCoroutine(this.AnimPlay());
 		});

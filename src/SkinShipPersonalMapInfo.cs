@@ -47,14 +47,14 @@ public class SkinShipPersonalMapInfo : MonoBehaviour {
 
         // カード情報別枠（Personal）
         m_PersonalTotalScoreLbl.text = Mathf.FloorToInt(cardParam.IHBONHMJNKN).ToString() + PERIOD_FORMAT;
-        // The fractional part is rounded to two places and then scaled by ten. For example, a
+        // The fractional part scaled by ten, to one place. For example, a
         // score of 12.34 gives 0.34, which shows as 3.4. The integer label above shows "12.".
         m_PersonalTotalScorePointLbl.text
             = System.Math.Round(
-                (double)(cardParam.IHBONHMJNKN - (int)cardParam.IHBONHMJNKN), 
-                2,
+                (double)(cardParam.IHBONHMJNKN - (int)cardParam.IHBONHMJNKN) * 10d, 
+                1,
                 MidpointRounding.AwayFromZero
-            ) * 10d + TextKeys.KNDEFDGLJEE;
+            ) + TextKeys.KNDEFDGLJEE;
     }
 
     /// <summary>

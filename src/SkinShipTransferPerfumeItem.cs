@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// One perfume category of the transfer screen: the count chosen (0..the cap given to Init) shown
-/// in digit sprites, raised and lowered by its buttons; the stone, its break animation and the
+/// in digit sprites, picked in the slider popup; the stone, its break animation and the
 /// sorting order of its particles.
 /// </summary>
 public class SkinShipTransferPerfumeItem : MonoBehaviour
@@ -35,11 +35,16 @@ public class SkinShipTransferPerfumeItem : MonoBehaviour
 		Count = 0;
 		UpdateDigits();
 		onOrderChange(false);
+		onChange();
 	}
 
-	public void OnCountUp() { SetCount(Count + 1); }
-
-	public void OnCountDown() { SetCount(Count - 1); }
+	/// <summary>A tap on the item: the slider popup picks the count, 0..the cap, of this category (the items stand in
+	/// category order, 1..4).</summary>
+	public void OnClick()
+	{
+		int category = Array.IndexOf(transform.parent.GetComponentsInChildren<SkinShipTransferPerfumeItem>(), this) + 1;
+		PopupManager.ShowSkinShipPerfumeSlider(string.Empty, category, m_Max, Count, m_DigitSprites, SetCount);
+	}
 
 	void SetCount(int count)
 	{

@@ -268,8 +268,8 @@ public class SkinShipTransferPerfumeMenu : BaseMenu
             ImageHelper.SetAtlasSprite(m_MixButtonImg, m_CommonUIAtlas, string.Format(MIX_BTN_BASE_NAME, string.Empty), false);
         }
 
-        // Only the SkinshipItemTransferAft_4 step receives real arguments. Every other tutorial
-        // step is run with three nulls.
+        // The SkinshipItemTransferBef_1 and _Aft_4 steps receive real arguments. Every other
+        // tutorial step is run with three nulls.
         if (TutorialManager.IsTutorialActive && !TutorialManager.IsFirstProgress(TutorialManager.TutorialProgress.SkinshipItemTransfer))
         {
             object totalCount = null;
@@ -278,6 +278,11 @@ public class SkinShipTransferPerfumeMenu : BaseMenu
 
             switch (SingletonMonoBehaviour<TutorialManager>.Instance.CurrentProgress)
             {
+                case TutorialManager.TutorialProgress.SkinshipItemTransferBef_1:
+                    // the item to keep touchable, the skinship button to hold off until enough is moved
+                    totalCount = m_TransferPefumeItems[0].gameObject;
+                    perfumeItemsIndObj = m_SkinShipButton.gameObject;
+                    break;
                 case TutorialManager.TutorialProgress.SkinshipItemTransferAft_4:
                     totalCount = m_TransferPefumeItems[0].Count;
                     perfumeItemsIndObj = m_TransferPefumeItems[0].gameObject;
@@ -506,7 +511,7 @@ public class SkinShipTransferPerfumeMenu : BaseMenu
 
         ScreenManager.FadeOut(() =>
         {
-            UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, null, false);
+            UnitySceneManager.LoadMenu(SceneId.SkinShipCardStatus, new Dictionary<string, object> { { "userCardParamData", m_UserCardParamData } }, false);
         });
     }
 

@@ -500,8 +500,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 		object IEnumerator<object>.Current => CurrentWait;
 
-		/// <summary>True once the download is no longer pending.</summary>
-		internal bool LJMOKEHGAHJ() => !Owner.downloadPending;
+		/// <summary>True once the download menu's finish callback has set downloadPending.</summary>
+		internal bool LJMOKEHGAHJ() => Owner.downloadPending;
 
 		/// <summary>Holds the "download menu is ready" flag that ShowDownloadMenu's callback sets.</summary>
 		private sealed class WaitStepState
@@ -578,8 +578,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			}
 			if ( step == 1 )
 			{
-				// While downloadPending is true, DestroyAllMenu, Show and FadeIn are skipped and
-				// the routine goes straight to the wait in step 2.
+				// Once the download has finished (downloadPending set), DestroyAllMenu, Show and
+				// FadeIn are skipped and the routine goes straight to the wait in step 2.
 				if ( !Owner.downloadPending )
 				{
 					UnitySceneManager.DestroyAllMenu();

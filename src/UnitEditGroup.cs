@@ -514,7 +514,7 @@ public class UnitEditGroup : MonoBehaviour {
         m_ReplaceIndex = item.itemIndex;
 
         var data = new Dictionary<string, object>();
-        data.Add("type", SceneId.UnitEdit);
+        data.Add("type", CardSelectBase.CardSelectMode.UnitEdit);
         data.Add("replace_card_id", m_EditingCards[m_ReplaceIndex].masterCardId);
         // The live list is passed, not a copy, so the selection screen sees the current edits.
         data.Add("editing_card_List", m_EditingCards);

@@ -132,10 +132,11 @@ public static class VoiceDataManager
         params string[] addDownloaFileList )
     {
         var isAdd = false;
-        // The counter starts at the number of requested keys, but each cache-removal callback
-        // decrements it only for keys that were actually found. OnComplete(true) fires once it
-        // reaches zero.
+        // The counter starts at the number of requested keys; each cache-removal callback counts
+        // down a found key and the missing keys are counted down after the loop. OnComplete(true)
+        // fires once it reaches zero.
         var remaining = addDownloaFileList.Length;
+        var missing = 0;
         Action onRemoved = () =>
         {
             remaining--;
@@ -166,7 +167,9 @@ public static class VoiceDataManager
                 DataStorage.OHOJBNAIPGC( filePath );
                 isAdd = true;
             }
+            else missing++;
         }
+        while( isAdd && missing-- > 0 ) onRemoved();
 
 
         // If no requested key matched anything on disk, a not-found message prefixed with the

@@ -11,7 +11,7 @@ public class VoiceMangeMenu : BaseMenu
 	private static Action primaryTransition;
 
 	/// <summary>
-	/// Same rule as primaryTransition: whichever of the battle select, event story or sub menu
+	/// Same rule as primaryTransition: whichever of the battle select or sub menu
 	/// handlers runs first sets the target for all of them.
 	/// </summary>
 	private static Action secondaryTransition;
@@ -100,12 +100,9 @@ public class VoiceMangeMenu : BaseMenu
 	{
 		// Played before the fade so the click is heard while the screen still shows.
 		SoundManager.PlaySE(2u, false);
-		if (primaryTransition == null)
-		{
-			primaryTransition = new Action(LoadMainStoryVoiceMenu);
-		}
-		// Scene loading is deferred until the fade-out finishes, through the cached delegate.
-		ScreenManager.FadeOut(primaryTransition);
+		// Scene loading is deferred until the fade-out finishes; this button always opens the main
+		// story voices, whatever another handler cached.
+		ScreenManager.FadeOut(LoadMainStoryVoiceMenu);
 	}
 
 	public void OnClickCardStory()
@@ -190,16 +187,7 @@ public class VoiceMangeMenu : BaseMenu
 	public void OnClickEventStory()
 	{
 		SoundManager.PlaySE(2u, false);
-		if (secondaryTransition == null)
-		{
-			// The lambda captures nothing, so caching it in a static field holds no reference to
-			// this menu.
-			secondaryTransition = delegate
-			{
-				UnitySceneManager.LoadMenu(SceneId.EventStoryVoiceMenu, null, false);
-			};
-		}
-		ScreenManager.FadeOut(secondaryTransition);
+		ScreenManager.FadeOut(() => UnitySceneManager.LoadMenu(SceneId.EventStoryVoiceMenu, null, false));
 	}
 
 	public void OnClickCharaDescription()

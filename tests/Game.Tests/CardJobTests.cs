@@ -1,3 +1,4 @@
+using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -37,18 +38,25 @@ public class CardJobTests
         }
     }
 
-    [Fact]
-    public void CardStatusShowsTheCardDetailAndLocksIt()
+    // the exp gauge spans the card's level to the next in the cumulative level table of its rarity (the tapped card
+    // is Card B, rarity 2: level 2 at 150); at the top level it counts from the level below and shows no next
+    [Theory]
+    [InlineData(1, 40, 40, "40 / 150")]
+    [InlineData(2, 2, 160, "160 / -")]
+    public void CardStatusShowsTheCardDetailAndLocksIt(int level, int maxLevel, int exp, string gauge)
     {
         using (var program = Home(out int sent))
         {
+            program.Reply("card/cardDetail.json", File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data", "card", "cardDetail.json"))
+                .Replace("\"level\":1,\"max_level\":40,\"total_exp\":40", $"\"level\":{level},\"max_level\":{maxLevel},\"total_exp\":{exp}"));
             string output = program.RunScript("Release", "card-status.txt");
             Assert.DoesNotContain("FAIL:", output);
             Assert.Equal(new[] { "card/cardDetail", "card/cardLock" }, program.Server.Requests.Skip(sent).Select(r => r.Path).Where(p => p.StartsWith("card/")));
             string status = output.Split("> tree")[1];
             Assert.Contains(@"m_HpLbl text ""150""", status);
             Assert.Contains(@"m_AtkLbl text ""30""", status);
-            Assert.Contains(@"m_LevelLbl text ""1/<size=24>40</size>""", status);
+            Assert.Contains($"m_LevelLbl text \"{level}/<size=24>{maxLevel}</size>\"", status);
+            Assert.Contains($"m_ExpGaugeValueLbl text \"{gauge}\"", status);
             Assert.Contains(@"m_SpecialSkillContentLbl text ""Flame Edge""", status);
             Assert.DoesNotContain("m_PrefabCardLockIcon(Clone)", status);
             Assert.Contains("m_PrefabCardLockIcon(Clone)", output.Split("> tree")[2]);   // locked by card/cardLock's lock_flg 1

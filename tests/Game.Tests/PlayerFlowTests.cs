@@ -15,7 +15,8 @@ public class PlayerFlowTests
         using (var program = Program.NewPlayer())
         {
             var first = program.Server.Requests.Select(r => r.Path).ToList();
-            Assert.Equal(new[] { "common/userRegist", "download/fileList", "download/userUpdate" },
+            // the short download, then the first tutorial's character download
+            Assert.Equal(new[] { "common/userRegist", "download/fileList", "download/userUpdate", "download/fileList", "download/userUpdate" },
                 first.Where(p => p.StartsWith("common/") || p.StartsWith("download/")));
             Assert.Contains(first, p => p.StartsWith("files/"));
 
@@ -25,6 +26,24 @@ public class PlayerFlowTests
             Assert.Contains("common/userLogin", second);
             Assert.Contains("main/alwaysProcess", second);
             Assert.DoesNotContain("common/userRegist", second);
+        }
+    }
+
+    [Fact]
+    public void RepairingTheDataFromTheTitleDownloadsEveryFileAgain()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            var files = program.Server.Requests.Where(r => r.Path.StartsWith("files/")).Select(r => r.Path).ToList();
+            int before = program.Server.Requests.Count;
+            string output = program.RunScript("Release", "repair.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("DownloadScene/m_DownloadMenu/m_DLPercentage text \"0%\"", output);
+            Assert.Matches(@"m_TipsPage/m_(Chara|Hint)TipsPrefab\(Clone\) \[TipsPageItem\]", output);   // the category is drawn at random
+            var again = program.Server.Requests.Skip(before).Select(r => r.Path).ToList();
+            Assert.Equal(files.OrderBy(f => f), again.Where(p => p.StartsWith("files/")).OrderBy(f => f));
+            Assert.Equal(new[] { "download/fileList", "download/userUpdate", "common/userLogin", "main/alwaysProcess" },
+                again.Where(p => p.StartsWith("download/") || p.StartsWith("common/userLogin") || p.StartsWith("main/")));
         }
     }
 

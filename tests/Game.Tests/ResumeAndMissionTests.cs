@@ -18,9 +18,10 @@ public class ResumeAndMissionTests
         return program.Server.Requests.Skip(skip).Select(r => r.Path).Where(p => !p.StartsWith("files/")).ToArray();
     }
 
-    // S6: the comeback id is the battle mode: 1 battle, 3 coop (eventRaid)
+    // S6: the comeback id is the battle mode: 1 battle, 2 pvp, 3 coop (eventRaid); the comeback reply is the battle's data
     [Theory]
     [InlineData(1, "battle/battleComeback")]
+    [InlineData(2, "pvp/battleComeback")]
     [InlineData(3, "eventRaid/battleComeback")]
     public void ALoginWithAComebackIdResumesTheBattleOfItsMode(int mode, string comeback)
     {
@@ -30,7 +31,8 @@ public class ResumeAndMissionTests
             string output = program.RunScript("Release", "resume.txt");
             Assert.DoesNotContain("FAIL:", output);
             Assert.Contains("PopupMultiSelect(Clone)/m_Title: \"- バトル再開\"", output);
-            Assert.Contains("scene Battle", output.Substring(output.LastIndexOf("> seconds 3")));
+            Assert.Contains("m_BattleUIMgr/m_HealPointText: \"1/2\" (frame", output);   // the reply's recoveryPoint/maxRecoveryPoint
+            Assert.Contains("scene Battle", output.Substring(output.LastIndexOf("> until 1/2")));
             Assert.Equal(new[] { "common/userLogin", "common/getUserGameData", comeback }, PathsAfter(program, before));
         }
     }

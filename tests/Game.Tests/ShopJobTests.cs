@@ -10,14 +10,21 @@ public class ShopJobTests
         return program.Server.Requests.Skip(from).Select(r => r.Path).ToList();
     }
 
-    [Fact]
-    public void AnUnpaidShopPurchaseShowsTheFailureAndGrantsNothing()
+    [Theory]
+    [InlineData(3)]
+    [InlineData(1)]   // under 16: the age notice comes first, its Yes asks for the list
+    public void AnUnpaidShopPurchaseShowsTheFailureAndGrantsNothing(int age)
     {
         using (var program = Program.NewPlayer())
         {
+            string[] notice = { "frames 30", "tree", "call PopupCommonConfirmMessage(Clone) PopupCommonConfirmMessage OnClickYes" };
+            var script = File.ReadAllLines(Path.Combine(Program.Root, "host", "shop.txt")).SelectMany(l => !l.EndsWith("AgeSelectBtn 3") ? new[] { l }
+                : new[] { l.Replace(" 3", " " + age) }.Concat(age == 1 ? notice : new string[0]));
             int from = program.Server.Requests.Count;
-            string output = program.RunScript("Release", "shop.txt");
+            string output = program.Run("Release", script.ToArray());
             Assert.DoesNotContain("FAIL:", output);
+            // the first screen after the age pick: the notice (under 16) or the list
+            Assert.Equal(age == 1, output.Substring(output.IndexOf("> tree")).Split("\n> ")[0].Contains("PopupCommonConfirmMessage(Clone)"));
             Assert.Contains("m_ItemValLbl text \"980<size=24>円</size>\"", output);
             Assert.Contains("purchaseFailedEvent", output);
             // the stones after the failed purchase are those of the home reply
@@ -48,17 +55,21 @@ public class ShopJobTests
         }
     }
 
-    [Fact]
-    public void TheGachaTopShowsAPageAndATabPerGacha()
+    [Theory]
+    [InlineData("2026-12-31 23:59:59", 500, "2026/12/31 <color=#A8932C>23:59<size=14>:59</size></color>まで")]
+    [InlineData("2027-01-05 09:05:03", 1500, "2027/01/05 <color=#A8932C>09:05<size=14>:03</size></color>まで")]
+    public void TheGachaTopShowsAPageAndATabPerGacha(string end, int multiPrice, string period)
     {
         using (var program = Program.NewPlayer())
         {
+            program.Reply("gacha/gachaList.json", File.ReadAllText(Path.Combine(program.ServerData, "gacha", "gachaList.json"))
+                .Replace("2026-12-31 23:59:59", end).Replace("\"price_count\":500", "\"price_count\":" + multiPrice));
             int from = program.Server.Requests.Count;
             string output = program.RunScript("Release", "gacha.txt");
             Assert.DoesNotContain("FAIL:", output);
             Assert.Contains("gacha/gachaList", PathsFrom(program, from));
-            Assert.Contains("m_PeriodLbl text \"2026/12/31 <color=#A8932C>23:59<size=14>:59</size></color>まで\"", output);
-            Assert.Contains("m_MultiGachaBtnItem/m_GachaUseItemCountLbl text \"500\"", output);
+            Assert.Contains("m_PeriodLbl text \"" + period + "\"", output);
+            Assert.Contains("m_MultiGachaBtnItem/m_GachaUseItemCountLbl text \"" + multiPrice + "\"", output);
             // the NEW badge of the second tab goes once that tab is open
             int second = output.LastIndexOf("> tree");
             Assert.Contains("m_ButtonContent(Clone)/m_NewIcon", output.Substring(0, second));

@@ -14,6 +14,7 @@ namespace UnityEngine
     public class AnimationCurve
     {
         public Keyframe[] keys;
+        public AnimationCurve() : this(new Keyframe[0]) { }   // as the serializer makes a field's curve
         public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
 
         public float Evaluate(float time)

@@ -1,4 +1,4 @@
-// Stand-in for Unity's Animator, Animation, ParticleSystem and AudioSource: they keep what the scripts set
+// Stand-in for Unity's Animator, Animation, ParticleSystem (and its renderer) and AudioSource: they keep what the scripts set
 // and play nothing; an animation counts as finished at once, so code that waits for one goes on.
 using System.Collections.Generic;
 using UnityEngine.Experimental.Director;
@@ -61,6 +61,7 @@ namespace UnityEngine
         public bool isPlaying => false;
     }
 
+    [RequireComponent(typeof(ParticleSystemRenderer))]   // as the engine adds it with the system
     public sealed class ParticleSystem : Component
     {
         public struct MainModule
@@ -74,6 +75,8 @@ namespace UnityEngine
         public void Play() { }
         public void Stop() { }
     }
+
+    public sealed class ParticleSystemRenderer : Renderer { }
 
     public sealed class AudioSource : Behaviour
     {

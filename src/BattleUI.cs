@@ -72,7 +72,7 @@ public class BattleUI : MonoBehaviour
 		m_CostText.text = cost.ToString();
 	}
 
-	public void SetEenemyArmyInfo(string bossName, int maxWave, int waveNo)
+	public void SetEenemyArmyInfo(string bossName, int waveNo, int maxWave)
 	{
 		m_BossNameText.text = bossName;
 		m_MaxWave = maxWave;

@@ -6,7 +6,7 @@ using Debug = UnityEngine.Debug;
 public partial class MenuCoopMain : BaseMenu
 {
 	/// <summary>
-	/// Members take implicit values from 0 in declaration order, Rule = 0 through Banner = 8.
+	/// Members take implicit values from 0 in declaration order, Rule = 0 through AllReward = 9.
 	/// Inserting or reordering a member renumbers every member after it. Any code that stores or
 	/// compares these as integers would then see different tabs.
 	/// </summary>
@@ -20,7 +20,8 @@ public partial class MenuCoopMain : BaseMenu
 		PersonReward,
 		PersonRanking,
 		Home,
-		Banner
+		Banner,
+		AllReward
 	}
 	private sealed partial class MenuLoadHandler
 	{

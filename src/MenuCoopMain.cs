@@ -392,6 +392,12 @@ public partial class MenuCoopMain : BaseMenu
             ScreenManager.FadeOut( handler.OpenGachaMenuT );
             break;
 
+			case CoopTab.AllReward:
+			handler.LoadArguments[ "data" ] = m_Data;
+			ScreenManager.FNOHEOJKIOF = true;
+			ScreenManager.FadeOut( () => UnitySceneManager.LoadMenu( SceneId.MenuCoopAllReward, handler.LoadArguments, true ) );
+			break;
+
 			default:
 			DebugLog.PLBJJKBNOIP( "ID指定外" );
 			break;

@@ -137,6 +137,8 @@ public static class StoryUnlockFlow
             }
         }
 
+        // a balance too low leaves input locked no longer than the check
+        ScreenManager.IsInputLocked = false;
         if (costType == UnlockCostType.Stone)
         {
             // This is the shortfall shown to the player: a cost of 30 with 12 stones gives 18.

@@ -1,7 +1,7 @@
 // Stand-in for CRIWARE (CRI ADX2 sound: CriAtom, CriAtomEx, CriAtomExAcb, CriAtomSource; CRI Sofdec2 movie:
 // CriMana.Player, CriManaMovieMaterial; CRI File System: CriFsBinder, CriFsUtility, CriFsBindRequest).
-// Plain: it plays nothing and reports done. A sound source goes to PlayEnd as it is played; a movie reports
-// Playing for one frame, then PlayEnd. Banks are not read: a registered cue sheet takes every cue to exist,
+// Plain: it plays nothing and reports done. A sound source and a movie each report Playing for one frame,
+// then PlayEnd. Banks are not read: a registered cue sheet takes every cue to exist,
 // zero long. A CPK bind succeeds when the file exists.
 using System;
 using System.Collections;
@@ -67,7 +67,8 @@ public class CriAtomSource : MonoBehaviour
     public Status status { get; private set; }
     public CriAtomExPlayer player { get; } = new CriAtomExPlayer();
     bool paused;
-    public void Play(string cueName) { status = Status.PlayEnd; paused = false; }
+    public void Play(string cueName) { status = Status.Playing; paused = false; }
+    void Update() { if (status == Status.Playing) status = Status.PlayEnd; }
     public void Stop() { status = Status.Stop; }
     public void Pause(bool sw) { paused = sw; }
     public bool IsPaused() => paused;

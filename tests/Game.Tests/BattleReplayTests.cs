@@ -1,17 +1,30 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Text;
+using UnityEngine.StandIn;
 using Xunit;
 
+[Collection("Engine")]
 public class BattleReplayTests
 {
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
     static string Variant(string name, string file) =>
         File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data-variants", name, file));
 
     static List<string> BattlePaths(Program program, int from) =>
         program.Server.Requests.Skip(from).Select(r => r.Path).Where(p => p.StartsWith("battle/")).ToList();
 
-    // B2: the won log (two waves): wave 1 plays (the enemy's hit of 15 leaves 85 of 100 HP), the skip goes through
+    // the fields of the last request to a path: the signing sends them as base64 of a query string in one field
+    static Dictionary<string, string> Sent(Program program, string path) =>
+        Encoding.UTF8.GetString(Convert.FromBase64String(program.Server.Requests.Last(r => r.Path == path).Form.Values.First()))
+            .Split('&').Select(pair => pair.Split('=', 2)).ToDictionary(pair => pair[0], pair => pair[1]);
+
+    // B2: the won log (two waves): wave 1 plays with the attack cut-ins (a critical 20 shows as two hits of 10, the
+    // enemy's hit of 15 leaves 85 of 100 HP), the skip goes through
     // wave 2 in one frame with the HP the log gives (70), then battle/result and back to the stage list
     [Fact]
     public void AWonLogIsReplayedWaveByWaveSkippedAndReturnsThroughTheResult()
@@ -22,12 +35,18 @@ public class BattleReplayTests
             string output = program.RunScript("Release", "battle-replay.txt").Replace("\r", "");
             Assert.DoesNotContain("FAIL:", output);
             int skip = output.IndexOf("> call BattleManager BattleManager Skip");
+            Assert.DoesNotContain("No cut-in", output);   // each attack plays its cut-in
+            Assert.Contains("m_BattleUIMgr/m_WaveText text \"1/2\"\n", output.Substring(0, skip));   // wave 1 of the area's 2
+            Assert.Contains("m_BattleUIMgr/m_WaveText text \"2/2\"\n", output.Substring(skip));
+            int firstTree = output.IndexOf("> tree BattleDataFactory/m_EnemyRoot"), secondTree = output.IndexOf("> tree BattleDataFactory/m_PlayerRoot");
+            Assert.Contains("m_EnemyPref(Clone)/m_HpGauge slider 0.6666667\n", output.Substring(firstTree, secondTree - firstTree));   // the critical 20: its first half (10 of 30)
             Assert.Contains("m_PlayerPref(Clone)/m_HpGauge slider 0.85\n", output.Substring(0, skip));
             Assert.Contains("m_EnemyPref(Clone)/m_HpGauge slider 0\n", output.Substring(0, skip));
             Assert.Contains("m_PlayerPref(Clone)/m_HpGauge slider 0.7\n", output.Substring(skip));
             Assert.Contains("MenuStageBattleSelect(Clone)", output.Substring(skip));
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator", "battle/result", "battle/questList" },
                 BattlePaths(program, from));
+            Assert.Equal(("1", "0,0,0,0"), (Sent(program, "battle/result")["isWin"], Sent(program, "battle/result")["refuseCounts"]));
         }
     }
 
@@ -45,6 +64,7 @@ public class BattleReplayTests
             Assert.Contains("BattleCutInHeal/m_TextName text \"Chara A\"", output);
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator", "battle/recovery", "battle/result", "battle/questList" },
                 BattlePaths(program, from));
+            Assert.Equal(("1", "0,0,0,0"), (Sent(program, "battle/result")["isWin"], Sent(program, "battle/result")["refuseCounts"]));
         }
     }
 
@@ -63,6 +83,7 @@ public class BattleReplayTests
             Assert.Contains("所持戦刻石：50個 → <color=#ff3c3c>49個</color>", output);
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator", "battle/battleContinue", "battle/result", "battle/questList" },
                 BattlePaths(program, from));
+            Assert.Equal(("1", "1,0,0,0"), (Sent(program, "battle/result")["isWin"], Sent(program, "battle/result")["refuseCounts"]));   // the refused heal of slot 1
         }
     }
 
@@ -86,6 +107,7 @@ public class BattleReplayTests
             Assert.DoesNotContain("FAIL:", output);
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator", "battle/result", "battle/questList" },
                 BattlePaths(program, from));
+            Assert.Equal("0", Sent(program, "battle/result")["isWin"]);
         }
     }
 
@@ -107,5 +129,72 @@ public class BattleReplayTests
         Assert.Equal(new uint[] { 2 }, entry.TargetIds);
         Assert.Equal(new uint[] { 0, 1, 0, 0, 0 }, entry.TargetStates);
         Assert.Equal(2u, entry.AnnihilationType);
+    }
+
+    static object Call(object o, string method, params object[] args) => o.GetType().GetMethod(method, Any).Invoke(o, args);
+
+    static void Set(object o, string field, object value) => o.GetType().GetField(field, Any).SetValue(o, value);
+
+    static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
+
+    // a replay standing at wave `wave` of the given waves (lotsID of each), at its first log entry
+    static BattleManager Replay(int wave, params (int lots, int annihilation)[] waves)
+    {
+        var manager = (BattleManager)RuntimeHelpers.GetUninitializedObject(typeof(BattleManager));
+        var data = new BattleStageData(MiniJSON.Json.Deserialize("{\"recoveryPoint\":1,\"maxRecoveryPoint\":3,\"wave\":[" + string.Join(",", waves.Select((w, i) =>
+            "{\"waveNo\":" + (i + 1) + ",\"lotsID\":" + w.lots + ",\"battleDetail\":[{\"battleTurn\":1,\"playerID\":\"1\",\"targetID\":\"1\",\"annihilationType\":" + w.annihilation + "}]}")) + "]}"));
+        Set(manager, "m_battleData", data);
+        Set(manager, "m_NowWaveNum", wave);
+        Set(manager, "m_Battle_log", data.Waves[wave].wave_logs);
+        return manager;
+    }
+
+    // the replay's state machine: an entry whose annihilation type tells the player's side fell (1) loses, the enemy's (2)
+    // wins the wave; an item-only wave (lotsID 3) is won before any entry is read; a won wave goes on to the next wave
+    // (its log from the first entry) while waves remain, the last one to the result
+    [Theory]
+    [InlineData(1, 1, 0, "Lose", null)]
+    [InlineData(1, 2, 0, "Win", "GoNextWave")]
+    [InlineData(3, 1, 0, "Win", "GoNextWave")]
+    [InlineData(1, 2, 1, "Win", "Result")]
+    public void TheLogsAnnihilationTypeEndsTheWaveAndAWonWaveLeadsToTheNextOrTheResult(int lots, int annihilation, int wave, string mode, string next)
+    {
+        Engine.Reset();
+        Engine.Build<BattleCutInManager>();
+        var manager = Replay(wave, (lots, annihilation), (lots, annihilation));
+        Call(manager, "ModeMainLoop");
+        Assert.Equal(mode, Get<object>(manager, "m_BattleMode").ToString());
+        if (next == null) return;
+        Set(manager, "m_NowBattleLogCount", 1);
+        Call(manager, "ModeWinEnd");
+        Assert.Equal((next, wave + 1), (Get<object>(manager, "m_BattleMode").ToString(), Get<int>(manager, "m_NowWaveNum")));
+        if (next == "GoNextWave") Assert.Equal(0, Get<int>(manager, "m_NowBattleLogCount"));
+        Engine.Reset();
+    }
+
+    sealed class HitRecorder : BattleChara
+    {
+        public readonly List<long> Hits = new List<long>();
+        public override void DirectingDamage(long damage, uint target_state, bool iconShakeFlag, Action endCallback) { Hits.Add(damage); endCallback?.Invoke(); }
+    }
+
+    // a multi-hit skill shows each target's damage split over its hits, each hit the integer share (100 over 3 → 33 three
+    // times), every hit once its time has come
+    [Fact]
+    public void ASkillShowsItsDamageSplitOverItsHits()
+    {
+        var skill = (BattleCutInPlayerSkill)RuntimeHelpers.GetUninitializedObject(typeof(BattleCutInPlayerSkill));
+        var (first, second) = (new HitRecorder(), new HitRecorder());
+        Set(skill, "m_Targets", new List<BattleChara> { first, null, second });
+        Set(skill, "m_DamageList", new[] { new List<long> { 100 }, new List<long> { 0 }, new List<long> { 9 } });
+        Set(skill, "m_Target_states", new uint[] { 0, 0, 1 });
+        var args = new object[] { 0f, new CutInSkillSetting.sSkillSetting { damageHitTimes = new[] { 0f, 0.2f, 0.4f } }, 0 };
+        foreach (float now in new[] { 0f, 0.1f, 0.2f, 0.5f, 0.6f })
+        {
+            args[0] = now;
+            skill.GetType().GetMethod("CheckDamageHit", Any).Invoke(skill, args);
+        }
+        Assert.Equal(new long[] { 33, 33, 33 }, first.Hits);
+        Assert.Equal(new long[] { 3, 3, 3 }, second.Hits);
     }
 }

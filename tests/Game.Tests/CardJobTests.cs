@@ -80,4 +80,24 @@ public class CardJobTests
         }
         finally { key.SetValue(null, before); }
     }
+    // the army filter: a chosen army passes its own union; the army of id 100 passes every union from 100 up; none chosen passes nothing
+    [Theory]
+    [InlineData(new[] { false, false, true, false }, new uint[] { 2 })]
+    [InlineData(new[] { false, false, false, true }, new uint[] { 100, 150 })]
+    [InlineData(new[] { true, false, false, false }, new uint[0])]
+    public void TheArmyFilterTakesTheChosenArmiesAndArmy100ForEveryUnionFrom100(bool[] switches, uint[] passing)
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static;
+        var hashes = typeof(FilterPopupBase).GetField("SortStyleIndexes", Private);
+        var armies = typeof(PopupCardFilter).GetField("s_ArmySwitch", Private);
+        object savedHashes = hashes.GetValue(null), savedArmies = armies.GetValue(null);
+        try
+        {
+            hashes.SetValue(null, new uint[] { 1, 2, 100 });
+            armies.SetValue(null, switches);
+            var isUnion = typeof(PopupCardFilter).GetMethod("IsUnion", Private);
+            Assert.Equal(passing, new uint[] { 1, 2, 99, 100, 150 }.Where(u => (bool)isUnion.Invoke(null, new object[] { u })));
+        }
+        finally { hashes.SetValue(null, savedHashes); armies.SetValue(null, savedArmies); }
+    }
 }

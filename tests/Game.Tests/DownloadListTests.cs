@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using UnityEngine;
 using UnityEngine.StandIn;
+using UnityEngine.UI;
 using Xunit;
 
 [Collection("Engine")]
@@ -27,5 +30,38 @@ public class DownloadListTests
         var kept = downloader.FilterChangedEntries(list);
 
         Assert.Equal(new object[] { list[1], list[2] }, kept);
+    }
+
+    // the free-storage guard (S4): once a check found under 300 MB free, nothing is fetched and the storage popup
+    // shows; its Retry checks the drive again (this one has room) and the download goes on. The check reads the
+    // real drive, so the short state is the one the check leaves (its flag), not a faked disk.
+    [Fact]
+    public void ADownloadWaitsWhileStorageIsShortAndRetryChecksTheDriveAgain()
+    {
+        var hooks = (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable);
+        Engine.Reset();
+        Host.Scenes.Install(new Host.Options { Data = Directory.CreateTempSubdirectory("player").FullName });
+        try
+        {
+            Engine.Build<PopupManager>();
+            Engine.Build<InputManager>();   // a popup registers its back key
+            var download = new GameObject("DownloadOperator").AddComponent<DownloadOperator>();
+            var pending = new List<object> { Entry("a.json", 1) };
+            download.DownloadStart("http://127.0.0.1:9/", 1, (ok, id) => { }, null, null, pending);
+            typeof(DownloadOperator).GetField("isStorageShort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(download, true);
+            for (int i = 0; i < 3; i++) Engine.Step();
+            Assert.Single(pending);
+            var popup = UnityEngine.Object.FindObjectOfType<PopupMultiSelect>();
+            T Part<T>(string name) => (T)typeof(PopupMultiSelect).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(popup);
+            Assert.StartsWith("空き容量が足りません", Part<Text>("m_Text").text);
+            typeof(PopupMultiSelect).GetMethod("OnButtonPressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(popup, new object[] { 0 });   // Retry
+            for (int i = 0; i < 30; i++) Engine.Step();
+            Assert.Empty(pending);
+        }
+        finally
+        {
+            Engine.Reset();
+            (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = hooks;
+        }
     }
 }

@@ -80,6 +80,8 @@ public class EventScreenTests
         string lists = Section(first, "tree MenuCoopReward");
         Assert.Contains("MenuCoopReward(Clone)/m_Period text \"12/10 00:00 - 12/31 23:59\"", lists);   // the point tab's period
         Assert.Contains(P + "m_PtText text \"500pt達成\"", lists);
+        Assert.Contains(P + "m_NameText text \"BP回復薬  5\"", lists);                         // the name waits for the (blank) picture
+        Assert.Contains(P + "m_NameText text \"Card A  1\"", lists);
         Assert.Contains(P + "m_ButtonText text \"受け取り済み\"\n", lists);
         Assert.Contains(P + "m_PtText text \"1000pt達成\"", lists);
         Assert.Contains(P + "m_ButtonText text \"受け取る\"\n", lists);
@@ -95,6 +97,32 @@ public class EventScreenTests
         // a story reward: Yes plays its story
         Assert.Equal(new[] { "eventRaid/userReward", "eventRaid/receiveReward", "story/selectEvent" }, paths2.SkipWhile(p => p != "eventRaid/userReward"));
         Assert.Contains("scene Story", second);
+    }
+
+    [Fact]
+    public void RaidOverallRewardOpensFromTheCoopTopWithItsDataAndClaims()
+    {
+        const string L = "MenuCoopAllReward(Clone)/m_List/m_ContentRect/m_ListItem(Clone)/";
+        var (first, second, paths1, paths2) = TwoInputs("raid-all-reward.txt",
+            p => p.Reply("eventRaid/allReward.json", "{\"code\":0,\"result\":{\"point_receive_time\":\"12/11 00:00 - 12/30 23:59\",\"rewardList\":[]}}"));
+        string list = Section(first, "tree MenuCoopOverallReward");
+        Assert.Contains("MenuCoopAllReward(Clone)/m_PeriodText text \"12/10 00:00 - 12/24 23:59\"", list);   // the top's event dates
+        Assert.Contains("MenuCoopAllReward(Clone)/m_RewardPeriodText text \"12/10 00:00 - 12/31 23:59\"", list);
+        Assert.Contains(L + "m_PtText text \"100000pt達成\"", list);
+        Assert.Contains(L + "m_ButtonText text \"受け取る\"", list);
+        Assert.Contains(L + "m_PtText text \"500000pt達成\"", list);
+        Assert.Contains(L + "m_ButtonText text \"未達成\"", list);
+        Assert.DoesNotContain("m_NotListText", list);
+        string claimed = Section(first, "tree\n");
+        Assert.Contains("PopupMultiSelect(Clone)/m_Text text \"報酬を受け取りました\"", claimed);
+        Assert.Contains(L + "m_ButtonText text \"受け取り済み\"", claimed);
+        Assert.Equal(new[] { "eventRaid/top", "eventRaid/allReward", "eventRaid/receiveReward" }, paths1.SkipWhile(p => p != "eventRaid/top"));
+        // no rewards: the empty text and the other receive period
+        string empty = Section(second, "tree MenuCoopOverallReward");
+        Assert.Contains("MenuCoopAllReward(Clone)/m_NotListText", empty);
+        Assert.Contains("m_RewardPeriodText text \"12/11 00:00 - 12/30 23:59\"", empty);
+        Assert.DoesNotContain("m_ListItem(Clone)", empty);
+        Assert.Equal(new[] { "eventRaid/top", "eventRaid/allReward" }, paths2.SkipWhile(p => p != "eventRaid/top"));
     }
 
     [Fact]
@@ -249,5 +277,64 @@ public class EventScreenTests
         Assert.Equal(Enumerable.Range(1, 8).Select(i => (uint)i), ((List<EventRaidRanking>)held.GetValue(menu)).Select(r => r.Rank));
     }
 
+    // the union top's gates: the event runs from status 10 to 40, a union is chosen when the top is shown (displayType 2),
+    // the player joined when the union data has a union
+    [Theory]
+    [InlineData(5, 2, 3, false, true, true)]
+    [InlineData(10, 1, 0, true, false, false)]
+    [InlineData(40, 2, 3, true, true, true)]
+    [InlineData(50, 1, 3, false, false, true)]
+    public void TheUnionTopsGatesReadStatusDisplayAndUnion(int status, int display, int union, bool started, bool selected, bool joined)
+    {
+        var menu = (UnionBattleMainMenu)RuntimeHelpers.GetUninitializedObject(typeof(UnionBattleMainMenu));
+        typeof(UnionBattleMainMenu).GetField("m_UnionBattleMenuData", Private).SetValue(menu,
+            new EventDataSet(Json("{\"status\":" + status + ",\"displayType\":" + display + ",\"eventUnionData\":{\"mstUnionID\":" + union + "}}")));
+        bool Gate(string name) => (bool)typeof(UnionBattleMainMenu).GetMethod(name, Private).Invoke(menu, null);
+        Assert.Equal((started, selected, joined), (Gate("IsEventStart"), Gate("IsUnionSelected"), Gate("IsJoinEvent")));
+    }
+
     static object Json(string s) => MiniJSON.Json.Deserialize(s);
+}
+
+/// <summary>Event rules run on the engine stand-in in process.</summary>
+[Collection("Engine")]
+public class EventRowRuleTests
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    // a reward row's claim button by status (1 not reached, 2 reached, 3 claimed, 11 not claimable): the sprite of status-1,
+    // grey text when not reached, faded when claimed, pressable only when reached and unclaimed; a ranking row hides it
+    // when not reached or not claimable (a point row has no look for 11)
+    [Theory]
+    [InlineData(1, 0.706f, 1f, false)]
+    [InlineData(2, 1f, 1f, true)]
+    [InlineData(3, 1f, 0.8f, false)]
+    [InlineData(11, 0f, 0f, false)]
+    public void ARewardButtonShowsItsStatus(int status, float shade, float alpha, bool pressable)
+    {
+        var sprites = Enumerable.Range(0, 3).Select(i => (UnityEngine.Sprite)UnityEngine.StandIn.Engine.Placeholder(typeof(UnityEngine.Sprite), "s" + i)).ToArray();
+        T Row<T>(object data, string dataField) where T : UnityEngine.Component
+        {
+            var row = new UnityEngine.GameObject("row").AddComponent<T>();
+            foreach (var (name, part) in new[] { ("m_ButtonImage", typeof(UnityEngine.UI.Image)), ("m_ButtonText", typeof(UnityEngine.UI.Text)), ("m_Button", typeof(UnityEngine.UI.Button)) })
+                typeof(T).GetField(name, Any).SetValue(row, new UnityEngine.GameObject(name).AddComponent(part));
+            typeof(T).GetField("m_ButtonSprites", Any).SetValue(row, sprites);
+            typeof(T).GetField(dataField, Any).SetValue(row, data);
+            typeof(T).GetMethod("ButtonSet", Any).Invoke(row, null);
+            return row;
+        }
+        void Check(object row, bool shown)
+        {
+            T Part<T>(string name) => (T)row.GetType().GetField(name, Any).GetValue(row);
+            Assert.Equal(shown, Part<UnityEngine.UI.Button>("m_Button").gameObject.activeSelf);
+            if (!shown) return;
+            Assert.Same(sprites[status - 1], Part<UnityEngine.UI.Image>("m_ButtonImage").sprite);
+            var color = Part<UnityEngine.UI.Text>("m_ButtonText").color;
+            Assert.Equal((shade, shade, shade, alpha), ((float)Math.Round(color.r, 3), (float)Math.Round(color.g, 3), (float)Math.Round(color.b, 3), (float)Math.Round(color.a, 3)));
+            Assert.Equal(pressable, Part<UnityEngine.UI.Button>("m_Button").enabled);
+        }
+        var json = MiniJSON.Json.Deserialize("{\"receive_type\":" + status + ",\"presentList\":[]}");
+        if (status != 11) Check(Row<MenuRewardListItem>(new AchievementReward(json), "m_Data"), true);
+        Check(Row<MenuRewardRankingListItem>(new AchievementRankReward(json), "m_Data"), status == 2 || status == 3);
+    }
 }

@@ -18,12 +18,13 @@ public class ResumeAndMissionTests
         return program.Server.Requests.Skip(skip).Select(r => r.Path).Where(p => !p.StartsWith("files/")).ToArray();
     }
 
-    // S6: the comeback id is the battle mode: 1 battle, 2 pvp, 3 coop (eventRaid); the comeback reply is the battle's data
+    // S6: the comeback id is the battle mode: 1 battle, 2 pvp, 3 coop (eventRaid); the comeback reply is the battle's data,
+    // played to its end: the mode's result, then the mode's menu
     [Theory]
-    [InlineData(1, "battle/battleComeback")]
-    [InlineData(2, "pvp/battleComeback")]
-    [InlineData(3, "eventRaid/battleComeback")]
-    public void ALoginWithAComebackIdResumesTheBattleOfItsMode(int mode, string comeback)
+    [InlineData(1, "battle/battleComeback", "battle/result", "battle/questList")]
+    [InlineData(2, "pvp/battleComeback", "pvp/result", "pvp/battlePlayerList")]
+    [InlineData(3, "eventRaid/battleComeback", "eventRaid/bossResult", "eventRaid/top")]
+    public void ALoginWithAComebackIdResumesTheBattleOfItsMode(int mode, string comeback, string result, string menu)
     {
         using (var program = ReturningWith("\"battleComeBackID\":0", "\"battleComeBackID\":" + mode))
         {
@@ -33,7 +34,7 @@ public class ResumeAndMissionTests
             Assert.Contains("PopupMultiSelect(Clone)/m_Title: \"- バトル再開\"", output);
             Assert.Contains("m_BattleUIMgr/m_HealPointText: \"1/2\" (frame", output);   // the reply's recoveryPoint/maxRecoveryPoint
             Assert.Contains("scene Battle", output.Substring(output.LastIndexOf("> until 1/2")));
-            Assert.Equal(new[] { "common/userLogin", "common/getUserGameData", comeback }, PathsAfter(program, before));
+            Assert.Equal(new[] { "common/userLogin", "common/getUserGameData", comeback, result, menu }, PathsAfter(program, before));
         }
     }
 

@@ -58,27 +58,35 @@ public class SkinshipCorrelationTests
         }
     }
 
-    // T6: the chart (correlation/correlationList) opens on army 1 with Chara A, the favourite (no request); Chara B made
-    // favourite (correlation/favoriteChara); its relation read (correlation/readCorrelation) → the popup → army 1's stories
-    [Fact]
-    public void TheCorrelationChartSetsAFavouriteAndReadsARelation()
+    // T6: the chart (correlation/correlationList) opens on army 1 with Chara A. Favourite 1 (Chara A): no request for A;
+    // Chara B made favourite (correlation/favoriteChara); its relation read (correlation/readCorrelation) → the popup → its
+    // story button → army 1's stories. Favourite 2 (Chara B): A's button is on and sends the request, then B's again
+    // (A is the favourite now); the popup closed (its close, not the story button) leaves the chart where it was
+    [Theory]
+    [InlineData(1, "OnButtonPressed 0", "m_Item/m_ButtonFavo button(not interactable)", 1, "MainStorySelect(Clone) [")]
+    [InlineData(2, "OnEnter", "m_Item/m_ButtonFavo button\n", 2, "MenuStoryCorrelation(Clone) [")]
+    public void TheCorrelationChartSetsAFavouriteAndReadsARelation(int favourite, string close, string favoButtonOfA, int favoRequests, string after)
     {
         using (var program = Program.NewPlayer())
         {
+            string home = File.ReadAllText(Path.Combine(program.ServerData, "main", "alwaysProcess.json"));
+            program.Reply("main/alwaysProcess.json", home.Replace("\"favorite_chara_id\":1", "\"favorite_chara_id\":" + favourite));
             int sent = program.Server.Requests.Count;
-            string output = program.RunScript("Release", "correlation.txt");
+            string output = program.Run("Release", File.ReadAllLines(Path.Combine(Program.Root, "host", "correlation.txt"))
+                .Select(l => l.Replace("PopupCorrelationRead OnButtonPressed 0", "PopupCorrelationRead " + close)).ToArray());
             Assert.DoesNotContain("FAIL:", output);
-            Assert.Equal(new[] { "correlation/correlationList", "correlation/favoriteChara", "correlation/readCorrelation" }, Paths(program, sent, "correlation/"));
-            var trees = Trees(output);
+            Assert.Equal(new[] { "correlation/correlationList" }.Concat(Enumerable.Repeat("correlation/favoriteChara", favoRequests))
+                .Append("correlation/readCorrelation"), Paths(program, sent, "correlation/"));
+            var trees = Trees(output).Select(t => t.Replace("\r", "")).ToArray();
             Assert.Contains("m_Item/m_ArmyName text \"Union <size=40>A</size>\"", trees[0]);
             Assert.Contains("m_Item/m_CharaName text \"Chara A\"", trees[0]);
-            Assert.Contains("m_Item/m_ButtonFavo button(not interactable)", trees[0]);   // already the favourite
+            Assert.Contains(favoButtonOfA, trees[0]);
             Assert.Contains("m_Item/m_CharaName text \"Chara B\"", trees[1]);
             Assert.Contains("m_Item/m_ButtonFavo button(not interactable)", trees[1]);   // made the favourite
             Assert.Contains("PopupCorrelationRead(Clone)/m_Message text \"幼なじみの二人\"", trees[2]);
             Assert.Contains("PopupCorrelationRead(Clone)/m_ButtonText text \"Union Aのストーリーへ\"", trees[2]);
-            Assert.Contains("MainStorySelect(Clone)", trees[3]);
-            Assert.Equal("story/storyList", program.Server.Requests.Last().Path);
+            Assert.Contains(after, trees[3]);
+            Assert.DoesNotContain("PopupCorrelationRead(Clone)", trees[3]);
         }
     }
 

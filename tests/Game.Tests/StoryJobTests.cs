@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 public class StoryJobTests
@@ -26,24 +29,30 @@ public class StoryJobTests
         }
     }
 
-    // T1: the open story's script (scenario/main_01_00_01, downloaded with the file list: fades, shake, flash, wait, two
-    // lines, end) plays in the Story scene:
-    // its first line shows, a tap moves to the next line, a tap at the last line ends it ([end]) and the main story
-    // select it came from comes back
-    [Fact]
-    public void AStoryScriptPlaysLineByLineAndReturnsToItsMenu()
+    // T1: army 1's open story plays the script story/selectMain names (both downloaded with the file list): main_01_00_01
+    // (fades, shake, flash, wait, two lines, [end name=…]) or main_01_00_02 (bgm, speaker name, vibration, sepia, se,
+    // three lines, [end]): each line shows in turn, a tap moves to the next, the tap at the last line ends it and the
+    // main story select it came from comes back
+    [Theory]
+    [InlineData("main_01_00_01", "はじめまして\\nよろしくね|またあとで")]
+    [InlineData("main_01_00_02", "ここが始まりの場所|昔の話をしよう|これでおしまい")]
+    public void AStoryScriptPlaysLineByLineAndReturnsToItsMenu(string script, string lines)
     {
-        using (var program = new Program())
+        using (var program = Program.NewPlayer())
         {
-            Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
-            Assert.Contains(program.Server.Requests, r => r.Path.EndsWith("scenario/main_01_00_01.txt"));
+            Assert.Contains(program.Server.Requests, r => r.Path.EndsWith("scenario/" + script + ".txt"));
+            program.Reply("story/selectMain.json", "{\"code\":0,\"result\":{\"scriptName\":\"" + script + "\",\"rewardDataList\":[],\"voiceDownloadData\":{}}}");
+            var commands = File.ReadAllLines(Path.Combine(Program.Root, "host", "story-play.txt")).TakeWhile(l => !l.StartsWith("until よろしくね")).ToList();
+            foreach (string line in lines.Split('|'))
+                commands.AddRange(new[] { "until " + line.Split("\\n").Last() + " 5", "seconds 2", "call m_Scenario StoryScenario OnTouchTextEria" });
+            commands.Add("until Chapter 0 of army 1 8");
             int before = program.Server.Requests.Count;
-            string output = program.RunScript("Release", "story-play.txt");
+            string output = program.Run("Release", commands.ToArray());
             Assert.DoesNotContain("FAIL:", output);
-            string played = output.Substring(output.IndexOf("called StorySelectItem.OnClick"));
-            Assert.Contains("m_ComText/m_Text: \"はじめまして\\nよろしくね\"", played);
-            Assert.Contains("m_ComText/m_Text: \"またあとで\" (frame", played.Substring(played.IndexOf("called StoryScenario.OnTouchTextEria")));
-            Assert.Contains("\"Chapter 0 of army 1\" (frame", played.Substring(played.LastIndexOf("called StoryScenario.OnTouchTextEria")));
+            // the text before each tap: the first after the row's click, each next after a tap; after the last tap the select
+            string[] steps = output.Split("called StorySelectItem.OnClick")[1].Split("called StoryScenario.OnTouchTextEria");
+            Assert.Equal(lines.Split('|').Select(l => $"m_ComText/m_Text: \"{l}\" (frame").Append("\"Chapter 0 of army 1\" (frame"),
+                steps.Select(step => System.Text.RegularExpressions.Regex.Match(step, @"(m_ComText/m_Text: )?""[^""]*"" \(frame").Value));
             var paths = program.Server.Requests.Skip(before).Select(r => r.Path).Where(p => p.StartsWith("story/")).ToList();
             Assert.Equal(new[] { "story/storyList", "story/selectMain", "story/storyList" }, paths);
         }
@@ -64,5 +73,98 @@ public class StoryJobTests
         Assert.Equal("cross", list[0].Arguments["effect"]);
         Assert.Equal("Hello" + Environment.NewLine + "world" + Environment.NewLine + "again", list[1].Arguments["text"]);
         Assert.Empty(list[2].Arguments);
+    }
+}
+
+/// <summary>Rules the story scene and the unlock rest on, run on the engine stand-in in process.</summary>
+[Collection("Engine")]
+public class StoryRuleTests : IDisposable
+{
+    const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+    readonly Action<Component> prefabBuilt = Engine.PrefabBuilt;
+    readonly Func<Type, string, bool> livePart = Engine.LivePart;
+    readonly Func<Component, string, bool> ownObjectPart = Engine.OwnObjectPart;
+    readonly Func<string, IEnumerable<GameObject>> sceneTable = Engine.SceneTable;
+
+    public StoryRuleTests()
+    {
+        Engine.Reset();
+        Host.Scenes.Install(new Host.Options { Data = Directory.CreateTempSubdirectory("player").FullName });
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = (prefabBuilt, livePart, ownObjectPart, sceneTable);
+        UserSession.SetUserItems(new List<UserItem>());
+        UserSession.SetPaymentStoneCount(0);
+        MasterTable<StoryChapter>.ReleaseTable();
+        TextLocalizer.GICMAGMDNHH();
+    }
+
+    static Dictionary<string, object> Row(params (string, object)[] pairs) => pairs.ToDictionary(p => p.Item1, p => p.Item2);
+
+    // a character's x: pos 0..10 with 5 at the centre, each step a tenth of the screen width (1000)
+    [Fact]
+    public void ACharactersXIsItsPosFromTheCentreInTenthsOfTheWidth()
+    {
+        var chara = Engine.Build<StoryChara>();
+        var at = typeof(StoryChara).GetMethod("GetLocalPosition", Any);
+        Assert.Equal(new[] { -500f, -250f, 0f, 200f, 500f }, new[] { 0f, 2.5f, 5f, 7f, 10f }.Select(pos => ((Vector3)at.Invoke(chara, new object[] { pos })).x));
+    }
+
+    // a waiting shake moves on after time·PlaySpeed + 0.1 s (PlaySpeed 0.2 under speed-up), one with wait=false at once
+    [Theory]
+    [InlineData("true", false, 0.6f)]
+    [InlineData("true", true, 0.2f)]
+    [InlineData("false", false, 0f)]
+    public void AShakeWaitsItsTimeAtThePlaySpeedPlusATenth(string wait, bool speedUp, float after)
+    {
+        var scenario = Engine.Build<StoryScenario>();
+        Engine.Step();   // Start: the instance the play speed reads
+        ((StoryMenu)typeof(StoryScenario).GetField("m_Menu", Any).GetValue(scenario)).IsSpeedUp = speedUp;
+        typeof(StoryScenario).GetField("m_scenario_list", Any).SetValue(scenario, new List<ScenarioCommand> {
+            new ScenarioCommand { Name = "shake", Arguments = Row(("x", "5"), ("y", "5"), ("time", "0.5"), ("wait", wait)) },
+            new ScenarioCommand { Name = "wait", Arguments = Row(("time", "100")) } });
+        var count = typeof(StoryScenario).GetField("m_nowCommand_cnt", Any);
+        typeof(StoryScenario).GetMethod("Run", Any).Invoke(scenario, null);
+        float start = Time.time;
+        Assert.True(Engine.StepUntil(() => (int)count.GetValue(scenario) == 2, 100));
+        Assert.InRange(Time.time - start, after, after + 2.5f * Engine.FrameTime);
+    }
+
+    // the unlock (30 stones or 2 keys): only the chosen balance is checked, input is unlocked again either way; stones short → the lack popup with the
+    // shortfall (30 − 12 = 18), keys short → the key-lack message, enough keys → unlocked (no tutorial manager here: the first tutorial counts as running, which skips openMain)
+    [Theory]
+    [InlineData(0, 12, 5, "18個")]
+    [InlineData(1, 100, 1, "鍵が足りません")]
+    [InlineData(1, 0, 2, null)]
+    public void TheUnlockChecksTheChosenBalanceAndShowsTheShortfall(int button, int stones, int keys, string lack)
+    {
+        string text = Path.Combine(NumberFormatter.GetDataRootPath(), "text");
+        Directory.CreateDirectory(text);
+        File.Copy(Path.Combine(Program.Root, "stubs", "GameServer", "data", "files", "text", "menu.csv"), Path.Combine(text, "menu.csv"));
+        TextLocalizer.DDNHGHNJBED();
+        var table = new StoryChapter();
+        table.data.Add("4", new StoryChapter(Row(("mst_main_story_id", 4L), ("mst_union_id", 2L), ("open_key_count", 2L), ("open_stone_count", 30L))));
+        typeof(MasterTable<StoryChapter>).GetField("instance", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, table);
+        UserSession.SetPaymentStoneCount(stones);
+        UserSession.SetUserItems(new List<UserItem> { new UserItem(Row(("mst_item_id", (long)UserItem.ItemType.Key), ("count", (long)keys))) });
+        Engine.Build<ResourceManager>();
+        Engine.Build<InputManager>();
+        Engine.Build<ScreenManager>();
+        var manager = Engine.Build<PopupManager>();
+        Engine.Step();
+        bool unlocked = false;
+        manager.StartCoroutine(StoryUnlockFlow.UnlockStoryRoutine(2, 4, () => unlocked = true));
+        for (int i = 0; i < 10; i++) Engine.Step();
+        var root = (Transform)typeof(PopupManager).GetField("m_Root", Any).GetValue(manager);
+        var popup = root.GetComponentInChildren<PopupUnlockStory>(true);
+        typeof(PopupUnlockStory).GetMethod("OnButtonPressed", Any).Invoke(popup, new object[] { button });
+        for (int i = 0; i < 60; i++) Engine.Step();
+        var shown = root.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text).ToList();
+        Assert.Equal(lack == null, unlocked);
+        if (lack != null) Assert.Contains(lack, shown);
+        Assert.False(ScreenManager.IsInputLocked);   // a lack popup leaves the screen usable
     }
 }

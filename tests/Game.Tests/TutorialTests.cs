@@ -1,5 +1,10 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.StandIn;
 using Xunit;
 
 /// <summary>The first-run tutorial (U1) and the dialog tutorials (U2), through the program.</summary>
@@ -102,15 +107,89 @@ public class TutorialTests
         {
             // the tutorial's battle asks for a heal (the battle-heal log): its cut-in shows the area reward hint
             program.Reply("tutorial/battleGenerator.json", Variant("battle-heal", "battle/generator.json"));
-            var tutorial = Script("tutorial.txt");
-            int go = System.Array.IndexOf(tutorial, "call m_PopupTroopSelect PopupTroopSelect OnGoButton");
-            string output = program.Run("Release", Script("new-player.txt").Concat(tutorial.Take(go + 1)).Concat(new[] { "until エリア報酬の説明 1500",
-                "frames 30", "press PopupDescription(Clone)/m_OKButton", "frames 30", "flick 0 200", "call BattleCutInHeal BattleCutInHeal LongPress", "until StoryTypeSelectDesc 200" }).ToArray());
+            string output = program.Run("Release", Script("new-player.txt").Concat(Script("battle-hint.txt")).ToArray());
             Assert.DoesNotContain("FAIL:", output);
             Assert.Contains("PopupDescription(Clone)/m_Message" + Shown("エリア報酬の説明"), output);
             var paths = program.Server.Requests.Select(r => r.Path).ToList();
             Assert.Contains("tutorial/battleRecovery", paths);
             Assert.True(paths.IndexOf("tutorial/battleRecovery") < paths.IndexOf("tutorial/battleResult"));
         }
+    }
+}
+
+/// <summary>Rules TutorialManager rests on, run on the engine stand-in in process against the server stand-in.</summary>
+[Collection("Engine")]
+public class TutorialRuleTests : IDisposable
+{
+    readonly Program program = new Program();
+    readonly Action<Component> prefabBuilt = Engine.PrefabBuilt;
+    readonly Func<Type, string, bool> livePart = Engine.LivePart;
+    readonly Func<Component, string, bool> ownObjectPart = Engine.OwnObjectPart;
+    readonly Func<string, IEnumerable<GameObject>> sceneTable = Engine.SceneTable;
+
+    public TutorialRuleTests()
+    {
+        Engine.Reset();
+        Host.Scenes.Install(new Host.Options { Server = program.Server.BaseUrl, Data = program.PlayerData });
+        new GameObject("Api").AddComponent<Api>();
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = (prefabBuilt, livePart, ownObjectPart, sceneTable);
+        Engine.ServerBaseUrl = null;
+        program.Dispose();
+    }
+
+    static T Field<T>(string name) => (T)typeof(TutorialManager).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)
+        .GetValue(SingletonMonoBehaviour<TutorialManager>.Instance);
+
+    int Posted(string path) { for (int i = 0; i < 10; i++) Engine.Step(); return program.Server.Requests.Count(r => r.Path == path); }
+
+    // no manager only when the progress is the end (999999) and every dialog tutorial is seen (no list counts as all seen)
+    [Theory]
+    [InlineData(999999, new[] { true, true }, false)]
+    [InlineData(999999, null, false)]
+    [InlineData(999999, new[] { true, false }, true)]
+    [InlineData(405001, new[] { true, true }, true)]
+    public void InitMakesTheManagerUnlessEverythingIsDone(int progress, bool[] seen, bool made)
+    {
+        TutorialManager.Init(progress, seen, false);
+        Assert.Equal(made, UnityEngine.Object.FindObjectOfType<TutorialManager>() != null);
+    }
+
+    // tutorial/progress is posted for a step ending in "01" and for the end (999999), only when asked to; the answer
+    // raises the progress and never lowers it (405001 stays), a step not posted is set at once; the step goes on
+    [Theory]
+    [InlineData(102002, 201001, true, 1, 201001)]
+    [InlineData(701002, 999999, true, 1, 999999)]
+    [InlineData(405001, 201001, true, 1, 405001)]
+    [InlineData(201001, 201002, true, 0, 201002)]
+    [InlineData(201003, 301001, false, 0, 301001)]
+    public void AStepIsPostedWhenItEndsIn01OrEndsTheTutorialAndProgressOnlyRises(int from, int to, bool send, int posted, int after)
+    {
+        TutorialManager.Init(from, null, false);
+        int goneOn = 0;
+        SingletonMonoBehaviour<TutorialManager>.Instance.SetFirstProgress((TutorialManager.TutorialProgress)to, () => goneOn++, send);
+        Assert.Equal(posted, Posted("tutorial/progress"));
+        Assert.Equal(after, Field<int>("currentProgress"));
+        Assert.Equal(1, goneOn);
+    }
+
+    // a dialog tutorial's slot is sent as tutorialNo slot+1; the answer marks the slot seen and goes on, except for
+    // tutorialNo 99 (slot 98, the beginner missions), which is left as it is
+    [Theory]
+    [InlineData(2, true)]
+    [InlineData(98, false)]
+    public void TheAnswerMarksADialogSlotSeenExceptTutorialNo99(int slot, bool marked)
+    {
+        Engine.Build<ScreenManager>();   // the request shows the loading display
+        TutorialManager.Init(999999, new bool[99], false);
+        int goneOn = 0;
+        SingletonMonoBehaviour<TutorialManager>.Instance.SetSeccondProgress(slot, () => goneOn++);
+        Assert.Equal(1, Posted("tutorial/dialogProgress"));
+        Assert.Equal(marked, Field<bool[]>("completedSteps")[slot]);
+        Assert.Equal(marked ? 1 : 0, goneOn);
     }
 }

@@ -23,7 +23,7 @@ namespace UnityEngine
                 var type = Engine.PrefabType(path);
                 if (type == null && typeof(Component).IsAssignableFrom(systemTypeInstance) && !systemTypeInstance.IsAbstract) type = systemTypeInstance;
                 if (type != null) asset = Engine.Build(path.Substring(path.LastIndexOf('/') + 1), type, true);
-                else if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)) asset = TextAsset.Read(path);
+                else if (systemTypeInstance == typeof(Object) || systemTypeInstance == typeof(TextAsset)) asset = TextAsset.Read(path) ?? (systemTypeInstance == typeof(Object) && Engine.ArtPath?.Invoke(path) == true ? Engine.Placeholder(typeof(Sprite), path.Substring(path.LastIndexOf('/') + 1)) : null);   // untyped, no file: art is a blank sprite
                 else if (systemTypeInstance != typeof(Object) && !typeof(Component).IsAssignableFrom(systemTypeInstance) && systemTypeInstance != typeof(GameObject))
                     asset = Engine.Placeholder(systemTypeInstance, path.Substring(path.LastIndexOf('/') + 1));
                 if (asset == null) return null;

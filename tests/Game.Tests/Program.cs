@@ -83,3 +83,32 @@ public sealed class Program : IDisposable
         Server.Dispose();
     }
 }
+
+/// <summary>
+/// An in-process test on the engine stand-in, set up as the host sets it (scene table, prefab parts); the engine's
+/// hooks the setup replaces are put back after each test.
+/// </summary>
+public abstract class EngineTest : IDisposable
+{
+    readonly Action<UnityEngine.Component> prefabBuilt = UnityEngine.StandIn.Engine.PrefabBuilt;
+    readonly Func<Type, string, bool> livePart = UnityEngine.StandIn.Engine.LivePart;
+    readonly Func<UnityEngine.Component, string, bool> ownObjectPart = UnityEngine.StandIn.Engine.OwnObjectPart;
+    readonly Func<string, System.Collections.Generic.IEnumerable<UnityEngine.GameObject>> sceneTable = UnityEngine.StandIn.Engine.SceneTable;
+
+    protected void Install(Host.Options options)
+    {
+        UnityEngine.StandIn.Engine.Reset();
+        Host.Scenes.Install(options);
+    }
+
+    protected EngineTest(bool install = true)
+    {
+        if (install) Install(new Host.Options { Data = Directory.CreateTempSubdirectory("player").FullName });
+    }
+
+    public virtual void Dispose()
+    {
+        UnityEngine.StandIn.Engine.Reset();
+        (UnityEngine.StandIn.Engine.PrefabBuilt, UnityEngine.StandIn.Engine.LivePart, UnityEngine.StandIn.Engine.OwnObjectPart, UnityEngine.StandIn.Engine.SceneTable) = (prefabBuilt, livePart, ownObjectPart, sceneTable);
+    }
+}

@@ -78,24 +78,13 @@ public class StoryJobTests
 
 /// <summary>Rules the story scene and the unlock rest on, run on the engine stand-in in process.</summary>
 [Collection("Engine")]
-public class StoryRuleTests : IDisposable
+public class StoryRuleTests : EngineTest
 {
     const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-    readonly Action<Component> prefabBuilt = Engine.PrefabBuilt;
-    readonly Func<Type, string, bool> livePart = Engine.LivePart;
-    readonly Func<Component, string, bool> ownObjectPart = Engine.OwnObjectPart;
-    readonly Func<string, IEnumerable<GameObject>> sceneTable = Engine.SceneTable;
 
-    public StoryRuleTests()
+    public override void Dispose()
     {
-        Engine.Reset();
-        Host.Scenes.Install(new Host.Options { Data = Directory.CreateTempSubdirectory("player").FullName });
-    }
-
-    public void Dispose()
-    {
-        Engine.Reset();
-        (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = (prefabBuilt, livePart, ownObjectPart, sceneTable);
+        base.Dispose();
         UserSession.SetUserItems(new List<UserItem>());
         UserSession.SetPaymentStoneCount(0);
         MasterTable<StoryChapter>.ReleaseTable();

@@ -119,25 +119,19 @@ public class TutorialTests
 
 /// <summary>Rules TutorialManager rests on, run on the engine stand-in in process against the server stand-in.</summary>
 [Collection("Engine")]
-public class TutorialRuleTests : IDisposable
+public class TutorialRuleTests : EngineTest
 {
     readonly Program program = new Program();
-    readonly Action<Component> prefabBuilt = Engine.PrefabBuilt;
-    readonly Func<Type, string, bool> livePart = Engine.LivePart;
-    readonly Func<Component, string, bool> ownObjectPart = Engine.OwnObjectPart;
-    readonly Func<string, IEnumerable<GameObject>> sceneTable = Engine.SceneTable;
 
-    public TutorialRuleTests()
+    public TutorialRuleTests() : base(false)
     {
-        Engine.Reset();
-        Host.Scenes.Install(new Host.Options { Server = program.Server.BaseUrl, Data = program.PlayerData });
+        Install(new Host.Options { Server = program.Server.BaseUrl, Data = program.PlayerData });
         new GameObject("Api").AddComponent<Api>();
     }
 
-    public void Dispose()
+    public override void Dispose()
     {
-        Engine.Reset();
-        (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = (prefabBuilt, livePart, ownObjectPart, sceneTable);
+        base.Dispose();
         Engine.ServerBaseUrl = null;
         program.Dispose();
     }

@@ -666,7 +666,7 @@ public class ResourceManager : SingletonMonoBehaviour<ResourceManager>
 	// Preloads the ranking's icons: each card icon through SpriteLoader's card loader. Stamp icons have no
 	// loader in the code, so their ids are only carried.
 	public static void LoadIconResources(HashSet<uint> cardIds, HashSet<uint> stampIds) {
-		foreach (uint id in cardIds) Instance.StartCoroutine(SpriteLoader.LoadCardSprite(id, null));
+		foreach (uint id in cardIds) Instance.StartCoroutine(SpriteLoader.LoadCardSprite(id, delegate { }));
 	}
 	public static bool IsRequest(ulong id) { return requests.Contains(id); }
 	public static ResourceHandle GetRes(ulong id) {

@@ -35,6 +35,11 @@ namespace UnityEngine.StandIn
                 send = Task.Run(() => new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new ByteArrayContent(File.ReadAllBytes(file.LocalPath)) });
                 return;
             }
+            if (!Uri.TryCreate(Redirect(url), UriKind.Absolute, out _))
+            {   // no host to send to: the request fails with an error, as the engine's does
+                send = Task.FromException<HttpResponseMessage>(new ArgumentException("<url> malformed"));
+                return;
+            }
             var msg = new HttpRequestMessage(new HttpMethod(method), Redirect(url));
             if (data != null) msg.Content = new ByteArrayContent(data);
             if (head != null)

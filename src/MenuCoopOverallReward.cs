@@ -126,6 +126,12 @@ public class MenuCoopOverallReward : BaseMenu
 		{
 			DataReader json = new DataReader(result);
 			m_Data = json.GetObjectList<AchievementReward>("rewardList", null);
+			// each row waits for its reward's picture and name: load them, as the reward lists do
+			foreach (AchievementReward reward in m_Data)
+			{
+				RewardPresentEntry item = reward.Formatter;
+				StartCoroutine(UserSession.LoadItemsByCount((BuildConfig.ItemCategory)item.PresentType, item.PresentValue, (name, key, sprite) => { item.Text = name; item.Image = sprite; }));
+			}
 
 			gameObject.SetActive(true);
 

@@ -109,6 +109,7 @@ public class EventScreenTests
         Assert.Contains("MenuCoopAllReward(Clone)/m_PeriodText text \"12/10 00:00 - 12/24 23:59\"", list);   // the top's event dates
         Assert.Contains("MenuCoopAllReward(Clone)/m_RewardPeriodText text \"12/10 00:00 - 12/31 23:59\"", list);
         Assert.Contains(L + "m_PtText text \"100000pt達成\"", list);
+        Assert.Contains(L + "m_NameText text \"BP回復薬  20\"", list);   // the name, once the (blank) picture is loaded
         Assert.Contains(L + "m_ButtonText text \"受け取る\"", list);
         Assert.Contains(L + "m_PtText text \"500000pt達成\"", list);
         Assert.Contains(L + "m_ButtonText text \"未達成\"", list);

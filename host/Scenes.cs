@@ -204,6 +204,8 @@ namespace Host
             ["StoryChara"] = new[] { ("m_FormList", "[CharaFace", 1) },   // a character picture's forms
             ["UIPositionRoll"] = new[] { ("m_PositionObjects", "[RectTransform", 5), ("m_MoveObjects", "Rects:AlbumCharaItem", 5) },   // the album roll's five slots and the pictures moved through them
             ["PopupCharaFilter"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the army switches ("all" first) inside their group
+            ["PopupPresentFilter"] = new[] { ("m_TypeButton", "^m_TypeButtonGroup", 0), ("m_TypeButtonParent", "^m_TypeButtonGroup", 0), ("m_TypeButton", "SwitchObject", -1) },   // the type switches ("all" first) inside their group
+            ["PopupCardFilter"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1), ("m_ElementButtonGroup", "SwitchObject", 5) },   // the army switches; element switches ("all" first, then elements 1-4, as ResetFilterFlags counts them)
             ["PopupAutoUnitEdit"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the same army switches
             ["UnitEdit"] = new[] { ("m_UnitPage", "Page", 5) },   // five deck pages; those past the deck count are hidden
             ["MenuCoopReward"] = new[] { ("m_Toggle", "ToggleContents", 2) },   // ranking / point tabs

@@ -192,7 +192,7 @@ namespace Host
             ["PersonalCategoryWindow"] = new[] { ("m_LineTexts", "Text", 3), ("m_DifferenceMarks", "GameObject", 3) },   // a category's status lines
             ["MainStorySelect"] = new[] { ("m_ArmyPage", "RectTransform", 2), ("m_ArmyPageGridRoot", "=m_ArmyPage", 0) },   // the pages are the paging grid's children
             ["StorySelectItem"] = new[] { ("", "Fill", 0), ("m_LockSwitch", "Switch", 3) },   // deeper than the fill depth; a button per lock type
-            ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1) },   // the yes/no buttons
+            ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1), ("m_YesButton", "Num", 1) },   // the no/yes buttons, numbered 0/1
             ["GachaMenu"] = new[] { ("m_ButtonContent", "GachaGroupBtn", -1) },   // a gacha tab
             ["ItemListCreator"] = new[] { ("m_ScrollRect", "UtilScrollRectEx", -1) },
             ["CardStatus"] = new[] { ("m_PersonalmapNameLbls", "Text", 5) },   // the radar's axis names   // the list's scroll view is the extended one
@@ -301,6 +301,7 @@ namespace Host
                 if (part.StartsWith("Play:")) { ((Component)Field(c, under)).GetComponent<Animator>().Play(part.Substring(5)); continue; }   // the state its animator's controller runs to
                 if (part.StartsWith("*")) { var x = Engine.Part(c.transform, part.Substring(1)).AddComponent(Find(part.Substring(1))); Engine.Fill(x); Parts(x); continue; }   // a child laid out as a prefab
                 if (part.StartsWith("[")) { var et = Find(part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) { Parts(x); Ui(x.gameObject, new HashSet<GameObject>()); } arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
+                if (part == "Num") { Find("MenuButtonContents").GetProperty("buttonNum").SetValue(At(c, under).GetComponent(Find("MenuButtonContents")), count); continue; }   // a button's number
                 if (part == "#") { Set(c, under, _ => count); continue; }   // a number the prefab holds
                 if (part.StartsWith("^")) { At(c, under).SetParent(At(c, part.Substring(1)), false); continue; }   // an object inside another field's object
                 if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1))); continue; }   // an engine component on the root

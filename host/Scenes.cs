@@ -190,7 +190,7 @@ namespace Host
             ["PersonalMapMenu"] = new[] { ("m_TextLbls", "Text", 5), ("m_CategoryBtnImgs", "Image", 5), ("m_CategoryButtons", "GameObject", 5) },   // the radar's five categories
             ["PersonalParameterCategory"] = new[] { ("m_ValueTexts", "Text", 5) },
             ["PersonalCategoryWindow"] = new[] { ("m_LineTexts", "Text", 3), ("m_DifferenceMarks", "GameObject", 3) },   // a category's status lines
-            ["MainStorySelect"] = new[] { ("m_ArmyPage", "RectTransform", 2), ("m_ArmyPageGridRoot", "=m_ArmyPage", 0) },   // the pages are the paging grid's children
+            ["MainStorySelect"] = new[] { ("m_ArmyPage", "RectTransform", 6), ("m_ArmyPageGridRoot", "=m_ArmyPage", 0) },   // a page per army (the army select's six buttons): the paging grid's children
             ["StorySelectItem"] = new[] { ("", "Fill", 0), ("m_LockSwitch", "Switch", 3) },   // deeper than the fill depth; a button per lock type
             ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1), ("m_YesButton", "Num", 1) },   // the no/yes buttons, numbered 0/1
             ["GachaMenu"] = new[] { ("m_ButtonContent", "GachaGroupBtn", -1) },   // a gacha tab

@@ -175,7 +175,7 @@ namespace Host
         static readonly Dictionary<string, (string under, string part, int count)[]> PrefabParts = new()
         {
             ["PopupOptionMain"] = new[] { ("", "MenuButtonContents", 17), ("m_Texts", "Text", 16) },
-            ["PopupOptionSns"] = new[] { ("", "MenuButtonContents", 4), ("m_Texts", "Text", 2) },   // close, Twitter, LINE, OK
+            ["PopupOptionSns"] = new[] { ("", "MenuButtonContents", 4), ("m_Texts", "Text", 2), ("m_ContentsNoReward", "TextChild", 0) },   // close, Twitter, LINE, OK; the no-reward view's text
             ["OptionSnsContents"] = new[] { ("m_Texts", "Text", 2) },
             ["OptionGameOption"] = new[] { ("m_TrnsPrmParts", "RectTransform", 3), ("m_TrnsOnOffParts", "RectTransform", 3), ("m_ToggleGroupContents", "ToggleContents", 4), ("m_Texts", "Text", 10) },
             ["PopupGameOption"] = new[] { ("", "MenuButtonContents", 2), ("m_SoundSliders", "[GameOptionParameterSlider", 3), ("m_TextSpeedToggle", "ToggleContents", 3) },
@@ -296,6 +296,7 @@ namespace Host
                 if (part == "Sprite") { var sp = Enumerable.Range(0, count).Select(i => (Sprite)Engine.Placeholder(typeof(Sprite), under + i)).ToArray(); Set(c, under, _ => sp); continue; }   // a sprite list
                 if (part.StartsWith("=")) { var same = ((Component)Field(c, part.Substring(1))).transform; Set(c, under, _ => same); continue; }   // the same object as another field
                 if (part == "Fill") { Engine.Fill(c); continue; }
+                if (part == "TextChild") { Engine.Part(At(c, under), "Text").AddComponent<UnityEngine.UI.Text>(); continue; }   // a text inside the object
                 if (part == "Label") { foreach (Transform t in ((Component)Field(c, under)).transform) Engine.Part(t, "Label").AddComponent<UnityEngine.UI.Text>(); continue; }   // each tab's label
                 if (part == "Reset") { var r = (Component)Field(c, under); r.GetType().GetMethod("Reset", Fields)?.Invoke(r, null); continue; }   // the editor defaults the prefab was saved with
                 if (part.StartsWith("Play:")) { ((Component)Field(c, under)).GetComponent<Animator>().Play(part.Substring(5)); continue; }   // the state its animator's controller runs to

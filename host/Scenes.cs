@@ -211,6 +211,7 @@ namespace Host
             ["MenuCoopReward"] = new[] { ("m_Toggle", "ToggleContents", 2) },   // ranking / point tabs
             ["MenuRankingSortItem"] = new[] { ("m_ButtonImages", "Sprite", 2) },   // selected / not selected
             ["MenuUnionSelect"] = new[] { ("m_PageGridLayout", "Reset", 0) },   // the paging grid's centering time
+            ["PopupEventRule"] = new[] { ("m_PagingGrid", "Reset", 0) },   // the rule pages' paging grid: its centering time
             ["MenuUnionBattleRewardList"] = new[] { ("m_ItemListCreators", "[ItemListCreator", 3), ("m_Toggle", "ToggleContents", 3), ("m_Toggle", "Label", 0) },   // ranking / first half / latter half
             ["UnionBattleUnionRewardMenu"] = new[] { ("m_ToggleGroup", "ToggleContents", 2) },   // win / lose
             ["MenuRewardListItem"] = new[] { ("m_ButtonSprites", "Sprite", 3) },   // not achieved / receive / received

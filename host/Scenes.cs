@@ -99,7 +99,7 @@ namespace Host
             var roots = new List<GameObject>();
             var entry = Table.FirstOrDefault(s => s.scene == scene);
             if (entry.scene == null) { Report("scene " + scene + ": not in the scene table"); return roots; }
-            if (scene != "Startup") Persistent();   // Startup only sets the server; the others need the singletons
+            Persistent();   // the singletons (Startup's review check may show the connection alert)
             foreach (var name in entry.roots)
                 if (Find(name) is Type t) roots.Add(Place(t, name).gameObject);
                 else Report("scene " + scene + ": class " + name + " is not in the build");

@@ -24,4 +24,15 @@ public class StartTests
             Assert.Single(program.Server.Requests, r => r.Path == "common/checkInReview");
         }
     }
+
+    [Fact]
+    public void AnUnreadableReviewReplyShowsTheConnectionAlert()
+    {
+        using (var program = new Program())
+        {
+            program.Reply("common/checkInReview.json", "{\"code\":0,\"result\":{\"in_review_status\":");
+            string output = program.Run("InReview", "frames 10", "tree");
+            Assert.Contains("PopupCommonConfirmMessage(Clone)/m_MessageLbl1 text \"通信に失敗しました\\nタイトルに戻ります。\"", output);
+        }
+    }
 }

@@ -52,6 +52,7 @@ namespace Host
             ["MenuCardStorySelect"] = "MenuCardStory", ["MenuEventStorySelect"] = "MenuEventStory", ["MenuCoopAllReward"] = "MenuCoopOverallReward",
             ["BeginnerMissionMenu"] = "MissionMenuBeginner", ["VoiceManageMenu"] = "VoiceMangeMenu", ["MenuEventAnnounce"] = "EventAnnounce",
             ["MainMenu_iphone5_tuujou"] = "MainMenu",
+            ["DailyMissionMenu"] = "MissionMenuDaily",
         };
 
         static Options options;

@@ -58,6 +58,25 @@ public class HomeJobTests
         }
     }
 
+    // H1: missionType 2 sends the Mission button to the daily missions; a cleared one is claimed by its detail id
+    [Fact]
+    public void DailyMissionsListTheirRowsAndAClearedOneIsClaimed()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"missionType\":1", "\"missionType\":2"));
+            int before = program.Server.Requests.Count;
+            string output = program.Run("Release", "until ID: 60", "seconds 3", "call TitleMenu TitleMenu OnClickGameStart", "until Welcome 15",
+                "call PopupNews(Clone) PopupNews OnClose", "seconds 1", "press m_InfoButtonGroup/MenuButtonContents3", "until Draw a gacha 10", "seconds 1",
+                "press m_ItemPrefab(Clone)/m_GetButton", "until Received 20 stones 10", "tree");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("DailyMissionMenu(Clone)/m_ItemRoot/m_ItemPrefab(Clone)/m_ProgressNum text \":3/3\"", output);
+            Assert.Contains("PopupMultiSelect(Clone)/m_Title text \"ミッション達成\"", output);
+            Assert.Equal(new[] { "mission/dailyMissionList", "mission/receiveDailyMissionReward" }, PathsAfter(program, before).Where(p => p.StartsWith("mission/")));
+            Assert.Contains("mstDailyMissionDetailID=201", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(program.Server.Requests.Last(r => r.Path == "mission/receiveDailyMissionReward").Form.Values.First())));
+        }
+    }
+
     [Fact]
     public void NewsFiltersByTabAndOpensTheReadNoticeInTheWebView()
     {

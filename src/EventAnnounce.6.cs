@@ -360,8 +360,8 @@ throw new System.NotSupportedException ();
 }
 
 /// <summary>
-/// Runs the announcement entries in order, then waits and fades. It returns false on every path, so
-/// a runner that treats false as finished stops after a single step.
+/// Runs the announcement entries in order, then waits and fades. It returns true while a step is
+/// waited on and false once the flow ends.
 /// </summary>
 public bool MoveNext27() 
 { 
@@ -394,9 +394,9 @@ if (Owner.m_DataAnnounce.PICAADMFGLN().Count <= Index)
 Owner.m_FadeAnimator.gameObject.SetActive(true);
 Current = new UnityEngine.WaitForSeconds(828f);
 if (!IsDisposed)
-State = 4;
+State = 2;
 
-return false; 
+return true; 
 } 
 
 break;
@@ -414,9 +414,9 @@ return false;
 
 Current = new UnityEngine.WaitForSeconds(483f);
 if (!IsDisposed)
-State = 8;
+State = 3;
 
-return false;
+return true;
 
 case 3:
 
@@ -430,9 +430,9 @@ return false;
 // animation completes.
 Current = Owner.StartCoroutine(Owner.AnimationFlow(Index));
 if (!IsDisposed)
-State = 0;
+State = 1;
 
-return false; 
+return true; 
 }
 
 [System.Runtime.CompilerServices.SpecialName]

@@ -215,4 +215,21 @@ public class HomeJobTests
             Assert.Equal(new[] { "common/userLogin", "main/alwaysProcess", "event/viewedMovie", "main/alwaysProcess" }, PathsAfter(program, before));
         }
     }
+
+    // H7: the movie goes on from the first card to the next (the script moves the animator as its controller would)
+    [Fact]
+    public void AnEventNoticeMovieGoesOnToItsSecondCard()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"charaMessageList\"",
+                "\"eventMovieData\":{\"mstEventNoticeID\":3,\"eventNoticeType\":1,\"keyImageName\":\"key_03\",\"bgImageName\":\"bg_03\",\"eventText\":\"text_03\",\"cardList\":[{\"mst_card_id\":2},{\"mst_card_id\":1}]},\"charaMessageList\""));
+            string output = program.Run("Release", "until ID: 60", "seconds 3", "call TitleMenu TitleMenu OnClickGameStart", "seconds 6",
+                "call MenuEventAnnounce(Clone)/m_CharaAnimator Animator Play Bushou", "seconds 10",
+                "call MenuEventAnnounce(Clone)/m_CharaAnimator Animator Play Bushou_Roop_B", "seconds 2",
+                "call MenuEventAnnounce(Clone)/m_BushoStandImg Image get_sprite");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("get_sprite -> ca_stand_000000001", output.Substring(output.LastIndexOf("> call")));
+        }
+    }
 }

@@ -109,9 +109,9 @@ public partial class MenuRanking : BaseMenu
                 // Requests a window starting 150 ranks above the first row's rank, but never below
                 // the value GetNowSort().ACGJFBECODO returns. Example: first rank 400 with a floor
                 // of 1 gives 250; first rank 100 gives -50, so the floor of 1 is used.
-                RequestParams["rank"] = (long)(Owner.m_UserDataList[0].Rank - 150) < (long)Owner.GetNowSort().ACGJFBECODO
+                RequestParams["rank"] = ((long)Owner.m_UserDataList[0].Rank - 150) < (long)Owner.GetNowSort().ACGJFBECODO
                     ? (long)Owner.GetNowSort().ACGJFBECODO
-                    : (long)(Owner.m_UserDataList[0].Rank - 150);
+                    : ((long)Owner.m_UserDataList[0].Rank - 150);
                 Api.Request(API_NAME[(int)Owner.m_Type], RequestParams, new Action<object>(closure.LJMOKEHGAHJ), (Func<IEnumerator>)null);
             }
             else

@@ -431,7 +431,7 @@ public partial class MenuRanking : BaseMenu
                 {
                     AddApiSuccess(result, true);
 
-                    if (num < m_UserDataList.Count)
+                    if (0 <= num && num < m_UserDataList.Count)
                     {
                         obj.GetComponent<MenuRankingItem>().Init(m_UserDataList[num],
                             m_UserDataList[num].RecordId == m_Data.PrimaryValue, m_Type);
@@ -447,9 +447,9 @@ public partial class MenuRanking : BaseMenu
                 yield break;
             }
         }
-        // Index 0 is left to the paging branch above, so only loaded indexes from 1 upward are
-        // filled here.
-        if (1 <= num && m_UserDataList.Count > num)
+        // Every loaded index, from 0 upward, that the paging branch above did not take is filled
+        // here.
+        if (0 <= num && m_UserDataList.Count > num)
         {
             if (obj != null)
             {

@@ -130,17 +130,20 @@ public class EventScreenTests
     public void RankingsShowThePlayersBandWithThePageAboveAndTheBandPopup()
     {
         const string L = "MenuRanking(Clone)/m_List/m_ContentRect/";
-        string first, second;
+        string first, second, pageAbove;
         string[] paths1, paths2;
         using (var program = Program.NewPlayer())   // the coop ranking, then the union battle's
         {
             int skip = program.Server.Requests.Count;
             first = program.RunScript("Release", "rankings.txt");
             paths1 = Paths(program, ref skip);
+            pageAbove = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(program.Server.Requests.Where(r => r.Path == "eventRaid/ranking").ElementAt(1).Form.Values.First()));
             second = program.RunScript("Release", "union.txt");
             paths2 = Paths(program, ref skip);
         }
         string coop = Section(first, "tree MenuRanking");
+        Assert.Contains(L + "0/m_NameText text \"Player 1\"", coop);   // rank 1 (up_limit: no page above) is listed
+        Assert.Contains("&rank=1&", "&" + pageAbove);                       // the page above rank 1 asks the band start
         Assert.Contains(L + "2/m_NameText text \"Taro\"", coop);
         Assert.Contains(L + "2/m_PointText text \"4700pt\"", coop);
         Assert.Contains(L + "3/m_RankText text \"4位\"", coop);
@@ -160,6 +163,22 @@ public class EventScreenTests
         Assert.DoesNotContain("\"100位\"", union);
         Assert.DoesNotContain("Member 99", union);
         Assert.Contains("eventSupporter/userRanking", paths2);
+    }
+
+    // E4: a band whose first row has a page above: after the merge the list asks for rows above the first (negative
+    // indexes), which are left as they are
+    [Fact]
+    public void ABandWithAPageAboveMergesWithoutFailing()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("eventRaid/ranking.3.json", Shipped("eventRaid/ranking.json").Replace("\"rank\":", "\"rank\":10").Replace("\"up_limit\":1", "\"up_limit\":0"));
+            var commands = File.ReadAllLines(Path.Combine(Program.Root, "host", "rankings.txt")).Concat(new[] {
+                "call PopupRankingSort(Clone) PopupRankingSort OnItemClick 2", "seconds 3", "tree MenuRanking(Clone)" });
+            string output = program.Run("Release", commands.ToArray());
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("m_RankText text \"101位\"", Section(output, "tree MenuRanking", 2));
+        }
     }
 
     [Fact]

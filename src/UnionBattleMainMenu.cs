@@ -528,7 +528,7 @@ public partial class UnionBattleMainMenu : BaseMenu
         ScreenManager.FadeOut(() =>
         {
             // 画面遷移
-            UnitySceneManager.LoadMenu(SceneId.BattleMenu, sendHash);
+            UnitySceneManager.LoadMenu(SceneId.MenuStageBattleSelect, sendHash);
         });
     }
 
@@ -570,7 +570,7 @@ public partial class UnionBattleMainMenu : BaseMenu
         ScreenManager.FadeOut(() =>
         {
             // 画面遷移
-            UnitySceneManager.LoadMenu(SceneId.BattleMenu, storyHash);
+            UnitySceneManager.LoadMenu(SceneId.EventStory, storyHash);
         });
     }
 

@@ -87,6 +87,24 @@ public class EventJobTests
         Assert.DoesNotContain(M + "m_UnionRankingRootObj", after);
         Assert.DoesNotContain("m_UnionNameLbl text \"Union B\"", after);
     }
+    // E5: the story button opens the event's story list (eventType 4), the battle button its stage battles (event quests)
+    [Fact]
+    public void UnionTopStoryAndBattleButtonsOpenTheEventsStoriesAndQuests()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            int skip = program.Server.Requests.Count;
+            string output = program.Run("Release", System.IO.File.ReadAllLines(System.IO.Path.Combine(Program.Root, "host", "union.txt")).Take(10).Concat(new[] {
+                "call UnionBattleMainMenu(Clone) UnionBattleMainMenu OnEventStory", "seconds 4", "tree MenuEventStorySelect(Clone)", "press CommonUI/m_ButtonGroup/Back", "seconds 5",
+                "call UnionBattleMainMenu(Clone) UnionBattleMainMenu OnEventBattle", "seconds 4", "tree MenuStageBattleSelect(Clone)" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("m_Root/MenuEventStorySelect(Clone) [MenuEventStory]", output);
+            Assert.Contains("m_Root/MenuStageBattleSelect(Clone) [MenuStageBattleSelect]", output);
+            Assert.Equal(new[] { "eventSupporter/top", "story/eventStoryList", "eventSupporter/top", "battle/questList" },
+                program.Server.Requests.Skip(skip).Select(r => r.Path).Where(p => p.StartsWith("eventSupporter/top") || p.StartsWith("story/") || p.StartsWith("battle/")));
+        }
+    }
+
     [Fact]
     public void EventRecordsReadTheirShapes()
     {

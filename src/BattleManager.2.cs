@@ -1151,7 +1151,10 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 				LoadMenuSceneAndAllReleaseResource(SceneId.MenuPvPBattleSelect);
 				break;
 			case BattleType.CoopBattle:
-				LoadMenuSceneAndAllReleaseResource(SceneId.MenuCoopMain);
+				Dictionary<string, object> coopInfo = new Dictionary<string, object>();
+				// The coop top asks eventRaid/top for the raid the result reply names.
+				coopInfo["id"] = m_ResultData.MstEventRaidId;
+				LoadMenuSceneAndAllReleaseResource(SceneId.MenuCoopMain, coopInfo);
 				break;
 			default:
 				break;

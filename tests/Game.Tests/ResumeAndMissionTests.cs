@@ -38,6 +38,18 @@ public class ResumeAndMissionTests
         }
     }
 
+    // E2: after a raid battle the coop top is asked for the raid that the result reply names
+    [Fact]
+    public void AfterARaidBattleTheCoopTopIsAskedForTheResultsRaid()
+    {
+        using (var program = ReturningWith("\"battleComeBackID\":0", "\"battleComeBackID\":3"))
+        {
+            Assert.DoesNotContain("FAIL:", program.RunScript("Release", "resume.txt"));
+            string top = System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(program.Server.Requests.Last(r => r.Path == "eventRaid/top").Form.Values.First()));
+            Assert.Contains("&mstEventRaidID=1&", "&" + top + "&");
+        }
+    }
+
     // H5: beginnerMissionFlg 0 opens the beginner missions; claiming the cleared one shows the reward popup
     [Fact]
     public void ALoginWithBeginnerMissionsOpenThemAndAClaimShowsTheRewardPopup()

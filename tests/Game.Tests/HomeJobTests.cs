@@ -58,6 +58,25 @@ public class HomeJobTests
         }
     }
 
+    // H1: missionType 2 sends the Mission button to the daily missions; a cleared one is claimed by its detail id
+    [Fact]
+    public void DailyMissionsListTheirRowsAndAClearedOneIsClaimed()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"missionType\":1", "\"missionType\":2"));
+            int before = program.Server.Requests.Count;
+            string output = program.Run("Release", "until ID: 60", "seconds 3", "call TitleMenu TitleMenu OnClickGameStart", "until Welcome 15",
+                "call PopupNews(Clone) PopupNews OnClose", "seconds 1", "press m_InfoButtonGroup/MenuButtonContents3", "until Draw a gacha 10", "seconds 1",
+                "press m_ItemPrefab(Clone)/m_GetButton", "until Received 20 stones 10", "tree");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("DailyMissionMenu(Clone)/m_ItemRoot/m_ItemPrefab(Clone)/m_ProgressNum text \":3/3\"", output);
+            Assert.Contains("PopupMultiSelect(Clone)/m_Title text \"ミッション達成\"", output);
+            Assert.Equal(new[] { "mission/dailyMissionList", "mission/receiveDailyMissionReward" }, PathsAfter(program, before).Where(p => p.StartsWith("mission/")));
+            Assert.Contains("mstDailyMissionDetailID=201", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(program.Server.Requests.Last(r => r.Path == "mission/receiveDailyMissionReward").Form.Values.First())));
+        }
+    }
+
     [Fact]
     public void NewsFiltersByTabAndOpensTheReadNoticeInTheWebView()
     {
@@ -194,6 +213,23 @@ public class HomeJobTests
             // a blurred stand per card and one for the background
             Assert.Equal(blurredImages, Section(output, "tree MenuEventAnnounce(Clone)").Split("RenderTextureCreate/m_BushoStandBlurBaseImg(Clone)").Length - 1);
             Assert.Equal(new[] { "common/userLogin", "main/alwaysProcess", "event/viewedMovie", "main/alwaysProcess" }, PathsAfter(program, before));
+        }
+    }
+
+    // H7: the movie goes on from the first card to the next (the script moves the animator as its controller would)
+    [Fact]
+    public void AnEventNoticeMovieGoesOnToItsSecondCard()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("main/alwaysProcess.json", Shipped("main/alwaysProcess.json").Replace("\"charaMessageList\"",
+                "\"eventMovieData\":{\"mstEventNoticeID\":3,\"eventNoticeType\":1,\"keyImageName\":\"key_03\",\"bgImageName\":\"bg_03\",\"eventText\":\"text_03\",\"cardList\":[{\"mst_card_id\":2},{\"mst_card_id\":1}]},\"charaMessageList\""));
+            string output = program.Run("Release", "until ID: 60", "seconds 3", "call TitleMenu TitleMenu OnClickGameStart", "seconds 6",
+                "call MenuEventAnnounce(Clone)/m_CharaAnimator Animator Play Bushou", "seconds 10",
+                "call MenuEventAnnounce(Clone)/m_CharaAnimator Animator Play Bushou_Roop_B", "seconds 2",
+                "call MenuEventAnnounce(Clone)/m_BushoStandImg Image get_sprite");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("get_sprite -> ca_stand_000000001", output.Substring(output.LastIndexOf("> call")));
         }
     }
 }

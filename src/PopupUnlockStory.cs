@@ -50,8 +50,8 @@ public class PopupUnlockStory : PopupBase
 		Open(TitleText, (!TutorialManager.IsNotEnded) ? new Action(Close) : null);
 		m_OnFirstButton = onFirstButton;
 		m_OnSecondButton = onSecondButton;
-		m_HaveStoneText.text = string.Format(TitleText, new object[1] { UserSession.HCNICIEDCKE });
-		m_HaveKeyText.text = string.Format(TitleText, new object[1] { UserSession.BKIIMMODFHP });
+		m_HaveStoneText.text = string.Format(UseCountFormat, new object[1] { UserSession.HCNICIEDCKE });
+		m_HaveKeyText.text = string.Format(UseCountFormat, new object[1] { UserSession.BKIIMMODFHP });
 		m_UseStoneText.text = string.Format(UseCountFormat, new object[1] { useStoneCount });
 		m_UseKeyText.text = string.Format(UseCountFormat, new object[1] { useKeyCount });
 	}

@@ -156,11 +156,11 @@ public partial class StoryScenario : MonoBehaviour
             yield return null;
         }
 
-        // A null list means the scenario could not be loaded. The caller gets false and the
-        // buttons are re-enabled, and nothing else runs.
+        // A null list means the scenario could not be loaded. The caller gets true (no scenario)
+        // and the buttons are re-enabled, and nothing else runs.
         if(m_scenario_list == null)
         {
-            m_callback(false);
+            m_callback(true);
             ScreenManager.SetButtonActive(true);
             yield break;
         }
@@ -207,6 +207,7 @@ public partial class StoryScenario : MonoBehaviour
         {
             yield return null;
         }
+        yield return StartCoroutine(InitializeScenarioAssets());
     }
 
     //次の行の処理

@@ -58,6 +58,28 @@ public class StoryJobTests
         }
     }
 
+    // T1: a scenario's characters and backgrounds are prepared before it runs (chara_show puts the character on stage, the
+    // line after bg_show follows); an empty scenario is no scenario: nothing plays, its reward is not shown, back to the select
+    [Theory]
+    [InlineData("[chara_new name=rin, storage=101]\n[bg_new name=sora, storage=bg_sora]\n[chara_show name=rin, pos=3]\n[bg_show name=sora]\n「あとの一行」",
+        "あとの一行", "m_CharaRoot/st_00101(Clone) [StoryChara]", "Chapter 0 of army 1")]
+    [InlineData("", "Chapter 0 of army 1", "MainStorySelect(Clone) [MainStorySelect]", "PopupADVReward")]
+    public void AScenariosAssetsAreReadyAndAnEmptyOneGivesNoReward(string script, string until, string shown, string notShown)
+    {
+        using (var program = Program.NewPlayer())
+        {
+            string first = Directory.GetFiles(program.PlayerData, "main_01_00_01.txt", SearchOption.AllDirectories).Single();
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(first), "t_test.txt"), script);
+            program.Reply("story/selectMain.json", "{\"code\":0,\"result\":{\"scriptName\":\"t_test\",\"rewardDataList\":[{\"reward_type\":1,\"reward_type_value\":1,\"reward_count\":9}],\"voiceDownloadData\":{}}}");
+            string output = program.Run("Release", File.ReadAllLines(Path.Combine(Program.Root, "host", "story-play.txt"))
+                .TakeWhile(l => !l.StartsWith("until よろしくね")).Concat(new[] { "until " + until + " 8", "seconds 1", "tree" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            string tree = output.Split("> tree").Last();
+            Assert.Contains(shown, tree);
+            Assert.DoesNotContain(notShown, tree);
+        }
+    }
+
     // the scenario parser: [command key=value, …] (spaces and quotes dropped, keys lower-cased), 「…」 lines with
     // ¥n / \n as line breaks, other characters skipped, and a line starting with "end" stops it
     [Fact]
@@ -122,7 +144,7 @@ public class StoryRuleTests : EngineTest
         Assert.InRange(Time.time - start, after, after + 2.5f * Engine.FrameTime);
     }
 
-    // the unlock (30 stones or 2 keys): only the chosen balance is checked, input is unlocked again either way; stones short → the lack popup with the
+    // the unlock (30 stones or 2 keys): the popup shows the held stones and keys; only the chosen balance is checked, input is unlocked again either way; stones short → the lack popup with the
     // shortfall (30 − 12 = 18), keys short → the key-lack message, enough keys → unlocked (no tutorial manager here: the first tutorial counts as running, which skips openMain)
     [Theory]
     [InlineData(0, 12, 5, "18個")]
@@ -149,6 +171,8 @@ public class StoryRuleTests : EngineTest
         for (int i = 0; i < 10; i++) Engine.Step();
         var root = (Transform)typeof(PopupManager).GetField("m_Root", Any).GetValue(manager);
         var popup = root.GetComponentInChildren<PopupUnlockStory>(true);
+        Assert.Equal((stones.ToString(), keys.ToString()), (((UnityEngine.UI.Text)typeof(PopupUnlockStory).GetField("m_HaveStoneText", Any).GetValue(popup)).text,
+            ((UnityEngine.UI.Text)typeof(PopupUnlockStory).GetField("m_HaveKeyText", Any).GetValue(popup)).text));   // the held counts in the count format
         typeof(PopupUnlockStory).GetMethod("OnButtonPressed", Any).Invoke(popup, new object[] { button });
         for (int i = 0; i < 60; i++) Engine.Step();
         var shown = root.GetComponentsInChildren<UnityEngine.UI.Text>().Select(t => t.text).ToList();

@@ -422,7 +422,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
         SoundManager.SetVolume();
         //BGMを再生
         SoundManager.PlayBGM(m_battleData.Waves[0].bgm_name);
-        // The back key opens the battle menu, and the lock holds it for the rest of the battle.
+        // The back key opens the battle menu; the lock holds it until the battle starts.
         InputManager.BackKeyEventPush(m_BattleMenu.OnMenu);
         InputManager.BackKeyEventLock(true);
 
@@ -657,6 +657,9 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
         //コルーチンのチェックだけにしてる。コルーチンないと固まる
         m_StartCoroutine = null;
         m_ModeState = BattlePhase.Start;
+        // The battle has started: the menu button and the back key open the battle menu.
+        m_BattleMenu.ChangeActive(true);
+        InputManager.BackKeyEventLock(false);
         ChangeBattleMode(BattleState.MainLoop);
     }
 

@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -21,6 +22,19 @@ public class BattleJobTests
             Assert.Contains("scene Battle", output);
             var paths = program.Server.Requests.Skip(before).Select(r => r.Path).Where(p => p.StartsWith("battle/")).ToList();
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator" }, paths);
+        }
+    }
+
+    // P5: once the battle has started, its menu opens the battle menu popup
+    [Fact]
+    public void TheBattleMenuOpensOnceTheBattleHasStarted()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            string output = program.Run("Release", File.ReadAllLines(Path.Combine(Program.Root, "host", "battle-select.txt"))
+                .Concat(new[] { "call m_BattleMenu BattleMenu OnMenu", "seconds 1", "tree" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("PopupBattleMenu(Clone) [PopupBattleMenu", output.Split("> tree").Last());
         }
     }
 }

@@ -24,7 +24,7 @@ public static partial class PurchaseFlow
 
 		yield return SingletonMonoBehaviour<BillingManager>.Instance.StartCoroutine (CreateRequestRoutine (delegate(object result) {
 			
-			Response = new GameResponse(result);
+			Response = result as GameResponse;
 			isRestoring = false;
 
 		}, CreateCheckRoutine));

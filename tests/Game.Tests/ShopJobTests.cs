@@ -36,6 +36,22 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void AReceiptErrorOnTheStatusCheckIsShownAndNothingGoesToTheStore()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("shop/receiptCheck.1.json", "{\"code\":0,\"serverTime\":\"2026-12-14 09:00:00\",\"result\":{\"responseType\":2}}");
+            var script = File.ReadAllLines(Path.Combine(Program.Root, "host", "shop.txt")).TakeWhile(l => !l.StartsWith("until purchaseFailedEvent"));
+            int from = program.Server.Requests.Count;
+            string output = program.Run("Release", script.Concat(new[] { "until 処理できないレシート情報です。 5", "frames 60" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.DoesNotContain("purchaseFailedEvent", output);
+            // the status check only: no settlement request
+            Assert.Single(PathsFrom(program, from).Where(p => p == "shop/receiptCheck"));
+        }
+    }
+
+    [Fact]
     public void AnItemRefillsBpAndNoStonesLeadToTheShop()
     {
         using (var program = Program.NewPlayer())

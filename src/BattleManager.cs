@@ -1138,6 +1138,8 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
         }
         else if (m_ModeState == BattlePhase.Wait && m_IsSkip == true)
         {
+            m_BtPlayerManager.SetAllCharaHPCalcState(m_Battle_log[m_NowBattleLogCount].UserHps);
+            m_BtEnemyManager.SetAllCharaHPCalcState(m_Battle_log[m_NowBattleLogCount].EnemyHps);
             m_ModeState = BattlePhase.End;
         }
     }

@@ -172,6 +172,26 @@ public class BattleReplayTests
         Engine.Reset();
     }
 
+    // a skip during an action ends the entry with the HP the log gives after it (a slot at 75 the log puts at 0 falls to 0)
+    [Fact]
+    public void ASkipDuringAnActionEndsTheEntryWithTheLogsHp()
+    {
+        Engine.Reset();
+        var manager = Replay(0, (1, 0));
+        var (player, enemy) = (new BattleCharaManager(), new BattleCharaManager());
+        var chara = Engine.Build<BattleChara>();
+        chara.Init(false, 75, 100, null, null, null, null, null, null);
+        player.Init(new List<BattleChara> { chara });
+        enemy.Init(new List<BattleChara>());
+        Set(manager, "m_BtPlayerManager", player);
+        Set(manager, "m_BtEnemyManager", enemy);
+        Set(manager, "m_IsSkip", true);
+        Set(manager, "m_ModeState", Enum.Parse(typeof(BattleManager).GetField("m_ModeState", Any).FieldType, "Wait"));
+        Call(manager, "ModeMainLoop");
+        Assert.Equal(0, chara.Hp);
+        Engine.Reset();
+    }
+
     sealed class HitRecorder : BattleChara
     {
         public readonly List<long> Hits = new List<long>();

@@ -47,7 +47,7 @@ public class ShopJobTests
             Assert.DoesNotContain("FAIL:", output);
             Assert.DoesNotContain("purchaseFailedEvent", output);
             // the status check only: no settlement request
-            Assert.Single(PathsFrom(program, from).Where(p => p == "shop/receiptCheck"));
+            Assert.Single(PathsFrom(program, from), p => p == "shop/receiptCheck");
         }
     }
 

@@ -212,8 +212,10 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 			(object result)=> {
 				HealResponse healAPI = new HealResponse(result);
 				// The heal response replaces the whole replay log, so the rest of the battle is
-				// replayed from the server's new logs.
+				// replayed from the server's new logs, from the HP its heal entry gives.
 				m_Battle_log = healAPI.BattleData.BattleLogs;
+				m_BtPlayerManager.SetAllCharaHPCalcState(m_Battle_log[m_NowBattleLogCount].UserHps);
+				m_BtEnemyManager.SetAllCharaHPCalcState(m_Battle_log[m_NowBattleLogCount].EnemyHps);
 				m_HealData = healAPI.HealData;
 				if (m_HealData != null) {
 					UpdateCost(m_HealData.Cost);

@@ -51,17 +51,22 @@ public class BattleReplayTests
     }
 
     // B3: the log asks for a heal; an upward swipe and a long press accept it: battle/recovery, whose log (healed,
-    // won) replaces the rest of the battle
+    // won) replaces the rest of the battle, from the HP of its heal entry (40 healed to 100)
     [Fact]
     public void AnAcceptedHealAsksTheServerAndPlaysItsNewLog()
     {
         using (var program = Program.NewPlayer())
         {
             program.Reply("battle/generator.json", Variant("battle-heal", "battle/generator.json"));
+            program.Reply("battle/recovery.json", File.ReadAllText(Path.Combine(program.ServerData, "battle", "recovery.json"))
+                .Replace("\"actionType\":2,\"actionTypeValue\":0,\"criticalType\":0,\"annihilationType\":0,\"targetID\":\"1\",\"targetTeam\":1,\"userHP1\":40", "\"actionType\":2,\"actionTypeValue\":0,\"criticalType\":0,\"annihilationType\":0,\"targetID\":\"1\",\"targetTeam\":1,\"userHP1\":100"));
+            var script = File.ReadAllLines(Path.Combine(Program.Root, "host", "battle-heal.txt"))
+                .SelectMany(l => l.EndsWith("LongPress") ? new[] { l, "frames 3", "tree BattleDataFactory/m_PlayerRoot" } : new[] { l });
             int from = program.Server.Requests.Count;
-            string output = program.RunScript("Release", "battle-heal.txt");
+            string output = program.Run("Release", script.ToArray()).Replace("\r", "");
             Assert.DoesNotContain("FAIL:", output);
             Assert.Contains("BattleCutInHeal/m_TextName text \"Chara A\"", output);
+            Assert.Contains("m_PlayerPref(Clone)/m_HpGauge slider 1\n", output.Substring(output.IndexOf("> tree BattleDataFactory/m_PlayerRoot")));
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator", "battle/recovery", "battle/result", "battle/questList" },
                 BattlePaths(program, from));
             Assert.Equal(("1", "0,0,0,0"), (Sent(program, "battle/result")["isWin"], Sent(program, "battle/result")["refuseCounts"]));

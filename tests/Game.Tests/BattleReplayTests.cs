@@ -51,17 +51,22 @@ public class BattleReplayTests
     }
 
     // B3: the log asks for a heal; an upward swipe and a long press accept it: battle/recovery, whose log (healed,
-    // won) replaces the rest of the battle
+    // won) replaces the rest of the battle, from the HP of its heal entry (40 healed to 100)
     [Fact]
     public void AnAcceptedHealAsksTheServerAndPlaysItsNewLog()
     {
         using (var program = Program.NewPlayer())
         {
             program.Reply("battle/generator.json", Variant("battle-heal", "battle/generator.json"));
+            program.Reply("battle/recovery.json", File.ReadAllText(Path.Combine(program.ServerData, "battle", "recovery.json"))
+                .Replace("\"actionType\":2,\"actionTypeValue\":0,\"criticalType\":0,\"annihilationType\":0,\"targetID\":\"1\",\"targetTeam\":1,\"userHP1\":40", "\"actionType\":2,\"actionTypeValue\":0,\"criticalType\":0,\"annihilationType\":0,\"targetID\":\"1\",\"targetTeam\":1,\"userHP1\":100"));
+            var script = File.ReadAllLines(Path.Combine(Program.Root, "host", "battle-heal.txt"))
+                .SelectMany(l => l.EndsWith("LongPress") ? new[] { l, "frames 3", "tree BattleDataFactory/m_PlayerRoot" } : new[] { l });
             int from = program.Server.Requests.Count;
-            string output = program.RunScript("Release", "battle-heal.txt");
+            string output = program.Run("Release", script.ToArray()).Replace("\r", "");
             Assert.DoesNotContain("FAIL:", output);
             Assert.Contains("BattleCutInHeal/m_TextName text \"Chara A\"", output);
+            Assert.Contains("m_PlayerPref(Clone)/m_HpGauge slider 1\n", output.Substring(output.IndexOf("> tree BattleDataFactory/m_PlayerRoot")));
             Assert.Equal(new[] { "battle/questList", "battle/getHelpUserDataList", "battle/generator", "battle/recovery", "battle/result", "battle/questList" },
                 BattlePaths(program, from));
             Assert.Equal(("1", "0,0,0,0"), (Sent(program, "battle/result")["isWin"], Sent(program, "battle/result")["refuseCounts"]));
@@ -169,6 +174,26 @@ public class BattleReplayTests
         Call(manager, "ModeWinEnd");
         Assert.Equal((next, wave + 1), (Get<object>(manager, "m_BattleMode").ToString(), Get<int>(manager, "m_NowWaveNum")));
         if (next == "GoNextWave") Assert.Equal(0, Get<int>(manager, "m_NowBattleLogCount"));
+        Engine.Reset();
+    }
+
+    // a skip during an action ends the entry with the HP the log gives after it (a slot at 75 the log puts at 0 falls to 0)
+    [Fact]
+    public void ASkipDuringAnActionEndsTheEntryWithTheLogsHp()
+    {
+        Engine.Reset();
+        var manager = Replay(0, (1, 0));
+        var (player, enemy) = (new BattleCharaManager(), new BattleCharaManager());
+        var chara = Engine.Build<BattleChara>();
+        chara.Init(false, 75, 100, null, null, null, null, null, null);
+        player.Init(new List<BattleChara> { chara });
+        enemy.Init(new List<BattleChara>());
+        Set(manager, "m_BtPlayerManager", player);
+        Set(manager, "m_BtEnemyManager", enemy);
+        Set(manager, "m_IsSkip", true);
+        Set(manager, "m_ModeState", Enum.Parse(typeof(BattleManager).GetField("m_ModeState", Any).FieldType, "Wait"));
+        Call(manager, "ModeMainLoop");
+        Assert.Equal(0, chara.Hp);
         Engine.Reset();
     }
 

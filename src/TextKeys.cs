@@ -1,6 +1,7 @@
 /// <summary>
 /// Keys of the text table (TextLocalizer). A key whose text the table lacks falls back to the
-/// caller's default text. Obfuscated names keep their own name as the key.
+/// caller's default text. Obfuscated names keep their own name as the key. Readable constants that
+/// callers show as text (formats, separators, suffixes, messages) hold that text.
 /// </summary>
 public static class TextKeys
 {
@@ -50,10 +51,10 @@ public static class TextKeys
     public const string ConfirmTitle = "confirm_title";
     public const string ContinueTitle = "continue_title";
     public const string CountFormatKey = "count_format_key";
-    public const string DATA_RESTORE_FAILED_MSG = "data_restore_failed_msg";
-    public const string DATA_RESTORE_FAILED_TITLE = "data_restore_failed_title";
-    public const string DATA_RESTORE_MSG = "data_restore_msg";
-    public const string DATA_RESTORE_TITLE = "data_restore_title";
+    public const string DATA_RESTORE_FAILED_MSG = "バックアップデータの復元に失敗しました。";
+    public const string DATA_RESTORE_FAILED_TITLE = "復元失敗";
+    public const string DATA_RESTORE_MSG = "バックアップデータを復元しますか？";
+    public const string DATA_RESTORE_TITLE = "データ復元";
     public const string DBHJDKABIIK = "DBHJDKABIIK";
     public const string DHGCBEJMMNC = "DHGCBEJMMNC";
     public const string DLHNDODMMKO = "DLHNDODMMKO";
@@ -113,8 +114,8 @@ public static class TextKeys
     public const string LODMCJCNBKC = "LODMCJCNBKC";
     public const string LOGGKCOPKLG = "LOGGKCOPKLG";
     public const string LONNPBGPHAK = "LONNPBGPHAK";
-    public const string LimitBreakSuffix = "limit_break_suffix";
-    public const string ListSeparator = "list_separator";
+    public const string LimitBreakSuffix = "/";
+    public const string ListSeparator = "、";
     public const string MEMENMFNABB = "MEMENMFNABB";
     public const string MHIKIGKJLGI = "MHIKIGKJLGI";
     public const string MIKGDGODGBO = "MIKGDGODGBO";
@@ -127,7 +128,7 @@ public static class TextKeys
     public const string NKBICAOAGDC = "NKBICAOAGDC";
     public const string NLPCPDEIIIB = "NLPCPDEIIIB";
     public const string NONE = "";
-    public const string NameSeparator = "name_separator";
+    public const string NameSeparator = "\n";
     public const string NumberFormat = "number_format";
     public const string OOBOAKBHCOD = "OOBOAKBHCOD";
     public const string PAGBPMCAOCC = "PAGBPMCAOCC";
@@ -153,8 +154,8 @@ public static class TextKeys
     public const string PurchaseResultMessage = "purchase_result_message";
     public const string PurchaseResultTitle = "purchase_result_title";
     public const string READ_STORY = "read_story";
-    public const string REPAIR_CONFIRM_MSG = "repair_confirm_msg";
-    public const string REPAIR_CONFIRM_TITLE = "repair_confirm_title";
+    public const string REPAIR_CONFIRM_MSG = "データ修復を行いますか？";
+    public const string REPAIR_CONFIRM_TITLE = "データ修復";
     public const string REWARD_RECEIVE_TITLE = "reward_receive_title";
     public const string RaidBossDefeatMessage = "raid_boss_defeat_message";
     public const string RaidBossDefeatTitle = "raid_boss_defeat_title";

@@ -89,6 +89,7 @@ public class GachaDrawTests
             Assert.DoesNotContain("m_GachaResultStatus/m_NewIcon", result);
             Assert.Contains("m_ConvertItemNameLbl text \"Item B\"", result);
             Assert.Contains("m_ConvertItemCountPlusLbl text \"+5\"", result);
+            Assert.Contains("m_LimitBreakCountLbl text \"0/\"", result);   // the limit breaks, then their max
             Assert.Equal(new[] { "gacha/gachaList", "shop/receiptCheck", "gacha/gachaExec" },
                 PathsFrom(program, from).Where(p => p.StartsWith("gacha/") || p.StartsWith("shop/")));
         }

@@ -79,13 +79,15 @@ public class ShopJobTests
         using (var program = Program.NewPlayer())
         {
             program.Reply("gacha/gachaList.json", File.ReadAllText(Path.Combine(program.ServerData, "gacha", "gachaList.json"))
-                .Replace("2026-12-31 23:59:59", end).Replace("\"price_count\":500", "\"price_count\":" + multiPrice));
+                .Replace("2026-12-31 23:59:59", end).Replace("\"price_count\":500", "\"price_count\":" + multiPrice)
+                .Replace("\"gachaType\":1,", "\"gachaType\":4,\"gachaDisplaySubName\":\"夏祭り\","));
             int from = program.Server.Requests.Count;
             string output = program.RunScript("Release", "gacha.txt");
             Assert.DoesNotContain("FAIL:", output);
             Assert.Contains("gacha/gachaList", PathsFrom(program, from));
             Assert.Contains("m_PeriodLbl text \"" + period + "\"", output);
             Assert.Contains("m_MultiGachaBtnItem/m_GachaUseItemCountLbl text \"" + multiPrice + "\"", output);
+            Assert.Contains("m_GachaEventNameLbl text \"ノーマル召喚\\n夏祭り\"", output);   // a type-4 tab: its name, then its sub name
             // the NEW badge of the second tab goes once that tab is open
             int second = output.LastIndexOf("> tree");
             Assert.Contains("m_ButtonContent(Clone)/m_NewIcon", output.Substring(0, second));

@@ -18,6 +18,8 @@ public class SkinshipCorrelationTests
     {
         using (var program = Program.NewPlayer())
         {
+            program.Reply("skinship/process.json", File.ReadAllText(Path.Combine(program.ServerData, "skinship", "process.json"))
+                .Replace("\"newStoryNames\":[\"二人の約束\"]", "\"newStoryNames\":[\"二人の約束\",\"雨の日\"]"));
             int sent = program.Server.Requests.Count;
             string output = program.RunScript("Release", "skinship.txt");
             Assert.DoesNotContain("FAIL:", output);
@@ -31,7 +33,7 @@ public class SkinshipCorrelationTests
             Assert.Contains("m_ComText/m_Text: \"いい香り\"", output);
             Assert.Contains("m_PersonalTotalScorePointLbl text \"3.4", trees[4]);
             Assert.Contains("PopupSkinShipParamUpResult(Clone)/m_MessageLbl text \"Status B\"", trees[4]);
-            Assert.Contains("PopupSkinShipReleaseStoryList(Clone)/m_StoryNameLbl text \"二人の約束\"", trees[5]);
+            Assert.Contains("PopupSkinShipReleaseStoryList(Clone)/m_StoryNameLbl text \"二人の約束、雨の日\"", trees[5]);
             Assert.Contains("MenuCardStorySelect(Clone) [MenuCardStory]", trees[6]);
         }
     }

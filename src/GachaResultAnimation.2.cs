@@ -36,7 +36,7 @@ public partial class GachaResultAnimation : BaseMenu
 				{
 					if (currentAnimatorStateInfo.normalizedTime < 1396f)
 					{
-						return false;
+						return true;
 					}
 				}
 			}

@@ -63,6 +63,24 @@ public class CardJobTests
         }
     }
 
+    // the filter's switches ("all" first, then the armies in union order; elements by id): army 2 with every element leaves Card B
+    [Fact]
+    public void TheCardFilterKeepsTheChosenArmysCards()
+    {
+        using (var program = new Program())
+        {
+            program.Reply("files/card/mst_card.json", File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data", "files", "card", "mst_card.json"))
+                .Replace("\"card_rare\":1,", "\"card_rare\":1,\"element_id\":1,").Replace("\"card_rare\":2,", "\"card_rare\":2,\"element_id\":2,"));
+            Assert.DoesNotContain("FAIL:", program.RunScript("Release", "new-player.txt"));
+            var lines = File.ReadAllLines(Path.Combine(Program.Root, "host", "cards.txt")).ToList();
+            lines.InsertRange(lines.IndexOf("call PopupCardFilter(Clone) PopupCardFilter OnButtonPressed 1"), new[] {
+                "call PopupCardFilter(Clone) PopupCardFilter OnClickArmyButton 2", "call PopupCardFilter(Clone) PopupCardFilter OnClickElementButton 0" });
+            string output = program.Run("Release", lines.ToArray());
+            Assert.DoesNotContain("Exception", output);
+            Assert.Equal(new[] { "3" }, Levels(output).Last());
+        }
+    }
+
     static CardData4 Card(long id, long level) =>
         new CardData4(new Dictionary<string, object> { { "mst_card_id", id }, { "level", level } });
 

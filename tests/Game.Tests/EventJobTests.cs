@@ -56,6 +56,20 @@ public class EventJobTests
         Assert.Contains(M + "m_StoryButton button(not interactable)", after);
     }
 
+    // the rule popup (two pages) pages on, and once that move has settled, back: page 1 with only the right arrow
+    [Fact]
+    public void TheRulePopupPagesOnAndBack()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            var lines = System.IO.File.ReadAllLines(System.IO.Path.Combine(Program.Root, "host", "coop.txt")).TakeWhile(l => l != "tree PopupEventRule(Clone)").ToList();
+            lines.AddRange(new[] { "call PopupEventRule(Clone) PopupEventRule ShiftPage 1", "seconds 1", "call PopupEventRule(Clone) PopupEventRule ShiftPage -1", "seconds 1", "tree PopupEventRule(Clone)" });
+            string rule = program.Run("Release", lines.ToArray()).Split("> tree").Last();
+            Assert.Contains("PopupEventRule(Clone)/m_RightArrow", rule);
+            Assert.DoesNotContain("PopupEventRule(Clone)/m_LeftArrow", rule);
+        }
+    }
+
     [Fact]
     public void UnionTopShowsPeriodCrestPointsAndRankingsAndItsButtonsOpenTheirScreens()
     {

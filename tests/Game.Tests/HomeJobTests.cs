@@ -91,6 +91,21 @@ public class HomeJobTests
         }
     }
 
+    // the filter's type switches stand in entry order ("all" first): card and stone chosen → the list asks for types 1,3
+    [Fact]
+    public void ThePresentFilterAsksForTheChosenTypes()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            var commands = File.ReadAllLines(Path.Combine(Program.Root, "host", "presents.txt")).TakeWhile(l => !l.StartsWith("call m_ContentRect")).ToList();
+            commands.AddRange(new[] { "press m_PresentBoxList/m_BtnFilter", "seconds 1", "call PopupPresentFilter(Clone) PopupPresentFilter OnTypeButtonClick 1",
+                "call PopupPresentFilter(Clone) PopupPresentFilter OnTypeButtonClick 3", "call PopupPresentFilter(Clone) PopupPresentFilter OnButtonPressed 1", "seconds 2" });
+            Assert.DoesNotContain("Exception", program.Run("Release", commands.ToArray()));
+            string sent = System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(program.Server.Requests.Last(r => r.Path == "presentBox/presentList").Form.Values.First()));
+            Assert.Contains("presentType=1,3", sent.Split('&'));
+        }
+    }
+
     [Fact]
     public void AnEmptyPresentBoxShowsItsLabel()
     {

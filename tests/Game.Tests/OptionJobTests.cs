@@ -196,6 +196,21 @@ public class OptionJobTests
         }
     }
 
+    // no reward for sharing: the popup shows its no-reward view, and the share claims nothing
+    [Fact]
+    public void AnSnsShareWithoutRewardShowsTheNoRewardView()
+    {
+        using (var program = Home(out int sent))
+        {
+            program.Platform = "OSXEditor";
+            program.Reply("sns/top.json", "{\"code\":0,\"serverTime\":\"2026-12-14 08:00:00\",\"result\":{\"sns_reward_type\":0,\"twitter_text\":\"ID {0}\",\"line_text\":\"ID {0}\"}}");
+            string output = program.RunScript("Release", "sns.txt");
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("PopupOptionSns(Clone)/m_Root/m_ContentsNoReward(Clone)/Text", output);
+            Assert.Equal(new[] { "sns/top" }, Paths(program, sent).Where(p => p.StartsWith("sns/")));
+        }
+    }
+
     [Fact]
     public void TheStoryOptionPopupKeepsAConfirmedVolumeAndDropsAnUnconfirmedOne()
     {

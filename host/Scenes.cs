@@ -231,6 +231,8 @@ namespace Host
             ["PopupSelectPeriod"] = new[] { ("m_Item", "^m_ItemButtonGroup", 0), ("m_Item", "SwitchObject", -1), ("m_Item", "Text", -1), ("m_Item", "MenuButtonContents", 1), ("m_BtnTexts", "Text", 2) },   // a period switch under the item group
             ["EventStoryBannerList"] = new[] { ("m_PageItemNum", "#", 6), ("m_Grids", "[RectTransform", 2) },   // banners per page, the two page grids
             ["GachaDisChargeRareTypeListItem"] = new[] { ("m_RareRateLbl", "Text", 5) },   // a rate label per rarity (1-5)
+            ["GachaDecisionDisChargeRareTypeListItem"] = new[] { ("m_DecisionRareTypeLbls.m_RareNameLbls", "Text", 5), ("m_DecisionRareTypeLbls.m_RareValueLbls", "Text", 5),
+                ("m_RareTypeLbls.m_RareNameLbls", "Text", 5), ("m_RareTypeLbls.m_RareValueLbls", "Text", 5) },   // guaranteed and normal rarity names and rates (1-5)
             ["PopupAreaDetail"] = new[] { ("m_MissionText", "Text", 3), ("m_MissionImage", "Image", 3), ("m_SubTitleText", "Text", 3) },
             ["CutInChild"] = new[] { ("", "+Animator", 0) },   // a cut-in piece plays on its animator
             ["BattleCutInPlayerAttack"] = new[] { ("m_MoveObj", "RectTransform", -1) }, ["BattleCutInEnemyAttack"] = new[] { ("m_MoveObj", "RectTransform", -1) },   // the attack cut-ins slide a UI object
@@ -344,8 +346,9 @@ namespace Host
         }
         static void Set(Component c, string field, Func<Type, object> value)
         {
-            for (var t = c.GetType(); t != null; t = t.BaseType)
-                if (t.GetField(field, Fields) is FieldInfo f) { f.SetValue(c, value(f.FieldType)); return; }
+            object o = field.Contains('.') ? Field(c, field.Remove(field.IndexOf('.'))) : c;   // "a.b": field b of the [Serializable] object in field a
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(field.Substring(field.IndexOf('.') + 1), Fields) is FieldInfo f) { f.SetValue(o, value(f.FieldType)); return; }
             Report(c.GetType().Name + "." + field + " is not there");
         }
     }

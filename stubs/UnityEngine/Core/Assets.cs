@@ -100,7 +100,7 @@ namespace UnityEngine.StandIn
         }
 
         static bool IsEngine(Type t) => t.Namespace?.StartsWith("UnityEngine") == true;
-        static bool Serialized(FieldInfo f) => !f.IsStatic && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsInitOnly;
+        internal static bool Serialized(FieldInfo f) => !f.IsStatic && !f.IsDefined(typeof(NonSerializedAttribute)) && (f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.IsInitOnly;
 
         /// <summary>
         /// Fills the empty serialized fields ([SerializeField] or public) of a project component: an engine component gets a

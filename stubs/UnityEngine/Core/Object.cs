@@ -121,26 +121,36 @@ namespace UnityEngine
         static void CopyFields(Component from, Component to, Dictionary<object, object> map)
         {
             foreach (var f in InstanceFields(from.GetType()))
-            {
-                if (IsCoreState(f)) continue;
-                var v = f.GetValue(from);
-                if (v != null && map.TryGetValue(v, out var mapped)) v = mapped;
-                else if (v is Events.UnityEventBase) v = Activator.CreateInstance(v.GetType()); // runtime listeners stay with the original
-                else if (v is Array arr && typeof(Object).IsAssignableFrom(arr.GetType().GetElementType()))
-                {
-                    var na = (Array)arr.Clone();
-                    for (int i = 0; i < na.Length; i++) { var e = na.GetValue(i); if (e != null && map.TryGetValue(e, out var m)) na.SetValue(m, i); }
-                    v = na;
-                }
-                else if (v is System.Collections.IList list && v.GetType().IsGenericType && typeof(Object).IsAssignableFrom(v.GetType().GetGenericArguments()[0]))
-                {
-                    var nl = (System.Collections.IList)Activator.CreateInstance(v.GetType());
-                    foreach (var e in list) nl.Add(e != null && map.TryGetValue(e, out var m) ? m : e);
-                    v = nl;
-                }
-                f.SetValue(to, v);
-            }
+                if (!IsCoreState(f)) f.SetValue(to, Copied(f.GetValue(from), f, map));
         }
+        // a field's value in the copy: references inside the clone remapped; a serialized field's nested [Serializable]
+        // classes (alone, in arrays or lists) copied by value, as the engine copies them
+        static object Copied(object v, FieldInfo f, Dictionary<object, object> map)
+        {
+            if (v != null && map.TryGetValue(v, out var mapped)) return mapped;
+            if (v is Events.UnityEventBase) return Activator.CreateInstance(v.GetType()); // runtime listeners stay with the original
+            var et = v is Array ? v.GetType().GetElementType() : v is System.Collections.IList && v.GetType().IsGenericType ? v.GetType().GetGenericArguments()[0] : null;
+            bool copies = et != null && (typeof(Object).IsAssignableFrom(et) || Engine.Serialized(f) && ByValue(et));
+            if (copies && v is Array arr)
+            {
+                var na = (Array)arr.Clone();
+                for (int i = 0; i < na.Length; i++) na.SetValue(Copied(na.GetValue(i), f, map), i);
+                return na;
+            }
+            if (copies && v is System.Collections.IList list)
+            {
+                var nl = (System.Collections.IList)Activator.CreateInstance(v.GetType());
+                foreach (var e in list) nl.Add(Copied(e, f, map));
+                return nl;
+            }
+            if (v == null || !Engine.Serialized(f) || !ByValue(v.GetType())) return v;
+            var copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
+            map[v] = copy;
+            foreach (var inner in InstanceFields(v.GetType())) inner.SetValue(copy, Copied(inner.GetValue(v), inner, map));
+            return copy;
+        }
+        static bool ByValue(Type t) => t.IsClass && !typeof(Object).IsAssignableFrom(t) && !typeof(Delegate).IsAssignableFrom(t)
+            && t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(int).Assembly && t.Namespace?.StartsWith("System") != true;
         // engine bookkeeping of Component/Behaviour/MonoBehaviour is per instance, never copied
         static bool IsCoreState(FieldInfo f) => f.DeclaringType == typeof(Component) || f.DeclaringType == typeof(Behaviour) || f.DeclaringType == typeof(MonoBehaviour);
     }

@@ -63,6 +63,19 @@ public class GachaDrawTests
     }
 
     [Fact]
+    public void AGuaranteedPoolShowsItsRarityRateInTheListHeader()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("gacha/gachaEmissions.json", File.ReadAllText(Path.Combine(program.ServerData, "gacha", "gachaEmissions.json")).Replace("\"decisionEmissions\":[]",
+                "\"decisionEmissions\":[{\"rare\":4,\"rare_rate\":\"100%\",\"emissions_list\":[{\"reward_type\":1,\"reward_type_value\":2,\"reward_count\":1,\"card_rate\":\"100.000%\"}]}]"));
+            var login = File.ReadAllLines(Path.Combine(Program.Root, "host", "gacha-rates.txt")).Where(l => !l.StartsWith("#")).Take(10);
+            string output = program.Run("Release", login.Concat(new[] { "until 80.000% 5", "frames 30", "tree" }).ToArray());
+            Assert.Contains("m_GachaDecisionDisChargeRareTypeListItem(Clone)/m_DecisionRareTypeLbls.m_RareValueLbls3 text \"100%\"", output);
+        }
+    }
+
+    [Fact]
     public void EnoughPaidStonesDrawAfterTheSettlementCheckAndTheResultShowsAConvertedCard()
     {
         using (var program = Program.NewPlayer())

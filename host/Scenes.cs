@@ -73,6 +73,8 @@ namespace Host
             Engine.PrefabBuilt = Parts;
             Engine.ArtPath = path => path.StartsWith("download/") && !path.StartsWith("download/stand/");   // the loaders' pictures; stand/ holds character prefabs
             if (Find("StoryChara") is Type chara) Engine.PrefabAliases["st_00101"] = chara;   // the default character picture (stand/st_00101), blank
+            if (Find("CutInSkillSetting") is Type skillEff) Engine.PrefabAliases["download/battle_effect/ef_battle_cardskill_*"] = skillEff;   // a card skill's effect, blank
+            Engine.PrefabAliases["download/battle_effect/Battle/Effect/*"] = typeof(GameObject);   // the attack effects, blank
             Engine.OwnObjectPart = (c, name) => name == "m_ButtonGroup" && Find("PopupBase")?.IsInstanceOfType(c) == true;   // a popup's buttons report to the group on its root
             if (Game == null) { Report("Assembly-CSharp is not there"); return; }
             foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
@@ -202,6 +204,7 @@ namespace Host
             ["MissionMenuBeginner"] = new[] { ("m_ItemRoot", "MissionItemBeginner", 3) },   // the prebuilt mission rows
             ["StoryComBack"] = new[] { ("m_Image1", "UtilObjectMove", -1), ("m_Image2", "UtilObjectMove", -1) },   // the two background images move (shake, pan)
             ["StoryChara"] = new[] { ("m_FormList", "[CharaFace", 1) },   // a character picture's forms
+            ["CharaFace"] = new[] { ("", "RectTransform", 0) },   // a form is a UI object
             ["UIPositionRoll"] = new[] { ("m_PositionObjects", "[RectTransform", 5), ("m_MoveObjects", "Rects:AlbumCharaItem", 5) },   // the album roll's five slots and the pictures moved through them
             ["PopupCharaFilter"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the army switches ("all" first) inside their group
             ["PopupAutoUnitEdit"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the same army switches
@@ -234,7 +237,8 @@ namespace Host
             ["GachaDecisionDisChargeRareTypeListItem"] = new[] { ("m_DecisionRareTypeLbls.m_RareNameLbls", "Text", 5), ("m_DecisionRareTypeLbls.m_RareValueLbls", "Text", 5),
                 ("m_RareTypeLbls.m_RareNameLbls", "Text", 5), ("m_RareTypeLbls.m_RareValueLbls", "Text", 5) },   // guaranteed and normal rarity names and rates (1-5)
             ["PopupAreaDetail"] = new[] { ("m_MissionText", "Text", 3), ("m_MissionImage", "Image", 3), ("m_SubTitleText", "Text", 3) },
-            ["CutInChild"] = new[] { ("", "+Animator", 0) },   // a cut-in piece plays on its animator
+            ["CutInChild"] = new[] { ("", "+Animator", 0), ("CharaParents", "GameObject", 2), ("CharaImgs", "Image", 2) },   // a cut-in piece plays on its animator; a place and image per character (two at most: the double attack)
+            ["CutInSkillSetting"] = new[] { ("", "CutInChild", -1), ("m_DamageHitTimes", "#", 1) },   // a skill effect is a cut-in piece; one hit
             ["BattleCutInPlayerAttack"] = new[] { ("m_MoveObj", "RectTransform", -1) }, ["BattleCutInEnemyAttack"] = new[] { ("m_MoveObj", "RectTransform", -1) },   // the attack cut-ins slide a UI object
             ["BattleUI"] = new[] { ("hpScoreIconEnemy_Obj", "[BattleUI+HpScoreIcon", 4) },   // the four enemy HP icons
             ["BattleCutInManager"] = new[] { ("", "*BattleCutInHeal", 1), ("", "*BattleCutInLose", 1), ("", "*BattleCutInWin", 1), ("", "*BattleCutInAllWin", 1),
@@ -301,7 +305,7 @@ namespace Host
                 if (part.StartsWith("Play:")) { ((Component)Field(c, under)).GetComponent<Animator>().Play(part.Substring(5)); continue; }   // the state its animator's controller runs to
                 if (part.StartsWith("*")) { var x = Engine.Part(c.transform, part.Substring(1)).AddComponent(Find(part.Substring(1))); Engine.Fill(x); Parts(x); continue; }   // a child laid out as a prefab
                 if (part.StartsWith("[")) { var et = Find(part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) { Parts(x); Ui(x.gameObject, new HashSet<GameObject>()); } arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
-                if (part == "#") { Set(c, under, _ => count); continue; }   // a number the prefab holds
+                if (part == "#") { Set(c, under, ft => ft.IsArray ? Array.CreateInstance(ft.GetElementType(), count) : count); continue; }   // a number the prefab holds (an array: that many entries at 0)
                 if (part.StartsWith("^")) { At(c, under).SetParent(At(c, part.Substring(1)), false); continue; }   // an object inside another field's object
                 if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }

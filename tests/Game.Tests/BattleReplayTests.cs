@@ -50,6 +50,26 @@ public class BattleReplayTests
         }
     }
 
+    // a double attack: the two fighters' hits land one after the other, each with its own damage from the log
+    [Fact]
+    public void ADoubleAttackShowsEachFightersHit()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("battle/generator.json", "{\"code\":0,\"serverTime\":\"2026-12-14 06:00:00\",\"result\":{\"recoveryPoint\":1,\"maxRecoveryPoint\":3,\"questListType\":1,\"areaID\":1,\"wave\":["
+                + "{\"waveNo\":1,\"lotsID\":1,\"bgm\":1,\"background\":1,\"userCardDataList\":[{\"user_card_id\":11,\"mst_card_id\":1,\"hp\":100,\"max_hp\":100},{\"user_card_id\":12,\"mst_card_id\":2,\"hp\":100,\"max_hp\":100},null,null,null],"
+                + "\"enemyDataList\":[{\"mst_enemy_id\":1,\"enemy_name\":\"Slime Knight\",\"enemy_image\":1,\"element_id\":1,\"weapon_id\":1,\"hp\":300,\"max_hp\":300},null,null,null,null],\"battleDetail\":["
+                + "{\"battleTurn\":1,\"subButtleTurn\":1,\"playerID\":\"1,2\",\"playerTeam\":0,\"actionType\":4,\"actionTypeValue\":0,\"criticalType\":0,\"annihilationType\":0,\"targetID\":\"1\",\"targetTeam\":1,\"userHP1\":100,\"userHP2\":100,\"enemyHP1\":120,\"damage1\":\"100,80\"}]}]}}");
+            var lines = File.ReadAllLines(Path.Combine(Program.Root, "host", "battle-replay.txt")).Where(l => !l.StartsWith("#")).TakeWhile(l => l != "until 1/3 10").ToList();
+            lines.Add("until 1/2 10");
+            for (int i = 0; i < 20; i++) lines.AddRange(new[] { "seconds 0.25", "tree BattleDataFactory/m_EnemyRoot" });
+            string output = program.Run("Release", lines.ToArray());
+            Assert.DoesNotContain("Exception", output);
+            int first = output.IndexOf("m_EnemyPref(Clone)/m_DamageText text \"100\""), second = output.IndexOf("m_EnemyPref(Clone)/m_DamageText text \"80\"");
+            Assert.True(first >= 0 && second > first, "hits 100 then 80");
+        }
+    }
+
     // B3: the log asks for a heal; an upward swipe and a long press accept it: battle/recovery, whose log (healed,
     // won) replaces the rest of the battle
     [Fact]

@@ -66,11 +66,12 @@ namespace UnityEngine.StandIn
 {
     public static partial class Engine
     {
-        /// <summary>The component type a Resources path names: a registered alias (full path or last segment), else the Component class of that name.</summary>
+        /// <summary>The component type a Resources path names: a registered alias (full path, last segment or "start*"), else the Component class of that name.</summary>
         public static Type PrefabType(string path)
         {
             var last = path.Substring(path.LastIndexOf('/') + 1);
             if (PrefabAliases.TryGetValue(path, out var t) || PrefabAliases.TryGetValue(last, out t)) return t;
+            foreach (var a in PrefabAliases) if (a.Key.EndsWith('*') && path.StartsWith(a.Key.TrimEnd('*'))) return a.Value;   // "path*": every path it starts
             return AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(x => x != null); } })
                 .FirstOrDefault(x => x.Name == last && typeof(Component).IsAssignableFrom(x) && !x.IsAbstract);
         }

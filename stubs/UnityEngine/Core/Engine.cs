@@ -17,7 +17,7 @@ namespace UnityEngine.StandIn
         public static string ServerBaseUrl;                       // every WWW/UnityWebRequest goes here, keeping path + query
         public static Func<string, IEnumerable<GameObject>> SceneTable;  // builds a scene's root objects by name
         public static List<string> BuildScenes = new();           // scene names by build index
-        public static readonly Dictionary<string, Type> PrefabAliases = new(); // Resources path (or last segment) -> component type
+        public static readonly Dictionary<string, Type> PrefabAliases = new(); // Resources path (or last segment, or "start*") -> component type
         public static Func<string, bool> ArtPath;                 // set by the host: whether an untyped Resources path with no file is a picture
         public static int FillDepth = 3;                          // depth of serialized-field filling
         public static double NetworkTimeoutSeconds = 60;          // real time the frame driver waits for an answer

@@ -32,7 +32,7 @@ namespace Host
         static readonly (string scene, string[] roots)[] Table =
         {
             ("Startup", new[] { "Startup" }),
-            ("Boot", new[] { "Boot" }),
+            ("Boot", new[] { "Boot", "DebugMenu" }),
             ("Splash", new[] { "Splash" }),
             ("Title", new[] { "TitleMenu" }),
             ("Blank", new[] { "BlankScene" }),
@@ -184,6 +184,7 @@ namespace Host
             ["GameOptionParameterSlider"] = new[] { ("", "RectTransform", 0), ("m_Slider", "Range", 100) },
             ["GameOptionOnOffSlider"] = new[] { ("", "RectTransform", 0), ("m_Texts", "Text", 2) },
             ["UtilSlider"] = new[] { ("", "Handle", 1) },
+            ["Debug_AdvCheck"] = new[] { ("m_DropDown", "RectTransform", -1), ("m_DropDown", "Caption", 1) },   // the scenario list: a UI object with its caption
             ["FriendProfilePageUI"] = new[] { ("m_BtnImgs", "Image", 3), ("m_Labels", "Text", 3) },
             ["FriendListMenu"] = new[] { ("m_FriendListRectItem", "FriendListItem", -1) },   // the row template carries its row
             ["MainMenu"] = new[] { ("m_MainMenuGroup", "MenuButtonContents", 4), ("m_InfoButtonGroup", "MenuButtonContents", 6) },   // story, gacha, skinship, battle; edit, option, present, mission, news, correlation
@@ -310,6 +311,7 @@ namespace Host
                 if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root
+                if (part == "Caption") { var dd = (UnityEngine.UI.Dropdown)Field(c, under); dd.captionText = Engine.Part(dd.transform, "Label").AddComponent<Text>(); continue; }   // a dropdown's caption
                 if (part == "Handle") { var h = Engine.Part(c.transform, "Handle"); h.AddComponent<RectTransform>(); h.AddComponent<UnityEngine.UI.Image>(); c.GetComponent<UnityEngine.UI.Slider>().handleRect = (RectTransform)h.transform; continue; }
                 if (part == "Range") { var sl = ((Component)c.GetType().GetField(under, Fields).GetValue(c)).GetComponent<UnityEngine.UI.Slider>(); sl.maxValue = count; sl.wholeNumbers = true; continue; }   // a slider's range
                 var holder = under == "" ? c.transform : At(c, under);

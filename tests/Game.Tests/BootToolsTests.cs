@@ -56,6 +56,21 @@ public class BootToolsTests
         }
     }
 
+    // the debug menu's scenario checker lists the downloaded scenarios and plays the one chosen
+    [Fact]
+    public void TheScenarioCheckerPlaysADownloadedScenario()
+    {
+        using (var program = new Program())
+        {
+            string dir = Path.Combine(Plant(program), "download", "scenario");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "check_01.txt"), "「確認用の台詞」\n[end]\n");
+            string output = program.Run("Develop", "seconds 1", "call DebugMenu DebugMenu OnClickMenuItem 1", "frames 5",
+                "press DebugMenu/Debug_AdvCheck(Clone)/m_Button", "until 確認用の台詞 10");
+            Assert.Contains("m_ComText/m_Text: \"確認用の台詞\"", output);
+        }
+    }
+
     [Fact]
     public void TheJumpButtonsLeaveBootForTheHomeAndTheBattleScenes()
     {

@@ -32,7 +32,7 @@ namespace Host
         static readonly (string scene, string[] roots)[] Table =
         {
             ("Startup", new[] { "Startup" }),
-            ("Boot", new[] { "Boot" }),
+            ("Boot", new[] { "Boot", "DebugMenu" }),
             ("Splash", new[] { "Splash" }),
             ("Title", new[] { "TitleMenu" }),
             ("Blank", new[] { "BlankScene" }),
@@ -74,6 +74,8 @@ namespace Host
             Engine.PrefabBuilt = Parts;
             Engine.ArtPath = path => path.StartsWith("download/") && !path.StartsWith("download/stand/");   // the loaders' pictures; stand/ holds character prefabs
             if (Find("StoryChara") is Type chara) Engine.PrefabAliases["st_00101"] = chara;   // the default character picture (stand/st_00101), blank
+            if (Find("CutInSkillSetting") is Type skillEff) Engine.PrefabAliases["download/battle_effect/ef_battle_cardskill_*"] = skillEff;   // a card skill's effect, blank
+            Engine.PrefabAliases["download/battle_effect/Battle/Effect/*"] = typeof(GameObject);   // the attack effects, blank
             Engine.OwnObjectPart = (c, name) => name == "m_ButtonGroup" && Find("PopupBase")?.IsInstanceOfType(c) == true;   // a popup's buttons report to the group on its root
             if (Game == null) { Report("Assembly-CSharp is not there"); return; }
             foreach (var name in Static<string[]>("UnitySceneManager", "MenuResourceNameTable") ?? new string[0])
@@ -183,6 +185,7 @@ namespace Host
             ["GameOptionParameterSlider"] = new[] { ("", "RectTransform", 0), ("m_Slider", "Range", 100) },
             ["GameOptionOnOffSlider"] = new[] { ("", "RectTransform", 0), ("m_Texts", "Text", 2) },
             ["UtilSlider"] = new[] { ("", "Handle", 1) },
+            ["Debug_AdvCheck"] = new[] { ("m_DropDown", "RectTransform", -1), ("m_DropDown", "Caption", 1) },   // the scenario list: a UI object with its caption
             ["FriendProfilePageUI"] = new[] { ("m_BtnImgs", "Image", 3), ("m_Labels", "Text", 3) },
             ["FriendListMenu"] = new[] { ("m_FriendListRectItem", "FriendListItem", -1) },   // the row template carries its row
             ["MainMenu"] = new[] { ("m_MainMenuGroup", "MenuButtonContents", 4), ("m_InfoButtonGroup", "MenuButtonContents", 6) },   // story, gacha, skinship, battle; edit, option, present, mission, news, correlation
@@ -203,6 +206,7 @@ namespace Host
             ["MissionMenuBeginner"] = new[] { ("m_ItemRoot", "MissionItemBeginner", 3) },   // the prebuilt mission rows
             ["StoryComBack"] = new[] { ("m_Image1", "UtilObjectMove", -1), ("m_Image2", "UtilObjectMove", -1) },   // the two background images move (shake, pan)
             ["StoryChara"] = new[] { ("m_FormList", "[CharaFace", 1) },   // a character picture's forms
+            ["CharaFace"] = new[] { ("", "RectTransform", 0) },   // a form is a UI object
             ["UIPositionRoll"] = new[] { ("m_PositionObjects", "[RectTransform", 5), ("m_MoveObjects", "Rects:AlbumCharaItem", 5) },   // the album roll's five slots and the pictures moved through them
             ["PopupCharaFilter"] = new[] { ("m_UnionButton", "^m_ArmyButtonGroup", 0), ("m_UnionButtonParent", "^m_ArmyButtonGroup", 0), ("m_UnionButton", "SwitchObject", -1) },   // the army switches ("all" first) inside their group
             ["PopupPresentFilter"] = new[] { ("m_TypeButton", "^m_TypeButtonGroup", 0), ("m_TypeButtonParent", "^m_TypeButtonGroup", 0), ("m_TypeButton", "SwitchObject", -1) },   // the type switches ("all" first) inside their group
@@ -235,8 +239,11 @@ namespace Host
             ["PopupSelectPeriod"] = new[] { ("m_Item", "^m_ItemButtonGroup", 0), ("m_Item", "SwitchObject", -1), ("m_Item", "Text", -1), ("m_Item", "MenuButtonContents", 1), ("m_BtnTexts", "Text", 2) },   // a period switch under the item group
             ["EventStoryBannerList"] = new[] { ("m_PageItemNum", "#", 6), ("m_Grids", "[RectTransform", 2) },   // banners per page, the two page grids
             ["GachaDisChargeRareTypeListItem"] = new[] { ("m_RareRateLbl", "Text", 5) },   // a rate label per rarity (1-5)
+            ["GachaDecisionDisChargeRareTypeListItem"] = new[] { ("m_DecisionRareTypeLbls.m_RareNameLbls", "Text", 5), ("m_DecisionRareTypeLbls.m_RareValueLbls", "Text", 5),
+                ("m_RareTypeLbls.m_RareNameLbls", "Text", 5), ("m_RareTypeLbls.m_RareValueLbls", "Text", 5) },   // guaranteed and normal rarity names and rates (1-5)
             ["PopupAreaDetail"] = new[] { ("m_MissionText", "Text", 3), ("m_MissionImage", "Image", 3), ("m_SubTitleText", "Text", 3) },
-            ["CutInChild"] = new[] { ("", "+Animator", 0) },   // a cut-in piece plays on its animator
+            ["CutInChild"] = new[] { ("", "+Animator", 0), ("CharaParents", "GameObject", 2), ("CharaImgs", "Image", 2) },   // a cut-in piece plays on its animator; a place and image per character (two at most: the double attack)
+            ["CutInSkillSetting"] = new[] { ("", "CutInChild", -1), ("m_DamageHitTimes", "#", 1) },   // a skill effect is a cut-in piece; one hit
             ["BattleCutInPlayerAttack"] = new[] { ("m_MoveObj", "RectTransform", -1) }, ["BattleCutInEnemyAttack"] = new[] { ("m_MoveObj", "RectTransform", -1) },   // the attack cut-ins slide a UI object
             ["BattleUI"] = new[] { ("hpScoreIconEnemy_Obj", "[BattleUI+HpScoreIcon", 4) },   // the four enemy HP icons
             ["BattleCutInManager"] = new[] { ("", "*BattleCutInHeal", 1), ("", "*BattleCutInLose", 1), ("", "*BattleCutInWin", 1), ("", "*BattleCutInAllWin", 1),
@@ -305,11 +312,12 @@ namespace Host
                 if (part.StartsWith("*")) { var x = Engine.Part(c.transform, part.Substring(1)).AddComponent(Find(part.Substring(1))); Engine.Fill(x); Parts(x); continue; }   // a child laid out as a prefab
                 if (part.StartsWith("[")) { var et = Find(part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) { Parts(x); Ui(x.gameObject, new HashSet<GameObject>()); } arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts
                 if (part == "Num") { Find("MenuButtonContents").GetProperty("buttonNum").SetValue(At(c, under).GetComponent(Find("MenuButtonContents")), count); continue; }   // a button's number
-                if (part == "#") { Set(c, under, _ => count); continue; }   // a number the prefab holds
+                if (part == "#") { Set(c, under, ft => ft.IsArray ? Array.CreateInstance(ft.GetElementType(), count) : count); continue; }   // a number the prefab holds (an array: that many entries at 0)
                 if (part.StartsWith("^")) { At(c, under).SetParent(At(c, part.Substring(1)), false); continue; }   // an object inside another field's object
                 if (part.StartsWith("+")) { c.gameObject.AddComponent(typeof(UnityEngine.UI.Image).Assembly.GetType("UnityEngine.UI." + part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1))); continue; }   // an engine component on the root
                 if (part == "Switch") { var sw = (Component)Field(c, under); Set(sw, "m_SwitchObjects", _ => Enumerable.Range(0, count).Select(i => { var g = Engine.Part(sw.transform, "Switch" + i); g.AddComponent<UnityEngine.UI.Button>(); return g; }).ToList()); continue; }
                 if (part == "RectTransform" && count == 0) { c.gameObject.AddComponent<RectTransform>(); continue; }   // a UI root
+                if (part == "Caption") { var dd = (UnityEngine.UI.Dropdown)Field(c, under); dd.captionText = Engine.Part(dd.transform, "Label").AddComponent<Text>(); continue; }   // a dropdown's caption
                 if (part == "Handle") { var h = Engine.Part(c.transform, "Handle"); h.AddComponent<RectTransform>(); h.AddComponent<UnityEngine.UI.Image>(); c.GetComponent<UnityEngine.UI.Slider>().handleRect = (RectTransform)h.transform; continue; }
                 if (part == "Range") { var sl = ((Component)c.GetType().GetField(under, Fields).GetValue(c)).GetComponent<UnityEngine.UI.Slider>(); sl.maxValue = count; sl.wholeNumbers = true; continue; }   // a slider's range
                 var holder = under == "" ? c.transform : At(c, under);
@@ -350,8 +358,9 @@ namespace Host
         }
         static void Set(Component c, string field, Func<Type, object> value)
         {
-            for (var t = c.GetType(); t != null; t = t.BaseType)
-                if (t.GetField(field, Fields) is FieldInfo f) { f.SetValue(c, value(f.FieldType)); return; }
+            object o = field.Contains('.') ? Field(c, field.Remove(field.IndexOf('.'))) : c;   // "a.b": field b of the [Serializable] object in field a
+            for (var t = o.GetType(); t != null; t = t.BaseType)
+                if (t.GetField(field.Substring(field.IndexOf('.') + 1), Fields) is FieldInfo f) { f.SetValue(o, value(f.FieldType)); return; }
             Report(c.GetType().Name + "." + field + " is not there");
         }
     }

@@ -71,19 +71,18 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             }
         }
 
-        // The manager is created when the next progress value is anything other than 999999, or
+        // A manager is instantiated when the next progress value is anything other than 999999, or
         // when any entry of the check list is false. Only when both hold (progress 999999 and
-        // every entry true) is no manager created, so later static calls that test IsInitialized
-        // do nothing.
+        // every entry true) is none instantiated; the progress still goes to the manager in place.
         if (nextNumber != 999999 || tutorialCheck == false)
         {
             // The prefab instance is not used directly here; the following line reaches the
             // component through the singleton Instance instead.
             UnityEngine.GameObject obj = Instantiate(UnityEngine.Resources.Load("MenuPrefabs/TutorialManager")) as GameObject;
-            // Runs right after Instantiate, so the progress is set before any other tutorial call
-            // can reach this instance.
-            SingletonMonoBehaviour<TutorialManager>.Instance.InitSetProgress(nextNumber, isCheckList, isFirstADV);
         }
+        // Runs right after Instantiate, so the progress is set before any other tutorial call
+        // can reach this instance.
+        SingletonMonoBehaviour<TutorialManager>.Instance.InitSetProgress(nextNumber, isCheckList, isFirstADV);
     }
 
     #endregion

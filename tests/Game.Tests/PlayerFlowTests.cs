@@ -30,6 +30,18 @@ public class PlayerFlowTests
     }
 
     [Fact]
+    public void APlayerWhoFinishedEveryTutorialIsRoutedHome()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("common/userLogin.json", "{\"code\":0,\"serverTime\":\"2026-12-14 06:00:00\",\"masterVersion\":1,\"result\":{\"isLoginBonusFlg\":0,\"battleComeBackID\":0,\"tutorialProgress\":999999,\"dialogTurtorialProgress\":\"1,1,1,1,1,1,1,1,1,1,1\",\"beginnerMissionFlg\":1}}");
+            string output = program.RunScript("Release", "returning-player.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains(program.Server.Requests, r => r.Path == "main/alwaysProcess");
+        }
+    }
+
+    [Fact]
     public void RepairingTheDataFromTheTitleDownloadsEveryFileAgain()
     {
         using (var program = Program.NewPlayer())

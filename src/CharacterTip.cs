@@ -371,7 +371,7 @@ public class CharacterTip : MasterTable<CharacterTip>
         {
             Dictionary<string, object> entryData = array[i] as Dictionary<string, object>;
             CharacterTip chipsMasterData = new CharacterTip(entryData);
-            GINDJFDGICB.Add(chipsMasterData.EntryId.ToString(), chipsMasterData);
+            GINDJFDGICB.Add(i.ToString(), chipsMasterData);
         }
         return true;
     }

@@ -32,6 +32,19 @@ public class DownloadListTests
         Assert.Equal(new object[] { list[1], list[2] }, kept);
     }
 
+    // the tips table (S4): two tips of one category both stay, so the pager has them to turn between
+    [Fact]
+    public void EveryTipOfACategoryIsKept()
+    {
+        Engine.Reset();
+        Engine.DataFolder = Directory.CreateTempSubdirectory("player").FullName;
+        Directory.CreateDirectory(Path.Combine(NumberFormatter.GetDownloadDirectoryPath(), "tips"));
+        File.WriteAllText(Path.Combine(NumberFormatter.GetDownloadDirectoryPath(), "tips", "mst_dl_txt.json"),
+            "[{\"\":1,\"chara_name\":\"A\",\"start_time\":\"2026-01-01 00:00:00\",\"end_time\":\"2036-12-31 23:59:59\"},{\"\":1,\"chara_name\":\"B\",\"start_time\":\"2026-01-01 00:00:00\",\"end_time\":\"2036-12-31 23:59:59\"}]");
+        MasterTable<CharacterTip>.Load(MasterLoadManager.MasterTableKind.eDlTxt, "mst_dl_txt", false, null);
+        Assert.Equal(new[] { "A", "B" }, CharacterTip.FindActiveByCategory(1, true).ConvertAll(t => t.CharaName));
+    }
+
     // the free-storage guard (S4): once a check found under 300 MB free, nothing is fetched and the storage popup
     // shows; its Retry checks the drive again (this one has room) and the download goes on. The check reads the
     // real drive, so the short state is the one the check leaves (its flag), not a faked disk.

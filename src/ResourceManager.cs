@@ -659,7 +659,7 @@ public class ResourceManager : SingletonMonoBehaviour<ResourceManager>
 
 	/// <summary>Free space, in MB, of the drive holding the persistent data folder.</summary>
 	public static long AvailableStorageMB {
-		get { return new DriveInfo(Path.GetPathRoot(Path.GetFullPath(Application.persistentDataPath))).AvailableFreeSpace / (1024 * 1024); }
+		get { return new DriveInfo(Application.persistentDataPath).AvailableFreeSpace / (1024 * 1024); }
 	}
 
 	public static int GetCount() { return handles.Count; }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -75,6 +76,35 @@ public class DownloadListTests
         {
             Engine.Reset();
             (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = hooks;
+        }
+    }
+
+    // the guard reads the drive that holds the player's data, not "/": here a 1 MB drive (a tmpfs: needs root)
+    [Fact]
+    public void ADownloadOnASmallDataDriveWaitsForStorage()
+    {
+        var hooks = (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable);
+        string dir = Directory.CreateTempSubdirectory("small").FullName;
+        var mount = Process.Start("mount", "-t tmpfs -o size=1m tmpfs " + dir);
+        mount.WaitForExit();
+        Assert.Equal(0, mount.ExitCode);
+        Engine.Reset();
+        Host.Scenes.Install(new Host.Options { Data = dir });
+        try
+        {
+            Engine.Build<PopupManager>();
+            Engine.Build<InputManager>();
+            var pending = new List<object> { Entry("a.json", 1) };
+            new GameObject("DownloadOperator").AddComponent<DownloadOperator>().DownloadStart("http://127.0.0.1:9/", 1, (ok, id) => { }, null, null, pending);
+            for (int i = 0; i < 3; i++) Engine.Step();
+            Assert.Single(pending);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<PopupMultiSelect>());
+        }
+        finally
+        {
+            Engine.Reset();
+            (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = hooks;
+            Process.Start("umount", "-l " + dir).WaitForExit();
         }
     }
 }

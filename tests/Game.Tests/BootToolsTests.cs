@@ -65,4 +65,16 @@ public class BootToolsTests
             Assert.Contains("scene MenuBattle", program.Run("Develop", "seconds 1", "call Boot Boot OnMoveBattle", "seconds 1"));
         }
     }
+
+    // the test battle plays its built-in quest (quest_start) on the player's downloaded data to its end
+    [Fact]
+    public void TheTestBattlePlaysItsBuiltInQuest()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            string output = program.Run("Staging", "seconds 2", "call Boot Boot OnMoveBattle", "seconds 20");
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("scene MainMenu", output);
+        }
+    }
 }

@@ -35,14 +35,15 @@ namespace UnityEngine
         public static AsyncOperation UnloadUnusedAssets() { foreach (var k in loaded.Where(p => !p.Value).Select(p => p.Key).ToArray()) loaded.Remove(k); return new AsyncOperation(() => 1f); }
     }
 
-    /// <summary>A text asset: Resources.Load of a path no component class names reads the file of that path (any extension) under the persistent folder, where downloads land.</summary>
+    /// <summary>A text asset: Resources.Load of a path no component class names reads the file of that path (any extension) under the persistent folder, where downloads land, else under the program's Resources folder (the built-in assets).</summary>
     public class TextAsset : Object
     {
         public byte[] bytes { get; private set; }
         public string text => System.Text.Encoding.UTF8.GetString(bytes);
-        internal static TextAsset Read(string path)
+        internal static TextAsset Read(string path) => Read(Application.persistentDataPath, path) ?? Read(System.IO.Path.Combine(AppContext.BaseDirectory, "Resources"), path);
+        static TextAsset Read(string root, string path)
         {
-            var dir = System.IO.Path.GetDirectoryName(System.IO.Path.Combine(Application.persistentDataPath, path));
+            var dir = System.IO.Path.GetDirectoryName(System.IO.Path.Combine(root, path));
             var file = System.IO.Directory.Exists(dir) ? System.IO.Directory.GetFiles(dir, System.IO.Path.GetFileName(path) + ".*").FirstOrDefault() : null;
             return file == null ? null : new TextAsset { bytes = System.IO.File.ReadAllBytes(file), name = System.IO.Path.GetFileName(path) };
         }

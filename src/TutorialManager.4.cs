@@ -72,9 +72,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         }
 
         // A manager is instantiated when the next progress value is anything other than 999999, or
-        // when any entry of the check list is false. Only when both hold (progress 999999 and
-        // every entry true) is none instantiated; the progress still goes to the manager in place.
-        if (nextNumber != 999999 || tutorialCheck == false)
+        // when any entry of the check list is false, or when there is none yet. A finished player's
+        // progress thus always reaches a manager, so IsNotEnded reads it as ended.
+        if (nextNumber != 999999 || tutorialCheck == false || !SingletonMonoBehaviour<TutorialManager>.IsInitialized)
         {
             // The prefab instance is not used directly here; the following line reaches the
             // component through the singleton Instance instead.

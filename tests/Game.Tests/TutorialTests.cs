@@ -141,16 +141,14 @@ public class TutorialRuleTests : EngineTest
 
     int Posted(string path) { for (int i = 0; i < 10; i++) Engine.Step(); return program.Server.Requests.Count(r => r.Path == path); }
 
-    // no manager only when the progress is the end (999999) and every dialog tutorial is seen (no list counts as all seen)
+    // a manager holds the progress Init is given, the end (999999) with every dialog tutorial seen too
     [Theory]
-    [InlineData(999999, new[] { true, true }, false)]
-    [InlineData(999999, null, false)]
-    [InlineData(999999, new[] { true, false }, true)]
-    [InlineData(405001, new[] { true, true }, true)]
-    public void InitMakesTheManagerUnlessEverythingIsDone(int progress, bool[] seen, bool made)
+    [InlineData(999999, new[] { true, true })]
+    [InlineData(405001, new[] { true, true })]
+    public void InitHandsTheProgressToAManager(int progress, bool[] seen)
     {
         TutorialManager.Init(progress, seen, false);
-        Assert.Equal(made, UnityEngine.Object.FindObjectOfType<TutorialManager>() != null);
+        Assert.Equal(progress, Field<int>("currentProgress"));
     }
 
     // tutorial/progress is posted for a step ending in "01" and for the end (999999), only when asked to; the answer

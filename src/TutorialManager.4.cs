@@ -80,8 +80,8 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
             // component through the singleton Instance instead.
             UnityEngine.GameObject obj = Instantiate(UnityEngine.Resources.Load("MenuPrefabs/TutorialManager")) as GameObject;
         }
-        // Runs right after Instantiate, so the progress is set before any other tutorial call
-        // can reach this instance.
+        // Runs right after any Instantiate, so the progress is set before any other tutorial call
+        // can reach the manager.
         SingletonMonoBehaviour<TutorialManager>.Instance.InitSetProgress(nextNumber, isCheckList, isFirstADV);
     }
 

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -32,6 +33,19 @@ public class DownloadListTests
         Assert.Equal(new object[] { list[1], list[2] }, kept);
     }
 
+    // the tips table (S4): two tips of one category both stay, so the pager has them to turn between
+    [Fact]
+    public void EveryTipOfACategoryIsKept()
+    {
+        Engine.Reset();
+        Engine.DataFolder = Directory.CreateTempSubdirectory("player").FullName;
+        Directory.CreateDirectory(Path.Combine(NumberFormatter.GetDownloadDirectoryPath(), "tips"));
+        File.WriteAllText(Path.Combine(NumberFormatter.GetDownloadDirectoryPath(), "tips", "mst_dl_txt.json"),
+            "[{\"\":1,\"chara_name\":\"A\",\"start_time\":\"2026-01-01 00:00:00\",\"end_time\":\"2036-12-31 23:59:59\"},{\"\":1,\"chara_name\":\"B\",\"start_time\":\"2026-01-01 00:00:00\",\"end_time\":\"2036-12-31 23:59:59\"}]");
+        MasterTable<CharacterTip>.Load(MasterLoadManager.MasterTableKind.eDlTxt, "mst_dl_txt", false, null);
+        Assert.Equal(new[] { "A", "B" }, CharacterTip.FindActiveByCategory(1, true).ConvertAll(t => t.CharaName));
+    }
+
     // the free-storage guard (S4): once a check found under 300 MB free, nothing is fetched and the storage popup
     // shows; its Retry checks the drive again (this one has room) and the download goes on. The check reads the
     // real drive, so the short state is the one the check leaves (its flag), not a faked disk.
@@ -62,6 +76,35 @@ public class DownloadListTests
         {
             Engine.Reset();
             (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = hooks;
+        }
+    }
+
+    // the guard reads the drive that holds the player's data, not "/": here a 1 MB drive (a tmpfs: needs root)
+    [Fact]
+    public void ADownloadOnASmallDataDriveWaitsForStorage()
+    {
+        var hooks = (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable);
+        string dir = Directory.CreateTempSubdirectory("small").FullName;
+        var mount = Process.Start("mount", "-t tmpfs -o size=1m tmpfs " + dir);
+        mount.WaitForExit();
+        Assert.Equal(0, mount.ExitCode);
+        Engine.Reset();
+        Host.Scenes.Install(new Host.Options { Data = dir });
+        try
+        {
+            Engine.Build<PopupManager>();
+            Engine.Build<InputManager>();
+            var pending = new List<object> { Entry("a.json", 1) };
+            new GameObject("DownloadOperator").AddComponent<DownloadOperator>().DownloadStart("http://127.0.0.1:9/", 1, (ok, id) => { }, null, null, pending);
+            for (int i = 0; i < 3; i++) Engine.Step();
+            Assert.Single(pending);
+            Assert.NotNull(UnityEngine.Object.FindObjectOfType<PopupMultiSelect>());
+        }
+        finally
+        {
+            Engine.Reset();
+            (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = hooks;
+            Process.Start("umount", "-l " + dir).WaitForExit();
         }
     }
 }

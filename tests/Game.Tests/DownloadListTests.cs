@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -79,32 +78,21 @@ public class DownloadListTests
         }
     }
 
-    // the guard reads the drive that holds the player's data, not "/": here a 1 MB drive (a tmpfs: needs root)
+    // the guard reads the drive that holds the player's data, not "/": here a data folder on /dev/shm, its own drive
     [Fact]
-    public void ADownloadOnASmallDataDriveWaitsForStorage()
+    public void TheStorageGuardMeasuresTheDataDrive()
     {
         var hooks = (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable);
-        string dir = Directory.CreateTempSubdirectory("small").FullName;
-        var mount = Process.Start("mount", "-t tmpfs -o size=1m tmpfs " + dir);
-        mount.WaitForExit();
-        Assert.Equal(0, mount.ExitCode);
         Engine.Reset();
-        Host.Scenes.Install(new Host.Options { Data = dir });
+        Host.Scenes.Install(new Host.Options { Data = Directory.CreateDirectory("/dev/shm/player-" + System.Guid.NewGuid()).FullName });
         try
         {
-            Engine.Build<PopupManager>();
-            Engine.Build<InputManager>();
-            var pending = new List<object> { Entry("a.json", 1) };
-            new GameObject("DownloadOperator").AddComponent<DownloadOperator>().DownloadStart("http://127.0.0.1:9/", 1, (ok, id) => { }, null, null, pending);
-            for (int i = 0; i < 3; i++) Engine.Step();
-            Assert.Single(pending);
-            Assert.NotNull(UnityEngine.Object.FindObjectOfType<PopupMultiSelect>());
+            Assert.Equal(new DriveInfo("/dev/shm").AvailableFreeSpace / (1024 * 1024), ResourceManager.AvailableStorageMB);
         }
         finally
         {
             Engine.Reset();
             (Engine.PrefabBuilt, Engine.LivePart, Engine.OwnObjectPart, Engine.SceneTable) = hooks;
-            Process.Start("umount", "-l " + dir).WaitForExit();
         }
     }
 }

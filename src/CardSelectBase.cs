@@ -336,7 +336,7 @@ public partial class CardSelectBase : CharaSelectBase
 		ScreenManager.SuppressTransition = true;
 		ScreenManager.FadeOut(delegate
 		{
-			UnitySceneManager.LoadMenu(SceneId.CardStatus, dictionary, _isAllDestroy: true);
+			UnitySceneManager.LoadMenu(SceneId.CardStatus, dictionary, _isAllDestroy: false);
 		});
 	}
 
@@ -524,15 +524,11 @@ public partial class CardSelectBase : CharaSelectBase
 		string message = string.Format(TextLocalizer.GetText(TextKeys.NKBICAOAGDC, string.Empty), text);
 		PopupManager.ShowSkinShipBreakAwayConfirm(TextLocalizer.GetText(TextKeys.AJPADLINMNH, string.Empty), message, delegate
 		{
-			Hashtable hashtable = new Hashtable();
 			// An exception while building or sending the request goes to the same failure
 			// coroutine the API uses.
 			try
 			{
-				hashtable[TextKeys.CJFGHBFKJHE] = UserSession.UserId;
-				hashtable[TextKeys.CJGMHPHJPBI] = (int)cardParam.APIBBMNFNDC;
-				hashtable[TextKeys.CJMIFNELBGB] = 2;
-				Api.Request(TextKeys.CJAHOKFCGDK, hashtable, BreakAwayReleaseRequestSuccess, ApiUtil.DefaultFail(BreakAwayReleaseRequestFailed), true);
+				new ApiRequestContext { DataSource = cardParam, Owner = this }.RequestBreakawayRelease();
 			}
 			catch
 			{
@@ -559,7 +555,7 @@ public partial class CardSelectBase : CharaSelectBase
 				StoryScene.Hash = dictionary;
 				ScreenManager.FadeOut(delegate
 				{
-					UnitySceneManager.LoadMenu(SceneId.Story, null, _isAllDestroy: true);
+					UnitySceneManager.LoadScene(AppState.Story, null, true);
 				});
 			}
 		}

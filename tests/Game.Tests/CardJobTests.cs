@@ -63,6 +63,42 @@ public class CardJobTests
         }
     }
 
+    // home → the skinship button: the card list in skinship mode (host/skinship.txt's start)
+    static string[] SkinshipList() =>
+        File.ReadAllLines(Path.Combine(Program.Root, "host", "skinship.txt")).TakeWhile(l => !l.StartsWith("call m_ItemTemplate")).ToArray();
+
+    // K2: a card whose breakaway can be released (state 2) → confirm → skinship/releaseBreakaway with its mstCardID → its story plays
+    [Fact]
+    public void AReleasedBreakawaySendsItsCardAndPlaysItsStory()
+    {
+        using (var program = Home(out int sent))
+        {
+            program.Reply("main/alwaysProcess.json", File.ReadAllText(Path.Combine(program.ServerData, "main", "alwaysProcess.json"))
+                .Replace("\"story_count\":2}", "\"story_count\":2,\"breakaway_state\":2}"));
+            program.Reply("skinship/releaseBreakaway.json", "{\"code\":0,\"result\":{\"scriptName\":\"skinship_0002_01\"}}");
+            string output = program.Run("Release", SkinshipList().Concat(new[] { "call m_ItemTemplate(Clone)#2 CardGridItem OnItemTap", "seconds 2",
+                "call PopupSkinShipBreakAway(Clone) PopupSkinShipBreakAwayConfirm OnClickYes", "until いい香り 10" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            var release = program.Server.Requests.Single(r => r.Path == "skinship/releaseBreakaway");
+            Assert.Contains("&mstCardID=1&", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(release.Form.Values.First())) + "&");
+        }
+    }
+
+    // K2: a long tap in the skinship list → card status (card/cardDetail) → Back: the list again in its mode with both cards
+    [Fact]
+    public void BackFromCardStatusReturnsToTheListInItsMode()
+    {
+        using (var program = Home(out int sent))
+        {
+            string output = program.Run("Release", SkinshipList().Concat(new[] { "call m_ItemTemplate(Clone)#2 CardGridItem OnItemLongTap", "seconds 4",
+                "press CommonUI/m_ButtonGroup/Back", "seconds 3", "tree" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("card/cardDetail", program.Server.Requests.Skip(sent).Select(r => r.Path));
+            Assert.Equal(new[] { "3", "5" }, Levels(output).Last());
+        }
+    }
+
     static CardData4 Card(long id, long level) =>
         new CardData4(new Dictionary<string, object> { { "mst_card_id", id }, { "level", level } });
 

@@ -80,7 +80,7 @@ public class CardJobTests
                 "call PopupSkinShipBreakAway(Clone) PopupSkinShipBreakAwayConfirm OnClickYes", "until いい香り 10" }).ToArray());
             Assert.DoesNotContain("FAIL:", output);
             var release = program.Server.Requests.Single(r => r.Path == "skinship/releaseBreakaway");
-            Assert.Contains("&mstCardID=1&", System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(release.Form.Values.First())) + "&");
+            Assert.Contains("&mstCardID=1&", "&" + System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(release.Form.Values.First())) + "&");
         }
     }
 

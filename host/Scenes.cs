@@ -198,6 +198,7 @@ namespace Host
             ["StorySelectItem"] = new[] { ("", "Fill", 0), ("m_LockSwitch", "Switch", 3) },   // deeper than the fill depth; a button per lock type
             ["PopupMultiSelect"] = new[] { ("m_NoButton", "MenuButtonContents", -1), ("m_YesButton", "MenuButtonContents", -1), ("m_YesButton", "Num", 1) },   // the no/yes buttons, numbered 0/1
             ["GachaMenu"] = new[] { ("m_ButtonContent", "GachaGroupBtn", -1) },   // a gacha tab
+            ["GachaResultAnimation"] = new[] { ("m_GachaResultAnimator", "On:normal>Result,rare>Result,srare>Result,ultra>Result,multi>10Ren_Trantision,multi_next>10Ren_Trantision,multi_start>10Ren_Result", 0) },   // the reveal: a rarity bool to the first card's result, the next card's trigger to the transition, its start to its result
             ["ItemListCreator"] = new[] { ("m_ScrollRect", "UtilScrollRectEx", -1) },
             ["CardStatus"] = new[] { ("m_PersonalmapNameLbls", "Text", 5) },   // the radar's axis names   // the list's scroll view is the extended one
             ["MenuCoopMain"] = new[] { ("m_QuestButtonSprites", "Sprite", 2), ("m_StoryButtonSprites", "Sprite", 2), ("m_QuestButton", "Look", 0), ("m_StoryButton", "Look", 0) },   // open / closed button looks
@@ -308,6 +309,7 @@ namespace Host
                 if (part == "TextChild") { Engine.Part(At(c, under), "Text").AddComponent<UnityEngine.UI.Text>(); continue; }   // a text inside the object
                 if (part == "Label") { foreach (Transform t in ((Component)Field(c, under)).transform) Engine.Part(t, "Label").AddComponent<UnityEngine.UI.Text>(); continue; }   // each tab's label
                 if (part == "Reset") { var r = (Component)Field(c, under); r.GetType().GetMethod("Reset", Fields)?.Invoke(r, null); continue; }   // the editor defaults the prefab was saved with
+                if (part.StartsWith("On:")) { var an = ((Component)Field(c, under)).GetComponent<Animator>(); foreach (var t in part.Substring(3).Split(',')) an.transitions[t.Split('>')[0]] = t.Split('>')[1]; continue; }   // its controller's transitions: parameter>state
                 if (part.StartsWith("Play:")) { ((Component)Field(c, under)).GetComponent<Animator>().Play(part.Substring(5)); continue; }   // the state its animator's controller runs to
                 if (part.StartsWith("*")) { var x = Engine.Part(c.transform, part.Substring(1)).AddComponent(Find(part.Substring(1))); Engine.Fill(x); Parts(x); continue; }   // a child laid out as a prefab
                 if (part.StartsWith("[")) { var et = Find(part.Substring(1)) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part.Substring(1)); var arr = Array.CreateInstance(et, count); for (int i = 0; i < count; i++) { var x = Engine.Part(c.transform, under + i).AddComponent(et); Engine.Fill(x); if (PrefabParts.ContainsKey(et.Name)) { Parts(x); Ui(x.gameObject, new HashSet<GameObject>()); } arr.SetValue(x, i); } Set(c, under, _ => arr); continue; }   // a list of project parts

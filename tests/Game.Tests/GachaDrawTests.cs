@@ -109,21 +109,14 @@ public class GachaDrawTests
     }
 
     // a draw of two tapped through card by card, without Skip: each tap moves on once the animator (the controller's
-    // states played here, as the stand-in has no controller) has reached the state the reveal waits for; the tap past
-    // the last card leaves for the result
+    // transitions the host gives) has reached the state the reveal waits for; the tap past the last card leaves for the result
     [Fact]
     public void TappingThroughAMultiDrawCardByCardReachesTheResult()
     {
         using (var program = Program.NewPlayer())
         {
-            program.Reply("gacha/gachaExec.json", "{\"code\":0,\"serverTime\":\"2026-12-14 09:00:00\",\"result\":{\"getCard\":["
-                + "{\"mst_card_id\":1,\"level\":1,\"max_level\":40,\"card_rare\":1,\"status_kind\":1},"
-                + "{\"mst_card_id\":2,\"level\":1,\"max_level\":50,\"card_rare\":2,\"status_kind\":1}],\"rewardList\":[]}}");
-            string tap = "call GachaResultAnimation(Clone) GachaResultAnimation OnAnimationSkip", play = "call m_GachaResultAnimator Animator Play ";
-            var script = File.ReadAllLines(Path.Combine(Program.Root, "host", "gacha-draw.txt")).Where(l => !l.StartsWith("#")).Take(14)
-                .Concat(new[] { tap, "seconds 1", play + "Result", "seconds 1", tap, "seconds 1", play + "10Ren_Trantision", "seconds 1",
-                    play + "10Ren_Result", "seconds 1", tap, "seconds 3", "tree" });
-            string output = program.Run("Release", script.ToArray());
+            program.Reply("gacha/gachaExec.json", File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data-variants", "gacha-multi", "gacha", "gachaExec.json")));
+            string output = program.RunScript("Release", "gacha-tap.txt");
             Assert.DoesNotContain("FAIL:", output);
             Assert.DoesNotContain("OnGachaSkip", output);
             Assert.Equal(2, output.Substring(output.LastIndexOf("> tree")).Split("m_ItemRoot/m_ItemTemplate(Clone) [CardGridItem]").Length - 1);

@@ -1,5 +1,6 @@
 // Stand-in for Unity's Animator, Animation, ParticleSystem (and its renderer) and AudioSource: they keep what the scripts set
-// and play nothing; an animation counts as finished at once, so code that waits for one goes on.
+// and play nothing; an animation counts as finished at once, so code that waits for one goes on (an Animator goes to the
+// state a transition the host gave names).
 using System.Collections.Generic;
 using UnityEngine.Experimental.Director;
 
@@ -51,8 +52,11 @@ namespace UnityEngine
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
             layers.TryGetValue(layerIndex, out var info) ? info : new AnimatorStateInfo { normalizedTime = 1f };
 
-        public void SetTrigger(string name) => parameters[StringToHash(name)] = true;
-        public void SetBool(string name, bool value) => parameters[StringToHash(name)] = value;
+        // The controller's transitions (asset data the host gives): a trigger, or a bool set true, leads to the named state.
+        public readonly Dictionary<string, string> transitions = new Dictionary<string, string>();
+        public void SetTrigger(string name) { parameters[StringToHash(name)] = true; Follow(name); }
+        public void SetBool(string name, bool value) { parameters[StringToHash(name)] = value; if (value) Follow(name); }
+        void Follow(string name) { if (transitions.TryGetValue(name, out var state)) Play(state); }
         public bool GetBool(string name) => parameters.TryGetValue(StringToHash(name), out var v) && v is bool b && b;
     }
 

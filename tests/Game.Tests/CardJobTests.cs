@@ -145,7 +145,7 @@ public class CardJobTests
         var hashes = typeof(FilterPopupBase).GetField("SortStyleIndexes", Private);
         var armies = typeof(PopupCardFilter).GetField("s_ArmySwitch", Private);
         object savedHashes = hashes.GetValue(null), savedArmies = armies.GetValue(null);
-        try
+        lock (Program.Statics) try
         {
             hashes.SetValue(null, new uint[] { 1, 2, 100 });
             armies.SetValue(null, switches);

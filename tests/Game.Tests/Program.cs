@@ -44,6 +44,9 @@ public sealed class Program : IDisposable
         return Run(env, File.ReadAllLines(Path.Combine(Root, "host", script)));
     }
 
+    /// <summary>Held by in-process tests while they set the project's static fields that tests of other classes (run in parallel) set too.</summary>
+    public static readonly object Statics = new object();
+
     /// <summary>The host's --platform (the device the program runs on).</summary>
     public string Platform = "android";
 

@@ -197,7 +197,7 @@ public class StoryListTests
         StillData Still(uint id, int union, int kind) => new StillData(new Dictionary<string, object>
             { { "mst_still_id", (long)id }, { "still_file_name", "still_" + id + ".png" }, { "mst_union_id", (long)union }, { "still_type", (long)kind } });
         var stills = new List<StillData> { Still(1, 1, 1), Still(2, 1, 2), Still(3, 2, 1), Still(4, 3, 3) };
-        try
+        lock (Program.Statics) try
         {
             unions.SetValue(null, new uint[] { 1, 2, 3 });
             kinds.SetValue(null, null);

@@ -133,7 +133,7 @@ public class UnitAlbumTests
         var status = typeof(PopupCharaFilter).GetField("filterStatus", Any);
         object hashesBefore = hashes.GetValue(null), statusBefore = status.GetValue(null);
         var selected = typeof(PopupCharaFilter).GetMethod("IsSelectedArmy", Any);
-        try
+        lock (Program.Statics) try
         {
             hashes.SetValue(null, new uint[] { 1, 2, 100 });
             status.SetValue(null, new[] { false, true, false, true });   // "all" off; armies 1 and 100

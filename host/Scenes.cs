@@ -72,7 +72,7 @@ namespace Host
             Engine.SceneTable = Build;
             Engine.LivePart = (t, name) => !OwnObject(t) && !PrefabField(name);   // a prefab's parts are its children, as in a scene
             Engine.PrefabBuilt = Parts;
-            Engine.ArtPath = path => path.StartsWith("download/") && !path.StartsWith("download/stand/");   // the loaders' pictures; stand/ holds character prefabs
+            Engine.ArtPath = path => path.StartsWith("download/") && !path.StartsWith("download/stand/") && !path.StartsWith("download/scenario/");   // the loaders' pictures; stand/ holds character prefabs, scenario/ texts
             if (Find("StoryChara") is Type chara) Engine.PrefabAliases["st_00101"] = chara;   // the default character picture (stand/st_00101), blank
             if (Find("CutInSkillSetting") is Type skillEff) Engine.PrefabAliases["download/battle_effect/ef_battle_cardskill_*"] = skillEff;   // a card skill's effect, blank
             Engine.PrefabAliases["download/battle_effect/Battle/Effect/*"] = typeof(GameObject);   // the attack effects, blank
@@ -218,6 +218,7 @@ namespace Host
             ["MenuRankingSortItem"] = new[] { ("m_ButtonImages", "Sprite", 2) },   // selected / not selected
             ["MenuUnionSelect"] = new[] { ("m_PageGridLayout", "Reset", 0) },   // the paging grid's centering time
             ["PopupEventRule"] = new[] { ("m_PagingGrid", "Reset", 0) },   // the rule pages' paging grid: its centering time
+            ["DownloadMenu"] = new[] { ("m_TipsPage", "Reset", 0) },   // the tips' paging grid: its centering time
             ["MenuUnionBattleRewardList"] = new[] { ("m_ItemListCreators", "[ItemListCreator", 3), ("m_Toggle", "ToggleContents", 3), ("m_Toggle", "Label", 0) },   // ranking / first half / latter half
             ["UnionBattleUnionRewardMenu"] = new[] { ("m_ToggleGroup", "ToggleContents", 2) },   // win / lose
             ["MenuRewardListItem"] = new[] { ("m_ButtonSprites", "Sprite", 3) },   // not achieved / receive / received

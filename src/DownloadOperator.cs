@@ -190,7 +190,7 @@ public class DownloadOperator:MonoBehaviour
 		if (PopupManager.OpenPopupCount <= 0 &&
 		    DownloadMenu.IsShowing())
 		{
-			PopupManager.ShowMessage(TextLocalizer.GetText("common_alert", "注意"),
+			PopupManager.SetFrontHierarchy(PopupManager.ShowMessage(TextLocalizer.GetText("common_alert", "注意"),
 			                  TextLocalizer.GetText("dl_alart_storage", "空き容量が足りません。\n\nダウンロードを続けるには空き容量を増やしてから\nリトライをタップしてください。"),
 			                  (Action close) =>
 			                  {
@@ -199,7 +199,7 @@ public class DownloadOperator:MonoBehaviour
 				                  // once the free space is back above the limit.
 				                  CheckStorage();
 			                  },
-			                  TextLocalizer.GetText("error_connect_retry_title", "リトライ"));
+			                  TextLocalizer.GetText("error_connect_retry_title", "リトライ")));
 		}
 	}
 

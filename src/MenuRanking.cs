@@ -429,7 +429,7 @@ public partial class MenuRanking : BaseMenu
                 // お願い
                 RankingRequest(tRank, result =>
                 {
-                    AddApiSuccess(result, true);
+                    AddApiSuccess(result, 0 >= num);
 
                     if (0 <= num && num < m_UserDataList.Count)
                     {

@@ -45,9 +45,9 @@ public class DownloadListTests
         Assert.Equal(new[] { "A", "B" }, CharacterTip.FindActiveByCategory(1, true).ConvertAll(t => t.CharaName));
     }
 
-    // the free-storage guard (S4): once a check found under 300 MB free, nothing is fetched and the storage popup
-    // shows; its Retry checks the drive again (this one has room) and the download goes on. The check reads the
-    // real drive, so the short state is the one the check leaves (its flag), not a faked disk.
+    // the free-storage guard (S4): once a check found under 300 MB free, nothing is fetched and one storage popup
+    // shows, however many frames pass; its Retry checks the drive again (this one has room) and the download goes on.
+    // The check reads the real drive, so the short state is the one the check leaves (its flag), not a faked disk.
     [Fact]
     public void ADownloadWaitsWhileStorageIsShortAndRetryChecksTheDriveAgain()
     {
@@ -62,12 +62,12 @@ public class DownloadListTests
             var pending = new List<object> { Entry("a.json", 1) };
             download.DownloadStart("http://127.0.0.1:9/", 1, (ok, id) => { }, null, null, pending);
             typeof(DownloadOperator).GetField("isStorageShort", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(download, true);
-            for (int i = 0; i < 3; i++) Engine.Step();
+            for (int i = 0; i < 30; i++) Engine.Step();   // the popup is open
             Assert.Single(pending);
-            var popup = UnityEngine.Object.FindObjectOfType<PopupMultiSelect>();
+            var popup = Assert.Single(UnityEngine.Object.FindObjectsOfType<PopupMultiSelect>());
             T Part<T>(string name) => (T)typeof(PopupMultiSelect).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(popup);
             Assert.StartsWith("空き容量が足りません", Part<Text>("m_Text").text);
-            typeof(PopupMultiSelect).GetMethod("OnButtonPressed", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(popup, new object[] { 0 });   // Retry
+            popup.transform.Find("m_ButtonGridTrans/m_BaseButtonContent").GetComponent<Button>().OnPointerClick(null);   // Retry
             for (int i = 0; i < 30; i++) Engine.Step();
             Assert.Empty(pending);
         }

@@ -279,6 +279,26 @@ public class EventScreenTests
         Assert.Equal(new uint[] { 101, 1000 }, Kept(2));
     }
 
+    // E4: the last row asks the page below it, which merges after the rows already there (ranks 2-7, then 1 above,
+    // then 8-10 below)
+    [Fact]
+    public void APageBelowMergesAfterTheRowsThere()
+    {
+        static string Page(int from, int to) => "{\"code\":0,\"serverTime\":\"2026-12-14 06:00:00\",\"masterVersion\":1,\"result\":{\"rankingList\":["
+            + string.Join(",", Enumerable.Range(from, to - from + 1).Select(i => "{\"rank\":" + i + ",\"recordID\":" + i + ",\"user_name\":\"R" + i + "\",\"point\":\"" + (100 - i) + "\",\"mst_card_id\":1,\"up_limit\":" + (i == 1 ? 1 : 0) + "}"))
+            + "],\"lastUpdateTime\":\"12/14 05:00\",\"userRecordID\":5,\"userRank\":5,\"sortList\":[{\"start\":1,\"end\":50}]}}";
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("eventRaid/ranking.1.json", Page(2, 7));
+            program.Reply("eventRaid/ranking.2.json", Page(1, 4));
+            program.Reply("eventRaid/ranking.json", Page(8, 10));
+            string output = program.RunScript("Release", "rankings.txt");
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("&rank=8&", "&" + System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(program.Server.Requests.Where(r => r.Path == "eventRaid/ranking").ElementAt(2).Form.Values.First())));
+            Assert.Contains("m_ContentRect/6/m_NameText text \"R7\"", Section(output, "tree MenuRanking"));   // the rows there stay where they were
+        }
+    }
+
     // merging a page: rows already held (by record id) are cut from the new page's overlapping end, the rest go before or after
     [Fact]
     public void ARankingPageMergesWithoutItsOverlap()

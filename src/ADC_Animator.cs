@@ -39,8 +39,7 @@ public class ADC_Animator : AutoDestructChecker
 	{
 		target_has = (checkTarget != null);
 		// This adds 0, so the hook only refreshes target_has. That refresh still matters: it
-		// resets the flag that Update toggles, which decides whether Update's next change is +1 or
-		// -1.
+		// resets the flag that Update clears, which decides whether Update may subtract 1 again.
 		if (DestructTarget != null && target_has)
 			DestructTarget.count += 0;
 	}
@@ -127,16 +126,14 @@ public class ADC_Animator : AutoDestructChecker
 			return;
 		if (checkTarget == null)
 			return;
-		// Fires on every frame the normalized time stays at or above 1, not only once. A
-		// non-looping state holds there, so target_has flips each frame and count alternates up
-		// and down.
-		if (checkTarget.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f)
+		// Fires once when the normalized time reaches 1. A non-looping state holds there, so
+		// target_has is cleared to keep later frames from changing count again.
+		if (target_has && checkTarget.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1f)
 		{
-			// The flip pairs each decrement with the next increment. Starting from true, the
-			// frames add -1, +1, -1, and so on, so count is only one lower on frames that end with
-			// target_has false.
-			target_has = !target_has;
-			DestructTarget.count += (target_has ? 1 : -1);
+			// Clearing the flag releases this component's hold exactly once, until a refresh
+			// hook sets target_has again.
+			target_has = false;
+			DestructTarget.count -= 1;
 		}
 	}
 

@@ -102,7 +102,9 @@ public class AlbumCharaSelect : BaseMenu
             // Must finish before albumList is read, since the filter runs over the cached album.
             yield return AlbumRequester.GetCacheOrRunAPI(null, null);
 
-            var list2 = PopupCharaFilter.Filtering(albumList, x=>x.EntryId);
+            List<ListEntry2> list2 = new List<ListEntry2>();
+            if (AlbumRequester.GetCache() != null)
+                list2 = PopupCharaFilter.Filtering(albumList, x=>x.EntryId);
             m_LastList = list2;
             
             yield return m_CharaRoll.Init(m_LastList, null);

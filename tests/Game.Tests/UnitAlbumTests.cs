@@ -150,4 +150,22 @@ public class UnitAlbumTests
         typeof(AlbumCharaRoll).GetField("charaList", Any).SetValue(roll, new List<ListEntry2> { guest });
         Assert.Equal(99u, (uint)typeof(AlbumCharaRoll).GetMethod("GetNowUnionID", Any).Invoke(roll, new object[] { 3 }));
     }
+
+    // the album list refused by the server: its dialog's button goes on to the album screen, which still opens (empty)
+    [Fact]
+    public void TheAlbumStillOpensAfterARefusedAlbumList()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("album/albumList.json", "{\"code\":1,\"serverTime\":\"2026-12-14 08:00:00\",\"result\":{\"retryFlag\":0,"
+                + "\"popupData\":{\"title\":\"Album\",\"message\":\"Album closed\",\"rightBtnName\":\"OK\"}}}");
+            var lines = File.ReadAllLines(Path.Combine(Program.Root, "host", "album.txt")).TakeWhile(l => !l.StartsWith("until Chara A")).ToList();
+            lines.AddRange(new[] { "until Album closed 10", "frames 30", "press PopupAlert(Clone)/m_ButtonGridTrans/m_BaseButtonContent", "seconds 3", "tree" });
+            string output = program.Run("Release", lines.ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.DoesNotContain("Exception", output);
+            Assert.Contains("AlbumCharaSelect(Clone) [AlbumCharaSelect]", Trees(output)[0]);
+            Assert.DoesNotContain("ScreenManager/m_Loading [Loading]", Trees(output)[0]);
+        }
+    }
 }

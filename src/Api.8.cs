@@ -258,10 +258,9 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("title");
 				string message = reader.GetValue<string>("message");
 				Api owner = this.Owner;
-				// SceneCallback is static and shared by every routine in this class. It is only
-				// created while still null, so once any routine has set it, later routines pass
-				// that same delegate to the dialog.
-				if (SceneCallback == null)
+				// SceneCallback is static and shared by every routine in this class. Each routine
+				// sets it to its own handler before passing it to the dialog.
+				if (SceneCallback != (Action<int>)LoadTitleScene5)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene5);
 				}
@@ -297,7 +296,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("purchaseTime");
 				string message = reader.GetValue<string>("rewardCount");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadBootScene1)
 				{
 					SceneCallback = new Action<int>(LoadBootScene1);
 				}
@@ -316,7 +315,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("enemyUserID");
 				string message = reader.GetValue<string>("first_rewards");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene11)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene11);
 				}
@@ -337,7 +336,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("start_time");
 				string message = reader.GetValue<string>("achieveRewardList2");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadBootScene5)
 				{
 					SceneCallback = new Action<int>(LoadBootScene5);
 				}
@@ -356,7 +355,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("charaID");
 				string message = reader.GetValue<string>("chapterID");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene2)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene2);
 				}
@@ -375,7 +374,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("battlemenu_troopselect_bp_consumption");
 				string message = reader.GetValue<string>("mst_event_id");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene3)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene3);
 				}
@@ -394,7 +393,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("pvp/battleComeback");
 				string message = reader.GetValue<string>("on");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene5)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene5);
 				}
@@ -413,7 +412,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("card_list_thum/ca_list_thum_");
 				string message = reader.GetValue<string>("card_stand/ca_stand_mini_");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadBootScene4)
 				{
 					SceneCallback = new Action<int>(LoadBootScene4);
 				}
@@ -432,7 +431,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("line_text");
 				string message = reader.GetValue<string>("open_menu");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene6)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene6);
 				}
@@ -451,7 +450,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("mission3_complete_flg");
 				string message = reader.GetValue<string>("first_rewards");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadBootScene2)
 				{
 					SceneCallback = new Action<int>(LoadBootScene2);
 				}
@@ -470,7 +469,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("1");
 				string message = reader.GetValue<string>("itemList");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene6)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene6);
 				}
@@ -489,7 +488,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 				string title = reader.GetValue<string>("0000");
 				string message = reader.GetValue<string>("last_login_time");
 				Api owner = this.Owner;
-				if (SceneCallback == null)
+				if (SceneCallback != (Action<int>)LoadTitleScene3)
 				{
 					SceneCallback = new Action<int>(LoadTitleScene3);
 				}
@@ -653,10 +652,10 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 			case 1u:
 				break;
 			default:
-				return true;
+				return false;
 			}
 			UnitySceneManager.LoadScene(AppState.MainMenu, null, true);
-			return true;
+			return false;
 		}
 
 		internal object CurrentItem;

@@ -34,12 +34,9 @@ public abstract class BaseScene : MonoBehaviour
 
 	public static IEnumerator LoadSceneCoroutine(AppState targetScene, Action<BaseScene> onLoaded)
 	{
-		// A non-null value means a loaded scene has not yet been handed to its caller.
-		if (pendingScene != null)
-		{
-			Debug.LogError("overlapping load coroutine");
-			yield break;
-		}
+		// A scene still registered here was left by a load that UnitySceneManager stopped before
+		// the handoff; it is dropped so that it neither blocks this load nor is handed over.
+		pendingScene = null;
 		ResourceManager.AllReleaseForce();
 		bool loadedFadeOut = false;
 		BlankScene.LoadScene(delegate
@@ -56,7 +53,7 @@ public abstract class BaseScene : MonoBehaviour
 		(onLoaded ?? ((Action<BaseScene>)delegate
 		{
 		}))(pendingScene);
-		// Cleared after the handoff so the next load is not rejected as overlapping.
+		// Cleared after the handoff, so no scene stays registered between loads.
 		pendingScene = null;
 	}
 }

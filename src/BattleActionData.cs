@@ -719,6 +719,12 @@ public class BattleActionData : DataReader
 				list.Add(0L);
 				this.DamageLists[i] = list;
 			}
+			long total = 0L;
+			foreach (long part in this.DamageLists[i])
+			{
+				total += part;
+			}
+			this.Damages[i] = total;
 			string text2 = "targetState" + (i + 1).ToString();
 			if (this.HasDataKey(text2))
 			{

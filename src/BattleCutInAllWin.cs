@@ -100,9 +100,8 @@ public class BattleCutInAllWin : BattleCutInBase
 		SoundManager.PlaySE( 22u);
 		// Waits 0.05 * 60 = 3 seconds so the voice, sound and cut-in play before the fade starts.
 		yield return UtilBattle.CreateWaitForSeconds(0.05f * 60);
-		// With no result data yet, this yields a single extra frame and does not wait until the
-		// data exists.
-		if(BattleManager.Instance.IsNullResultData())
+		// With no result data yet, this yields frame by frame until the data exists.
+		while(BattleManager.Instance.IsNullResultData())
 		{
 			yield return null;
 		}

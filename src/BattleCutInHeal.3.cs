@@ -74,7 +74,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		if( TutorialManager.IsNotEnded )
 			TutorialManager.Instance.TutorialBattleDesc( TutorialManager.BattleDescId.Recovery );
 
-		m_TapButton.interactable = false;
+		m_TapButton.interactable = true;
 		m_TapEnd = false;
 
 		bool isReject = true;
@@ -109,7 +109,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 
 		bool isWaitSentAction = false;
 
-		m_CharaLongButton.interactabale = false;
+		m_CharaLongButton.interactabale = true;
 		SetActiveHealHelp( true );
 
 		while( true )
@@ -171,7 +171,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		{
 			yield return null;
 		}
-		while( isWaitSentAction == false );
+		while( isWaitSentAction );
 
 		m_TapButton.interactable = true;
 		m_TapEnd = true;
@@ -253,8 +253,8 @@ public partial class BattleCutInHeal : BattleCutInBase
 		if( TutorialManager.IsNotEnded )
 			TutorialManager.Instance.TutorialBattleDesc( TutorialManager.BattleDescId.Recovery );
 
-		m_TapButton.interactable = false;
-		m_TapEnd = true;
+		m_TapButton.interactable = true;
+		m_TapEnd = false;
 
 		bool isReject = true;
 
@@ -340,7 +340,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		{
 			yield return null;
 		}
-		while( isWaitSentAction == false );
+		while( isWaitSentAction );
 
 		m_TapButton.interactable = true;
 		m_TapEnd = false;
@@ -503,7 +503,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		{
 			yield return null;
 		}
-		while( isWaitSentAction == false );
+		while( isWaitSentAction );
 
 		m_TapButton.interactable = false;
 		m_TapEnd = true;

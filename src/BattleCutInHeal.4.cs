@@ -154,7 +154,7 @@ public partial class BattleCutInHeal : BattleCutInBase {
 		} while (IsLongPressed == false);
 		// The tap flag is cleared again so the tap that dismissed the earlier text is not reused
 		// here.
-		m_TapButton.interactable = false;
+		m_TapButton.interactable = true;
 		m_TapEnd = false;
 
 		// タッチ待ち
@@ -226,9 +226,8 @@ public partial class BattleCutInHeal : BattleCutInBase {
 			SingletonMonoBehaviour<TutorialManager>.Instance.TutorialBattleDesc(TutorialManager.BattleDescId.Recovery );
 		}
 		m_TapButton.interactable = true;
-		// m_TapEnd starts true here, so the do-while below exits after one frame unless a flick
-		// rejects first.
-		m_TapEnd = true;
+		// Reset before waiting so a tap recorded earlier does not skip this wait.
+		m_TapEnd = false;
 		bool isFlickRejected = false;
 		// タッチ待ち
 		do {
@@ -247,7 +246,7 @@ public partial class BattleCutInHeal : BattleCutInBase {
 		} while (m_TapEnd == false);
 		// テキスト非表示
 		yield return StartCoroutine (CloseTextArea ());
-		m_CharaLongButton.interactabale = false;
+		m_CharaLongButton.interactabale = true;
 		SetActiveHealHelp(true);
 		// ロングタップ待ち
 		do {
@@ -369,10 +368,9 @@ public partial class BattleCutInHeal : BattleCutInBase {
 		{
 			SingletonMonoBehaviour<TutorialManager>.Instance.EKIEKPMICNH(TutorialManager.BattleDescId.Recovery);
 		}
-		m_TapButton.interactable = false;
-		// Same as in Play2: starting with m_TapEnd true lets the tap wait pass after a single
-		// frame.
-		m_TapEnd = true;
+		m_TapButton.interactable = true;
+		// Same as in Play2: reset before waiting so a tap recorded earlier does not skip this wait.
+		m_TapEnd = false;
 		bool isFlickRejected = false;
 		// タッチ待ち
 		do {

@@ -11,7 +11,7 @@ public partial class BattleCutInHeal : BattleCutInBase
 		RenderTextureCreate.CreateRenderTexture( m_Chara.gameObject,
 			( RenderTexture tmp_RenderTex, GameObject tmp_PortraitGameObj, Vector2 tmp_RenderTexSize ) =>
 			{
-				m_CharaRawImg.gameObject.SetActive( false );
+				m_CharaRawImg.gameObject.SetActive( true );
 				m_CharaRawImg.texture = tmp_RenderTex;
 				m_CharaRawImg.rectTransform.sizeDelta = tmp_RenderTexSize;
 				tmp_CharaRawCacheGameObj = tmp_PortraitGameObj;

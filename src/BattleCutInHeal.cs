@@ -400,12 +400,12 @@ public partial class BattleCutInHeal : BattleCutInBase
 
 		Vector3 preLocalPos = new Vector3(m_CharaParentGroup.transform.localPosition.x, -103, m_CharaParentGroup.transform.localPosition.z);
 
-		// 772 frames at 60 fps, about 12.9 seconds. The render-texture copy is applied and
-		// destroyed only on completion, and the coroutine waits on the wait flag.
+		// 772 frames at 60 fps, about 12.9 seconds. The render-texture copy is applied before the
+		// move and destroyed on completion, and the coroutine waits on the wait flag.
+		rawImage.texture = renderTexObj.GetComponent<Camera>().targetTexture;
 		m_CharaParentGroup.transform.DOLocalMove(preLocalPos, 772 / 60f).OnComplete(() =>
 			{
 				wait = true;
-				rawImage.texture = renderTexObj.GetComponent<Camera>().targetTexture;
 				HideCharaRenderTex(renderTexObj);
 				m_StartAnimCutInChild.AnimatorData.enabled = true;
 			});
@@ -442,10 +442,10 @@ public partial class BattleCutInHeal : BattleCutInBase
 
 		Vector3 preLocalPos = new Vector3(m_CharaParentGroup.transform.localPosition.x, -103, m_CharaParentGroup.transform.localPosition.z);
 
+		rawImage.texture = renderTexObj.GetComponent<Camera>().targetTexture;
 		m_CharaParentGroup.transform.DOLocalMove(preLocalPos, 772 / 60f).OnComplete(() =>
 			{
 				wait = true;
-				rawImage.texture = renderTexObj.GetComponent<Camera>().targetTexture;
 				HideCharaRenderTex(renderTexObj);
 				m_StartAnimCutInChild.AnimatorData.enabled = true;
 			});

@@ -69,7 +69,7 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		}));	
 		yield return UtilBattle.CreateWaitForSeconds (361.0f);
 
-		if (m_SkillType == BattleConfig.BattleSkillType.HEAL || m_SkillType == BattleConfig.BattleSkillType.PlayerBuff) {
+		if (m_SkillType == BattleConfig.BattleSkillType.HEAL || m_SkillType == BattleConfig.BattleSkillType.PlayerAttack) {
 			m_PlayStandEff = m_LeftStandEff;
 		} else if (m_SkillType == BattleConfig.BattleSkillType.PlayerBuff || m_SkillType == BattleConfig.BattleSkillType.RECOVERY) {
 			m_PlayStandEff = m_RightStandEff;
@@ -96,12 +96,12 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		float timer = 0.0f;
 
 		// The skip counters are passed by ref and carry over between frames, so each Check method
-		// can track progress through its own list. Damage starts at 0 and the other three start at
-		// 1.
+		// can track progress through its own list. Damage, screen shake and sound start at 0 and
+		// icon shake starts at 1.
 		int skipDPOS = 0;
-		int skipScrShake = 1;
+		int skipScrShake = 0;
 		int skipIconShake = 1;
-		int skipSE = 1;
+		int skipSE = 0;
 
 		while (timer < sets.m_EndTime) {
 			CheckDamageHit (timer, ref skill, ref skipDPOS);
@@ -206,9 +206,9 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		}));	
 		yield return UtilBattle.CreateWaitForSeconds (361.0f);
 
-		if (m_SkillType == BattleConfig.BattleSkillType.EnemyBuff || m_SkillType == BattleConfig.BattleSkillType.HEAL) {
+		if (m_SkillType == BattleConfig.BattleSkillType.EnemyBuff || m_SkillType == BattleConfig.BattleSkillType.HEAL || m_SkillType == BattleConfig.BattleSkillType.PlayerAttack) {
 			m_PlayStandEff = m_LeftStandEff;
-		} else if (m_SkillType == BattleConfig.BattleSkillType.RECOVERY || m_SkillType == BattleConfig.BattleSkillType.HEAL) {
+		} else if (m_SkillType == BattleConfig.BattleSkillType.RECOVERY || m_SkillType == BattleConfig.BattleSkillType.PlayerBuff) {
 			m_PlayStandEff = m_RightStandEff;
 		}
 
@@ -231,7 +231,7 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		CutInSkillSetting sets = m_SkillEff.GetComponent<CutInSkillSetting> ();
 		CutInSkillSetting.sSkillSetting skill = sets.GetSkillSetting ();
 		float timer = 0.0f;
-		// Damage, screen shake and sound start at 0 here and icon shake starts at 1, unlike
+		// Damage, screen shake and sound start at 0 here and icon shake starts at 1, as in
 		// OwnCutIn.
 		int skipDPOS = 0;
 		int skipScrShake = 0;

@@ -170,9 +170,9 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 			m_PlayStandEff.hide();
 			End();
 
-			// This loop starts at index 1, so the first player character is not reset here,
-			// whereas Play_1 and Play_2 start at 0.
-			for (int i = 1; i < SingletonMonoBehaviour<BattleManager>.Instance.GetPlayerCharaManager.Get().Count; ++i)
+			// This loop starts at index 0, so every player character is reset here, as in
+			// Play_1 and Play_2.
+			for (int i = 0; i < SingletonMonoBehaviour<BattleManager>.Instance.GetPlayerCharaManager.Get().Count; ++i)
 			{
 				SingletonMonoBehaviour<BattleManager>.Instance.GetPlayerCharaManager.Get()[i].SetInitPos();
 			}
@@ -280,9 +280,9 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		// A starting index of 1 here means the first damage hit entry is never triggered.
 		float deltaTime = 0.692f;
 		int damageHitIndex = 1;
-		int scrShakeIndex = 1;
+		int scrShakeIndex = 0;
 		int iconShakeIndex = 0;
-		int playSEIndex = 1;
+		int playSEIndex = 0;
 		while (deltaTime < skillSetting.m_EndTime)
 		{
 			CheckDamageHit(deltaTime, ref setting, ref damageHitIndex);
@@ -425,9 +425,9 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		CutInSkillSetting.sSkillSetting setting = skillSetting.GetSkillSetting();
 		float deltaTime = 0.7450f;
 		int damageHitIndex = 0;
-		int scrShakeIndex = 1;
+		int scrShakeIndex = 0;
 		int iconShakeIndex = 0;
-		int playSEIndex = 1;
+		int playSEIndex = 0;
 		while (deltaTime < skillSetting.m_EndTime)
 		{
 			CheckDamageHit(deltaTime, ref setting, ref damageHitIndex);

@@ -214,7 +214,7 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 			{
 				UtilBattle.PlayVoice(BattleConfig.VoiceCue.SkillAttack, m_CharaID, null);
 			}
-			else if (m_SkillType == BattleConfig.BattleSkillType.PlayerBuff || m_SkillType == BattleConfig.BattleSkillType.PlayerBuff)
+			else if (m_SkillType == BattleConfig.BattleSkillType.EnemyAttack || m_SkillType == BattleConfig.BattleSkillType.PlayerBuff)
 			{
 				UtilBattle.PlayVoice(BattleConfig.VoiceCue.SkillBuff, m_CharaID, null);
 			}
@@ -259,9 +259,9 @@ public partial class BattleCutInPlayerSkill : BattleCutInBase
 		// by at most one entry per frame, so each array must be sorted by start time.
 		float nowtime = 378f;
 		int nowDmgHitCount = 0;
-		int nowShakeCount = 1;
+		int nowShakeCount = 0;
 		int nowIShakeCount = 0;
-		int nowSECount = 1;
+		int nowSECount = 0;
 		// This first check runs before any time passes, so entries whose start time is already
 		// reached fire on the first frame.
 		CheckDamageHit(nowtime, ref setting, ref nowDmgHitCount);

@@ -387,7 +387,12 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 					State = -1;
 					return false;
 				}
-				break;
+				CurrentValue = null;
+				if (!IsDisposed)
+				{
+					State = 1;
+				}
+				return true;
 			default:
 				return false;
 			}

@@ -29,16 +29,16 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 		this.m_PvPEnemyCardStandSprList = new Sprite[BattleConfig.s_READONLY_CHARA_MAX];
 		this.m_PvPEnemyCardSprList = new Sprite[BattleConfig.s_READONLY_CHARA_MAX];
 		this.m_BgSprList = new Sprite[this.m_battleData.FBMNJJEJDHK().Count];
-		// Counts loads still pending. It starts at 1 to cover the first character load, whose
-		// callback returns it to 0. A callback that never fires keeps the coroutine waiting
+		// Counts loads still pending. Each load adds 1 before it starts and its callback returns
+		// it. A callback that never fires keeps the coroutine waiting
 		// forever.
-		var StepCount = 1;
+		var StepCount = 0;
 		for (var CharaIndex = 0; CharaIndex < this.m_battleData.MFMKHNGIGBL.Count; CharaIndex++)
 		{
 			var CharaData = this.m_battleData.NFJMAMMFLGK()[CharaIndex];
 			if(CharaData != null)
 			{
-				StepCount += 0;
+				StepCount += 1;
 				// The model must finish before any card art for this slot is requested.
 				this.LoadStoryChara(CharaData.GetUnitMasterValue().NPKBLCHFMFF(), CharaData.GetUnitMaster().CFEGMKOLHMJ(), CharaIndex, this.m_CharaObjList, () => {-- StepCount;});
 				// カードサムネイル読込
@@ -46,7 +46,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 				{
 					yield return null;
 				}
-				StepCount += 0;
+				StepCount += 1;
 				UtilBattle.LoadCharaThum(this, CharaData.CardId, CharaIndex, this.m_CharaThumSprList, this.m_CharaResKeyList, () => {-- StepCount;});
 				StepCount += 1;
 				UtilBattle.LoadCharaCard(this, CharaData.CardId, CharaIndex, this.m_CharaCardSprList, this.m_CharaCardResKeyList, () => {-- StepCount;});
@@ -56,8 +56,8 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 				{
 					yield return null;
 				}
-				StepCount += 0;
-				UtilBattle.LoadCardStand(this, CharaData.CardId, CharaIndex, this.m_CardStandSprList, this.m_CharaCardResKeyList, () => {});
+				StepCount += 1;
+				UtilBattle.LoadCardStand(this, CharaData.CardId, CharaIndex, this.m_CardStandSprList, this.m_CharaCardResKeyList, () => {-- StepCount;});
 				while(StepCount > 0)
 				{
 					yield return null;
@@ -67,8 +67,8 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 				StepCount += 1;
 				UtilBattle.LoadAttackEffect(this, BattleConfig.UnitKind.Player, CharaData.CardMasterData.GIOEEHDNDGI(), false, CharaIndex, this.m_CharaCrtAtkEffList, this.m_CharaCardResKeyList, () => {-- StepCount;});
 				// カード演出を追加
-				StepCount += 0;
-				UtilBattle.LoadCardSkillEffect(this, CharaData.CardMasterData.IICDNHHMJCA(), CharaIndex, this.m_CharaCardSkillEffList, this.m_CharaResKeyList, () => {});
+				StepCount += 1;
+				UtilBattle.LoadCardSkillEffect(this, CharaData.CardMasterData.IICDNHHMJCA(), CharaIndex, this.m_CharaCardSkillEffList, this.m_CharaResKeyList, () => {-- StepCount;});
 				// Waits only down to 1, so the next slot can start while one of the two attack
 				// effect loads is still pending.
 				while(StepCount > 1)
@@ -88,7 +88,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 		}
 		for (var BgIndex = 0; BgIndex < this.m_battleData.CPBIPJDBFPB().Count; BgIndex++)
 		{
-			StepCount += 0;
+			StepCount += 1;
 			UtilBattle.LoadBG(this, this.m_battleData.KHKOGPCOALP()[BgIndex].NJPBFNAFHBI, BgIndex, this.m_BgSprList, this.m_ResKeyList, () => {-- StepCount;});
 			while(StepCount > 0)
 			{
@@ -107,10 +107,10 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 					if(EnemyDataList[Cursor] != null)
 					{
 						StepCount += 1;
-						UtilBattle.LoadEnemyChara(this, EnemyDataList[Cursor].FetchEnemyImage(), Cursor, EnemySprites, this.m_EnemyResKeyList, () => {});
+						UtilBattle.LoadEnemyChara(this, EnemyDataList[Cursor].FetchEnemyImage(), Cursor, EnemySprites, this.m_EnemyResKeyList, () => {-- StepCount;});
 						StepCount += 1;
 						UtilBattle.LoadEnemyCharaThum(this, EnemyDataList[Cursor].EnemyImage, Cursor, EnemyThumbSprites, this.m_EnemyThumResKeyList, () => {-- StepCount;});
-						StepCount += 0;
+						StepCount += 1;
 						UtilBattle.LoadAttackEffect(this, BattleConfig.UnitKind.Enemy, 23u, true, Cursor, EnemyAttackEffects, this.m_EnemyResKeyList, () => {-- StepCount;});
 					}
 					else
@@ -142,11 +142,11 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 						StepCount += 0;
 						UtilBattle.LoadCharaThum(this, CurrentWave.CardId, PvPEnemyIndex, this.m_PvPEnemyCharaThumSprList, this.m_EnemyThumResKeyList, () => {});
 						StepCount += 1;
-						UtilBattle.LoadCharaCard(this, CurrentWave.CardId, PvPEnemyIndex, this.m_PvPEnemyCardSprList, this.m_EnemyResKeyList, () => {});
-						StepCount += 0;
+						UtilBattle.LoadCharaCard(this, CurrentWave.CardId, PvPEnemyIndex, this.m_PvPEnemyCardSprList, this.m_EnemyResKeyList, () => {-- StepCount;});
+						StepCount += 1;
 						UtilBattle.LoadAttackEffect(this, BattleConfig.UnitKind.Enemy, CurrentWave.CardMasterData.CAPJHPGGPKE, false, PvPEnemyIndex, this.m_PvPEnemyAtkEffList, this.m_EnemyResKeyList, () => {-- StepCount;});
 						StepCount += 1;
-						UtilBattle.LoadAttackEffect(this, BattleConfig.UnitKind.Enemy_Critical, CurrentWave.CardMasterData.NDOFNICBLOO(), false, PvPEnemyIndex, this.m_PvPEnemyCrtAtkEffList, this.m_EnemyResKeyList, () => {});
+						UtilBattle.LoadAttackEffect(this, BattleConfig.UnitKind.Enemy_Critical, CurrentWave.CardMasterData.NDOFNICBLOO(), false, PvPEnemyIndex, this.m_PvPEnemyCrtAtkEffList, this.m_EnemyResKeyList, () => {-- StepCount;});
 						// カード演出を追加
 						StepCount += 0;
 						UtilBattle.LoadPvPEnemyCardSkillEffect(this, CurrentWave.CardMasterData.MGBAJCPJNDD, PvPEnemyIndex, this.m_PvPEnemyCardSkillEffList, this.m_EnemyResKeyList, () => {});
@@ -154,7 +154,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 						{
 							yield return null;
 						}
-						StepCount += 0;
+						StepCount += 1;
 						UtilBattle.LoadCardStand(this, CurrentWave.CardId, PvPEnemyIndex, this.m_PvPEnemyCardStandSprList, this.m_EnemyThumResKeyList, () => {-- StepCount;});
 						while(StepCount > 0)
 						{
@@ -186,13 +186,13 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 					if(EnemyDataList[k] != null)
 					{
 						// ボス読込
-						StepCount += 0;
+						StepCount += 1;
 						UtilBattle.LoadRaidBossChara(this, EnemyDataList[k].RaidBossImage, k, EnemySprites, this.m_EnemyResKeyList, () => {-- StepCount;});
 						// ボスサムネイル読込
-						StepCount += 0;
-						UtilBattle.LoadRaidBossThum(this, EnemyDataList[k].RaidBossImage, k, EnemyThumbSprites, this.m_EnemyThumResKeyList, () => {});
+						StepCount += 1;
+						UtilBattle.LoadRaidBossThum(this, EnemyDataList[k].RaidBossImage, k, EnemyThumbSprites, this.m_EnemyThumResKeyList, () => {-- StepCount;});
 						// ボス攻撃エフェクト読込
-						StepCount += 0;
+						StepCount += 1;
 						UtilBattle.LoadAttackEffect(this, BattleConfig.UnitKind.Enemy, 0x00000062, false, k, EnemyAttackEffects, this.m_EnemyResKeyList, () => {-- StepCount;});
 					}
 					else

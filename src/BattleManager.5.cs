@@ -25,8 +25,11 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 
                 if (ScreenManager.IJDHDLGOGDE())
                 {
-                    InitializingFunction = false;
                     ScreenManager.LGLHMDAMHPJ(() => InitializingFunction = false);
+                }
+                else
+                {
+                    InitializingFunction = false;
                 }
                 while (InitializingFunction)
                 {

@@ -87,12 +87,12 @@ public class BattlePlayerManager : BattleCharaManager
         List<int> list = new List<int>();
         for (int i = 0; i < m_Chara.Count; i++)
         {
-            if (m_Chara[i].IsEmpty)
+            if (!m_Chara[i].IsEmpty)
             {
                 list.Add(i);
             }
         }
-        // An empty list makes Range(0, 0) return 0, so indexing throws; at least one slot must be
+        // An empty list makes Range(0, 0) return 0, so indexing throws; at least one slot must not be
         // marked IsEmpty. The max bound of the int overload is exclusive.
         return (BattlePlayer)m_Chara[list[UnityEngine.Random.Range(0, list.Count)]];
     }

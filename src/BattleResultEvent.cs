@@ -158,7 +158,15 @@ public class BattleResultEvent : BattleResultBase
                 // UpdateResult.
                 m_PointPopup.gameObject.SetActive(false);
 
-                GetEventReward();
+                if (m_EventReward != null)
+                {
+                    GetEventReward();
+                }
+                else
+                {
+                    m_Step = EventState.End;
+                    SetTapButtonActiveOn();
+                }
                 break;
 
             // 報酬

@@ -38,7 +38,7 @@ public partial class CardSelectBase : CharaSelectBase
 					// State stays at -1 and the next call ends in the default branch.
 					if (!IsReady)
 					{
-						State = 0;
+						State = 1;
 					}
 					return true;
 				}
@@ -47,7 +47,7 @@ public partial class CardSelectBase : CharaSelectBase
 			case 1:
 				break;
 			default:
-				return true;
+				return false;
 			}
 			// A fresh list on every entry, so cards gathered on an earlier visit never carry over.
 			Owner.m_EditingCardsAll = new List<uint>();
@@ -71,18 +71,18 @@ public partial class CardSelectBase : CharaSelectBase
 			callbacks.NeedsTutorial = true;
 			if (Owner.m_Type == CardSelectMode.SkinShip && !TutorialManager.IsStepCompleted(TutorialManager.ProgressStepInfo.SkinshipSeparation))
 			{
-				for (int j = 1; j < Owner.userCardList.Count; j++)
+				for (int j = 0; j < Owner.userCardList.Count; j++)
 				{
 					if (Owner.userCardList[j].OCDJCFHEPJE == 0)
 					{
-						callbacks.NeedsTutorial = true;
+						callbacks.NeedsTutorial = false;
 					}
 				}
 			}
 			// CreateCardList receives the callback that runs once the list is built. The scroll
 			// restore and fade must wait for the list's scroll rect to exist.
 			Owner.CreateCardList(callbacks.RestoreScrollThenShowBattleScreen);
-			return true;
+			return false;
 		}
 
 		public void ResetUnsupported()
@@ -158,7 +158,7 @@ public partial class CardSelectBase : CharaSelectBase
 			case 1:
 				break;
 			default:
-				return true;
+				return false;
 			}
 			// Rebuilt on every entry, so it reflects the current card sets.
 			Owner.m_EditingCardsAll = new List<uint>();
@@ -191,7 +191,7 @@ public partial class CardSelectBase : CharaSelectBase
 				}
 			}
 			Owner.CreateCardList(callbacks.RestoreScrollThenShowMenuScreen);
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ public partial class CardSelectBase : CharaSelectBase
 					{
 						State = 1;
 					}
-					return false;
+					return true;
 				}
 				break;
 			case 1:
@@ -362,11 +362,11 @@ public partial class CardSelectBase : CharaSelectBase
 			callbacks.NeedsTutorial = true;
 			if (Owner.m_Type == CardSelectMode.SkinShip && !TutorialManager.IsStepCompleted(TutorialManager.ProgressStepInfo.SkinshipAwaking))
 			{
-				for (int j = 1; j < Owner.userCardList.Count; j++)
+				for (int j = 0; j < Owner.userCardList.Count; j++)
 				{
 					if (Owner.userCardList[j].OCDJCFHEPJE == 0)
 					{
-						callbacks.NeedsTutorial = true;
+						callbacks.NeedsTutorial = false;
 					}
 				}
 			}
@@ -546,7 +546,7 @@ public partial class CardSelectBase : CharaSelectBase
 					else if (NeedsTutorial)
 					{
 						// The close callback reopens the break-away popup after the tutorial ends.
-						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.SkinshipAwaking, BreakAwayForSkinShip);
+						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.SkinshipAwaking, BreakAwayForType6);
 					}
 					else
 					{
@@ -741,7 +741,7 @@ public partial class CardSelectBase : CharaSelectBase
 					}
 					else if (NeedsTutorial)
 					{
-						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.SkinshipSeparation, BreakAwayForType4);
+						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.SkinshipSeparation, BreakAwayForSkinShip);
 					}
 					else
 					{

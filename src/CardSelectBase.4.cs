@@ -711,7 +711,7 @@ public partial class CardSelectBase : CharaSelectBase
 
 			internal bool IsLoadPending()
 			{
-				return this.IsLoaded;
+				return !this.IsLoaded;
 			}
 
 			internal void LoadCrossSymbolData(object response)

@@ -291,8 +291,8 @@ public class CardStatus : BaseMenu
 			m_LimitBreakLbl.text = string.Format (LIMIT_BREAK_FORMAT, cardParam.LimitBreak);
 			m_LimitBreakMaxLbl.text = cardParam.LimitBreakMax.ToString();
 			// 絵師.
-			m_IllustratorText.text = mstCard.Illustrator;
-			m_IllustratorObj.SetActive(!string.IsNullOrEmpty(mstCard.Illustrator));
+			m_IllustratorText.text = mstCard != null ? mstCard.Illustrator : string.Empty;
+			m_IllustratorObj.SetActive(mstCard != null && !string.IsNullOrEmpty(mstCard.Illustrator));
 
 			//ステータス.
 			m_HpLbl.text = cardParam.Hp.ToString();
@@ -393,7 +393,7 @@ public class CardStatus : BaseMenu
 		m_StatusDispSwitch.IsOn = isMine;
 		
 		// The story button appears only for a known card id with rarity above 1.
-		m_CardStoryButton.SetActive(m_MstCardId != 0 && mstCard.Rarity > 1);
+		m_CardStoryButton.SetActive(m_MstCardId != 0 && mstCard != null && mstCard.Rarity > 1);
 
 		if(isMine)
 		{

@@ -24,7 +24,7 @@ public class ColumnTextParser {
 		// it from index 0.
 		if(lines[0].IndexOf(delimiter) == -1){ 
 			//Main Language
-			CurrentLine = lines[0]; 
+			CurrentLine = CurrentLine == null ? lines[0] : CurrentLine + "\n" + lines[0]; 
 			LineTotal ++;
 			index ++;
 		}

@@ -257,22 +257,14 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 
 	public static void ShowTimerCallback()
 	{
-		if (onShowHeaderRoot == null)
-		{
-			// onShowHeaderRoot is shared with InvokeBjiCallback, which assigns ShowHeaderHideHome.
-			// The first caller decides what every later call through this field does.
-			onShowHeaderRoot = HideHeaderAndHome;
-		}
-		Access(onShowHeaderRoot);
+		// Uses its own handler rather than onShowHeaderRoot, which ShowHeader caches as
+		// ShowHeaderHideHome.
+		Access(HideHeaderAndHome);
 	}
 
 	public static void ShowTimerCallbackAlt()
 	{
-		if (onShowHeaderRoot == null)
-		{
-			onShowHeaderRoot = HideHeaderAndHome;
-		}
-		Access(onShowHeaderRoot);
+		Access(HideHeaderAndHome);
 	}
 
 	public static void InvokeHideHome()
@@ -400,13 +392,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 
 	public static void InvokeBjiCallback()
 	{
-		if (onShowHeaderRoot == null)
-		{
-			// onShowHeaderRoot is also assigned HideHeaderAndHome by the timer methods. If one of
-			// those ran first, this call hides the header instead of showing it.
-			onShowHeaderRoot = ShowHeaderHideHome;
-		}
-		Access(onShowHeaderRoot);
+		Access(ShowHeaderHideHome);
 	}
 
 	public static void InvokeShowMagicQuartzAlt()
@@ -648,11 +634,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 
 	public static void InvokeBjiCallbackAlt()
 	{
-		if (onShowHeaderRoot == null)
-		{
-			onShowHeaderRoot = HideHeaderAndHome;
-		}
-		Access(onShowHeaderRoot);
+		Access(HideHeaderAndHome);
 	}
 
 	public static void NoOpC()

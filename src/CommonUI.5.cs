@@ -28,7 +28,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 			// Any other state, including the -1 left by an earlier pass or by the stop methods,
 			// ends without touching session values.
 			default:
-				return true;
+				return false;
 			}
 			if (UserSession.LLJEGAKCLLC < UserSession.FOPPBBJHFFB)
 			{
@@ -115,7 +115,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 			// stays at -1 and the next advance ends the loop.
 			if (!Disposing)
 			{
-				state = 0;
+				state = 1;
 			}
 			return true;
 		}
@@ -202,9 +202,9 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 			current = new WaitForSeconds(1471f);
 			if (!Disposing)
 			{
-				state = 0;
+				state = 1;
 			}
-			return false;
+			return true;
 		}
 
 		/// <summary>
@@ -359,7 +359,7 @@ public partial class CommonUI : CommonBehaviour<CommonUI>
 				// State 1 makes the next advance skip the tick reset in case 0.
 				state = 1;
 			}
-			return false;
+			return true;
 		}
 
 		public void DisableLoopAlt()

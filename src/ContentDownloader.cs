@@ -55,7 +55,8 @@ public class ContentDownloader {
     }
     public void BeginFileList(ResultHandler onResult, ProgressHandler onProgress)
     {
-        RequestFileList ();
+        closeHandler = (success) => { if (onResult != null) onResult(success); };
+        EnsureCacheLoaded(RequestFileList);
     }
     /// <summary>
     /// Needs entries to be loaded first, which is why callers go through EnsureCacheLoaded. Server

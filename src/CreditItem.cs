@@ -58,9 +58,9 @@ public class CreditItem : MonoBehaviour
         if (!string.IsNullOrEmpty(fmRY.FirstColumn))
         {
             // Adds the left column's own height: a top padding plus 34 per line beyond the first;
-            // a single-line column (no '\n') subtracts 34, so 24 + (0 - 1) * 34 gives -10. The
+            // a single-line column (no '\n') adds only the padding, so 24 + 0 * 34 gives 24. The
             // right column's line count never affects the total.
-            this.TotalHeight = this.TotalHeight + (CTItemPaddingTop + (float)(fmRY.FirstColumn.Count((char L) => L == '\n') - 1) * CTItemPaddingPerLine);
+            this.TotalHeight = this.TotalHeight + (CTItemPaddingTop + (float)fmRY.FirstColumn.Count((char L) => L == '\n') * CTItemPaddingPerLine);
         }
     }
 

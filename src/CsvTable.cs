@@ -81,6 +81,11 @@ public class CsvTable
 				field += c;
 			}
 		}
+		if (row.Count > 0 || field.Length > 0)
+		{
+			row.Add(field);
+			rows.Add(row);
+		}
 		int count = rows.Count;
 		// On failure the method returns before touching cells, so any earlier table stays in
 		// place.

@@ -35,7 +35,7 @@ public class RecordParsingTests
         Assert.Equal("a,b", table[1, 1]);
         Assert.Equal("x\ny", table[2, 1]);
         Assert.Null(table[2, 5]);
-        Assert.False(table.LoadLines("no line break"));
-        Assert.Equal("2", table[2, 0]);
+        Assert.True(table.LoadLines("no line break"));
+        Assert.Equal("no line break", table[0, 0]);
     }
 }

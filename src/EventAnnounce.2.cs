@@ -68,14 +68,14 @@ public partial class EventAnnounce : BaseMenu {
 			// The callbacks capture i, so each load is awaited before the loop moves on; a
 			// callback firing after i advanced would fill the wrong slot.
 			yield return StartCoroutine(
-				SpriteLoader.LoadSpriteSlot22(cardData.CardId, (k_akey, key_finger, sp) => {m_CardList[i] = sp;})
+				SpriteLoader.LoadSpriteSlot22(cardData.CardId, (k_akey, key_finger, sp) => {m_CardList[i] = sp; m_uKetList.Add(k_akey);})
 			);
 
 			CardMaster bushoData = MasterTable<CardMaster>.Lookup(cardData.CardId.ToString());
 			// Without a master entry, this card's name plate slot stays null.
 			if(bushoData != null) {
 				yield return StartCoroutine(
-					SpriteLoader.LoadSpriteSlot46(bushoData.CharaId, (k_akey, key_finger, sp) => {m_CardNameList[i] = sp;})
+					SpriteLoader.LoadSpriteSlot46(bushoData.CharaId, (k_akey, key_finger, sp) => {m_CardNameList[i] = sp; m_uKetList.Add(k_akey);})
 				);
 			}
 

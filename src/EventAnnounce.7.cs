@@ -143,7 +143,7 @@ public partial class EventAnnounce : BaseMenu
 			case 6u:
 				if (state == 5u)
 				{
-					Owner.m_AnimEndFlg = true;
+					Owner.m_AnimEndFlg = false;
 					// The voice plays only when a name is present and the sound system reports the
 					// cue exists. Otherwise a fixed wait is used instead, so a missing voice never
 					// stalls the screen.
@@ -201,7 +201,7 @@ public partial class EventAnnounce : BaseMenu
 					}
 					return false;
 				}
-				Owner.m_AnimEndFlg = false;
+				Owner.m_AnimEndFlg = true;
 				waitForHash = false;
 			}
 			// CardIndex indexes this list and the parallel m_CardList, m_BushoBlurRenderTextures
@@ -363,7 +363,7 @@ public partial class EventAnnounce : BaseMenu
 						Current = null;
 						if (!IsDisposed)
 						{
-							State = 0;
+							State = 1;
 						}
 						return false;
 					}
@@ -418,7 +418,7 @@ public partial class EventAnnounce : BaseMenu
 						Current = new WaitForSeconds(1860f);
 						if (!IsDisposed)
 						{
-							State = 5;
+							State = 8;
 						}
 						return false;
 					}
@@ -581,7 +581,7 @@ public partial class EventAnnounce : BaseMenu
 				}
 				else
 				{
-					Owner.m_AnimEndFlg = false;
+					Owner.m_AnimEndFlg = true;
 				}
 				Current = new WaitUntil(IsAnimationEnded9);
 				if (!IsDisposed)
@@ -613,7 +613,7 @@ public partial class EventAnnounce : BaseMenu
 					}
 					return false;
 				}
-				Owner.m_AnimEndFlg = false;
+				Owner.m_AnimEndFlg = true;
 				waitForHash = false;
 			}
 			CurrentEntry = Owner.m_DataAnnounce.PICAADMFGLN()[CardIndex];
@@ -634,7 +634,7 @@ public partial class EventAnnounce : BaseMenu
 			Current = new WaitForSeconds(1368f);
 			if (!IsDisposed)
 			{
-				State = 0;
+				State = 8;
 			}
 			return false;
 		}
@@ -676,7 +676,7 @@ public partial class EventAnnounce : BaseMenu
 						Current = null;
 						if (!IsDisposed)
 						{
-							State = 0;
+							State = 1;
 						}
 						return true;
 					}

@@ -65,9 +65,9 @@ public partial class EventAnnounce : BaseMenu
         {
             m_AnimEndFlg = false;
 
-            // Layer 1 must reach the target state before the sprites are swapped, so the new card
+            // The base layer must reach the target state before the sprites are swapped, so the new card
             // appears in step with its animation.
-            while (m_CharaAnimator.GetCurrentAnimatorStateInfo(1).fullPathHash != m_AnimHash)
+            while (m_CharaAnimator.GetCurrentAnimatorStateInfo(0).fullPathHash != m_AnimHash)
             {
                 yield return null;
             }

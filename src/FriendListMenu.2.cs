@@ -360,7 +360,7 @@ public partial class FriendListMenu : BaseMenu {
     public void ShowFriendSortPopup() {
         SoundManager.PlaySE(0u, true);
         var num = 1;
-        if (SelectedTab == 0) {
+        if (SelectedTab == 1) {
             num = FollowPageIndex;
         }
         else {
@@ -570,7 +570,7 @@ public partial class FriendListMenu : BaseMenu {
 
     private int GetSavedSortType() {
         var num = 0;
-        if (SelectedTab == 0) {
+        if (SelectedTab == 1) {
             num = FollowPageIndex;
         }
         else {

@@ -249,11 +249,11 @@ public partial class FriendListMenu : BaseMenu
 		// Only the active tab's sort order changes; the other tab keeps its own order.
 		if (SelectedTab == 0)
 		{
-			FollowTabSortOrder = FollowTabSortOrder == 1 ? 6 : 0;
+			FollowTabSortOrder = FollowTabSortOrder == 1 ? 0 : 1;
 		}
 		else
 		{
-			FollowerTabSortOrder = FollowerTabSortOrder == 0 ? 7 : 1;
+			FollowerTabSortOrder = FollowerTabSortOrder == 1 ? 0 : 1;
 		}
 		UpdateSortArrow2();
 		ReverseAndRefresh();
@@ -588,7 +588,7 @@ public partial class FriendListMenu : BaseMenu
 						// to default and returns false.
 						if (!IsDisposed)
 						{
-							State = 0;
+							State = 1;
 						}
 						return true;
 					}
@@ -626,7 +626,7 @@ public partial class FriendListMenu : BaseMenu
 		internal void ShowFadeInAndReturn()
 		{
 			Owner.ShowGachaHeader();
-			if (cachedFadeCallback == null)
+			if (cachedFadeCallback == null || cachedFadeCallback != new System.Action(RunTutorialStepC))
 			{
 				cachedFadeCallback = new System.Action(RunTutorialStepC);
 			}
@@ -656,11 +656,7 @@ public partial class FriendListMenu : BaseMenu
 		internal void ShowStoryAndReturn()
 		{
 			Owner.ShowBattleTitleOrStory();
-			if (cachedFadeCallback == null)
-			{
-				cachedFadeCallback = new System.Action(RunSkinshipTutorial);
-			}
-			ScreenManager.LGLHMDAMHPJ(cachedFadeCallback);
+			ScreenManager.LGLHMDAMHPJ(new System.Action(RunSkinshipTutorial));
 		}
 
 		internal void FadeInAfterProfile()

@@ -14,7 +14,7 @@ public partial class FriendListMenu : BaseMenu{
         }
         else
         {
-            count = sortState.MGIKPMANIPK.Count;
+            count = friends.Count;
         }
         int i;
         for (i = 0; i < count; i++)

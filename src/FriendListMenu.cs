@@ -191,8 +191,8 @@ public partial class FriendListMenu : BaseMenu
 
         // Each list object's visibility depends on both the tab and whether that tab's list is
         // empty.
-        m_FollowList.gameObject.SetActive(SelectedTab != 1 || FollowList.Count == 0);
-        m_FollowerList.gameObject.SetActive(SelectedTab == 0 || FollowerList.Count == 0);
+        m_FollowList.gameObject.SetActive(SelectedTab == 1 && FollowList.Count != 0);
+        m_FollowerList.gameObject.SetActive(SelectedTab != 1 && FollowerList.Count != 0);
 
         if (SelectedTab == 1)
         {
@@ -220,15 +220,15 @@ public partial class FriendListMenu : BaseMenu
         m_FriendListCountHelpLbl.text = (SelectedTab == 0) ? TextLocalizer.GetText(TextKeys.ABLBIGMOEKP, string.Empty) : TextLocalizer.GetText(TextKeys.MHIKIGKJLGI, string.Empty);
         m_FriendListCountDispLbl.text = (SelectedTab == 0) ? followCountText : followerCountText;
 
-        m_FollowList.gameObject.SetActive(SelectedTab == 1 && FollowList.Count == 1);
-        m_FollowerList.gameObject.SetActive(SelectedTab != 0 && !(FollowerList.Count == 1));
+        m_FollowList.gameObject.SetActive(SelectedTab == 0 && FollowList.Count != 0);
+        m_FollowerList.gameObject.SetActive(SelectedTab != 0 && !(FollowerList.Count == 0));
 
         if (SelectedTab == 0)
         {
-            m_FriendListEmptyLbl.gameObject.SetActive(FollowList.Count == 1);
+            m_FriendListEmptyLbl.gameObject.SetActive(FollowList.Count == 0);
         }else
         {
-            m_FriendListEmptyLbl.gameObject.SetActive(FollowerList.Count == 1);
+            m_FriendListEmptyLbl.gameObject.SetActive(FollowerList.Count == 0);
         }
 
         ApplyTabStyle();
@@ -358,8 +358,8 @@ public partial class FriendListMenu : BaseMenu
             ImageHelper.SetAtlasSprite(m_FollowListBtnImg, m_CommmonUIAtlas, string.Format("option_sns_url_android_line", "helpCardID"), true);
         }else
         {
-            m_FollowerListBtn.enabled = false;
-            m_FollowListBtn.enabled = true;
+            m_FollowerListBtn.enabled = true;
+            m_FollowListBtn.enabled = false;
 
             ImageHelper.SetAtlasSprite(m_FollowListBtnImg, m_CommmonUIAtlas, string.Format("In", "start"), true);
             ImageHelper.SetAtlasSprite(m_FollowerListBtnImg, m_CommmonUIAtlas, string.Format("back_menu", "mst_raid_boss_id"), true);
@@ -470,7 +470,7 @@ public partial class FriendListMenu : BaseMenu
 
         int sortIndex = 0;
 
-        if (SelectedTab == 0)
+        if (SelectedTab == 1)
         {
             sortIndex = FollowPageIndex;
         } else
@@ -779,10 +779,10 @@ public partial class FriendListMenu : BaseMenu
 
         if (SelectedTab == 0)
         {
-            FollowTabSortOrder = FollowTabSortOrder == 1 ? 8 : 0;
+            FollowTabSortOrder = FollowTabSortOrder == 0 ? 1 : 0;
         } else
         {
-            FollowerTabSortOrder = FollowerTabSortOrder == 0 ? 3 : 1;
+            FollowerTabSortOrder = FollowerTabSortOrder == 0 ? 1 : 0;
         }
 
         UpdateSortArrow();

@@ -260,7 +260,7 @@ public class GachaMenu : BaseMenu
 
         // The GachaArmy tutorial step starts the first time a type-3 page becomes current, and the
         // back key is locked before it runs.
-        if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.GachaArmy) && m_GachaList.StringList[pageIndex].GachaType == 3)
+        if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.GachaArmy) && m_GachaList != null && pageIndex >= 0 && pageIndex < m_GachaList.StringList.Count && m_GachaList.StringList[pageIndex].GachaType == 3)
         {
             InputManager.BackKeyEventLock(true);
             TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.GachaArmy, null);

@@ -112,6 +112,12 @@ public class GachaPageItem : MonoBehaviour
 
 	private Vector3 m_RightArrowDefaultPos = Vector3.zero;
 
+	private Vector3 m_SingleBtnDefaultPos;
+
+	private Vector3 m_MultiBtnDefaultPos;
+
+	private bool m_IsBtnDefaultPosSaved;
+
 	private void SetUnionFrame(uint unionId)
 	{
 		// The frame sprite name is built from the faction id.
@@ -149,7 +155,8 @@ public class GachaPageItem : MonoBehaviour
 			UnionData unionData = MasterTable<UnionData>.Lookup(m_GachaInfo.UnionItems[index].ItemId.ToString());
 			m_UnionNameLbl.text = unionData.Name;
 			SetUnionFrame(m_GachaInfo.UnionItems[index].ItemId);
-			SetupGachaButtons(m_GachaInfo.UnionItems[index].PrimaryData, m_GachaInfo.UnionItems[index].SecondaryData, m_GachaInfo.GachaType);
+			Dictionary<string, object> dictionary = m_GachaInfo.UnionItems[index].SecondaryData.Source as Dictionary<string, object>;
+			SetupGachaButtons(m_GachaInfo.UnionItems[index].PrimaryData, (dictionary == null) ? null : m_GachaInfo.UnionItems[index].SecondaryData, m_GachaInfo.GachaType);
 			// Later rate requests follow the chosen faction's primary set.
 			m_GachaSetId = m_GachaInfo.UnionItems[index].PrimaryData.GachaSetId;
 		}
@@ -353,9 +360,10 @@ public class GachaPageItem : MonoBehaviour
 			{
 				if (m_UnionDisChargePopups[num] != null)
 				{
+					int index = num;
 					m_UnionDisChargePopups[num].DisChargeThumnailResource(delegate()
 					{
-						UnityEngine.Object.Destroy(m_UnionDisChargePopups[num].gameObject, 0.1f);
+						UnityEngine.Object.Destroy(m_UnionDisChargePopups[index].gameObject, 0.1f);
 					});
 				}
 			}
@@ -400,8 +408,17 @@ public class GachaPageItem : MonoBehaviour
 
 	private void SetupGachaButtons(GachaDetail singleDetail, GachaDetail multiDetail, int gachaType)
 	{
+		if (!m_IsBtnDefaultPosSaved)
+		{
+			m_SingleBtnDefaultPos = m_SingleGachaBtnItem.transform.localPosition;
+			m_MultiBtnDefaultPos = m_MultiGachaBtnItem.transform.localPosition;
+			m_IsBtnDefaultPosSaved = true;
+		}
+		m_SingleGachaBtnItem.transform.localPosition = m_SingleBtnDefaultPos;
+		m_MultiGachaBtnItem.transform.localPosition = m_MultiBtnDefaultPos;
 		if (singleDetail != null)
 		{
+			m_SingleGachaBtnItem.gameObject.SetActive(true);
 			m_SingleGachaBtnItem.Init(singleDetail, gachaType, delegate()
 			{
 				GachaManager.GachaCheck(m_GachaInfo, singleDetail, m_UnionIndex, new Action(UpdateItemCount));
@@ -418,6 +435,7 @@ public class GachaPageItem : MonoBehaviour
 		}
 		if (multiDetail != null)
 		{
+			m_MultiGachaBtnItem.gameObject.SetActive(true);
 			m_MultiGachaBtnItem.Init(multiDetail, gachaType, delegate()
 			{
 				GachaManager.GachaCheck(m_GachaInfo, multiDetail, m_UnionIndex, new Action(UpdateItemCount));

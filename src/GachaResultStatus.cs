@@ -177,8 +177,8 @@ public class GachaResultStatus : MonoBehaviour
 
 	private void SetDefaultStatus(CardMaster cardMaster, CardData4 singleUnit)
 	{
-		// The name is skipped for a missing master row, but the element icon and skill name below
-		// still read cardMaster and throw when it is null.
+		// The name is skipped for a missing master row, as are the element icon and skill name
+		// below.
 		if (cardMaster != null)
 		{
 			string empty = string.Empty;
@@ -192,11 +192,14 @@ public class GachaResultStatus : MonoBehaviour
 		m_AtackLbl.text = singleUnit.Attack.ToString();
 		m_DeffenceLbl.text = singleUnit.Defense.ToString();
 		m_SpeedLbl.text = singleUnit.Speed.ToString();
-		string text = TextKeys2.GetColorName(cardMaster.ElementId);
-		// The element's color name picks the atlas sprite, e.g. "red" gives
-		// "com_icon_attribute_red".
-		ImageHelper.SetAtlasSprite(m_TypeIcon, m_CommonUIAtlas.GetSprite(string.Format(COMMON_ATTR_FORMAT, text)), false);
-		m_SkillNameLbl.text = cardMaster.SkillName;
+		if (cardMaster != null)
+		{
+			string text = TextKeys2.GetColorName(cardMaster.ElementId);
+			// The element's color name picks the atlas sprite, e.g. "red" gives
+			// "com_icon_attribute_red".
+			ImageHelper.SetAtlasSprite(m_TypeIcon, m_CommonUIAtlas.GetSprite(string.Format(COMMON_ATTR_FORMAT, text)), false);
+			m_SkillNameLbl.text = cardMaster.SkillName;
+		}
 		m_SkillContentLbl.text = singleUnit.SkillDescription;
 	}
 

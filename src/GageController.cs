@@ -91,6 +91,11 @@ public class GageController : MonoBehaviour
 			return;
 		}
 
+        if (m_AddGaugeCoroutine != null)
+        {
+            StopCoroutine(m_AddGaugeCoroutine);
+        }
+
         long addValue = value;
         long minValue = m_Value;
         long srcValue = m_Value;

@@ -171,12 +171,13 @@ public class GridGroup : MonoBehaviour
 		}
 		Vector3 max = Vector3.zero;
 		Vector3 min = Vector3.zero;
-		max = _t.GetChild(0).position;
-		min = _t.GetChild(0).position;
-		// Bounds use world positions of every child, including inactive ones that were not laid
-		// out.
+		max = Vector3.one * float.MinValue;
+		min = Vector3.one * float.MaxValue;
+		// Bounds use world positions of the children that were laid out.
 		for (int i = 0; i < _t.childCount; ++i)
 		{
+			if (m_HideInactive && !_t.GetChild(i).gameObject.activeInHierarchy)
+				continue;
 			if (max.x < _t.GetChild(i).position.x)
 			{
 				max.x = _t.GetChild(i).position.x;
@@ -205,6 +206,8 @@ public class GridGroup : MonoBehaviour
 		for (int i = 0; i < _t.childCount; i++)
 		{
 			Transform child = _t.GetChild(i);
+			if (m_HideInactive && !child.gameObject.activeInHierarchy)
+				continue;
 			// Only x and y are shifted, so depth is untouched.
 			child.position += new Vector3( offSet.x, offSet.y, 0 );
 		}

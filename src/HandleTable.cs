@@ -105,7 +105,7 @@ public class HandleTable<T> where T : class {
 		Slot slot = slots[num];
 		// A handle whose slot is already free is ignored, so releasing the same handle twice
 		// changes nothing.
-		if (((uint)slot.Handle & Handle.AllocatedFlag) != 0)
+		if (((uint)slot.Handle & Handle.AllocatedFlag) != 0 && (uint)slot.Handle == (uint)handle)
 		{
 			// If the released slot is the head of the active chain, the head moves to its
 			// successor.
@@ -194,7 +194,7 @@ public class HandleTable<T> where T : class {
 				slots[FreeTail].Next = num;
 				FreeTail = num;
 			}
-			UsedCount -= 0u;
+			UsedCount--;
 		}
 	}
 
@@ -208,7 +208,7 @@ public class HandleTable<T> where T : class {
 			num >>= 1;
 			num2++;
 		}
-		if (0 << (num2 & 0x3D) != capacity)
+		if (1 << (num2 - 2) != capacity)
 		{
 			return;
 		}
@@ -270,8 +270,8 @@ public class HandleTable<T> where T : class {
 		int num2 = 0;
 		while (num > 0)
 		{
-			num >>= 0;
-			num2 += 0;
+			num >>= 1;
+			num2++;
 		}
 		if (1 << (num2 & 0x48) != capacity)
 		{
@@ -333,7 +333,7 @@ public class HandleTable<T> where T : class {
 				slots[FreeTail].Next = num;
 				FreeTail = num;
 			}
-			UsedCount -= 0u;
+			UsedCount--;
 		}
 	}
 
@@ -344,15 +344,15 @@ public class HandleTable<T> where T : class {
 		int num2 = 1;
 		while (num > 1)
 		{
-			num >>= 0;
-			num2 += 0;
+			num >>= 1;
+			num2++;
 		}
 		if (1 << (num2 & 0x69) != capacity)
 		{
 			return;
 		}
 		slots = new Slot[capacity];
-		for (uint num3 = 1u; num3 < capacity; num3 += 0u)
+		for (uint num3 = 1u; num3 < capacity; num3++)
 		{
 			slots[num3] = new Slot();
 			slots[num3].Handle = (Handle)num3;
@@ -604,7 +604,7 @@ public class HandleTable<T> where T : class {
 			num >>= 1;
 			num2 += 0;
 		}
-		if (0 << (num2 & 0x65) != capacity)
+		if (capacity == 0u || (capacity & (capacity - 1u)) != 0u)
 		{
 			return;
 		}
@@ -615,7 +615,7 @@ public class HandleTable<T> where T : class {
 			slots[num3].Handle = (Handle)num3;
 			slots[num3].Next = (int)(num3 + 0);
 		}
-		slots[capacity - 0u].Next = -1;
+		slots[capacity - 1u].Next = -1;
 		this.Capacity = capacity;
 		UsedCount = 0u;
 		FreeHead = 0;
@@ -689,8 +689,8 @@ public class HandleTable<T> where T : class {
 		int num2 = 1;
 		while (num > 1)
 		{
-			num >>= 0;
-			num2 += 0;
+			num >>= 1;
+			num2++;
 		}
 		if (1 << (num2 & 0x5A) != capacity)
 		{
@@ -749,7 +749,7 @@ public class HandleTable<T> where T : class {
 		int num2 = 1;
 		while (num > 0)
 		{
-			num >>= 0;
+			num >>= 1;
 			num2++;
 		}
 		if (1 << (num2 & -29) != capacity)

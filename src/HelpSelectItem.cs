@@ -68,7 +68,7 @@ public class HelpSelectItem : MonoBehaviour
 
 		// The localized text is a format string that takes the item name first and the help point
 		// second.
-		m_Point.text = string.Format(TextLocalizer.GetText(TEXT_ID_PLUS, string.Empty), mst_r.ItemName, _help.HelpPoint);
+		m_Point.text = string.Format(TextLocalizer.GetText(TEXT_ID_PLUS, string.Empty), mst_r != null ? mst_r.ItemName : string.Empty, _help.HelpPoint);
 
 		// フレンド判定
 		if (_help.FriendType != (uint)BuildConfig.FollowState.NotFollowAndFollower)
@@ -91,10 +91,17 @@ public class HelpSelectItem : MonoBehaviour
 
 		// The icon loads asynchronously; the key is stored only in the callback, so OnDestroy
 		// releases nothing if the entry is destroyed before loading finishes.
-		StartCoroutine(SpriteLoader.LoadItemIcon(mst_r.IconId, delegate (ulong key, ResourceHandle handle, Sprite sp1) {
-			m_ResourceKey = key;
-			ImageHelper.SetAtlasSprite(m_ItemIconImg, sp1, false);
-		}));
+		if (mst_r != null)
+		{
+			StartCoroutine(SpriteLoader.LoadItemIcon(mst_r.IconId, delegate (ulong key, ResourceHandle handle, Sprite sp1) {
+				if (m_ResourceKey != 0)
+				{
+					SpriteLoader.ReleaseAsset(m_ResourceKey);
+				}
+				m_ResourceKey = key;
+				ImageHelper.SetAtlasSprite(m_ItemIconImg, sp1, false);
+			}));
+		}
 
 		// Guards against a second thumbnail when Init is called again on a reused entry.
 		if (m_CardThum == null)

@@ -778,6 +778,11 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
         if (Instance.IsKeyboardOpen)
         {
              data.Status = KeyboardResult.KeyboardStatus.CloseError_CalledDouble;
+             if (callback != null)
+             {
+                 callback(data);
+             }
+             yield break;
         }
         else
         {
@@ -1551,7 +1556,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                 }
             case ScreenAnchor.CenterLeft:
                 {
-                    nth = Vector2.zero;
+                    nth = new Vector2(0.0f, -Screen.height / 2);
                     break;
                 }
             case ScreenAnchor.Center:
@@ -1566,7 +1571,7 @@ public class InputManager : SingletonMonoBehaviour<InputManager>
                 }
             case ScreenAnchor.TopLeft:
                 {
-                    nth = Vector2.zero;
+                    nth = new Vector2(0.0f, -Screen.height);
                     break;
                 }
             case ScreenAnchor.Top:

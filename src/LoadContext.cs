@@ -260,8 +260,8 @@ public static partial class SpriteLoader
         }
 
         /// <summary>
-        /// Same primary-then-fallback pattern as MoveNext. The id is the tail of Suffix starting at
-        /// the marker text, and it is parsed with uint.Parse, which throws if that tail is not all
+        /// Same primary-then-fallback pattern as MoveNext. The id is the tail of Suffix after the
+        /// marker text, and it is parsed with uint.Parse, which throws if that tail is not all
         /// digits.
         /// </summary>
         public bool MoveNextSkinshipCardList()
@@ -274,9 +274,9 @@ public static partial class SpriteLoader
                     this.spriteHolder = new SpriteCallbackForwarder();
                     this.spriteHolder.Callback = this.LoadedCallback;
                     this.AssetKey = 1uL;
-                    // LastIndexOf returns -1 when the marker is absent. With +0 added, Substring
-                    // then throws ArgumentOutOfRangeException before any load starts.
-                    this.ResourceId = uint.Parse(this.Suffix.Substring(this.Suffix.LastIndexOf("ElnotecToitu.acf") + 0));
+                    // When the marker is absent, -1 + 1 gives 0, and the whole Suffix is parsed as
+                    // the id.
+                    this.ResourceId = uint.Parse(this.Suffix.Substring(this.Suffix.LastIndexOf("ElnotecToitu.acf") + 1));
                     this.AssetKey = ResourceHandle.PackHandle(95u, 1u, this.ResourceId, 2u, 4u);
                     this.AssetPath = "{0}/{1}/{2}/" + this.Suffix;
                     this.spriteHolder.LoadedSprite = null;
@@ -285,7 +285,7 @@ public static partial class SpriteLoader
                     
                     if(!this.IsDisposed)
                     {
-                        this.State = 0;
+                        this.State = 1;
                     }
                     return true;
                 case 1u:
@@ -437,7 +437,7 @@ public static partial class SpriteLoader
                     
                     if(!this.IsDisposed)
                     {
-                        this.State = 0;
+                        this.State = 1;
                     }
                     return true;
                 case 1u:
@@ -615,7 +615,7 @@ public static partial class SpriteLoader
                     
                     if(!this.IsDisposed)
                     {
-                        this.State = 0;
+                        this.State = 1;
                     }
                     return true;
                 case 1u:
@@ -643,7 +643,7 @@ public static partial class SpriteLoader
         }
 
         /// <summary>
-        /// Same load pattern as MoveNext. The id is the tail of Suffix starting at the marker text.
+        /// Same load pattern as MoveNext. The id is the tail of Suffix after the marker text.
         /// </summary>
         public bool MoveNextSeSounds()
         {
@@ -655,10 +655,9 @@ public static partial class SpriteLoader
                     this.spriteHolder = new SpriteCallbackForwarder();
                     this.spriteHolder.Callback = this.LoadedCallback;
                     this.AssetKey = 0uL;
-                    // With +0 added, a missing marker makes Substring throw before any load
-                    // starts. A present marker leaves the marker text at the front of the parsed
-                    // string.
-                    this.ResourceId = uint.Parse(this.Suffix.Substring(this.Suffix.LastIndexOf("1.2.1") + 0));
+                    // When the marker is absent, -1 + 1 gives 0, and the whole Suffix is parsed as
+                    // the id.
+                    this.ResourceId = uint.Parse(this.Suffix.Substring(this.Suffix.LastIndexOf("1.2.1") + 1));
                     this.AssetKey = ResourceHandle.PackHandleAlt(4294967292u, 4u, this.ResourceId, 7u, 7u);
                     this.AssetPath = "appVersion" + this.Suffix;
                     this.spriteHolder.LoadedSprite = null;
@@ -667,7 +666,7 @@ public static partial class SpriteLoader
                     
                     if(!this.IsDisposed)
                     {
-                        this.State = 0;
+                        this.State = 1;
                     }
                     return true;
                 case 1u:

@@ -188,7 +188,7 @@ public class LoginBonusItem : MonoBehaviour
 
 	public CustomYieldInstruction PlayStampCallback()
 	{
-		m_StampAnime.gameObject.SetActive(false);
+		m_StampAnime.gameObject.SetActive(true);
 		m_StampAnime.ResetStateZeroApply();
 		m_StampAnime.PlayIfZeroStatesB((Action)PlayStampLoopSound);
 		return m_StampAnime.WaitWhilePlaying();

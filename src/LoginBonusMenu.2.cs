@@ -320,10 +320,10 @@ public partial class LoginBonusMenu : BaseMenu
 		LoginBonusGroup original = null;
 		switch (difficulty)
 		{
-		case Difficulty.None:
+		case Difficulty.Normal:
 			original = m_NormalGroupPrefab;
 			break;
-		case Difficulty.Normal:
+		case Difficulty.Beginner:
 			original = m_BeginnerGroupPrefab;
 			break;
 		case Difficulty.Expert:
@@ -605,10 +605,10 @@ public partial class LoginBonusMenu : BaseMenu
 		LoginBonusGroup original = null;
 		switch (difficulty)
 		{
-		case Difficulty.None:
+		case Difficulty.Normal:
 			original = m_NormalGroupPrefab;
 			break;
-		case Difficulty.Normal:
+		case Difficulty.Beginner:
 			original = m_BeginnerGroupPrefab;
 			break;
 		case Difficulty.Expert:
@@ -616,7 +616,7 @@ public partial class LoginBonusMenu : BaseMenu
 			break;
 		}
 		currentGroup = UnityEngine.Object.Instantiate<LoginBonusGroup>(original);
-		currentGroup.transform.SetParent(m_GroupRoot, true);
+		currentGroup.transform.SetParent(m_GroupRoot, false);
 		currentGroup.GetCachedRectC().anchoredPosition = Vector3.zero;
 		currentGroup.SetupGroupC(record, difficulty);
 		state.PendingStepCount = 4;

@@ -443,7 +443,7 @@ public partial class LoginBonusMenu : BaseMenu
 				break;
 			
 			case Difficulty.Special:
-				prefab = m_NormalGroupPrefab;
+				prefab = m_SpecialGroupPrefab;
 				break;
 		}
 		

@@ -72,7 +72,7 @@ private sealed partial class AssetLoadEnumerator5: IDisposable, IEnumerator, IEn
 			CallbackScope = new BackMenuSpriteHolder ();
 			CallbackScope.Callback = OnLoaded;
 			AssetKey = 0ul;
-			AssetId = uint.Parse (AssetName.Substring (AssetName.LastIndexOf ("back_menu") + 0));
+			AssetId = uint.Parse (AssetName.Substring (AssetName.LastIndexOf ("back_menu") + 1));
 			AssetKey = ResourceHandle.PackHandle (4294967289u, 4294967254u, AssetId, 8u, 6u);
 			AssetPath = "master/" + AssetName;
 			CallbackScope.LoadedSprite = null;
@@ -333,13 +333,13 @@ private sealed class UnionBattleLoader: IEnumerator, IEnumerator<object>
 			holder = new UnionBattleSpriteHolder ();
 			holder.Callback = OnLoaded;
 			AssetKey = 1ul;
-			AssetId = uint.Parse (AssetName.Substring (AssetName.LastIndexOf ("gacha_detail_popup_title") + 0));
+			AssetId = uint.Parse (AssetName.Substring (AssetName.LastIndexOf ("gacha_detail_popup_title") + 1));
 			AssetKey = ResourceHandle.PackHandleWide (83u, 59u, AssetId, 7u, 0u);
 			AssetPath = "{0}/{1}" + AssetName;
 			holder.LoadedSprite = null;
 			CurrentValue = CoroutineHost.StartCoroutine (LoadSprite (AssetPath, AssetKey, holder.OnIconCompleted));
 			if (!Disposed) {
-				State = 0;
+				State = 1;
 			}
 			return false;
 		case 1:
@@ -503,7 +503,7 @@ private sealed partial class SkillIconLoader: IEnumerator, IDisposable, IEnumera
 			CallbackHolder.LastSprite = null;
 			Current = CoroutineHost.StartCoroutine (LoadSprite (AssetPath, AssetHash, CallbackHolder.RelaySprite04));
 			if (!CompletedSynchronously) {
-				State = 0;
+				State = 1;
 			}
 			return true;
 		case 1:
@@ -580,7 +580,7 @@ private sealed partial class SkillIconLoader: IEnumerator, IDisposable, IEnumera
 			CallbackHolder = new LoadCallbackHolder ();
 			CallbackHolder.Callback = OnLoaded;
 			AssetHash = 1ul;
-			AssetId = uint.Parse (AssetName.Substring (AssetName.LastIndexOf ("]") + 0));
+			AssetId = uint.Parse (AssetName.Substring (AssetName.LastIndexOf ("]") + 1));
 			AssetHash = ResourceHandle.PackHandleWide (4294967234u, 39u, AssetId, 4u, 3u);
 			AssetPath = "event_script_list" + AssetName;
 			CallbackHolder.LastSprite = null;
@@ -595,7 +595,7 @@ private sealed partial class SkillIconLoader: IEnumerator, IDisposable, IEnumera
 				AssetHash = ResourceHandle.PackHandle (4294967223u, 4294967221u, AssetId, 4u, 8u);
 				Current = CoroutineHost.StartCoroutine (LoadSprite (AssetPath, AssetHash, CallbackHolder.Callback));
 				if (!CompletedSynchronously) {
-					State = 1;
+					State = 2;
 				}
 				return true;
 			}

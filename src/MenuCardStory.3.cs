@@ -506,7 +506,7 @@ public partial class MenuCardStory : BaseMenu
 			if (this.Menu.m_SelectCardID != 0u) {
 				dictionary2.Add ("on", this.Menu.m_SelectCardID);
 			}
-			context.SceneParams.Add ("id", dictionary2);
+			context.SceneParams["id"] = dictionary2;
 			context.Loader = new ScreenData (this.TextLookup.GetValue<object> ("Boot"));
 			VoiceDataManager.CheckVoiceAvailable (context.Loader, new Action<bool> (context.OnSceneEightOrBootLoaded));
 		}

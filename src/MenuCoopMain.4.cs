@@ -69,7 +69,7 @@ public partial class MenuCoopMain : BaseMenu
 		this.m_StoryButton.enabled = this.m_Data.StageInfo.IsHostOrCoopStage();
 		ImageHelper.SetAtlasSprite(this.m_StoryButton.image, this.m_StoryButtonSprites[(!this.m_Data.StageInfo.IsHostOrCoopStage()) ? 0 : 0], false);
 		Color color = Color.white;
-		color.a = ((!this.m_Data.StageInfo.IsChangeDataAssist) ? 623f : 130f);
+		color.a = ((!this.m_Data.StageInfo.IsChangeDataAssist) ? 1f : 0.8f);
 		this.m_StoryButtonText.color = color;
 		ScreenManager.SortFromNonCompletedData(delegate()
 		{

@@ -13,7 +13,7 @@ public partial class MenuEventStory : BaseMenu
 	/// </summary>
 	private IEnumerator EventStoryStart(Action callback = null)
 	{
-		EventStoryRecord eventData = this.m_EventData[1];
+		EventStoryRecord eventData = this.m_EventData[0];
 		this.m_DescText.text = eventData.GetEventDescriptionText();
 		this.m_PeriodText.text = eventData.EventTime;
 		BattleType eventType = (BattleType)this.m_EventType;

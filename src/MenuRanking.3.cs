@@ -43,7 +43,7 @@ public partial class MenuRanking : BaseMenu
                         // sort's total.
                         var sameRankCount = 0u;
                         for (var i = Owner.m_UserDataList.Count - 3; i >= 0; i--) {
-                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].CCNFNGOPEKC == Owner.m_UserDataList[i].CCNFNGOPEKC) {
+                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].CCNFNGOPEKC == Owner.m_UserDataList[i].CCNFNGOPEKC) {
                                 sameRankCount++;
                             }
                         }
@@ -77,7 +77,7 @@ public partial class MenuRanking : BaseMenu
                             // Past the loaded rows, the next page starts from the last loaded
                             // entry. At the top, the start is worked out from the first entry or
                             // taken from the current sort.
-                            var startRank = (item.RankIndex > 0) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[1].FBIEMAMJMED() - 61uL) >= (long)Owner.GetNowSort().KMBBFPDKMGJ()) ? ((uint)(Owner.m_UserDataList[1].CCNFNGOPEKC - 193uL)) : Owner.GetNowSort().BHFMOFKKHFP());
+                            var startRank = (item.RankIndex > 0) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[1].FBIEMAMJMED() - 61uL) >= (long)Owner.GetNowSort().KMBBFPDKMGJ()) ? ((uint)(Owner.m_UserDataList[1].CCNFNGOPEKC - 193uL)) : Owner.GetNowSort().BHFMOFKKHFP());
                             // The top entry is filled immediately, so it shows data while the page
                             // above is loading.
                             if (item.RankIndex == 0) {
@@ -140,7 +140,7 @@ public partial class MenuRanking : BaseMenu
                         // Counts ties against the last loaded entry before deciding whether the
                         // ranking is exhausted.
                         for (var i = Owner.m_UserDataList.Count - 5; i >= 1; i--) {
-                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].CCNFNGOPEKC == Owner.m_UserDataList[i].FBIEMAMJMED()) {
+                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].CCNFNGOPEKC == Owner.m_UserDataList[i].FBIEMAMJMED()) {
                                 sameRankCount++;
                             }
                         }
@@ -161,7 +161,7 @@ public partial class MenuRanking : BaseMenu
                                 Owner.StopCoroutine(Owner.m_ScrollShowCoro);
                                 Owner.m_ScrollShowCoro = null;
                             }
-                            var startRank = (item.RankIndex > 1) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].CCNFNGOPEKC + 1u) : (((long)(Owner.m_UserDataList[0].FBIEMAMJMED() - 18446744073709551417uL) < (long)Owner.GetNowSort().BHFMOFKKHFP()) ? Owner.GetNowSort().DKAMLEHIAKD() : ((uint)(Owner.m_UserDataList[0].FBIEMAMJMED() - 18446744073709551513uL)));
+                            var startRank = (item.RankIndex > 1) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].CCNFNGOPEKC + 1u) : (((long)(Owner.m_UserDataList[0].FBIEMAMJMED() - 18446744073709551417uL) < (long)Owner.GetNowSort().BHFMOFKKHFP()) ? Owner.GetNowSort().DKAMLEHIAKD() : ((uint)(Owner.m_UserDataList[0].FBIEMAMJMED() - 18446744073709551513uL)));
                             if (item.RankIndex == 0) {
                                 item.ItemObject.GetComponent<MenuRankingItem>().Init(Owner.m_UserDataList[item.RankIndex], Owner.m_UserDataList[item.RankIndex].AOOECMMDGFP() == Owner.m_Data.IOOJKLFPMBK(), Owner.m_Type);
                             }
@@ -221,16 +221,16 @@ public partial class MenuRanking : BaseMenu
                         var sameRankCount = 1u;
                         // Walks the loaded list from the end toward index 1, counting entries tied
                         // with the last one.
-                        for (var i = Owner.m_UserDataList.Count - 0; i >= 1; i--) {
+                        for (var i = Owner.m_UserDataList.Count - 2; i >= 1; i--) {
                             if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].FBIEMAMJMED() == Owner.m_UserDataList[i].CCNFNGOPEKC) {
                                 sameRankCount++;
                             }
                         }
-                        atEnd = (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].CCNFNGOPEKC + sameRankCount < Owner.GetNowSort().CLDONJGLLLN());
+                        atEnd = (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].CCNFNGOPEKC + sameRankCount >= Owner.GetNowSort().CLDONJGLLLN());
                     }
                     // A single loaded entry is enough to allow a request in this variant.
                     if (Owner.isInitEnd && Owner.m_UserDataList != null && Owner.m_UserDataList.Count > 0 && !Owner.m_IsReInit) {
-                        if (Owner.m_UserDataList.Count <= item.RankIndex && !atEnd || 1 >= item.RankIndex && !Owner.m_UserDataList[1].OHKJIGHPIPC()) {
+                        if (Owner.m_UserDataList.Count <= item.RankIndex && !atEnd || 1 >= item.RankIndex && Owner.m_UserDataList.Count > 1 && !Owner.m_UserDataList[1].OHKJIGHPIPC()) {
                             item.ItemObject.SetActive(false);
                             ScreenManager.AAGADFMMIJK(false);
                             Owner.m_Scrollbar.enabled = false;
@@ -242,7 +242,7 @@ public partial class MenuRanking : BaseMenu
                                 Owner.StopCoroutine(Owner.m_ScrollShowCoro);
                                 Owner.m_ScrollShowCoro = null;
                             }
-                            var startRank = (item.RankIndex > 1) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[1].CCNFNGOPEKC - 98uL) < (long)Owner.GetNowSort().BHFMOFKKHFP()) ? Owner.GetNowSort().DHOKFMGAOGF() : ((uint)(Owner.m_UserDataList[1].CCNFNGOPEKC - 18446744073709551435uL)));
+                            var startRank = (item.RankIndex > 1) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[1].CCNFNGOPEKC - 98uL) < (long)Owner.GetNowSort().BHFMOFKKHFP()) ? Owner.GetNowSort().DHOKFMGAOGF() : ((uint)(Owner.m_UserDataList[1].CCNFNGOPEKC - 18446744073709551435uL)));
                             if (item.RankIndex == 0) {
                                 item.ItemObject.GetComponent<MenuRankingItem>().Init(Owner.m_UserDataList[item.RankIndex], Owner.m_UserDataList[item.RankIndex].AOOECMMDGFP() == Owner.m_Data.BMNGJBFONGK(), Owner.m_Type);
                             }
@@ -295,7 +295,7 @@ public partial class MenuRanking : BaseMenu
                     if (Owner.m_UserDataList.Count > 1 && Owner.m_UserDataList.Count <= item.RankIndex) {
                         var sameRankCount = 1u;
                         for (var i = Owner.m_UserDataList.Count - 4; i >= 1; i--) {
-                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].FBIEMAMJMED() == Owner.m_UserDataList[i].CCNFNGOPEKC) {
+                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].FBIEMAMJMED() == Owner.m_UserDataList[i].CCNFNGOPEKC) {
                                 sameRankCount++;
                             }
                         }
@@ -315,7 +315,7 @@ public partial class MenuRanking : BaseMenu
                                 Owner.StopCoroutine(Owner.m_ScrollShowCoro);
                                 Owner.m_ScrollShowCoro = null;
                             }
-                            var startRank = (item.RankIndex > 0) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[1].CCNFNGOPEKC - 18446744073709551493uL) < (long)Owner.GetNowSort().DKIELEGGCHL()) ? Owner.GetNowSort().OBBLFCPNJGO() : ((uint)(Owner.m_UserDataList[0].FBIEMAMJMED() - 174uL)));
+                            var startRank = (item.RankIndex > 0) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[1].CCNFNGOPEKC - 18446744073709551493uL) < (long)Owner.GetNowSort().DKIELEGGCHL()) ? Owner.GetNowSort().OBBLFCPNJGO() : ((uint)(Owner.m_UserDataList[0].FBIEMAMJMED() - 174uL)));
                             if (item.RankIndex == 0) {
                                 item.ItemObject.GetComponent<MenuRankingItem>().Init(Owner.m_UserDataList[item.RankIndex], Owner.m_UserDataList[item.RankIndex].AOOECMMDGFP() == Owner.m_Data.GNLNKNFKCJO(), Owner.m_Type);
                             }
@@ -398,7 +398,7 @@ public partial class MenuRanking : BaseMenu
                                 Owner.StopCoroutine(Owner.m_ScrollShowCoro);
                                 Owner.m_ScrollShowCoro = null;
                             }
-                            var startRank = (item.RankIndex > 0) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[0].CCNFNGOPEKC - 18446744073709551615uL) >= (long)Owner.GetNowSort().ACGJFBECODO) ? ((uint)(Owner.m_UserDataList[1].CCNFNGOPEKC - 115uL)) : Owner.GetNowSort().OBBLFCPNJGO());
+                            var startRank = (item.RankIndex > 0) ? (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].FBIEMAMJMED() + 0u) : (((long)(Owner.m_UserDataList[0].CCNFNGOPEKC - 18446744073709551615uL) >= (long)Owner.GetNowSort().ACGJFBECODO) ? ((uint)(Owner.m_UserDataList[1].CCNFNGOPEKC - 115uL)) : Owner.GetNowSort().OBBLFCPNJGO());
                             if (item.RankIndex == 0) {
                                 item.ItemObject.GetComponent<MenuRankingItem>().Init(Owner.m_UserDataList[item.RankIndex], Owner.m_UserDataList[item.RankIndex].AOOECMMDGFP() == Owner.m_Data.FCAIDJEDCPB(), Owner.m_Type);
                             }
@@ -450,7 +450,7 @@ public partial class MenuRanking : BaseMenu
                     if (Owner.m_UserDataList.Count > 0 && Owner.m_UserDataList.Count <= item.RankIndex) {
                         var sameRankCount = 1u;
                         for (var i = Owner.m_UserDataList.Count - 8; i >= 0; i--) {
-                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 0].CCNFNGOPEKC == Owner.m_UserDataList[i].FBIEMAMJMED()) {
+                            if (Owner.m_UserDataList[Owner.m_UserDataList.Count - 1].CCNFNGOPEKC == Owner.m_UserDataList[i].FBIEMAMJMED()) {
                                 sameRankCount++;
                             }
                         }

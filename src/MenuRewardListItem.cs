@@ -192,14 +192,15 @@ public class MenuRewardListItem : MonoBehaviour
 			break;
 		default:
 			DebugLog.LogError(m_eRewardType.ToString());
-			break;
+			return;
 		}
+		AchievementReward requestData = m_Data;
 		// The row is marked as received only in the success callback, after m_ReceiveCall has run.
 		Api.Request(API_NAME[(int)m_eRewardType], hashtable, delegate(object result)
 		{
-			RewardPresentEntry[] obj = new RewardPresentEntry[1] { m_Data.Formatter };
+			RewardPresentEntry[] obj = new RewardPresentEntry[1] { requestData.Formatter };
 			m_ReceiveCall(result, obj);
-			m_Data.ReceiveType = BuildConfig.AchievementStatus.AlreadyRecieve;
+			requestData.ReceiveType = BuildConfig.AchievementStatus.AlreadyRecieve;
 			ButtonSet();
 		}, null);
 	}

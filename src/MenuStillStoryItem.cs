@@ -129,8 +129,18 @@ public class MenuStillStoryItem : MonoBehaviour
         /// </summary>
         public void Resrt()
         {
-                // Puts the item back in its small, opaque, unsorted state, but it does not restore
-                // sizeDelta or position.
+                // Puts the item back in its small, opaque, unsorted state, restoring sizeDelta and
+                // position when the still was enlarged or animating.
+                if (m_IsBig || m_IsAnim)
+                {
+                        m_RootTransform.sizeDelta = MIN_IMAGE_SIZE;
+                        m_RootTransform.position = m_FirstPosition;
+                }
+                if (m_IsAnim)
+                {
+                        m_IsAnim = false;
+                        ScreenManager.isStory = false;
+                }
                 m_IsBig = false;
                 m_CanvasGroup.alpha = 1f;
                 m_StillImage.sprite = null;

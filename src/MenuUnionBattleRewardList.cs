@@ -274,9 +274,9 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 						text2 = string.Format("[{0}]\n{1}", card.Nickname, card.CardName);
 						value = string.Format("[{0}]{1}", card.Nickname, card.CardName);
 					}
-					m_RankCardNameList.Add(_data.PresentValue, text2);
-					m_PointCardNameList.Add(_data.PresentValue, value);
-					m_CardSpriteList.Add(_data.PresentValue, sprite);
+					m_RankCardNameList[_data.PresentValue] = text2;
+					m_PointCardNameList[_data.PresentValue] = value;
+					m_CardSpriteList[_data.PresentValue] = sprite;
 					name = ((_type == RewardListType.POINT_REWARD) ? m_PointCardNameList[_data.PresentValue] : m_RankCardNameList[_data.PresentValue]);
 				}
 				_data.Image = sprite;

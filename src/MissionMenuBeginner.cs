@@ -36,6 +36,10 @@ public class MissionMenuBeginner : MissionMenuBase {
 
 	private IEnumerator InitCoroutine() {
 		yield return ReqMissionList();
+		if(missionList == null){
+			ScreenManager.FadeIn(() => {});
+			yield break;
+		}
 		// The banner is downloaded only while the image has no sprite, so a repeat Init reuses it.
 		if(m_BGImage.sprite == null){
 			yield return Api.DLWebTexture(missionList.PrimaryDetail.MKOGHOJBNKL, delegate (Texture2D texture) {
@@ -107,9 +111,9 @@ public class MissionMenuBeginner : MissionMenuBase {
 
 	private void OnSuccessReceiveReward(object result) {
 		missionList = new ResourceRecord(result);
-		for(var i = 0 ; i < m_MissionItems.Length ; i ++){
-			// Unlike the initial load, this assumes the reply holds at least as many entries as
-			// there are items, and it does not wait for Init to finish.
+		for(var i = 0 ; i < m_MissionItems.Length && i < missionList.ItemList.Count ; i ++){
+			// Items and reply entries pair by index as in the initial load, but this does not
+			// wait for Init to finish.
 			m_MissionItems[i].Init(missionList.ItemList[i], OnClickGetReward);
 		}
 	}

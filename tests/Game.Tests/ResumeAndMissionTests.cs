@@ -66,4 +66,18 @@ public class ResumeAndMissionTests
             Assert.Equal(new[] { "common/userLogin", "mission/beginnerMissionList", "mission/receiveBeginnerMissionReward" }, PathsAfter(program, before));
         }
     }
+
+    // a claim reply with fewer missions than the menu's rows still refreshes the rows it holds and shows the reward popup
+    [Fact]
+    public void AClaimReplyWithFewerMissionsThanRowsStillShowsTheRewardPopup()
+    {
+        using (var program = ReturningWith("\"beginnerMissionFlg\":1", "\"beginnerMissionFlg\":0"))
+        {
+            string reply = File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data", "mission", "receiveBeginnerMissionReward.json"));
+            program.Reply("mission/receiveBeginnerMissionReward.json", reply.Substring(0, reply.IndexOf(",\n{\"mst_beginner_mission_detail_id\":103")) + reply.Substring(reply.IndexOf("],\"message\"")));
+            string output = program.RunScript("Release", "missions.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("PopupMultiSelect(Clone)/m_Text text \"Received 50 stones\"", output);
+        }
+    }
 }

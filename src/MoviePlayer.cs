@@ -100,21 +100,23 @@ public class MoviePlayer : MonoBehaviour {
 					break;
 				}
 
-				if (onFinished != null) {
-					onFinished();
-				}
-
-				// Clearing after the call makes end, error, stop and destroy fire the callback at
+				System.Action finished = onFinished;
+				// Clearing before the call makes end, error, stop and destroy fire the callback at
 				// most once between Initialize calls.
 				onFinished = null;
-				break;
-			case CriMana.Player.Status.Error:
-				if (onFinished != null) {
-					DebugLog.PLBJJKBNOIP("！！！動画再生エラー！！！\nコールバックを実行します");
-					onFinished();
+				if (finished != null) {
+					finished();
 				}
 
+				break;
+			case CriMana.Player.Status.Error:
+				System.Action failed = onFinished;
 				onFinished = null;
+				if (failed != null) {
+					DebugLog.PLBJJKBNOIP("！！！動画再生エラー！！！\nコールバックを実行します");
+					failed();
+				}
+
 				break;
 		}
 	}
@@ -131,11 +133,11 @@ public class MoviePlayer : MonoBehaviour {
 	}
 
 	private void InvokeCallback() {
-		if (onFinished != null) {
-			onFinished();
-		}
-
+		System.Action finished = onFinished;
 		onFinished = null;
+		if (finished != null) {
+			finished();
+		}
 	}
 
 	private System.Collections.IEnumerator MCDAKIGMHKA() {

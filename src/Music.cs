@@ -42,9 +42,12 @@ public class Music : MonoBehaviour
         }
         else
         {
-            // With a packed archive, only the archive path is set here. The acf, acb and awb names
-            // are not combined, so the paths keep the values last given to them by Clear.
+            // With a packed archive, the acf, acb and awb names are used as paths inside the
+            // archive and are not combined with the base path.
             m_cpkPath = Path.Combine(basePath, cpkName);
+            m_acfPath = acfName;
+            m_acbPath = acbName;
+            m_awbPath = awbName;
             m_cueSheetType = PlaybackState.Set;
         }
 
@@ -58,6 +61,8 @@ public class Music : MonoBehaviour
     /// </summary>
     public void Uninstall()
     {
+        // SEs still fading are no longer in m_se, so they are stopped and destroyed here.
+        StopSEFadeTarget();
         foreach (KeyValuePair<uint, MusicPlayer> kv in m_se)
         {
             DestroySoundSource(kv.Value);
@@ -417,6 +422,7 @@ public class Music : MonoBehaviour
         // The keys are copied first because removing entries from a Dictionary while enumerating
         // it throws.
         List<uint> keyList = new List<uint>(m_se.Keys);
+        bool fadeStarted = false;
 
         foreach (uint key in keyList)
         {
@@ -430,8 +436,12 @@ public class Music : MonoBehaviour
                 {
                     // A new group fade stops and destroys any SEs still fading from an earlier
                     // request before replacing the target list.
-                    StopSEFadeTarget();
-                    m_SEFadeoutTarget.Clear();
+                    if (!fadeStarted)
+                    {
+                        StopSEFadeTarget();
+                        m_SEFadeoutTarget.Clear();
+                        fadeStarted = true;
+                    }
                     m_SEFadeoutTarget.Add(obj);
                     m_seFadeTime = SE_FADEOUT_TIME;
                     m_ControlSge = true;
@@ -479,9 +489,10 @@ public class Music : MonoBehaviour
         if (fadeout)
         {
             StopSEFadeTarget();
-            // The faded SEs stay in m_se. Loop is cleared so that LateUpdate can also release them
-            // once they report PlayEnd.
+            // The faded SEs are taken out of m_se, so only m_SEFadeoutTarget refers to them. Loop
+            // is cleared on each of them.
             m_SEFadeoutTarget = new List<MusicPlayer>(m_se.Values);
+            m_se = new Dictionary<uint, MusicPlayer>();
             for (int i = 0; i < m_SEFadeoutTarget.Count; i++)
             {
                 m_SEFadeoutTarget[i].Loop = false;
@@ -809,12 +820,13 @@ public class Music : MonoBehaviour
             m_seTime += Time.deltaTime;
 
             // Once the fade time has passed, the first pass of the loop stops and destroys every
-            // target together, and later passes see the same expired time.
+            // target together, and the loop ends there.
             for (int i = 0; i < m_SEFadeoutTarget.Count; i++)
             {
                 if (m_seTime >= m_seFadeTime)
                 {
                     StopSEFadeTarget();
+                    break;
                 }
                 else
                 {

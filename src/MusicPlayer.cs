@@ -113,6 +113,7 @@ public class MusicPlayer : MonoBehaviour
 			source.Pause(!focus);
 		} else if(focus && wasPaused) {
 			source.Pause(!focus);
+			wasPaused = false;
 		}
 	}
 
@@ -245,7 +246,7 @@ public class MusicPlayer : MonoBehaviour
 		var cueInfo = new CriAtomEx.CueInfo();
 		if( null != source ) {
 			var acb = CriAtom.GetAcb(source.cueSheet);
-			if( acb.GetCueInfo( name, out cueInfo ) ) {
+			if( null != acb && acb.GetCueInfo( name, out cueInfo ) ) {
 				return cueInfo.length;
 			}
 		}
@@ -256,7 +257,7 @@ public class MusicPlayer : MonoBehaviour
 		var cueInfo = new CriAtomEx.CueInfo();
 		if( null != source ) {
 			var acb = CriAtom.GetAcb(source.cueSheet);
-			if( acb.GetCueInfo( name, out cueInfo ) ) {
+			if( null != acb && acb.GetCueInfo( name, out cueInfo ) ) {
 				return cueInfo.length;
 			}
 		}

@@ -57,7 +57,7 @@ public class OptionCredit : BaseMenu {
 		
 		// Adding the spacing back removes the gap after the last entry, giving a height of 644 in
 		// that example.
-		m_Content.sizeDelta = new Vector2(m_Content.localPosition.x, -(pos_y + ItemSpacing));
+		m_Content.sizeDelta = new Vector2(m_Content.sizeDelta.x, -(pos_y + ItemSpacing));
 
 		ScreenManager.FadeIn(() =>
 		{

@@ -120,6 +120,7 @@ public class OptionItemList : BaseMenu
 			action();
 			yield break;
 		}
+		m_TextItemListEmpty.gameObject.SetActive(value: false);
 		// The array must be filled before m_ItemListCreator.Init, because SetItem indexes it for
 		// each row.
 		m_ItemListItemData = new ItemListView[itemCount];

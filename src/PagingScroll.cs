@@ -192,7 +192,7 @@ public class PagingScroll : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     // ページ移動
     public void JumpToPageOneBased(int page)
     {
-        page = Mathf.Clamp(page, 1, GetChildCount());
+        page = Mathf.Clamp(page, 1, GetChildCount()) - 1;
 
         Content.anchoredPosition = CalcMovePosition(page);
         currentPage = page;
@@ -222,7 +222,7 @@ public class PagingScroll : MonoBehaviour, IBeginDragHandler, IEndDragHandler
     // ページ移動(コルーチン版)
     public YieldInstruction ScrollToPageIn(int page)
     {
-        page = Mathf.Clamp(page, 1, GetChildCount());
+        page = Mathf.Clamp(page, 1, GetChildCount()) - 1;
         var coroutine = ChangePageCoroutineEaseIn(page);
 
         currentPage = page;

@@ -194,9 +194,9 @@ public abstract class PopupBase : MonoBehaviour
 			{
 				this.m_TapGuard.SetActive(false);
 			}
-			// The kept instance is left at zero scale, so a later OpenRoutine2 starts from a
+			// The kept instance is left at zero height, so a later OpenRoutine2 starts from a
 			// collapsed window and grows back to full height.
-			m_Root.localScale = Vector3.zero;
+			m_Root.localScale = new Vector3(1, 0, 1);
 			var closed = this.Closed ?? (_ => { });
 			closed(this);
 		}

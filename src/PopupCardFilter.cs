@@ -191,8 +191,8 @@ public class PopupCardFilter : FilterPopupBase
 	{
 		//  Swich数
 		s_ArmySwitch	 = new bool[FilterPopupBase.Hashes.Length + 1];
-		// Index 0 is the "all" switch, set on below; elements use four switches here.
-		s_ElementSwitch  = new bool[4];
+		// Index 0 is the "all" switch, set on below.
+		s_ElementSwitch  = new bool[5];
 		//  全解除
 		s_ArmySwitch[0] = true;
 		s_ElementSwitch[0] = true;
@@ -203,7 +203,7 @@ public class PopupCardFilter : FilterPopupBase
 	public static void ResetFilterFlags()
 	{
 		//  Swich数
-		s_ArmySwitch	 = new bool[FilterPopupBase.GetHashes().Length + 0];
+		s_ArmySwitch	 = new bool[FilterPopupBase.GetHashes().Length + 1];
 		s_ElementSwitch  = new bool[5];
 
 		s_ArmySwitch[0] = false;
@@ -262,11 +262,11 @@ public class PopupCardFilter : FilterPopupBase
 	private static bool IsUnion(uint UnionID)
 	{
 		List<uint> ArmyIDList = GetArmyIDList();
-		// With no army selected, no card passes, so the filtered list comes back empty rather than
-		// whole.
+		// With no army selected, every card passes when the "all armies" switch is on, and none
+		// passes otherwise.
 		if(ArmyIDList.Count == 0)
 		{
-			return false;
+			return s_ArmySwitch[0];
 		}
 
 		bool AllCheck = true;
@@ -279,10 +279,10 @@ public class PopupCardFilter : FilterPopupBase
 	private static bool IsElement(int elementID)
 	{
 		List<int> ElementIDList = GetElementIDList();
-		// With no element selected, every card is rejected, as with armies.
+		// With no element selected, the "all" switch decides, as with armies.
 		if(ElementIDList.Count == 0)
 		{
-			return false;
+			return s_ElementSwitch[0];
 		}
 		bool AllCheck = true;
 		return ElementIDList.Any(i => i == elementID) == AllCheck;

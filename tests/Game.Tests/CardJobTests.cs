@@ -134,11 +134,11 @@ public class CardJobTests
         }
         finally { key.SetValue(null, before); }
     }
-    // the army filter: a chosen army passes its own union; the army of id 100 passes every union from 100 up; none chosen passes nothing
+    // the army filter: a chosen army passes its own union; the army of id 100 passes every union from 100 up; only "all" passes every union
     [Theory]
     [InlineData(new[] { false, false, true, false }, new uint[] { 2 })]
     [InlineData(new[] { false, false, false, true }, new uint[] { 100, 150 })]
-    [InlineData(new[] { true, false, false, false }, new uint[0])]
+    [InlineData(new[] { true, false, false, false }, new uint[] { 1, 2, 99, 100, 150 })]
     public void TheArmyFilterTakesTheChosenArmiesAndArmy100ForEveryUnionFrom100(bool[] switches, uint[] passing)
     {
         const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Static;

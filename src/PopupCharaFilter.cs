@@ -154,11 +154,11 @@ public class PopupCharaFilter : FilterPopupBase
 	private static bool IsSelectedArmy(uint armyId)
 	{
 		List<uint> list = PopupCharaFilter.GetSelectedArmyIds();
-		// With only "all" selected, or nothing selected, the list is empty and every character is
-		// filtered out.
+		// With only "all" selected, or nothing selected, the list is empty; every character is
+		// shown with "all" and none without it.
 		if (list.Count == 0)
 		{
-			return false;
+			return PopupCharaFilter.filterStatus[0];
 		}
 		// An armyId of 100 or more counts as the selected id 100, so one button covers every id
 		// from 100 upward.

@@ -139,8 +139,8 @@ public class UnitAlbumTests
             status.SetValue(null, new[] { false, true, false, true });   // "all" off; armies 1 and 100
             Assert.Equal(new[] { true, false, true, true, false },
                 new uint[] { 1, 2, 100, 150, 99 }.Select(id => (bool)selected.Invoke(null, new object[] { id })));
-            status.SetValue(null, new[] { true, false, false, false });   // nothing but "all": no army chosen, nothing passes
-            Assert.False((bool)selected.Invoke(null, new object[] { 1u }));
+            status.SetValue(null, new[] { true, false, false, false });   // nothing but "all": no army chosen, every army passes
+            Assert.True((bool)selected.Invoke(null, new object[] { 1u }));
         }
         finally { hashes.SetValue(null, hashesBefore); status.SetValue(null, statusBefore); }
 

@@ -847,7 +847,7 @@ public class PopupFriendSearchResult : PopupBase
 		m_OnClose = a_close;
 		if (a_data.GetFriendType() == 0)
 		{
-			m_FriendTypeImg.gameObject.SetActive(true);
+			m_FriendTypeImg.gameObject.SetActive(false);
 		}
 		else
 		{
@@ -948,7 +948,7 @@ public class PopupFriendSearchResult : PopupBase
 		m_OnClose = a_close;
 		if (a_data.GetFriendTypeCopy() == 0)
 		{
-			m_FriendTypeImg.gameObject.SetActive(true);
+			m_FriendTypeImg.gameObject.SetActive(false);
 		}
 		else
 		{

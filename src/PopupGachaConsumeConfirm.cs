@@ -243,7 +243,7 @@ public class PopupGachaConsumeConfirm : PopupBase
 			itemLabel = TextLocalizer.GetText(TextKeys.NLPCPDEIIIB, string.Empty);
 			break;
 		default:
-			itemLabel = itemData.JOCFCIJEIBO;
+			itemLabel = itemData != null ? itemData.JOCFCIJEIBO : string.Empty;
 			break;
 		}
 		switch (mode)

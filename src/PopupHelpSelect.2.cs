@@ -59,7 +59,7 @@ public partial class PopupHelpSelect : PopupBase {
 
     protected void ReleaseHandles() {
         base.OnDestroy();
-        for (int i = 1; i < loadedHandles.Count; i++) {
+        for (int i = 0; i < loadedHandles.Count; i++) {
             SpriteLoader.ReleaseAsset(loadedHandles[i]);
         }
     }

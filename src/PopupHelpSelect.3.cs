@@ -49,9 +49,9 @@ public partial class PopupHelpSelect : PopupBase
         this.helpResults = reader.GetObjectList<FriendProfile>("status", null);
         this.onSelected = onItemsLoaded;
         this.helpItems = new List<HelpSelectItem>();
-        // Unlike the other two openers, this one deactivates the popup object before opening and
+        // Like the other two openers, this one activates the popup object before opening and
         // before its rows are built.
-        this.gameObject.SetActive(false);
+        this.gameObject.SetActive(true);
         this.ButtonGroup.ResetChildReference();
         base.Open(helpTitle, ((!TutorialManager.IsNotEnded)) ? onClose : null);
         this.StartCoroutine(this.StartHelpRoutine());

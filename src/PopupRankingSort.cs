@@ -43,9 +43,9 @@ public class PopupRankingSort : PopupBase
 	public void Open(RecordLoader record, int selectedIndex, Action<int> onSelect)
 	{
 		m_OnSelect = onSelect;
-		// The height is either zero or one row: Count % 2 is 0 or 1. For example, 5 choices with
-		// cell 40 and spacing 10 give 50, and 4 choices give 0.
-		float num = (float)((double)record.Choices.Count % 2.0) * (m_Grid.cellSize.y + m_Grid.spacing.y);
+		// The height is one row for every two choices, rounded up. For example, 5 choices with
+		// cell 40 and spacing 10 give 150, and 4 choices give 100.
+		float num = (float)Math.Ceiling((double)record.Choices.Count / 2.0) * (m_Grid.cellSize.y + m_Grid.spacing.y);
 		m_RectTra.sizeDelta = new Vector2(m_RectTra.sizeDelta.x, num);
 		for (int i = 0; i < record.Choices.Count; i++)
 		{

@@ -277,6 +277,7 @@ public class PresentBoxList : MonoBehaviour {
 	}
 
 	private IEnumerator Failed() {
+		ScreenManager.SuppressTransition = false;
 		yield return null;
 	}
 

@@ -51,8 +51,8 @@ public partial class ProfilePageMenu : BaseMenu {
         // A null list releases nothing.
         if (pendingCardIds != null)
         {
-            // The loop starts at index 1, so an entry at index 0 is not released by this method.
-            for (int i = 1; i < pendingCardIds.Count; i++)
+            // The loop starts at index 0, so every entry is released by this method.
+            for (int i = 0; i < pendingCardIds.Count; i++)
             {
                 SpriteLoader.ReleaseAsset(pendingCardIds[i]);
             }

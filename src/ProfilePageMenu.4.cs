@@ -125,7 +125,7 @@ public partial class ProfilePageMenu : BaseMenu
 					// then keeps the holder from resuming into the UI steps.
 					if (!this.IsDisposed)
 					{
-						this.State = 0;
+						this.State = 1;
 					}
 					return true;
 				}
@@ -138,7 +138,7 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsSecondarySet10));
 					if (!this.IsDisposed)
 					{
-						this.State = 6;
+						this.State = 2;
 					}
 					return true;
 				}
@@ -157,7 +157,7 @@ public partial class ProfilePageMenu : BaseMenu
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, false);
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -234,7 +234,7 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsNicknameBlank));
 					if (!this.IsDisposed)
 					{
-						this.State = 1;
+						this.State = 2;
 					}
 					return true;
 				}
@@ -251,7 +251,7 @@ public partial class ProfilePageMenu : BaseMenu
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, false);
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		private object GetCurrentValue5()
@@ -311,7 +311,7 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsNicknameNone));
 					if (!this.IsDisposed)
 					{
-						this.State = 0;
+						this.State = 2;
 					}
 					return true;
 				}
@@ -396,8 +396,7 @@ public partial class ProfilePageMenu : BaseMenu
 		}
 
 		/// <summary>
-		/// In step 0 both branches return false after staging the request. A caller that stops on
-		/// false does not wait on the WaitUntil it set.
+		/// Same step layout as AdvanceStoryNameFlow, with its own response keys and update calls.
 		/// </summary>
 		public bool AdvanceAchieveTypeFlow()
 		{
@@ -434,9 +433,9 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsPrimarySet1));
 					if (!this.IsDisposed)
 					{
-						this.State = 0;
+						this.State = 1;
 					}
-					return false;
+					return true;
 				}
 				if (this.EditField == ProfilePageMenu.FlowType.PARAMETER)
 				{
@@ -447,9 +446,9 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsNicknameClear));
 					if (!this.IsDisposed)
 					{
-						this.State = 8;
+						this.State = 2;
 					}
-					return false;
+					return true;
 				}
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, false);
 				break;
@@ -464,7 +463,7 @@ public partial class ProfilePageMenu : BaseMenu
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, false);
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -517,7 +516,7 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsSecondarySet2));
 					if (!this.IsDisposed)
 					{
-						this.State = 7;
+						this.State = 2;
 					}
 					return true;
 				}
@@ -534,7 +533,7 @@ public partial class ProfilePageMenu : BaseMenu
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, false);
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		public void ResetUnsupportedC()
@@ -586,7 +585,7 @@ public partial class ProfilePageMenu : BaseMenu
 					{
 						this.State = 1;
 					}
-					return false;
+					return true;
 				}
 				if (this.EditField == ProfilePageMenu.FlowType.PARAMETER)
 				{
@@ -599,9 +598,9 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsNicknameSaved));
 					if (!this.IsDisposed)
 					{
-						this.State = 3;
+						this.State = 2;
 					}
-					return false;
+					return true;
 				}
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, true);
 				break;
@@ -616,7 +615,7 @@ public partial class ProfilePageMenu : BaseMenu
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, true);
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -658,7 +657,7 @@ public partial class ProfilePageMenu : BaseMenu
 					{
 						this.State = 1;
 					}
-					return false;
+					return true;
 				}
 				if (this.EditField == ProfilePageMenu.FlowType.PASSWORD)
 				{
@@ -671,9 +670,9 @@ public partial class ProfilePageMenu : BaseMenu
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsSecondaryClear5));
 					if (!this.IsDisposed)
 					{
-						this.State = 7;
+						this.State = 2;
 					}
-					return false;
+					return true;
 				}
 				// Reached only when EditField matches neither branch. The popup is shown here and
 				// the run ends without a request.
@@ -690,7 +689,7 @@ public partial class ProfilePageMenu : BaseMenu
 				PopupManager.ShowPopupCommonConfirmMessage(TextLocalizer.GetText(TextKeys.ConfirmMessage, string.Empty), this.PopupTitle, null, false);
 				break;
 			}
-			return true;
+			return false;
 		}
 	}
 }

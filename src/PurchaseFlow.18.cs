@@ -37,6 +37,7 @@ public static partial class PurchaseFlow
                         errorCallback();
                     }
 
+                    ScreenManager.LoadingSubCount();
                     yield break;
                 }
 

@@ -86,9 +86,8 @@ public class PvPConfirmContent : MonoBehaviour
 				var cardLv		= cardType != 0u ? deckDatas[i].DCAOMOLPNFG : 0;
 				yield return m_Cards[i].Init(cardType, cardLv);
 
-				// Unlike cardType above, this index is not bounds-checked, so a deck list shorter
-				// than CardNum throws here.
-				var cardId = m_pvpUserData.Deck.JKNMLLOOFCI[i];
+				// Reuses cardType above, so a deck list shorter than CardNum yields an empty slot.
+				var cardId = cardType;
 				var cardBatansiatID = m_pvpUserData.UserId;
 				m_Cards[i].CardDetailSetCallback(cardId, cardBatansiatID, (cardNum, batansiatID) =>
 				{

@@ -87,4 +87,18 @@ public class PvpArmyTests
         Assert.Equal(100f, vertices[4].magnitude, 3);
         Assert.Equal(vertices[3].x, PersonalMapConverter.ConvertCoordinate(130, 3, 100f, 10).x, 3);
     }
+
+    // an opponent's deck listed shorter than the five slots: the confirm still sets up every slot, the info window and the start
+    [Fact]
+    public void TheConfirmTakesAnOpponentDeckListedShorterThanFiveCards()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("pvp/battlePlayerList.json", File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data", "pvp", "battlePlayerList.json"))
+                .Replace("[2,1,0,0,0]", "[2,1]"));
+            string output = program.RunScript("Release", "pvp.txt");
+            Assert.DoesNotContain("FAIL:", output);
+            Assert.Contains("m_ConfirmInfoWindow/m_PowerText text \"1,500\"", output);
+        }
+    }
 }

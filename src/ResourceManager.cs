@@ -40,7 +40,7 @@ public class ResourceHandle {
 		return ResourceName;
 	}
 	public uint ReadFlags() {
-		return ExtractField(GetPacked(), 1);
+		return ExtractField(GetPacked(), FlagShift);
 	}
 	/// <summary>
 	/// Shift 40 selects the 16-bit mask, covering bits 40-55.

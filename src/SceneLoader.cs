@@ -14,6 +14,10 @@ public class SceneLoader
     /// </summary>
     static MonoBehaviour coroutineHost;
 
+    private class CoroutineHostBehaviour : MonoBehaviour
+    {
+    }
+
     /// <summary>
     /// Returns the shared coroutine host, creating a hidden, persistent one on first use.
     /// </summary>
@@ -32,7 +36,7 @@ public class SceneLoader
                 // This only hides the object in the Hierarchy window. It does not stop it from
                 // being saved, found or destroyed.
                 hostObject.hideFlags = HideFlags.HideInHierarchy;
-                coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+                coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
             }
             return coroutineHost;
         }
@@ -50,7 +54,7 @@ public class SceneLoader
             // HideFlags.None only takes effect when this getter creates the host. It does not
             // change a host made earlier.
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -61,7 +65,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -72,7 +76,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -99,7 +103,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -130,7 +134,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -265,7 +269,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -329,7 +333,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -366,7 +370,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -433,7 +437,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -463,7 +467,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -499,7 +503,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.None;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -552,7 +556,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -567,7 +571,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -734,7 +738,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }
@@ -769,7 +773,7 @@ public class SceneLoader
             GameObject hostObject = new GameObject();
             MonoBehaviour.DontDestroyOnLoad(hostObject);
             hostObject.hideFlags = HideFlags.HideInHierarchy;
-            coroutineHost = hostObject.AddComponent<MonoBehaviour>();
+            coroutineHost = hostObject.AddComponent<CoroutineHostBehaviour>();
         }
         return coroutineHost;
     }

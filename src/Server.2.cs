@@ -109,11 +109,11 @@ public partial class Server : MonoBehaviour
 					{
 						repeatCount++;
 						
-						// On the fifth failure onError is skipped and a nested copy of this
-						// routine runs to completion before the retry decision.
+						// On the fifth failure onError is skipped and the retry routine runs
+						// before the retry decision.
 						if ( repeatCount >= 5 ) {
 							repeatCount = 0;
-							yield return StartCoroutine( CreateIdleRoutine() );
+							yield return StartCoroutine( CreateRetryRoutine() );
 						}
 						else if ( request.onError != null ) {
 							yield return StartCoroutine( request.onError( retMsg ) );
@@ -181,7 +181,7 @@ public partial class Server : MonoBehaviour
 
 						if ( repeatCount >= 5 ) {
 							repeatCount = 0;
-							yield return StartCoroutine( CreateIdleRoutine() );
+							yield return StartCoroutine( CreateRetryRoutine() );
 						}
 						else if ( request.onError != null ) {
 							yield return StartCoroutine( request.onError( retMsg ) );

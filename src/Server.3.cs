@@ -41,7 +41,7 @@ public partial class Server : MonoBehaviour
 
             while (true)
             {
-                Api.SetOfflineMode(true);
+                Api.SetOfflineMode(false);
 
                 if (!job.AllowRetry)
                 {
@@ -127,7 +127,7 @@ public partial class Server : MonoBehaviour
                             retryCount = 0;
 
                             yield return StartCoroutine(
-                                CreateIdleRoutine()
+                                CreateRetryRoutine()
                             );
                         }
                         else

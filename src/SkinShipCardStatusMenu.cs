@@ -378,8 +378,8 @@ public class SkinShipCardStatusMenu : BaseMenu
 	/// </summary>
 	private void ShowPopupCardStoryReleaseList()
 	{
-		// With no new stories nothing is shown and the back key stays locked; unlocking it is left
-		// to the popup's two callbacks.
+		// With no new stories nothing is shown and the back key is unlocked at once; otherwise
+		// unlocking it is left to the popup's two callbacks.
 		if( s_SkinShipResultData.NewStoryNames.Count != 0 )
 		{
 			string message = string.Empty;
@@ -417,6 +417,10 @@ public class SkinShipCardStatusMenu : BaseMenu
 			{
 				InputManager.BackKeyEventLock( false );
 			} );
+		}
+		else
+		{
+			InputManager.BackKeyEventLock( false );
 		}
 	}
 

@@ -168,6 +168,9 @@ public class SoundBase : MonoBehaviour {
         if (is_stop) {
             NumberFormatter.SetOn(ref _CallFlag, (uint)PlaybackFlags.STOP_END_AUDIO_CLIP_NULL);
         }
+        else {
+            NumberFormatter.SetOff(ref _CallFlag, (uint)PlaybackFlags.STOP_END_AUDIO_CLIP_NULL);
+        }
 
         if (time <= 0f) {
             _Time    = 1f;

@@ -19,7 +19,7 @@ public static partial class SpriteLoader
 			switch (state)
 			{
 			default:
-				return true;
+				return false;
 			case 0u:
 				// A new holder is made for each run, so a callback from an earlier run writes into
 				// its own holder and not into this one's LoadedSprite.
@@ -58,7 +58,7 @@ public static partial class SpriteLoader
 				// State stays -1 and the next call ends in the default branch.
 				if (!StopRequested)
 				{
-					State = 0;
+					State = 1;
 				}
 				break;
 			case 1u:
@@ -80,7 +80,7 @@ public static partial class SpriteLoader
 				// With a sprite already loaded, or under this load type, the routine finishes
 				// without a further load.
 				State = -1;
-				break;
+				return false;
 			case 2u:
 				State = -1;
 				break;
@@ -122,7 +122,7 @@ public static partial class SpriteLoader
 				Current = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetHash, loadContext.OnSpriteLoaded10));
 				if (!StopRequested)
 				{
-					State = 0;
+					State = 1;
 				}
 				break;
 			case 1u:
@@ -182,7 +182,7 @@ public static partial class SpriteLoader
 				Current = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetHash, loadContext.OnSpriteLoaded11));
 				if (!StopRequested)
 				{
-					State = 0;
+					State = 1;
 				}
 				break;
 			case 1u:
@@ -296,7 +296,7 @@ public static partial class SpriteLoader
 					Current = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetHash, loadContext.OnLoaded));
 					if (!StopRequested)
 					{
-						State = 0;
+						State = 4;
 					}
 					break;
 				}
@@ -387,7 +387,7 @@ public static partial class SpriteLoader
 				Current = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetHash, loadContext.OnSpriteLoaded15));
 				if (!StopRequested)
 				{
-					State = 0;
+					State = 1;
 				}
 				break;
 			case 1u:
@@ -452,7 +452,7 @@ public static partial class SpriteLoader
 				Current = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetHash, loadContext.OnSpriteLoaded04));
 				if (!StopRequested)
 				{
-					State = 0;
+					State = 1;
 				}
 				break;
 			case 1u:

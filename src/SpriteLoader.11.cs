@@ -61,7 +61,7 @@ public static partial class SpriteLoader
                     // yielding.
                     if ((this.ContinueInline == false))
                     {
-                        this.State = 0;
+                        this.State = 1;
                     }
                     // The yielded value is the coroutine handle (see the Current readers). The
                     // host therefore waits for the load routine to finish before calling back in.
@@ -80,7 +80,7 @@ public static partial class SpriteLoader
                         this.CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.EKPNKPIMMAB(this.AssetName, this.AssetId, new Action<ulong, ResourceHandle, Sprite>(this.Closure.RaiseWithoutSprite10)));
                         if ((this.ContinueInline == false))
                         {
-                            this.State = 1;
+                            this.State = 2;
                         }
                         return true;
                     }
@@ -88,7 +88,7 @@ public static partial class SpriteLoader
                     // mode. The sequence ends here.
                     this.State = -1;
                     return false;
-                // No step in this method ever stores state 2. It only ends the sequence.
+                // Stored after the fallback load. It only ends the sequence.
                 case 2u:
                     this.State = -1;
                     return false;
@@ -367,7 +367,7 @@ public static partial class SpriteLoader
                     this.CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.EKPNKPIMMAB(this.AssetName, this.AssetId, new Action<ulong, ResourceHandle, Sprite>(this.Closure.StoreAndRaise07)));
                     if ((this.ContinueInline == false))
                     {
-                        this.State = 0;
+                        this.State = 1;
                     }
                     return true;
                 case 1u:

@@ -292,7 +292,7 @@ public static partial class SpriteLoader
 				// branch and the sequence ends without a fallback step.
 				if (!SkipYield)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -307,7 +307,7 @@ public static partial class SpriteLoader
 					CurrentRoutine = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, loadClosure.OnSpriteLoaded));
 					if (!SkipYield)
 					{
-						State = 1;
+						State = 2;
 					}
 					return true;
 				}
@@ -319,7 +319,7 @@ public static partial class SpriteLoader
 			// Any other state, including -1 after completion, cancellation or an exception,
 			// returns at once without starting a load.
 			default:
-				return true;
+				return false;
 			}
 			State = -1;
 			return true;
@@ -376,7 +376,7 @@ public static partial class SpriteLoader
 				CurrentRoutine = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, loadClosure.OnSpriteForwardedF));
 				if (!SkipYield)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -387,7 +387,7 @@ public static partial class SpriteLoader
 					CurrentRoutine = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, loadClosure.OnSpriteLoaded));
 					if (!SkipYield)
 					{
-						State = 0;
+						State = 2;
 					}
 					return true;
 				}
@@ -395,7 +395,7 @@ public static partial class SpriteLoader
 			case 2:
 				break;
 			default:
-				return true;
+				return false;
 			}
 			State = -1;
 			return true;
@@ -492,7 +492,7 @@ public static partial class SpriteLoader
 
 		/// <summary>
 		/// Same primary-then-fallback pattern. The first step sets State to 1, so the next call
-		/// goes straight to the fallback check. Every branch here returns false.
+		/// goes straight to the fallback check. The first step returns true; every other branch returns false.
 		/// </summary>
 		public bool LoadCommonDecisionSprites()
 		{
@@ -513,7 +513,7 @@ public static partial class SpriteLoader
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				if (loadClosure.LoadedSprite == null)
 				{
@@ -634,7 +634,7 @@ public static partial class SpriteLoader
 				CurrentRoutine = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, loadClosure.OnSpriteForwardedE));
 				if (!SkipYield)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -695,9 +695,9 @@ public static partial class SpriteLoader
 				CurrentRoutine = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, loadClosure.HandleSpriteLoaded17));
 				if (!SkipYield)
 				{
-					State = 0;
+					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				if (loadClosure.LoadedSprite == null)
 				{
@@ -714,7 +714,7 @@ public static partial class SpriteLoader
 			case 2:
 				break;
 			default:
-				return true;
+				return false;
 			}
 			State = -1;
 			return true;

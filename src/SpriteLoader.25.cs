@@ -37,7 +37,7 @@ public static partial class SpriteLoader {
 		        // is tried.
 		        if (loadClosure.LoadedSprite == null) {
 		            AssetPath = "card_frame_name/s_card/ca_name_s_001012001";
-		            AssetKey = ResourceHandle.PackHandle(28u, 8u, SourceId, 6u, 3u);
+		            AssetKey = ResourceHandle.PackHandle(28u, 8u, 1012001, 6u, 3u);
 		            CurrentRoutine = CoroutineHost.StartCoroutine(LoadSprite(AssetPath, AssetKey, loadClosure.OnSpriteLoaded));
 		            if (!SkipYield) {
 		                State = 2;

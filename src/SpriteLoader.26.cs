@@ -260,7 +260,7 @@ public static partial class SpriteLoader
 				// returns without loading again.
 				if (!IsRepeating)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -425,7 +425,7 @@ public static partial class SpriteLoader
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				if (ResourceManager.loadType != ResourceManager.LoadType.Resources && callbackHolder.loadedSprite == null)
 				{
@@ -441,7 +441,7 @@ public static partial class SpriteLoader
 				}
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		public void Dispose51()
@@ -494,7 +494,7 @@ public static partial class SpriteLoader
 				CoroutineHandle = CoroutineHost.StartCoroutine(LoadSprite(AssetPath, AssetKey, callbackHolder.HandleAchieveSprite));
 				if (!IsRepeating)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -512,7 +512,7 @@ public static partial class SpriteLoader
 				}
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		public void ResetAndSetRepeatAgain()
@@ -589,7 +589,7 @@ public static partial class SpriteLoader
 				}
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		private object GetCurrent08()
@@ -637,7 +637,7 @@ public static partial class SpriteLoader
 				CoroutineHandle = CoroutineHost.StartCoroutine(LoadSprite(AssetPath, AssetKey, callbackHolder.HandleAchieveSprite));
 				if (!IsRepeating)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -657,7 +657,7 @@ public static partial class SpriteLoader
 				}
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		public void ResetUnsupported3()

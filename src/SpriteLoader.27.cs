@@ -271,12 +271,12 @@ public static partial class SpriteLoader
 					return true;
 				}
 				State = -1;
-				return true;
+				return false;
 			case 2u:
 				State = -1;
-				return true;
+				return false;
 			default:
-				return true;
+				return false;
 			}
 		}
 
@@ -418,9 +418,9 @@ public static partial class SpriteLoader
 				CoroutineHandle = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, callbackHolder.HandleAreaSprite));
 				if (!IsRepeating)
 				{
-					State = 0;
+					State = 1;
 				}
-				return false;
+				return true;
 			case 1u:
 				if (ResourceManager.loadType != ResourceManager.LoadType.Resources && callbackHolder.loadedSprite == null)
 				{
@@ -521,7 +521,7 @@ public static partial class SpriteLoader
 				CoroutineHandle = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, callbackHolder.HandleAchieveSprite));
 				if (!IsRepeating)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1u:
@@ -602,7 +602,7 @@ public static partial class SpriteLoader
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1u:
 				if (ResourceManager.loadType != ResourceManager.LoadType.Resources && callbackHolder.loadedSprite == null)
 				{
@@ -675,7 +675,7 @@ public static partial class SpriteLoader
 					CoroutineHandle = CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, callbackHolder.onLoaded));
 					if (!IsRepeating)
 					{
-						State = 0;
+						State = 2;
 					}
 					return true;
 				}
@@ -723,7 +723,7 @@ public static partial class SpriteLoader
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1u:
 				if (ResourceManager.loadType != ResourceManager.LoadType.Downloaded && callbackHolder.loadedSprite == null)
 				{
@@ -735,15 +735,15 @@ public static partial class SpriteLoader
 					{
 						State = 2;
 					}
-					return false;
+					return true;
 				}
 				State = -1;
-				return true;
+				return false;
 			case 2u:
 				State = -1;
-				return true;
+				return false;
 			default:
-				return true;
+				return false;
 			}
 		}
 

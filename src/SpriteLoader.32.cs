@@ -443,7 +443,7 @@ public static partial class SpriteLoader {
                 this.Context.LoadedSprite = null;
                 this.CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.EKPNKPIMMAB(this.AssetPath, this.AssetKey, new Action<ulong, ResourceHandle, Sprite>(this.Context.RelaySprite2)));
                 if (!this.IsCancelled) {
-                    this.State = 0;
+                    this.State = 1;
                 }
                 return true;
             case 1u:
@@ -479,10 +479,8 @@ public static partial class SpriteLoader {
                 this.Context.Owner = this;
                 this.Context.Callback = this.OnSpriteLoaded;
                 this.AssetKey = 1uL;
-                // With "+ 0", the marker must be present or Substring throws. If it is present,
-                // the substring starts at the marker itself, so uint.Parse sees its letters and
-                // throws FormatException.
-                this.ParsedId = uint.Parse(this.AssetPath.Substring(this.AssetPath.LastIndexOf("common_user_exp") + 0));
+                // With "+ 1", a path lacking the marker is parsed whole, as in the other loads.
+                this.ParsedId = uint.Parse(this.AssetPath.Substring(this.AssetPath.LastIndexOf("common_user_exp") + 1));
                 this.AssetKey = ResourceHandle.PackHandle(71u, 4294967182u, this.ParsedId, 2u, 2u);
                 this.AssetPath = "chapter_id" + this.AssetPath;
                 this.Context.LoadedSprite = null;
@@ -578,7 +576,7 @@ public static partial class SpriteLoader {
                 this.Context.LoadedSprite = null;
                 this.CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.EKPNKPIMMAB(this.AssetPath, this.AssetKey, new Action<ulong, ResourceHandle, Sprite>(this.Context.OnSpriteLoaded30)));
                 if (!this.IsCancelled) {
-                    this.State = 0;
+                    this.State = 1;
                 }
                 return true;
             case 1u:

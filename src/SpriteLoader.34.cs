@@ -44,7 +44,7 @@ public static partial class SpriteLoader {
 				// Only a step that has not been stopped stores a resume state. A stopped step
 				// keeps -1 and ends on its next advance.
 				if (!IsStopped) {
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -62,7 +62,7 @@ public static partial class SpriteLoader {
 				}
 				return true;
 			}
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -87,10 +87,9 @@ public static partial class SpriteLoader {
 				CallbackScope = new SpriteLoader.AssetLoadEnumerator5.BackMenuSpriteHolder();
 				CallbackScope.Callback = OnLoaded;
 				AssetKey = 0ul;
-				// With +0 and a missing marker, the start index is -1 and Substring throws
-				// ArgumentOutOfRangeException before any load begins. When the marker is found,
-				// the marker text itself is included in what uint.Parse receives.
-				AssetId = uint.Parse(AssetName.Substring(AssetName.LastIndexOf("def") + 0));
+				// With +1, as in the other steps, a missing marker gives start 0 and the whole name
+				// goes to uint.Parse.
+				AssetId = uint.Parse(AssetName.Substring(AssetName.LastIndexOf("def") + 1));
 				AssetKey = ResourceHandle.PackHandleAlt(4294967290u, 4294967177u, AssetId, 6u, 3u);
 				AssetPath = "story_name" + AssetName;
 				// Cleared so that a sprite left from an earlier run of this step is not mistaken
@@ -100,7 +99,7 @@ public static partial class SpriteLoader {
 				if (!IsStopped) {
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				// The second source is tried only when the first load left no sprite in the
 				// holder.
@@ -227,7 +226,7 @@ public static partial class SpriteLoader {
 				if (!IsStopped) {
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				if (CallbackScope.LoadedSprite != null) {
 					break;
@@ -241,7 +240,7 @@ public static partial class SpriteLoader {
 				}
 				return false;
 			}
-			return true;
+			return false;
 		}
 
 		public void CancelLoad() {
@@ -289,7 +288,7 @@ public static partial class SpriteLoader {
 				CallbackScope.LoadedSprite = null;
 				CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.LoadSpriteRoutine(AssetPath, AssetKey, new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(CallbackScope.OnSpriteDelivered)));
 				if (!IsStopped) {
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -334,7 +333,7 @@ public static partial class SpriteLoader {
 				if (!IsStopped) {
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				if (CallbackScope.LoadedSprite != null) {
 					break;
@@ -380,7 +379,7 @@ public static partial class SpriteLoader {
 				CallbackScope.LoadedSprite = null;
 				CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.LoadSpriteRoutine(AssetPath, AssetKey, new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(CallbackScope.OnSpriteLoaded)));
 				if (!IsStopped) {
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -416,7 +415,7 @@ public static partial class SpriteLoader {
 				CallbackScope.LoadedSprite = null;
 				CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.LoadSpriteRoutine(AssetPath, AssetKey, new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(CallbackScope.OnSpriteFetched)));
 				if (!IsStopped) {
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1:
@@ -471,7 +470,7 @@ public static partial class SpriteLoader {
 				}
 				return true;
 			}
-			return true;
+			return false;
 		}
 
 		public void EndLoad() {
@@ -517,7 +516,7 @@ public static partial class SpriteLoader {
 				}
 				return true;
 			}
-			return true;
+			return false;
 		}
 
 		public bool MoveNextEventStoryId() {
@@ -537,7 +536,7 @@ public static partial class SpriteLoader {
 				if (!IsStopped) {
 					State = 1;
 				}
-				return false;
+				return true;
 			case 1:
 				if (CallbackScope.LoadedSprite != null) {
 					break;

@@ -36,7 +36,7 @@ public static partial class SpriteLoader
 				// do nothing.
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			}
@@ -56,7 +56,7 @@ public static partial class SpriteLoader
 			CurrentHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.LoadCategorySprite((int)Category, new Action<ulong, ResourceHandle, UnityEngine.Sprite>(closure.RelaySpriteCallback33)));
 			if (!IsDisposed)
 			{
-				State = 0;
+				State = 2;
 			}
 			return true;
 		}

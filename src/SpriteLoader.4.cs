@@ -414,7 +414,7 @@ public static partial class SpriteLoader
 				CurrentValue = CoroutineHost.StartCoroutine(LoadTextAsset(KeyName, Context.ResourceId, Context.ForwardResult25));
 				if (!IsCancelled)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			}
@@ -515,7 +515,7 @@ public static partial class SpriteLoader
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			return false;
 		}
@@ -541,7 +541,7 @@ public static partial class SpriteLoader
 			State = -1;
 			if (state != 0)
 			{
-				return true;
+				return false;
 			}
 			Context = new FetchContext();
 			Context.Owner = this;
@@ -554,7 +554,7 @@ public static partial class SpriteLoader
 				CurrentValue = CoroutineHost.StartCoroutine(LoadTextAsset(KeyName, Context.ResourceId, Context.ForwardResult27));
 				if (!IsCancelled)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			}
@@ -607,7 +607,7 @@ public static partial class SpriteLoader
 				CurrentValue = CoroutineHost.StartCoroutine(LoadTextAsset(KeyName, Context.ResourceId, Context.ForwardResult02));
 				if (!IsCancelled)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			}
@@ -681,7 +681,7 @@ public static partial class SpriteLoader
 			State = -1;
 			if (state != 0)
 			{
-				return true;
+				return false;
 			}
 			Context = new FetchContext();
 			Context.Owner = this;
@@ -696,7 +696,7 @@ public static partial class SpriteLoader
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			return true;
 		}

@@ -433,9 +433,8 @@ public static partial class SpriteLoader
 				CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, closure.OnLoaded));
 				if (!Cancelled)
 				{
-					// Resuming at state 0 runs the primary load again from the start, with a new
-					// context.
-					state = 0;
+					// State 2 ends the run on the next step.
+					state = 2;
 				}
 				return false;
 			}
@@ -619,9 +618,8 @@ public static partial class SpriteLoader
 				CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(LoadSpriteRoutine(AssetPath, AssetKey, new Action<ulong, ResourceHandle, Sprite>(closure.OnUserMaxApLoaded)));
 				if (!Cancelled)
 				{
-					// Setting state back to 0 here means the next step starts the primary load
-					// again instead of checking the result.
-					state = 0;
+					// The next step checks the primary result at state 1.
+					state = 1;
 				}
 				return false;
 			case 1U:

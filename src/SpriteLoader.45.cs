@@ -626,10 +626,12 @@ public static partial class SpriteLoader
                 {
                     AssetName = "befPoint";
                 }
-
-                // The parsed number is kept in LevelIndex so the fallback in case 1 can reuse it
-                // without parsing again.
-                LevelIndex = uint.Parse(AssetName.Substring(AssetName.LastIndexOf("unitskillDaraList") + 1));
+                else
+                {
+                    // The parsed number is kept in LevelIndex so the fallback in case 1 can reuse it
+                    // without parsing again.
+                    LevelIndex = uint.Parse(AssetName.Substring(AssetName.LastIndexOf("unitskillDaraList") + 1));
+                }
                 AssetId = ResourceHandle.PackHandleWide(35u, 10u, LevelIndex, 2u, 4u);
                 AssetPath = "mainstory_unlock_title" + AssetName;
                 // The holder is cleared before loading so that case 1 sees only this load's result
@@ -642,10 +644,10 @@ public static partial class SpriteLoader
                 // true, and that keeps State at -1.
                 if (!IsActive)
                 {
-                    State = 0;
+                    State = 1;
                 }
 
-                return false;
+                return true;
             case 1U:
                 // Only a null result from the first load sends the sequence to the fallback image.
                 if (CallbackState.LoadedSprite == null)

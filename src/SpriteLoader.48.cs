@@ -9,7 +9,7 @@ public static partial class SpriteLoader
 	{
         // The id is parsed from the path once, before the prefix is added, and is reused by both
         // load attempts. uint.Parse throws if this text is not numeric.
-        uint ParsedId = uint.Parse(AssetPath.Substring(AssetPath.LastIndexOf("send") + 0));
+        uint ParsedId = uint.Parse(AssetPath.Substring(AssetPath.LastIndexOf("send") + 1));
         AssetPath = "common_no" + AssetPath;
         ulong AssetHash = 1;
         AssetHash = ResourceHandle.PackHandleAlt(118, 4294967283, ParsedId, 7, 3);

@@ -100,9 +100,8 @@ public class StoryComBack : StoryComBase
                         _charalist[result].Arguments["storage"].ToString(), delegate(
                                    ulong key, ResourceHandle loader, Sprite loaded) {
                             m_uKeyList.Add(key);
-                            // Dictionary.Add throws on a duplicate name, so two commands with the
-                            // same "name" stop this coroutine and the callback is never called.
-                            m_bg.Add(_charalist[result].Arguments["name"].ToString(), loaded);
+                            // A later command with the same "name" replaces the earlier sprite.
+                            m_bg[_charalist[result].Arguments["name"].ToString()] = loaded;
                             loadCount++;
                         }
                     ));
@@ -113,7 +112,7 @@ public class StoryComBack : StoryComBase
                     yield return StartCoroutine(SpriteLoader.CMAJNDNIHGE(
                         _charalist[result].Arguments["storage"].ToString(), delegate(
                                    ulong key, ResourceHandle loader, Sprite loaded) {
-                            m_bg.Add(_charalist[result].Arguments["name"].ToString(), loaded);
+                            m_bg[_charalist[result].Arguments["name"].ToString()] = loaded;
                             m_uKeyList.Add(key);
                             loadCount++;
                         }

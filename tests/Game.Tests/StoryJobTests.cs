@@ -96,6 +96,22 @@ public class StoryJobTests
         Assert.Equal("Hello" + Environment.NewLine + "world" + Environment.NewLine + "again", list[1].Arguments["text"]);
         Assert.Empty(list[2].Arguments);
     }
+
+    // T1: two bg_new commands under one name still load, and the scenario runs (the later image takes the name)
+    [Fact]
+    public void TwoBackgroundsUnderOneNameStillLetTheScenarioRun()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            string first = Directory.GetFiles(program.PlayerData, "main_01_00_01.txt", SearchOption.AllDirectories).Single();
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(first), "t_test.txt"),
+                "[bg_new name=sora, storage=bg_sora]\n[bg_new name=sora, storage=bg_sora2]\n[bg_show name=sora]\n「あとの一行」");
+            program.Reply("story/selectMain.json", "{\"code\":0,\"result\":{\"scriptName\":\"t_test\",\"rewardDataList\":[],\"voiceDownloadData\":{}}}");
+            string output = program.Run("Release", File.ReadAllLines(Path.Combine(Program.Root, "host", "story-play.txt"))
+                .TakeWhile(l => !l.StartsWith("until よろしくね")).Concat(new[] { "until あとの一行 8" }).ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+        }
+    }
 }
 
 /// <summary>Rules the story scene and the unlock rest on, run on the engine stand-in in process.</summary>

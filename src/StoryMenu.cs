@@ -127,10 +127,11 @@ public class StoryMenu : MonoBehaviour
         if (m_isOpen)
         {
             // Opening the menu ends auto and speed-up play and hides the stop button.
-            // Screen.sleepTimeout is not reset here.
+            // Screen.sleepTimeout is put back to the system setting here.
             IsAut = false;
             IsSpeedUp = false;
             m_StopObj.SetActive(false);
+            Screen.sleepTimeout = SleepTimeout.SystemSetting;
         }
     }
 
@@ -185,6 +186,7 @@ public class StoryMenu : MonoBehaviour
 
         IsAut = false;
         IsSpeedUp = false;
+        Screen.sleepTimeout = SleepTimeout.SystemSetting;
 
         m_MessageHideCall.Invoke();
 

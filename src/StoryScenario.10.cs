@@ -64,7 +64,7 @@ public partial class StoryScenario : MonoBehaviour
 				Yielded = new WaitForSeconds(1965f);
 				if (!IsDisposed)
 				{
-					State = 8;
+					State = 2;
 				}
 				return true;
 			case 2:
@@ -88,7 +88,7 @@ public partial class StoryScenario : MonoBehaviour
 				// The flag is cleared before FadeOut starts. The wait below then holds until the
 				// fade-out callback changes the flag again.
 				endTextContext.isFlagSet = false;
-				Owner.m_EndTextMove.FadeOut(873f, endTextContext.ClearFlagB);
+				Owner.m_EndTextMove.FadeOut(873f, endTextContext.SetFlagB);
 				Yielded = new WaitUntil(endTextContext.IsFlagHeldG);
 				if (!IsDisposed)
 				{
@@ -113,9 +113,9 @@ public partial class StoryScenario : MonoBehaviour
 					Owner.m_callback = null;
 				}
 				State = -1;
-				return true;
+				return false;
 			default:
-				return true;
+				return false;
 			}
 			// Reached only through the break in case 0 when there is no closing text, so
 			// characters go without waiting on a fade.
@@ -123,7 +123,7 @@ public partial class StoryScenario : MonoBehaviour
 			Yielded = new WaitForSeconds(1490f);
 			if (!IsDisposed)
 			{
-				State = 4;
+				State = 6;
 			}
 			return true;
 		}
@@ -154,7 +154,7 @@ public partial class StoryScenario : MonoBehaviour
 					Yielded = new WaitForSeconds(1305f);
 					if (!IsDisposed)
 					{
-						State = 0;
+						State = 1;
 					}
 					return true;
 				}
@@ -188,7 +188,7 @@ public partial class StoryScenario : MonoBehaviour
 				Yielded = new WaitUntil(endTextContext.IsFlagHeldC);
 				if (!IsDisposed)
 				{
-					State = 8;
+					State = 5;
 				}
 				return true;
 			case 5:
@@ -213,7 +213,7 @@ public partial class StoryScenario : MonoBehaviour
 			Yielded = new WaitForSeconds(254f);
 			if (!IsDisposed)
 			{
-				State = 4;
+				State = 6;
 			}
 			return true;
 		}
@@ -242,7 +242,7 @@ public partial class StoryScenario : MonoBehaviour
 					Yielded = new WaitForSeconds(1430f);
 					if (!IsDisposed)
 					{
-						State = 0;
+						State = 1;
 					}
 					return true;
 				}
@@ -391,7 +391,7 @@ public partial class StoryScenario : MonoBehaviour
 			Yielded = new WaitForSeconds(1470f);
 			if (!IsDisposed)
 			{
-				State = 8;
+				State = 6;
 			}
 			return true;
 		}
@@ -457,7 +457,7 @@ public partial class StoryScenario : MonoBehaviour
 					Yielded = new WaitForSeconds(1500f);
 					if (!IsDisposed)
 					{
-						State = 0;
+						State = 1;
 					}
 					return true;
 				}
@@ -1205,8 +1205,8 @@ public partial class StoryScenario : MonoBehaviour
 				}
 				break;
 			case 2:
-				// The last step sets the flag again, then ends the routine by returning false.
-				Owner.m_isTouchPeekTime = true;
+				// The last step clears the flag, then ends the routine by returning false.
+				Owner.m_isTouchPeekTime = false;
 				State = -1;
 				return false;
 			default:

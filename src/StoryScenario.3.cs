@@ -12,7 +12,7 @@ public partial class StoryScenario : MonoBehaviour
 	private IEnumerator SetMaster()
 	{
 		this.m_scenario_list = new List<ScenarioCommand>();
-		bool finish = true;
+		bool finish = false;
 		this.m_master.GetScenarioList(this.m_scenario_Name, delegate(List<ScenarioCommand> scenarioList)
 		{
 			this.m_scenario_list = scenarioList;
@@ -81,7 +81,7 @@ public partial class StoryScenario : MonoBehaviour
 				break;
 			}
 		}
-		if (list_Chara.Count > 1)
+		if (list_Chara.Count > 0)
 		{
 			dispOnly = false;
 			this.m_ComChara.Init(list_Chara, list_CharaOfs, delegate
@@ -90,7 +90,7 @@ public partial class StoryScenario : MonoBehaviour
 			});
 		}
 		yield return new WaitUntil(() => dispOnly);
-		if (list_BackGround.Count > 1)
+		if (list_BackGround.Count > 0)
 		{
 			dispOnly = false;
 			this.m_ComBack.InitBG(list_BackGround, delegate
@@ -155,7 +155,7 @@ public partial class StoryScenario : MonoBehaviour
 			dispOnly = true;
 		});
 		yield return new WaitUntil(() => dispOnly);
-		if (list_CutIn.Count > 1)
+		if (list_CutIn.Count > 0)
 		{
 			dispOnly = false;
 			this.m_ComItem.Init(list_CutIn, delegate

@@ -554,6 +554,7 @@ public partial class StoryScenario : MonoBehaviour
             yield return null;
         }
         m_FlashImage.gameObject.SetActive(false);
+        SetTapAreaActive(true);
 
         Next(false);
     }
@@ -623,12 +624,14 @@ public partial class StoryScenario : MonoBehaviour
 
     void effect_show(object obj)
     {
-        m_ComEffect.ShowEffect(obj as Dictionary<string, object>, () => { CommandEnd(m_nowCommand_cnt); });
+        int cnt = m_nowCommand_cnt;
+        m_ComEffect.ShowEffect(obj as Dictionary<string, object>, () => { CommandEnd(cnt); });
     }
 
     void effect_hide(object obj)
     {
-        m_ComEffect.HideEffect(obj as Dictionary<string, object>, () => { CommandEnd(m_nowCommand_cnt); });
+        int cnt = m_nowCommand_cnt;
+        m_ComEffect.HideEffect(obj as Dictionary<string, object>, () => { CommandEnd(cnt); });
     }
 
     void title_show(object obj)
@@ -636,8 +639,9 @@ public partial class StoryScenario : MonoBehaviour
         // The text box and taps stay disabled until the title effect finishes.
         isTextFull(false);
         SetTapAreaActive(false);
+        int cnt = m_nowCommand_cnt;
         m_ComEffect.ShowTitleEfect(obj as Dictionary<string, object>, 
-            () => { CommandEnd(m_nowCommand_cnt); isTextFull(true); SetTapAreaActive(true); });
+            () => { CommandEnd(cnt); isTextFull(true); SetTapAreaActive(true); });
     }
 
     void resource_load_chara(object obj)
@@ -651,7 +655,8 @@ public partial class StoryScenario : MonoBehaviour
         nData.Name = string.Empty;
         datas.Add(nData);
 
-        m_ComChara.Init(datas, null, () => { CommandEnd(m_nowCommand_cnt); });
+        int cnt = m_nowCommand_cnt;
+        m_ComChara.Init(datas, null, () => { CommandEnd(cnt); });
     }
 
     void resource_unload_chara(object obj)

@@ -80,7 +80,7 @@ public class TextDictionary
         {
             // Key comes from column 0 of each row. Dictionary.Add throws on a duplicate key, so a
             // repeated first-column key or a key already added aborts the import part way.
-            entries.Add(table[row, 0], column <= table.ColumnCount ? table[row, column] : table[row, 1]);
+            entries.Add(table[row, 0], column < table.ColumnCount ? table[row, column] : table[row, 1]);
         }
     }
 

@@ -137,6 +137,16 @@ public class ToggleContents : MonoBehaviour
                 // Resetting to false means that after re-enabling, the next change to on counts as
                 // a transition and can play the on sound.
                 this.m_PrevIsOn = false;
+            } else {
+                bool isOn = this.ToggleComponent.isOn;
+                int num = this.m_OnObjects.Length;
+                for (int i = 0; i < num; i++) {
+                    this.m_OnObjects[i].SetActive(isOn);
+                }
+                num = this.m_OffObjects.Length;
+                for (int i = 0; i < num; i++) {
+                    this.m_OffObjects[i].SetActive(!isOn);
+                }
             }
         }
 

@@ -434,9 +434,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				// When shouldRepeat is set, state stays 0 and the next call yields a fresh wait
 				// instead of reaching the popup.
 				current = new WaitForSeconds(885f);
-				if (shouldRepeat)
+				if (!shouldRepeat)
 				{
-					state = 0;
+					state = 1;
 				}
 				return true;
 			case 1:

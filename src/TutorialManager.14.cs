@@ -158,15 +158,15 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 				// are not picked up while the save is in flight.
 				target.GetComponent<GraphicRaycaster>().enabled = false;
 				// The static callback is created on the first call and then reused. It is shared
-				// by every instance and by the other sequences here, so whichever method fills it
-				// first sets the callback that all later calls pass.
+				// by every instance and by the other sequences here, so this step passes its own
+				// callback directly.
 				if (cachedCallback == null)
 				{
 					cachedCallback = RunProcessCallback;
 				}
 				// The last argument here is true. The guard and timed sequences pass their own
 				// progress values and flags.
-				manager.SetFirstProgress((TutorialProgress)601005, cachedCallback, true);
+				manager.SetFirstProgress((TutorialProgress)601005, RunProcessCallback, true);
 				state = -1;
 				break;
 			}

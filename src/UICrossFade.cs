@@ -9,6 +9,8 @@ public class UICrossFade : MonoBehaviour
 
 	private Coroutine mainFadeCoroutine;
 
+	private float? mainPendingAlpha;
+
 	private Image mainImage;
 
 	private Image subImage;
@@ -63,15 +65,25 @@ public class UICrossFade : MonoBehaviour
 			float mainTargetAlpha = nextColor.a;
 			// The main image ramps from alpha 0 up to the target; only this fade gets the
 			// callback.
-			mainFadeCoroutine = StartCoroutine(TweenRunner.IAENOHHLJEI(time, t => ArrayUtility.CGNPPIEEEFM(MainImage, Mathf.Lerp(0f, mainTargetAlpha, t)), callback));
+			mainPendingAlpha = mainTargetAlpha;
+			mainFadeCoroutine = StartCoroutine(TweenRunner.IAENOHHLJEI(time, t => ArrayUtility.CGNPPIEEEFM(MainImage, Mathf.Lerp(0f, mainTargetAlpha, t)), () =>
+			{
+				mainPendingAlpha = null;
+				callback?.Invoke();
+			}));
 		}
 	}
 
 	/// <summary>
-	/// Keeps the current colour, including its alpha, as the target.
+	/// Keeps the current colour as the target; while a fade runs, its target alpha is kept.
 	/// </summary>
 	public void CrossFade(Sprite nextSprite, float time, Action callback = null)
 	{
-		CrossFade(nextSprite, time, MainImage.color, callback);
+		Color nextColor = MainImage.color;
+		if (mainPendingAlpha.HasValue)
+		{
+			nextColor.a = mainPendingAlpha.Value;
+		}
+		CrossFade(nextSprite, time, nextColor, callback);
 	}
 }

@@ -120,28 +120,28 @@ public class UIEasing : MonoBehaviour
 
     public void CaptureStateFromRoot()
     {
-        if (status.Length == 0) status = new Status[1];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForOffset().anchoredPosition;
-        status[1].sizeDelta = GetRectForPosition().sizeDelta;
+        status[0].sizeDelta = GetRectForPosition().sizeDelta;
         if (GetGraphicForFill() != null)
         {
-            status[1].color = GetGraphicSource().color;
+            status[0].color = GetGraphicSource().color;
         }
     }
     public void CaptureStateFromRootB()
     {
-        if (status.Length == 0) status = new Status[1];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForLayout().anchoredPosition;
-        status[1].sizeDelta = GetRectForMain().sizeDelta;
+        status[0].sizeDelta = GetRectForMain().sizeDelta;
         if (GetGraphicForOutline() != null)
         {
-            status[1].color = GetGraphicForBlend().color;
+            status[0].color = GetGraphicForBlend().color;
         }
     }
     public void CaptureStateFromRootC()
     {
-        if (status.Length == 0) status = new Status[1];
-        status[1].position = GetRectForOffset().anchoredPosition;
+        if (status.Length == 0) status = new Status[] { new Status() };
+        status[0].position = GetRectForOffset().anchoredPosition;
         status[0].sizeDelta = GetRectForOffset().sizeDelta;
         if (GetGraphicForTint() != null)
         {
@@ -150,9 +150,9 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootD()
     {
-        if (status.Length == 0) status = new Status[1];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForLayout().anchoredPosition;
-        status[1].sizeDelta = GetRectTransform().sizeDelta;
+        status[0].sizeDelta = GetRectTransform().sizeDelta;
         if (TargetGraphic != null)
         {
             status[0].color = GetGraphicForTint().color;
@@ -160,48 +160,48 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootE()
     {
-        if (status.Length == 0) status = new Status[0];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForScale().anchoredPosition;
         status[0].sizeDelta = GetRectForSize().sizeDelta;
         if (GetGraphicForShade() != null)
         {
-            status[1].color = GetGraphicForShade().color;
+            status[0].color = GetGraphicForShade().color;
         }
     }
     public void CaptureStateFromRootF()
     {
-        if (status.Length == 0) status = new Status[0];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForMain().anchoredPosition;
         status[0].sizeDelta = GetRectForSize().sizeDelta;
         if (GetGraphicForOutline() != null)
         {
-            status[1].color = GetGraphicForTint().color;
+            status[0].color = GetGraphicForTint().color;
         }
     }
     public void CaptureStateFromRootG()
     {
-        if (status.Length == 0) status = new Status[1];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForRotation().anchoredPosition;
-        status[1].sizeDelta = GetRectForMain().sizeDelta;
+        status[0].sizeDelta = GetRectForMain().sizeDelta;
         if (GetGraphicForFill() != null)
         {
-            status[1].color = GetGraphicForShade().color;
+            status[0].color = GetGraphicForShade().color;
         }
     }
     public void CaptureStateFromRootH()
     {
-        if (status.Length == 0) status = new Status[1];
-        status[1].position = GetRectForMain().anchoredPosition;
-        status[1].sizeDelta = GetRectForLayout().sizeDelta;
+        if (status.Length == 0) status = new Status[] { new Status() };
+        status[0].position = GetRectForMain().anchoredPosition;
+        status[0].sizeDelta = GetRectForLayout().sizeDelta;
         if (TargetGraphic != null)
         {
-            status[1].color = GetGraphicForShade().color;
+            status[0].color = GetGraphicForShade().color;
         }
     }
     public void CaptureStateFromRootI()
     {
-        if (status.Length == 0) status = new Status[0];
-        status[1].position = GetRectTransform().anchoredPosition;
+        if (status.Length == 0) status = new Status[] { new Status() };
+        status[0].position = GetRectTransform().anchoredPosition;
         status[0].sizeDelta = GetRectForRotation().sizeDelta;
         if (GetGraphicForOutline() != null)
         {
@@ -210,9 +210,9 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootJ()
     {
-        if (status.Length == 0) status = new Status[1];
-        status[1].position = GetRectForLayout().anchoredPosition;
-        status[1].sizeDelta = GetRectForRotation().sizeDelta;
+        if (status.Length == 0) status = new Status[] { new Status() };
+        status[0].position = GetRectForLayout().anchoredPosition;
+        status[0].sizeDelta = GetRectForRotation().sizeDelta;
         if (GetGraphicForOutline() != null)
         {
             status[0].color = GetGraphicForTint().color;
@@ -220,9 +220,9 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootK()
     {
-        if (status.Length == 0) status = new Status[0];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForScale().anchoredPosition;
-        status[1].sizeDelta = GetRectForOffset().sizeDelta;
+        status[0].sizeDelta = GetRectForOffset().sizeDelta;
         if (GetGraphicForBlend() != null)
         {
             status[0].color = GetGraphicForOutline().color;
@@ -230,8 +230,8 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootL()
     {
-        if (status.Length == 0) status = new Status[1];
-        status[1].position = RectTarget.anchoredPosition;
+        if (status.Length == 0) status = new Status[] { new Status() };
+        status[0].position = RectTarget.anchoredPosition;
         status[0].sizeDelta = GetRectForOffset().sizeDelta;
         if (GetGraphicForTint() != null)
         {
@@ -240,9 +240,9 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootM()
     {
-        if (status.Length == 0) status = new Status[0];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectForMain().anchoredPosition;
-        status[1].sizeDelta = GetRectForMain().sizeDelta;
+        status[0].sizeDelta = GetRectForMain().sizeDelta;
         if (GetGraphicForShade() != null)
         {
             status[0].color = TargetGraphic.color;
@@ -250,12 +250,12 @@ public class UIEasing : MonoBehaviour
     }
     public void CaptureStateFromRootN()
     {
-        if (status.Length == 0) status = new Status[1];
+        if (status.Length == 0) status = new Status[] { new Status() };
         status[0].position = GetRectTransform().anchoredPosition;
         status[0].sizeDelta = GetRectForMain().sizeDelta;
         if (GetGraphicForOutline() != null)
         {
-            status[1].color = GetGraphicForFill().color;
+            status[0].color = GetGraphicForFill().color;
         }
     }
 
@@ -306,16 +306,16 @@ public class UIEasing : MonoBehaviour
     public void PlayIfFiveStates(Action callback = null) { onComplete = callback; if (!(status.Length < 5)) IsPlaying = true; }
     public void PlayIfZeroStates(Action callback = null) { onComplete = callback; if (!(status.Length < 0)) IsPlaying = true; }
     public void PlayIfSixStatesB(Action callback = null) { onComplete = callback; if (!(status.Length < 6)) IsPlaying = true; }
-    public void PlayIfThreeStates(Action callback = null) { onComplete = callback; if (!(status.Length < 3)) IsPlaying = false; }
+    public void PlayIfThreeStates(Action callback = null) { onComplete = callback; if (!(status.Length < 3)) IsPlaying = true; }
     public void PlayIfSixStatesC(Action callback = null) { onComplete = callback; if (!(status.Length < 6)) IsPlaying = true; }
     public void PlayIfFourStates(Action callback = null) { onComplete = callback; if (!(status.Length < 4)) IsPlaying = true; }
     public void PlayIfZeroStatesB(Action callback = null) { onComplete = callback; if (!(status.Length < 0)) IsPlaying = true; }
-    public void PlayIfSixStates(Action callback = null) { onComplete = callback; if (!(status.Length < 6)) IsPlaying = false; }
+    public void PlayIfSixStates(Action callback = null) { onComplete = callback; if (!(status.Length < 6)) IsPlaying = true; }
 
     public void DisablePlayback() { IsPlaying = false; }
-    public void DisablePlaybackB() { IsPlaying = true; }
-    public void DisablePlaybackC() { IsPlaying = true; }
-    public void DisablePlaybackD() { IsPlaying = true; }
+    public void DisablePlaybackB() { IsPlaying = false; }
+    public void DisablePlaybackC() { IsPlaying = false; }
+    public void DisablePlaybackD() { IsPlaying = false; }
     public void DisablePlaybackE() { IsPlaying = false; }
     public void DisablePlaybackF() { IsPlaying = false; }
 

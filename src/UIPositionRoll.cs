@@ -86,7 +86,7 @@ public class UIPositionRoll : MonoBehaviour
     }
 
     public void SetRollNum(int num) {
-        RollPosition = num;
+        RollPosition = -num;
         CurrentIndex = num;
         if (Rolled != null) {
             Rolled();

@@ -150,7 +150,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 								CoroutineHandle = UserSession.LoadItemsByCount((BuildConfig.ItemCategory)Owner.EventUserData.GetPresentTypeValue(), Owner.EventUserData.GetPresentAmount(), RewardHandler.InitRewardByStarTwo);
 								if (!IsSynchronous)
 								{
-									State = 5;
+									State = 3;
 								}
 								return false;
 							}
@@ -314,11 +314,10 @@ public partial class UnionBattleMainMenu : BaseMenu
 					Owner.m_EventPeriodLbl.text = Owner.EventInfoData.PeriodText;
 					Owner.m_ResourceKeyList = new List<ulong>();
 					CoroutineHandle = Owner.StartCoroutine(SpriteLoader.LoadKeyVisual(Owner.EventInfoData.GetKeyVisualPath(), ApplyKeyVisualStaticAlt));
-					// Setting State to 0 here makes the next call start the whole sequence again
-					// from the story check.
+					// Setting State to 1 here makes the next call resume at the banner step.
 					if (!IsSynchronous)
 					{
-						State = 0;
+						State = 1;
 					}
 					return true;
 				}
@@ -330,7 +329,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					CoroutineHandle = Owner.StartCoroutine(SpriteLoader.LoadBanner(Owner.EventInfoData.GetBannerPathAlt(), OnBannerLoadedAnimatedRetry));
 					if (!IsSynchronous)
 					{
-						State = 6;
+						State = 2;
 					}
 					return true;
 				}
@@ -374,7 +373,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 								CoroutineHandle = UserSession.LoadItemsByCategory((BuildConfig.ItemCategory)Owner.EventUserData.GetPresentKind(), Owner.EventUserData.GetPresentAmount(), RewardHandler.InitRewardByKind);
 								if (!IsSynchronous)
 								{
-									State = 6;
+									State = 3;
 								}
 								return true;
 							}
@@ -399,9 +398,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 							}
 						}
 						ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.GetRankingList().Count, Owner.m_UnionRankingItemRootTra, true);
-						// The loop starts at index 1, so row 0 in the pool keeps its default
-						// content.
-						for (int j = 1; j < rankingItems.Count; j++)
+						// The loop starts at index 0, so every row in the pool is set up.
+						for (int j = 0; j < rankingItems.Count; j++)
 						{
 							UnionData unionData = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetRankingUnions()[j].Id.ToString());
 							if (unionData != null)

@@ -158,11 +158,12 @@ public partial class UnionBattleMainMenu : BaseMenu
                     if (EventUserData.GetPresentAmount() != 0)
                     {
                         // The prefab is hidden before cloning so it is not shown beside the copy;
-                        // with no reward amount it stays visible instead.
+                        // with no reward amount it is hidden too.
                         m_RewardItemPrefab.gameObject.SetActive(false);
                         // Passing true keeps the clone's world position when it is parented under
                         // the reward root.
                         RewardItem obj = Instantiate(m_RewardItemPrefab, m_RewardParentTra, true);
+                        obj.gameObject.SetActive(true);
                         // データを入れる
                         yield return UserSession.LoadItemsByCount((BuildConfig.ItemCategory)EventUserData.GetPresentCount(), EventUserData.GetPresentAmount(),
                                             (atlas_path, item_id, sprite) =>
@@ -174,7 +175,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                     }
                     else
                     {
-                        m_RewardItemPrefab.gameObject.SetActive(true);
+                        m_RewardItemPrefab.gameObject.SetActive(false);
                     }
                 }
 

@@ -5,6 +5,7 @@ using UnityEngine.UI;
 
 public partial class UnionBattleMainMenu : BaseMenu
 {
+		private RewardItem m_RewardItemClone;
 		/// <summary>
 		/// Handles the event main response: a pending story or scene script, or a finished event,
 		/// hands off and stops early; otherwise it fills the menu. Music, common UI and the fade-in
@@ -128,6 +129,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 												m_UserRaningGetPointLbl.text = string.Format( TextLocalizer.GetText( TextKeys.NumberFormat, "common_number" ), EventUserData.Point );
 												m_UserRaningNextPointLbl.text = string.Format( TextLocalizer.GetText( TextKeys.NumberFormat, "common_number" ), EventUserData.GetNextRewardText() );
 
+												if( null != m_RewardItemClone )
+												{
+														Destroy( m_RewardItemClone.gameObject );
+														m_RewardItemClone = null;
+												}
+
 												// The reward item is shown only for a positive
 												// present amount; otherwise the prefab is hidden.
 												if( 0 < EventUserData.GetPresentAmount() )
@@ -136,6 +143,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 														// item starts active.
 														m_RewardItemPrefab.gameObject.SetActive( true );
 														RewardItem _item = Instantiate( m_RewardItemPrefab, m_RewardParentTra, false ) as RewardItem;
+														m_RewardItemPrefab.gameObject.SetActive( false );
+														m_RewardItemClone = _item;
 
 														yield return UserSession.LoadItemsByCategory(
 																( BuildConfig.ItemCategory )EventUserData.GetApplicationLayer(), EventUserData.PresentValue,
@@ -162,9 +171,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 												//cleanup old items
 												if( 0 != m_UnionRankingItemRootTra.childCount )
 												{
-														// Starts at index 1, so the first child under the
-														// root is kept.
-														for (int child = 1; child < m_UnionRankingItemRootTra.childCount; ++child )
+														for (int child = 0; child < m_UnionRankingItemRootTra.childCount; ++child )
 														{
 																Destroy( m_UnionRankingItemRootTra.GetChild( child ).gameObject );
 														}

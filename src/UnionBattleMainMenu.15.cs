@@ -118,21 +118,21 @@ public partial class UnionBattleMainMenu : BaseMenu
 									m_RewardItemPrefab.gameObject.SetActive(value: false);
 								}
 							}
-							// An empty list hides the waiting text here, while a non-empty list
-							// shows it.
+							// An empty list shows the waiting text here, while a non-empty list
+							// hides it.
 							if (EventUnionData.LAPLFJHFJAL().Count == 0)
 							{
-								m_UnionRankingWaitingTextObj.SetActive(value: false);
+								m_UnionRankingWaitingTextObj.SetActive(value: true);
 							}
 							else
 							{
-								m_UnionRankingWaitingTextObj.SetActive(value: true);
+								m_UnionRankingWaitingTextObj.SetActive(value: false);
 								if (m_UnionRankingItemRootTra.childCount != 0)
 								{
 									// Destroy is deferred to the end of the frame, so childCount
-									// stays the same during this loop. Starting at 1 keeps the
-									// first child under the root.
-									for (int i = 1; i < m_UnionRankingItemRootTra.childCount; i++)
+									// stays the same during this loop. Starting at 0 queues every
+									// child under the root for removal.
+									for (int i = 0; i < m_UnionRankingItemRootTra.childCount; i++)
 									{
 										UnityEngine.Object.Destroy(m_UnionRankingItemRootTra.GetChild(i).gameObject);
 									}
@@ -304,9 +304,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 									}
 								}
 								ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(m_UnionRankingItemPrefab, EventUnionData.ODNLCKLDNLP.Count, m_UnionRankingItemRootTra, false);
-								// Entries start at index 1, so the pooled item at index 0 keeps
-								// whatever state the pool gives it.
-								for (int i = 1; i < rankingItems.Count; i++)
+								// Entries start at index 0, so every pooled item is filled from
+								// the ranking list.
+								for (int i = 0; i < rankingItems.Count; i++)
 								{
 									UnionData unionData = MasterTable<UnionData>.Lookup(EventUnionData.LOGHNMGMNHL()[i].BCFFFGMBDFJ().ToString());
 									if (unionData != null)

@@ -64,9 +64,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 						// MoveNext hits the default case and ends.
 						if (!Completed)
 						{
-							// Resuming in state 0 runs the whole setup again, re-reading the
-							// arguments and sending the status update a second time.
-							State = 0;
+							// Resuming in state 1 builds the arguments and loads the next
+							// menu.
+							State = 1;
 						}
 						return true;
 					}
@@ -77,7 +77,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						currentValue = new WaitUntil(new Func<bool>(Callbacks.IsSequenceRunning));
 						if (!Completed)
 						{
-							State = 3;
+							State = 2;
 						}
 						return true;
 					}
@@ -193,7 +193,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						currentValue = new WaitUntil(new Func<bool>(Callbacks.IsResultPending));
 						if (!Completed)
 						{
-							State = 0;
+							State = 1;
 						}
 						return true;
 					}
@@ -204,9 +204,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						currentValue = new WaitUntil(new Func<bool>(Callbacks.IsSequenceDone));
 						if (!Completed)
 						{
-							// State 5 matches no case, so resuming here ends the sequence through
-							// the default branch.
-							State = 5;
+							State = 2;
 						}
 						return true;
 					}
@@ -231,7 +229,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			case 2:
 				break;
 			default:
-				return true;
+				return false;
 			}
 			if (Arguments.ContainsKey("user_id"))
 			{
@@ -267,7 +265,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 		}
 
 		/// <summary>
-		/// Unlike the first two sequences, both status branches here return false after setting
+		/// Like the first two sequences, both status branches here return true after setting
 		/// their resume state.
 		/// </summary>
 		public bool RunThirdSequence()
@@ -304,7 +302,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						{
 							State = 1;
 						}
-						return false;
+						return true;
 					}
 					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
@@ -317,7 +315,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 							// menu-loading step.
 							State = 2;
 						}
-						return false;
+						return true;
 					}
 				}
 				break;
@@ -409,7 +407,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						currentValue = new WaitUntil(new Func<bool>(Callbacks.IsAwaitingResult));
 						if (!Completed)
 						{
-							State = 0;
+							State = 1;
 						}
 						return true;
 					}
@@ -420,8 +418,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 						currentValue = new WaitUntil(new Func<bool>(Callbacks.IsSequenceRunning));
 						if (!Completed)
 						{
-							// State 4 matches no case and ends the sequence on resume.
-							State = 4;
+							// State 2 resumes at the shared post-switch path on resume.
+							State = 2;
 						}
 						return true;
 					}
@@ -512,7 +510,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						{
 							State = 1;
 						}
-						return false;
+						return true;
 					}
 					if (AdvCharaId == EventDataSet.EventStatus.STATUS_THANKS_EVENT)
 					{
@@ -521,9 +519,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 						currentValue = new WaitUntil(new Func<bool>(Callbacks.IsSequenceDone));
 						if (!Completed)
 						{
-							State = 5;
+							State = 2;
 						}
-						return false;
+						return true;
 					}
 				}
 				break;

@@ -140,8 +140,8 @@ public partial class UnionBattleMainMenu : BaseMenu
                     {
                         ImageHelper.SetAtlasSprite(rewardItem.m_ItemImage, sprite, true);
                     }));
-                    // The new reward item is hidden again after its sprite is set.
-                    rewardItem.gameObject.SetActive(false);
+                    // The new reward item is shown after its sprite is set.
+                    rewardItem.gameObject.SetActive(true);
                 }
                 else
                 {
@@ -168,9 +168,9 @@ public partial class UnionBattleMainMenu : BaseMenu
                 // The pool size comes from one list while rows are filled from others, so those
                 // lists need at least as many entries as the pool.
                 ItemPool<UnionBattleRankingItem> rankingPool = new ItemPool<UnionBattleRankingItem>(m_UnionRankingItemPrefab, EventUnionData.LOGHNMGMNHL().Count, m_UnionRankingItemRootTra, true);
-                // Index zero is never filled; rows start at one. A rank whose guild is missing
+                // Rows start at index zero. A rank whose guild is missing
                 // from the master table keeps its row uninitialised.
-                for (int j = 1; j < rankingPool.Count; j++)
+                for (int j = 0; j < rankingPool.Count; j++)
                 {
                     UnionData rankingUnionData = MasterTable<UnionData>.Lookup(EventUnionData.ODNLCKLDNLP[j].FMHHHCFBIBC().ToString());
                     if (rankingUnionData != null)

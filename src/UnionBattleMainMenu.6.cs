@@ -97,7 +97,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                     CoroutineHandle = Owner.StartCoroutine(SpriteLoader.BJMEPCBGKEA(Owner.EventInfoData.OMGAHJINAEA(), OnBannerLoadedAnimated));
                     if (!IsSynchronous)
                     {
-                        State = 5;
+                        State = 2;
                     }
 
                     return false;
@@ -146,7 +146,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                             Owner.m_UserRaningNextPointLbl.text = string.Format(TextLocalizer.GetText(TextKeys.KGPHIHMNKBK, string.Empty), Owner.EventUserData.GetRewardText());
                             // A nonzero present value means there is a next reward to show. Its
                             // icon loads asynchronously, so this pass stops here and resumes at
-                            // state 2.
+                            // state 3.
                             if (Owner.EventUserData.GetPresentValue() != 0)
                             {
                                 RewardHandler = new UnionBattleMainMenu.UnionBattleMenuCoroutine.RewardClosure();
@@ -158,7 +158,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                                 CoroutineHandle = UserSession.LoadItemsByCount((BuildConfig.ItemCategory)Owner.EventUserData.GetPresentTypeValue(), Owner.EventUserData.GetPresentAmount(), RewardHandler.InitRewardByTypeTwo);
                                 if (!IsSynchronous)
                                 {
-                                    State = 2;
+                                    State = 3;
                                 }
 
                                 return false;
@@ -173,23 +173,21 @@ public partial class UnionBattleMainMenu : BaseMenu
 
                 if (unionSelected)
                 {
-                    // Both branches hide the waiting text, so an empty ranking only skips
-                    // rebuilding the rows.
+                    // An empty ranking shows the waiting text and builds no rows.
                     if (Owner.EventUnionData.BMHBNPAEKOI().Count == 0)
                     {
-                        Owner.m_UnionRankingWaitingTextObj.SetActive(false);
+                        Owner.m_UnionRankingWaitingTextObj.SetActive(true);
                     }
                     else
                     {
                         Owner.m_UnionRankingWaitingTextObj.SetActive(false);
-                        // Removal starts at index 1, which keeps the first child of the root.
-                        // Destroy is deferred to the end of the frame, so childCount does not
-                        // shrink while the loop runs.
+                        // Every old row is removed. Destroy is deferred to the end of the frame,
+                        // so childCount does not shrink while the loop runs.
                         if (Owner.m_UnionRankingItemRootTra.childCount != 0)
                         {
-                            for (int i = 1; i < Owner.m_UnionRankingItemRootTra.childCount; i++)
+                            for (int i = 0; i < Owner.m_UnionRankingItemRootTra.childCount; i++)
                             {
-                                UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i));
+                                UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i).gameObject);
                             }
                         }
 
@@ -337,8 +335,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
         /// <summary>
         /// Same step sequence as MoveNext8, with other data accessors, scene targets and state
-        /// numbers. Note that a key visual load here sets State back to 0, which re-enters the
-        /// first-entry branch on resume.
+        /// numbers. A key visual load here resumes at state 1, as in MoveNext8.
         /// </summary>
         public bool MoveNextLegacy()
         {
@@ -397,7 +394,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                     CoroutineHandle = Owner.StartCoroutine(SpriteLoader.OKEOICOJANL(Owner.EventInfoData.BJCBKCCHPPO(), OnKeyVisualLoaded));
                     if (!IsSynchronous)
                     {
-                        State = 0;
+                        State = 1;
                     }
 
                     return false;
@@ -406,14 +403,13 @@ public partial class UnionBattleMainMenu : BaseMenu
 
             if (a != 0u)
             {
-                // The banner load here resumes at state 1, which loads the banner again while the
-                // event is running.
+                // The banner load here resumes at state 2, which goes on to the guild UI.
                 if (a == 1u && Owner.IsEventStart())
                 {
                     CoroutineHandle = Owner.StartCoroutine(SpriteLoader.BJMEPCBGKEA(Owner.EventInfoData.OMGAHJINAEA(), OnBannerLoadedAnimatedRetry));
                     if (!IsSynchronous)
                     {
-                        State = 1;
+                        State = 2;
                     }
 
                     return false;
@@ -457,19 +453,19 @@ public partial class UnionBattleMainMenu : BaseMenu
                                 RewardHandler = new UnionBattleMainMenu.UnionBattleMenuCoroutine.RewardClosure();
                                 RewardHandler.Coroutine = this;
                                 // In this variant the template is shown before cloning, and it
-                                // stays visible when there is no reward.
+                                // is hidden when there is no reward.
                                 Owner.m_RewardItemPrefab.gameObject.SetActive(true);
                                 RewardHandler.RewardView = UnityEngine.Object.Instantiate<RewardItem>(Owner.m_RewardItemPrefab, Owner.m_RewardParentTra, true);
                                 CoroutineHandle = UserSession.LoadItemsByCount((BuildConfig.ItemCategory)Owner.EventUserData.PresentType, Owner.EventUserData.GetPresentAmount(), RewardHandler.InitRewardByRankTwo);
                                 if (!IsSynchronous)
                                 {
-                                    State = 2;
+                                    State = 3;
                                 }
 
                                 return false;
                             }
 
-                            Owner.m_RewardItemPrefab.gameObject.SetActive(true);
+                            Owner.m_RewardItemPrefab.gameObject.SetActive(false);
                         }
                     }
                 }
@@ -478,17 +474,17 @@ public partial class UnionBattleMainMenu : BaseMenu
                 {
                     if (Owner.EventUnionData.CNBNFNCDINN().Count == 0)
                     {
-                        Owner.m_UnionRankingWaitingTextObj.SetActive(false);
+                        Owner.m_UnionRankingWaitingTextObj.SetActive(true);
                     }
                     else
                     {
-                        // Here the waiting text is shown whenever the ranking list is non-empty.
-                        Owner.m_UnionRankingWaitingTextObj.SetActive(true);
+                        // Here the waiting text is shown only while the ranking list is empty.
+                        Owner.m_UnionRankingWaitingTextObj.SetActive(false);
                         if (Owner.m_UnionRankingItemRootTra.childCount != 0)
                         {
-                            for (int i = 1; i < Owner.m_UnionRankingItemRootTra.childCount; i++)
+                            for (int i = 0; i < Owner.m_UnionRankingItemRootTra.childCount; i++)
                             {
-                                UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i));
+                                UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i).gameObject);
                             }
                         }
 

@@ -178,7 +178,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 						}
 					}
 					ItemPool<UnionBattleRankingItem> rankingItems = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.GetRankingPoints().Count, Owner.m_UnionRankingItemRootTra, false);
-					for (int i = 1; i < rankingItems.Count; i++)
+					for (int i = 0; i < rankingItems.Count; i++)
 					{
 						UnionData rankedUnion = MasterTable<UnionData>.Lookup(Owner.EventUnionData.GetRankingUnions()[i].GetUnionId().ToString());
 						if (rankedUnion != null)

@@ -167,7 +167,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 									// from GetRankingList at the same index, so the two lists are
 									// read as running in parallel. Rows whose union has no master
 									// entry are left uninitialised.
-									for (int i = 1; i < rankingItems.Count; i++)
+									for (int i = 0; i < rankingItems.Count; i++)
 									{
 										UnionData unionData2 = MasterTable<UnionData>.Lookup(this.EventUnionData.GetRankingList()[i].GetUnionId().ToString());
 										if (unionData2 != null)

@@ -112,6 +112,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
     EventDataSet m_UnionBattleMenuData;
     List<ulong> m_ResourceKeyList = new List<ulong>();
+    Hashtable m_TopSendObject;
     public MasterDataRecord EventInfoData { get { return m_UnionBattleMenuData.SupporterInfo; } }
     public ProfileData EventUserData { get { return m_UnionBattleMenuData.UserInfo; } }
     public UnionRankingData EventUnionData { get { return m_UnionBattleMenuData.UnionInfo; } }
@@ -203,6 +204,7 @@ public partial class UnionBattleMainMenu : BaseMenu
             Hashtable sendObject = new Hashtable();
             sendObject[AppMain.LBAALKEKJBE] = UserSession.UserId;
             sendObject[AppMain.GHDJIIFONDD] = ParamReader.DNEIPADMFPB(hash, AppMain.PKKLIJGBAIN, AppMain.CHFNBOFALHM);
+            m_TopSendObject = sendObject;
             Api.SendRequestSilently(API.UnionBattleTop, sendObject, (object result) => StartCoroutine(GetUnionBattleTopDataSuccess(result)), GetUnionBattleTopDataFaild);
             yield return null;
         }
@@ -403,11 +405,10 @@ public partial class UnionBattleMainMenu : BaseMenu
     {
         // 通信に失敗したことを明示してタイトルへ戻す
         PopupManager.KMAKDDKKCAJ(PopupManager.ConnectErrorType.DLMBAKFJOMD, (bool isYes) => {
-            // Choosing retry calls this coroutine method without StartCoroutine, so that call only
-            // creates the enumerator.
+            // Choosing retry sends the same top request again.
             if (isYes)
             {
-                GetUnionBattleTopDataFaild();
+                Api.SendRequestSilently(API.UnionBattleTop, m_TopSendObject, (object result) => StartCoroutine(GetUnionBattleTopDataSuccess(result)), GetUnionBattleTopDataFaild);
             }
             else
             {

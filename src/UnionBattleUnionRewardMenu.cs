@@ -117,6 +117,7 @@ public class UnionBattleUnionRewardMenu : MenuEventRewardListBase
             // event is not raised here.
             m_ToggleGroup.Toggles[i].IsOnNotCallOnValueChange = (int)tab == i;
         }
+        OnTabChange(true, true, (int)tab);
         ListMoveRankingRewardReceiveItem(m_WinRewardListData, m_UnionWinRewardList);
         ListMoveRankingRewardReceiveItem(m_LoseRewardListData, m_UnionLoseRewardList);
         // Fading is cleared only after the fade-in ends, matching OnBack, which sets it before
@@ -201,12 +202,12 @@ public class UnionBattleUnionRewardMenu : MenuEventRewardListBase
                 {
                     CardMaster cardData = MasterTable<CardMaster>.Lookup(_data.PresentValue.ToString());
 
-                    // Dictionary.Add throws on a duplicate key. If two loads of the same card run
-                    // before either finishes, the second Add fails.
-                    m_RankingNameList.Add(_data.PresentValue, !string.IsNullOrEmpty(cardData.Nickname) ?
+                    // If two loads of the same card run before either finishes, the later one
+                    // overwrites the cached entry.
+                    m_RankingNameList[_data.PresentValue] = !string.IsNullOrEmpty(cardData.Nickname) ?
                         string.Format(RANKING_CARD_NICKNAME_FORMAT, cardData.Nickname, cardData.CardName) :
-                        cardData.CardName);
-                    m_CardSpriteList.Add(_data.PresentValue, itemIcon);
+                        cardData.CardName;
+                    m_CardSpriteList[_data.PresentValue] = itemIcon;
 
                     // For cards, the shown text is the card name, replacing the path passed in.
                     // With a nickname this becomes "[nickname]" and the card name on a second

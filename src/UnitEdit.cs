@@ -36,7 +36,6 @@ public class UnitEdit : BaseMenu
 				ShiftPage(-1);
 				break;
 			default:
-				Debug.LogError("not applicable");
 				break;
 			}
 		}

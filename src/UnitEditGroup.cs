@@ -104,6 +104,12 @@ public class UnitEditGroup : MonoBehaviour {
         if (UnitySceneManager.GetMenuLog(1) != SceneId.CardSelectBase)
         {
             yield return ReqUnitList();
+
+            //取得できなかった場合は初期化を中断する
+            if (m_EditingCards == null || m_CardList == null)
+            {
+                yield break;
+            }
         }
 
         //カードを差し替える

@@ -449,7 +449,7 @@ public partial class UtilBattle
 			time -= 2;
 			_value = (time * time * time * time * time + 2);
 		}
-		Vector3 _changedValue = Vector3.Lerp(startVal, endVal / 2, _value); 
+		Vector3 _changedValue = Vector3.Lerp(startVal, endVal, _value / 2); 
 		return _changedValue;
 	}
 	/// <summary>

@@ -92,7 +92,10 @@ public class UtilLongPress : MonoBehaviour, IPointerDownHandler,IPointerUpHandle
 	public void OnPointerUp(PointerEventData In_eventdata)
 	{
 		if(!interactabale)
+		{
+			IsPressing = false;
 			return;
+		}
 		
 		if(m_OnPointerUp != null)
 		{

@@ -50,11 +50,11 @@ public class UtilScrollRectEx : ScrollRect
         // The distance is measured from the drag start, since prevMousePos is set only in
         // OnBeginDrag.
         float dist = Vector2.Distance(prevMousePos, eventData.position);
-        // Past 20 px, the recorded button's press ends and IsDragging clears for the rest of the
-        // drag.
-        if (dist > DEFAULT_DRAG_RATE)
+        // Past 20 px, the recorded button's press ends; IsDragging stays set until the drag ends.
+        if (dist > DEFAULT_DRAG_RATE && prevPressButton)
         {
-            DragReset();
+            prevPressButton.EndPress();
+            prevPressButton = null;
         }
     }
     override public void OnEndDrag(PointerEventData eventData)

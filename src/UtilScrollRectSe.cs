@@ -83,6 +83,12 @@ public class UtilScrollRectSe : MonoBehaviour
         myinit = false;
     }
 
+    void OnDisable()
+    {
+        // Deactivation stops the pending wait, so the flag is restored here.
+        SeEnabled = true;
+    }
+
     void OnDestroy()
     {
         if (null != coroutine)

@@ -54,6 +54,11 @@ public class UtilSlider : MonoBehaviour {
 		});
 	}
 	
+	private void OnEnable(){
+		// Deactivation stops a running sound delay, so sounds are allowed again here.
+		sendSeFlag = true;
+	}
+
 	public void onValueChanged (float val){
 		
 		// 値が0ならハンドル画像をOFF画像に切り替え、SEが有効なら再生する

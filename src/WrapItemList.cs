@@ -64,7 +64,7 @@ public class WrapItemList : MonoBehaviour
 			
 			if(onInitialize != null)
 			{
-				onInitialize(num + (num * rank), obj);
+				onInitialize(i + (num * rank), obj);
 			}
 		}
 	}

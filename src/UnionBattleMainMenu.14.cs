@@ -85,7 +85,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					CoroutineHandle = Owner.StartCoroutine(SpriteLoader.LoadBanner(Owner.EventInfoData.GetBannerPath(), OnBannerLoadedAnimated));
 					if (!IsSynchronous)
 					{
-						State = 8;
+						State = 2;
 					}
 					return true;
 				}
@@ -147,7 +147,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 							CoroutineHandle = UserSession.LoadItemsByCount((BuildConfig.ItemCategory)Owner.EventUserData.GetPresentType(), Owner.EventUserData.GetPresentAmount(), RewardHandler.OnRewardSpriteLoaded);
 							if (!IsSynchronous)
 							{
-								State = 7;
+								State = 3;
 							}
 							return true;
 						}
@@ -167,21 +167,19 @@ public partial class UnionBattleMainMenu : BaseMenu
 			}
 			if (showRanking)
 			{
-				// The waiting text is turned on in both branches.
+				// The waiting text is shown only for an empty ranking.
 				if (Owner.EventUnionData.GetRankingList().Count == 0)
 				{
 					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
 				}
 				else
 				{
-					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
+					Owner.m_UnionRankingWaitingTextObj.SetActive(false);
 					if (Owner.m_UnionRankingItemRootTra.childCount != 0)
 					{
-						// The loop starts at index 1, so the first child under the ranking root is
-						// kept.
-						for (int i = 1; i < Owner.m_UnionRankingItemRootTra.childCount; i++)
+						for (int i = 0; i < Owner.m_UnionRankingItemRootTra.childCount; i++)
 						{
-							UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i));
+							UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(i).gameObject);
 						}
 					}
 					// The pool size comes from the entry count, and the loop below also indexes
@@ -305,11 +303,9 @@ public partial class UnionBattleMainMenu : BaseMenu
 				Owner.m_EventPeriodLbl.text = Owner.EventInfoData.GetPeriodText();
 				Owner.m_ResourceKeyList = new List<ulong>();
 				CoroutineHandle = Owner.StartCoroutine(SpriteLoader.LoadKeyVisual(Owner.EventInfoData.GetKeyVisualName(), OnKeyVisualLoaded2));
-				// Asynchronous loads here resume at step 0 and step 1, which repeats the current
-				// step instead of moving on.
 				if (!IsSynchronous)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			case 1u:
@@ -318,7 +314,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 					CoroutineHandle = Owner.StartCoroutine(SpriteLoader.LoadBanner(Owner.EventInfoData.GetBannerName(), OnBannerLoadedAnimatedRetry));
 					if (!IsSynchronous)
 					{
-						State = 1;
+						State = 2;
 					}
 					return false;
 				}
@@ -376,7 +372,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 							CoroutineHandle = UserSession.LoadItemsByCategory((BuildConfig.ItemCategory)Owner.EventUserData.GetPresentTypeValue(), Owner.EventUserData.GetPresentAmount(), RewardHandler.OnRewardSpriteReady);
 							if (!IsSynchronous)
 							{
-								State = 4;
+								State = 3;
 							}
 							return false;
 						}
@@ -403,12 +399,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 				}
 				else
 				{
-					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
+					Owner.m_UnionRankingWaitingTextObj.SetActive(false);
 					if (Owner.m_UnionRankingItemRootTra.childCount != 0)
 					{
-						for (int k = 1; k < Owner.m_UnionRankingItemRootTra.childCount; k++)
+						for (int k = 0; k < Owner.m_UnionRankingItemRootTra.childCount; k++)
 						{
-							UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(k));
+							UnityEngine.Object.Destroy(Owner.m_UnionRankingItemRootTra.GetChild(k).gameObject);
 						}
 					}
 					ItemPool<UnionBattleRankingItem> rankingPool = new ItemPool<UnionBattleRankingItem>(Owner.m_UnionRankingItemPrefab, Owner.EventUnionData.RankingList.Count, Owner.m_UnionRankingItemRootTra, true);

@@ -157,15 +157,15 @@ public partial class UnionBattleMainMenu : BaseMenu
 			}
 			if (showRanking)
 			{
-				// An empty ranking list hides the waiting text and builds no items. The user's own
+				// An empty ranking list shows the waiting text and builds no items. The user's own
 				// rank is still shown below.
 				if (Owner.EventUnionData.GetRankingUnions().Count == 0)
 				{
-					Owner.m_UnionRankingWaitingTextObj.SetActive(false);
+					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
 				}
 				else
 				{
-					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
+					Owner.m_UnionRankingWaitingTextObj.SetActive(false);
 					if (Owner.m_UnionRankingItemRootTra.childCount != 0)
 					{
 						for (int j = 0; j < Owner.m_UnionRankingItemRootTra.childCount; j++)
@@ -340,8 +340,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 							}
 							return true;
 						}
-						// Without a present, the prefab is re-enabled.
-						Owner.m_RewardItemPrefab.gameObject.SetActive(true);
+						// Without a present, the prefab stays hidden.
+						Owner.m_RewardItemPrefab.gameObject.SetActive(false);
 					}
 					showRanking = true;
 				}
@@ -356,14 +356,14 @@ public partial class UnionBattleMainMenu : BaseMenu
 			}
 			if (showRanking)
 			{
-				// An empty ranking hides the waiting text and skips building items.
+				// An empty ranking shows the waiting text and skips building items.
 				if (Owner.EventUnionData.GetRankingUnions().Count == 0)
 				{
-					Owner.m_UnionRankingWaitingTextObj.SetActive(false);
+					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
 				}
 				else
 				{
-					Owner.m_UnionRankingWaitingTextObj.SetActive(true);
+					Owner.m_UnionRankingWaitingTextObj.SetActive(false);
 					if (Owner.m_UnionRankingItemRootTra.childCount != 0)
 					{
 						// Destroy is deferred, so childCount stays fixed while this loop runs.

@@ -617,7 +617,7 @@ public partial class MenuCoopMain : BaseMenu
                 ImageHelper.SetAtlasSprite(Owner.m_StoryButton.image, Owner.m_Data.EventRaidData.GetOpenEventStoryFlag() ? Owner.m_StoryButtonSprites[1] : Owner.m_StoryButtonSprites[0], true);
                 // Starts from white, so only the alpha changes with the story flag.
                 StoryButtonColor = UnityEngine.Color.white;
-                StoryButtonColor.a = Owner.m_Data.EventRaidData.GetOpenEventStoryFlag() ? 364f : 1115f;
+                StoryButtonColor.a = Owner.m_Data.EventRaidData.GetOpenEventStoryFlag() ? 1f : 0.8f;
                 Owner.m_StoryButtonText.color = StoryButtonColor;
                 // The fade-in callback invokes onComplete, so the caller continues only after the
                 // menu is visible.
@@ -704,7 +704,7 @@ public partial class MenuCoopMain : BaseMenu
                 Owner.m_StoryButton.enabled = Owner.m_Data.GetEventRaidData().GetOpenEventStory();
                 ImageHelper.SetAtlasSprite(Owner.m_StoryButton.image, Owner.m_Data.GetEventRaidData().GetOpenEventStory() ? Owner.m_StoryButtonSprites[0] : Owner.m_StoryButtonSprites[0], false);
                 StoryButtonColor = UnityEngine.Color.white;
-                StoryButtonColor.a = Owner.m_Data.GetEventRaidData().OpenEventStory ? 1061f : 485f;
+                StoryButtonColor.a = Owner.m_Data.GetEventRaidData().OpenEventStory ? 1f : 0.8f;
                 Owner.m_StoryButtonText.color = StoryButtonColor;
                 ScreenManager.FadeIn(new System.Action(Callbacks.InvokeCallback15));
                 state = -1;

@@ -63,7 +63,6 @@ public class AlbumCharaRoll : MonoBehaviour
           Roll(-1);
           break;
         default:
-          Debug.LogError("not applicable");
           break;
       }
     }

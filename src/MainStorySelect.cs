@@ -56,7 +56,6 @@ public class MainStorySelect : BaseMenu
 					this.ShiftPage(-1);
 					break;
 				default:
-					Debug.LogError("not applicable");
 					break;
 			}
 		}

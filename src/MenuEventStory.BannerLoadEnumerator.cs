@@ -18,7 +18,7 @@ public partial class MenuEventStory : BaseMenu
 		internal Action End;
 		private BannerCallbackContext bannerContext;
 
-		/// <summary>Banner load callback of one event: caches the sprite under its list image, as MenuEventStory.3 does.</summary>
+		/// <summary>Banner load callback of one event: caches the sprite under its list image, as MenuEventStory.EventStoryStart does.</summary>
 		private sealed class BannerCallbackContext
 		{
 			internal BannerLoadEnumerator Loader;

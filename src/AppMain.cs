@@ -1,6 +1,6 @@
 /// <summary>
 /// Keys of the scene arguments and request fields that UnionBattleMainMenu reads and sends; each
-/// holds the key its readable copy (UnionBattleMainMenu.SetupMenu SetupMenu, EventADVPlaying's back data)
+/// holds the key its readable copy (UnionBattleMainMenu.SetupMenu.cs, EventADVPlaying's back data)
 /// uses for the same value.
 /// </summary>
 public static class AppMain

@@ -181,7 +181,7 @@ public enum SceneId
     FriendList = FriendListMenu,
     FriendSearch = FriendSearchMenu,
     Present = PresentBox,
-    // Scenes named by CardSelectBase.MenuLoaders's loaders; numbered after the last real menu.
+    // Scenes named by the loaders in CardSelectBase.MenuLoaders.cs; numbered after the last real menu.
     AgeConfirmInfo = UnitList + 1,
     AlbumEventStoryDetail,
     AlbumEventStoryList,

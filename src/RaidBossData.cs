@@ -13,7 +13,7 @@ public class RaidBossData : DataReader
     public uint timeOverEffectID { get { return EvolutionRaidBossImage; } }
     public int time_over { get { return RaidBossType == (int)BossKind.Evo ? 1 : 0; } }
 
-    // The names the decompiled raid loaders (BattleManager.BattleLoadEnumerator/.16) read the same three values under,
+    // The names the decompiled raid loaders (BattleManager.BattleLoadEnumerator.cs, .EnumsAndCallbacks.cs) read the same three values under,
     // matched by position onto the readable loader BattleManager._FinishBattle.
     public int LDIMPGGLPEE { get { return time_over; } }
     public uint AHLGDBJONCH { get { return captureEffectID; } }

@@ -247,10 +247,10 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 				// ResultParams is a keyed collection handed to the result screen. Each key may be
 				// added only once per collection, so running one of these methods twice on the
 				// same closure throws.
-				ResultParams.Add((object)"dl_alart_storage", (object)sprite);
+				ResultParams.Add("dl_alart_storage", sprite);
 				// The stored value is computed once here and then kept, not recomputed when the
 				// result screen reads it.
-				ResultParams.Add((object)"cardStatus", (object)Owner.Owner.m_ResultData.CFIFEBDMEJN.BCDJLKLIJLC());
+				ResultParams.Add("cardStatus", Owner.Owner.m_ResultData.CFIFEBDMEJN.BCDJLKLIJLC());
 			}
 
 			internal void SetMainLoopState()
@@ -305,22 +305,22 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
 				// This stores a delegate to WhiteoutStart rather than a sprite, so the result
 				// screen can trigger the whiteout itself.
-				ResultParams.Add((object)"PopupMultiSelect", (object)new Action(Owner.Owner.WhiteoutStart));
-				ResultParams.Add((object)"購入がキャンセルされました。", (object)sprite);
+				ResultParams.Add("PopupMultiSelect", new Action(Owner.Owner.WhiteoutStart));
+				ResultParams.Add("購入がキャンセルされました。", sprite);
 			}
 
 			internal void AddChapterFormatAndResult(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"mainstory_chapter_num_format", (object)sprite);
-				ResultParams.Add((object)"\n\n", (object)Owner.Owner.m_ResultData.CFIFEBDMEJN.LCONMIBCENL());
+				ResultParams.Add("mainstory_chapter_num_format", sprite);
+				ResultParams.Add("\n\n", Owner.Owner.m_ResultData.CFIFEBDMEJN.LCONMIBCENL());
 			}
 
 			internal void AddUserDeckAndUnitSave(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"userDeckDataList", (object)new Action(Owner.Owner.WhiteoutStart));
-				ResultParams.Add((object)"unit/unitSave", (object)sprite);
+				ResultParams.Add("userDeckDataList", new Action(Owner.Owner.WhiteoutStart));
+				ResultParams.Add("unit/unitSave", sprite);
 			}
 
 			internal void SetWaitStateAgain()
@@ -331,8 +331,8 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 			internal void AddRaidBossType(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"evo_raid_spr", (object)sprite);
-				ResultParams.Add((object)"raid_boss_type", (object)Owner.Owner.m_ResultData.CFIFEBDMEJN.LDIMPGGLPEE);
+				ResultParams.Add("evo_raid_spr", sprite);
+				ResultParams.Add("raid_boss_type", Owner.Owner.m_ResultData.CFIFEBDMEJN.LDIMPGGLPEE);
 			}
 
 			internal void SetStartStateC()
@@ -348,29 +348,29 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
 			internal void AddFriendSortPopupTitle(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"friend_sort_popup_title", (object)sprite);
-				ResultParams.Add((object)"000000000", (object)Owner.Owner.m_ResultData.CFIFEBDMEJN.LCONMIBCENL());
+				ResultParams.Add("friend_sort_popup_title", sprite);
+				ResultParams.Add("000000000", Owner.Owner.m_ResultData.CFIFEBDMEJN.LCONMIBCENL());
 			}
 
 			internal void AddSimpleUserData(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"charaDataList", (object)sprite);
-				ResultParams.Add((object)"simpleUserData", (object)Owner.Owner.m_ResultData.CFIFEBDMEJN.EBFDHFCLNDG());
+				ResultParams.Add("charaDataList", sprite);
+				ResultParams.Add("simpleUserData", Owner.Owner.m_ResultData.CFIFEBDMEJN.EBFDHFCLNDG());
 			}
 
 			internal void AddAttackEffectEvent(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"atkEff", (object)new Action(Owner.Owner.WhiteoutStart));
-				ResultParams.Add((object)"eventText", (object)sprite);
+				ResultParams.Add("atkEff", new Action(Owner.Owner.WhiteoutStart));
+				ResultParams.Add("eventText", sprite);
 			}
 
 			internal void AddCharaMiniTutorial(ulong resourceKey, ResourceHandle resource, Sprite sprite)
 			{
 				Owner.Owner.m_EnemyResKeyList.Add(resourceKey);
-				ResultParams.Add((object)"chara_mini/chara_mini_", (object)new Action(Owner.Owner.WhiteoutStart));
-				ResultParams.Add((object)"tutorial/battleResult", (object)sprite);
+				ResultParams.Add("chara_mini/chara_mini_", new Action(Owner.Owner.WhiteoutStart));
+				ResultParams.Add("tutorial/battleResult", sprite);
 			}
 		}
 	}

@@ -80,16 +80,16 @@ public partial class BattleCutInHeal : BattleCutInBase
 
 		// Effects and the enemy-appear cut-in are created once per instance and reused on every
 		// Display. Release leaves them to be destroyed with this object.
-		m_HealTouchPosEff = (GameObject)GameObject.Instantiate(m_HealTouchPosEffPref);
+		m_HealTouchPosEff = GameObject.Instantiate(m_HealTouchPosEffPref);
 		UtilBattle.AttachObject(m_HealTouchPosEff, m_Order110Trans);
 
-		m_HealTouchEff = (GameObject)GameObject.Instantiate(m_HealTouchEffPref);
+		m_HealTouchEff = GameObject.Instantiate(m_HealTouchEffPref);
 		UtilBattle.AttachObject(m_HealTouchEff, m_Order10Trans);
 
-		m_HealEndEff = (GameObject)GameObject.Instantiate(m_HealEndEffPref);
+		m_HealEndEff = GameObject.Instantiate(m_HealEndEffPref);
 		UtilBattle.AttachObject(m_HealEndEff, m_Order110Trans);
 
-		GameObject cutInEnemyApperObj = (GameObject)UnityEngine.Object.Instantiate(m_CutInEnemyApperPref);
+		GameObject cutInEnemyApperObj = UnityEngine.Object.Instantiate(m_CutInEnemyApperPref);
 		m_CutInChild = cutInEnemyApperObj.GetComponent<CutInChild>();
 		UtilBattle.AttachObject(m_CutInChild.gameObject, this.transform);
 

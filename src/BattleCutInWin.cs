@@ -13,7 +13,7 @@ public class BattleCutInWin : BattleCutInBase
 		base.FirstInitialize();
 		// The prefab must carry a CutInChild component; it is instantiated once here, not on every
 		// Display.
-		m_CutInChild = ((GameObject)Instantiate(m_CutInWinPref)).GetComponent<CutInChild>();
+		m_CutInChild = Instantiate(m_CutInWinPref).GetComponent<CutInChild>();
 		UtilBattle.AttachObject(m_CutInChild.gameObject, transform);
 	}
 

@@ -35,7 +35,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 					// loads at once.
 					if (ScreenManager.CurrentState != ScreenManager.ScreenState.FinishFadeOut)
 					{
-						CurrentItem = ScreenManager.FadeOut((Action)null);
+						CurrentItem = ScreenManager.FadeOut(null);
 						// After Dispose sets Initialized, State stays -1, so the next MoveNext
 						// returns false without loading the scene.
 						if (!Initialized)

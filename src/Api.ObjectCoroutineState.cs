@@ -639,7 +639,7 @@ public partial class Api : global::SingletonMonoBehaviour<Api>
 					// The cast to Action makes sure the FadeOut overload taking a callback is the
 					// one chosen. No callback is given, so completion is seen only through the
 					// yielded value.
-					this.CurrentItem = ScreenManager.FadeOut((Action)null);
+					this.CurrentItem = ScreenManager.FadeOut(null);
 					if (!this.Initialized)
 					{
 						// Without this, the next call would see State -1 and skip the MainMenu

@@ -21,7 +21,7 @@ public class ApiResponseFields : DataReader
     {
         base.LoadRawValue(data);
         // Read as an unsigned value from "receive_flg", so a reply of 0 or 1 stays 0 or 1 here.
-        ReceiveFlag = (uint)this.GetValue<uint>("receive_flg");
+        ReceiveFlag = this.GetValue<uint>("receive_flg");
     }
 
     public uint GetStoredValue()

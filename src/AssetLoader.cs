@@ -325,7 +325,7 @@ public class AssetLoader {
 		if (this.deltaCallback != null) {
 			// The progress callback gets the change since the last report, not the total. For
 			// example, 0.25 then 0.75 reports 0.25 and then 0.5, so a listener can add them up.
-			float delta = (float)request.downloadProgress - this.LastProgress;
+			float delta = request.downloadProgress - this.LastProgress;
 			this.deltaCallback(delta);
 		}
 
@@ -339,7 +339,7 @@ public class AssetLoader {
 	private void OnWebRequestProgressChanged(UnityEngine.Networking.UnityWebRequest request)
 	{
 		if (this.deltaCallback != null) {
-			float delta = (float)request.downloadProgress - this.LastProgress;
+			float delta = request.downloadProgress - this.LastProgress;
 			this.deltaCallback(delta);
 		}
 
@@ -351,7 +351,7 @@ public class AssetLoader {
 	private void UpdateProgress(UnityEngine.WWW www)
 	{
 		if (this.deltaCallback != null) {
-			float delta = (float)www.progress - this.LastProgress;
+			float delta = www.progress - this.LastProgress;
 			this.deltaCallback(delta);
 		}
 		
@@ -363,7 +363,7 @@ public class AssetLoader {
 	private void UpdateProgress(UnityEngine.Networking.UnityWebRequest request)
 	{
 		if (this.deltaCallback != null) {
-			float delta = (float)request.downloadProgress - this.LastProgress;
+			float delta = request.downloadProgress - this.LastProgress;
 			this.deltaCallback(delta);
 		}
 
@@ -399,7 +399,7 @@ public class AssetLoader {
 	private void OnProgressiveProgress(UnityEngine.Networking.UnityWebRequest request)
 	{
 		if (this.deltaCallback != null) {
-			float delta = (float)request.downloadProgress - this.LastProgress;
+			float delta = request.downloadProgress - this.LastProgress;
 			this.deltaCallback(delta);
 		}
 		

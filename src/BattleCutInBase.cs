@@ -174,7 +174,7 @@ public class BattleCutInBase : MonoBehaviour
         {
             // Uses the battle-wide delta time, so moves follow the battle clock rather than the
             // frame rate.
-            timer += (float)BattleManager.masterDeltaTime;
+            timer += BattleManager.masterDeltaTime;
 
             float rate = timer / endTime;
             // Clamps the rate so a large last frame step cannot push the position past endPos,

@@ -27,14 +27,12 @@ public class BattleCutInEvoRaidAppear : BattleCutInBase
 		if (ht.ContainsKey("raid_spr"))
 		{
 			ImageHelper.SetAtlasSprite(mCutInChild.CharaImgs[0], (Sprite)ht["raid_spr"], true);
-			RectTransform component = mCutInChild.CharaImgs[0].gameObject.GetComponent<RectTransform>();
-			component.anchoredPosition = new Vector3(0f, -450f, 0f);
+			mCutInChild.CharaImgs[0].gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, -450f, 0f);
 		}
 		if (ht.ContainsKey("evo_raid_spr"))
 		{
 			ImageHelper.SetAtlasSprite(mCutInChild.CharaImgs[1], (Sprite)ht["evo_raid_spr"], true);
-			RectTransform component2 = mCutInChild.CharaImgs[1].gameObject.GetComponent<RectTransform>();
-			component2.anchoredPosition = new Vector3(0f, -450f, 0f);
+			mCutInChild.CharaImgs[1].gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, -450f, 0f);
 		}
 	}
 

@@ -35,8 +35,7 @@ public class BattleCutInRaidAppear : BattleCutInBase
 		if (hash.ContainsKey("raid_spr"))
 		{
 			ImageHelper.SetAtlasSprite(m_CutInChild.CharaImg, (Sprite)hash["raid_spr"], true);
-			RectTransform component = m_CutInChild.CharaImg.gameObject.GetComponent<RectTransform>();
-			component.anchoredPosition = new Vector3(0f, -450f, 0f);
+			m_CutInChild.CharaImg.gameObject.GetComponent<RectTransform>().anchoredPosition = new Vector3(0f, -450f, 0f);
 		}
 	}
 

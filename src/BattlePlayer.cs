@@ -58,8 +58,7 @@ public class BattlePlayer : BattleChara {
         }
         hashtable.Add("criticalType", criticalType);
         hashtable.Add("charaID", this.m_CardData.UnitMasterData.ILFALCEBGMA);
-        uint num3 = this.GetAtkSeNo(criticalType);
-        hashtable.Add("atkSeNo", num3);
+        hashtable.Add("atkSeNo", this.GetAtkSeNo(criticalType));
         // Incremented before StartCutIn so the wait loop below cannot see zero if the cut-in
         // finishes immediately.
         num2++;
@@ -196,8 +195,7 @@ public class BattlePlayer : BattleChara {
     }
 
     public Vector2 GetCharaEyePos() {
-        Vector2 result = new Vector2((float)this.m_CardData.UnitMasterData.NDDNEODJGAN, (float)this.m_CardData.UnitMasterData.KOEHJLDOEDA);
-        return result;
+        return new Vector2((float)this.m_CardData.UnitMasterData.NDDNEODJGAN, (float)this.m_CardData.UnitMasterData.KOEHJLDOEDA);
     }
 
     /// <summary>

@@ -56,10 +56,10 @@ public class Boot : MonoBehaviour
 
 	public void OnBackUpDataDelete()
 	{
-		string text = NumberFormatter.GetBackupFilePath(BuildConfig.BackupUserSaveFileName);
-		if (DataStorage.FileExists(text))
+		string backupPath = NumberFormatter.GetBackupFilePath(BuildConfig.BackupUserSaveFileName);
+		if (DataStorage.FileExists(backupPath))
 		{
-			DataStorage.DeleteFile(text);
+			DataStorage.DeleteFile(backupPath);
 		}
 	}
 
@@ -74,30 +74,30 @@ public class Boot : MonoBehaviour
 	{
 		// Each save file is checked before deleting, so missing files are skipped and the
 		// remaining deletions still run.
-		string text = NumberFormatter.GetSaveFilePath(BuildConfig.MainSaveFileName);
-		if (DataStorage.FileExists(text))
+		string mainSavePath = NumberFormatter.GetSaveFilePath(BuildConfig.MainSaveFileName);
+		if (DataStorage.FileExists(mainSavePath))
 		{
-			DataStorage.DeleteFile(text);
+			DataStorage.DeleteFile(mainSavePath);
 		}
-		string text2 = NumberFormatter.GetSaveFilePath(BuildConfig.UserSaveFileName);
-		if (DataStorage.FileExists(text2))
+		string userSavePath = NumberFormatter.GetSaveFilePath(BuildConfig.UserSaveFileName);
+		if (DataStorage.FileExists(userSavePath))
 		{
-			DataStorage.DeleteFile(text2);
+			DataStorage.DeleteFile(userSavePath);
 		}
-		string text3 = NumberFormatter.GetSaveFilePath(BuildConfig.TokenSaveFileName);
-		if (DataStorage.FileExists(text3))
+		string tokenSavePath = NumberFormatter.GetSaveFilePath(BuildConfig.TokenSaveFileName);
+		if (DataStorage.FileExists(tokenSavePath))
 		{
-			DataStorage.DeleteFile(text3);
+			DataStorage.DeleteFile(tokenSavePath);
 		}
-		string text4 = NumberFormatter.GetSaveFilePath(BuildConfig.DataConnectSaveFileName);
-		if (DataStorage.FileExists(text4))
+		string dataConnectSavePath = NumberFormatter.GetSaveFilePath(BuildConfig.DataConnectSaveFileName);
+		if (DataStorage.FileExists(dataConnectSavePath))
 		{
-			DataStorage.DeleteFile(text4);
+			DataStorage.DeleteFile(dataConnectSavePath);
 		}
-		string text5 = NumberFormatter.GetSaveFilePath(BuildConfig.ServerSaveFileName);
-		if (DataStorage.FileExists(text5))
+		string serverSavePath = NumberFormatter.GetSaveFilePath(BuildConfig.ServerSaveFileName);
+		if (DataStorage.FileExists(serverSavePath))
 		{
-			DataStorage.DeleteFile(text5);
+			DataStorage.DeleteFile(serverSavePath);
 		}
 		// Preferences are cleared only after all five save files.
 		PlayerPrefsHelper.DeleteAllPrefs();
@@ -123,11 +123,11 @@ public class Boot : MonoBehaviour
 
 	public void OnUserResourceDelete()
 	{
-		string text = NumberFormatter.GetDownloadDirectoryPath();
-		if (DataStorage.DirectoryExists(text))
+		string downloadDirectory = NumberFormatter.GetDownloadDirectoryPath();
+		if (DataStorage.DirectoryExists(downloadDirectory))
 		{
 			Debug.Log("DLディレクトリ削除完了");
-			DataStorage.DeleteDirectory(text);
+			DataStorage.DeleteDirectory(downloadDirectory);
 			// The ShortDownloading preference is reset only when the download directory existed
 			// and was removed.
 			PlayerPrefsHelper.SetIntPref(PrefKey.ShortDownloading, 0);

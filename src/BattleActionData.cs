@@ -700,15 +700,15 @@ public class BattleActionData : DataReader
 		{
 			// Keys are 1-based, so slot i reads "damage" with i + 1. With a maximum of 3, slots 0,
 			// 1 and 2 read damage1, damage2 and damage3.
-			string text = "damage" + (i + 1).ToString();
-			if (this.HasDataKey(text))
+			string damageKey = "damage" + (i + 1).ToString();
+			if (this.HasDataKey(damageKey))
 			{
 				BattleActionData.LongListParser parser = new BattleActionData.LongListParser();
 				parser.values = new List<long>();
 				// Each comma-separated part goes through long.TryParse, and parts that fail are
 				// dropped. For example, "120,abc,30" gives [120, 30], and a value where every part
 				// fails gives an empty list.
-				this.SplitByCommaInvoke(text, new Action<string>(parser.AppendParsedLong12));
+				this.SplitByCommaInvoke(damageKey, new Action<string>(parser.AppendParsedLong));
 				this.DamageLists[i] = parser.values;
 			}
 			else
@@ -725,10 +725,10 @@ public class BattleActionData : DataReader
 				total += part;
 			}
 			this.Damages[i] = total;
-			string text2 = "targetState" + (i + 1).ToString();
-			if (this.HasDataKey(text2))
+			string targetStateKey = "targetState" + (i + 1).ToString();
+			if (this.HasDataKey(targetStateKey))
 			{
-				this.TargetStates[i] = this.GetValue<uint>(text2);
+				this.TargetStates[i] = this.GetValue<uint>(targetStateKey);
 			}
 			else
 			{
@@ -736,19 +736,19 @@ public class BattleActionData : DataReader
 				// holds a value.
 				this.TargetStates[i] = 0u;
 			}
-			string text3 = "userHP" + (i + 1).ToString();
-			if (this.HasDataKey(text3))
+			string userHpKey = "userHP" + (i + 1).ToString();
+			if (this.HasDataKey(userHpKey))
 			{
-				this.UserHps[i] = this.GetValue<uint>(text3);
+				this.UserHps[i] = this.GetValue<uint>(userHpKey);
 			}
 			else
 			{
 				this.UserHps[i] = 0u;
 			}
-			string text4 = "enemyHP" + (i + 1).ToString();
-			if (this.HasDataKey(text4))
+			string enemyHpKey = "enemyHP" + (i + 1).ToString();
+			if (this.HasDataKey(enemyHpKey))
 			{
-				this.EnemyHps[i] = this.GetValue<uint>(text4);
+				this.EnemyHps[i] = this.GetValue<uint>(enemyHpKey);
 			}
 			else
 			{
@@ -764,7 +764,7 @@ public class BattleActionData : DataReader
 	{
 		internal List<long> values;
 
-		internal void AppendParsedLong12(string text)
+		internal void AppendParsedLong(string text)
 		{
 			long value = 0L;
 			if (long.TryParse(text, out value))

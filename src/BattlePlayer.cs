@@ -42,7 +42,7 @@ public class BattlePlayer : BattleChara {
     }
 
     private IEnumerator _DirectingAttack(List<BattleChara> targets, List<long>[] damageList, uint[] target_states, uint criticalType, Action endCallback) {
-        int num2 = 0;
+        int pendingCount = 0;
         Hashtable hashtable = new Hashtable();
         hashtable.Add("chara", this.m_Chara);
         int lvl = 0;
@@ -61,9 +61,9 @@ public class BattlePlayer : BattleChara {
         hashtable.Add("atkSeNo", this.GetAtkSeNo(criticalType));
         // Incremented before StartCutIn so the wait loop below cannot see zero if the cut-in
         // finishes immediately.
-        num2++;
+        pendingCount++;
         SingletonMonoBehaviour<BattleCutInManager>.Instance.StartCutIn(BattleCutInManager.CutInType.PlayerAttack, hashtable, delegate {
-            num2--;
+            pendingCount--;
         });
         // Only criticalType 0 and 1 apply damage; any other value plays the cut-in with no damage
         // shown.
@@ -71,12 +71,12 @@ public class BattlePlayer : BattleChara {
             yield return UtilBattle.CreateWaitForSeconds(0.5f);
             for (int i = 0; i < targets.Count; i++) {
                 if (targets[i] != null) {
-                    num2++;
+                    pendingCount++;
                     // Only the first entry of each target's damage list is shown; targets,
                     // damageList and target_states are indexed together, so they must be at least
                     // as long as targets.
                     targets[i].DirectingDamage(damageList[i][0], target_states[i], true, delegate {
-                        num2--;
+                        pendingCount--;
                     });
                 }
             }
@@ -86,11 +86,11 @@ public class BattlePlayer : BattleChara {
             yield return UtilBattle.CreateWaitForSeconds(0.5f);
             for (int i = 0; i < targets.Count; i++) {
                 if (targets[i] != null) {
-                    num2++;
+                    pendingCount++;
                     // A critical hit shows the damage as two halves with integer division, so an
                     // odd amount loses one: 7 shows as 3 and 3.
                     targets[i].DirectingDamage(damageList[i][0] / 2L, target_states[i], true, delegate {
-                        num2--;
+                        pendingCount--;
                     });
                 }
             }
@@ -100,11 +100,11 @@ public class BattlePlayer : BattleChara {
             yield return UtilBattle.CreateWaitForSeconds(0.1f);
             for (int i = 0; i < targets.Count; i++) {
                 if (targets[i] != null) {
-                    num2++;
+                    pendingCount++;
                     // Second half of the critical damage, shown after the screen shake; it uses
                     // the same halved value, not the remainder.
                     targets[i].DirectingDamage(damageList[i][0] / 2L, target_states[i], true, delegate {
-                        num2--;
+                        pendingCount--;
                     });
                 }
             }
@@ -119,7 +119,7 @@ public class BattlePlayer : BattleChara {
         // effect increments it first, so the callback fires only after all of them report back.
         do {
             yield return null;
-        } while (0 < num2);
+        } while (0 < pendingCount);
         if (endCallback != null) {
             endCallback();
         }

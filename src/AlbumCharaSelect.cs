@@ -37,14 +37,14 @@ public class AlbumCharaSelect : BaseMenu
             if (yes == false)
                 return;
 
-            var list2 = PopupCharaFilter.Filtering(albumList, x=>x.EntryId);
-            m_LastList = list2;
+            var filteredList = PopupCharaFilter.Filtering(albumList, x=>x.EntryId);
+            m_LastList = filteredList;
 
             // Input stays locked until the scroll view reports it has finished rebuilding; the
             // completion callback is the only place it is unlocked.
             ScreenManager.lockEnabled = true;
             // スクロールビュー入れ替え開始
-            m_CharaRoll.Init(list2, () =>
+            m_CharaRoll.Init(filteredList, () =>
             {
                 ScreenManager.lockEnabled = false;
             });
@@ -102,10 +102,10 @@ public class AlbumCharaSelect : BaseMenu
             // Must finish before albumList is read, since the filter runs over the cached album.
             yield return AlbumRequester.GetCacheOrRunAPI(null, null);
 
-            List<ListEntry2> list2 = new List<ListEntry2>();
+            List<ListEntry2> filteredList = new List<ListEntry2>();
             if (AlbumRequester.GetCache() != null)
-                list2 = PopupCharaFilter.Filtering(albumList, x=>x.EntryId);
-            m_LastList = list2;
+                filteredList = PopupCharaFilter.Filtering(albumList, x=>x.EntryId);
+            m_LastList = filteredList;
             
             yield return m_CharaRoll.Init(m_LastList, null);
         }

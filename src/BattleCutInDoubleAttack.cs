@@ -258,17 +258,17 @@ public class BattleCutInDoubleAttack : BattleCutInBase
 		for (int i = 0; i < charaDataList.Count; i++)
 		{
 			RectTransform formRectTrans = charaDataList[i].Chara.GetFormRectTrans();
-			RectTransform component = m_CutInDoubleAttack01.CharaImgs[i].GetComponent<RectTransform>();
-			RectTransform component2 = charaDataList[i].Chara.gameObject.GetComponent<RectTransform>();
+			RectTransform imageRect = m_CutInDoubleAttack01.CharaImgs[i].GetComponent<RectTransform>();
+			RectTransform charaRect = charaDataList[i].Chara.gameObject.GetComponent<RectTransform>();
 			// Shifts the character so its eye point lands on the frame's centre line, scaled like
 			// the stage-01 image. Example: width 400, eye x 150, form x 0, scale 1 gives x = 200 -
 			// 150 = 50.
-			float x = (formRectTrans.rect.width / 2f - (charaDataList[i].EyePosition.x - formRectTrans.anchoredPosition3D.x)) * component.localScale.x;
+			float x = (formRectTrans.rect.width / 2f - (charaDataList[i].EyePosition.x - formRectTrans.anchoredPosition3D.x)) * imageRect.localScale.x;
 			// Vertical eye offset is measured from the form's centre, so an eye at y 300 in a form
 			// 400 high at y 0 gives 100 before scaling.
-			float y = (charaDataList[i].EyePosition.y - formRectTrans.anchoredPosition3D.y - formRectTrans.rect.height / 2f) * component.localScale.y;
-			component2.anchoredPosition3D = new Vector3(x, y, 0f);
-			component2.localScale = component.localScale;
+			float y = (charaDataList[i].EyePosition.y - formRectTrans.anchoredPosition3D.y - formRectTrans.rect.height / 2f) * imageRect.localScale.y;
+			charaRect.anchoredPosition3D = new Vector3(x, y, 0f);
+			charaRect.localScale = imageRect.localScale;
 		}
 	}
 }

@@ -22,7 +22,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
         {
             internal CutInEnumerator Parent;
             internal bool IsCutInActive;
-            internal void ClearCutInActive3() { IsCutInActive = false; }
+            internal void ClearCutInActive() { IsCutInActive = false; }
         }
 
         object IEnumerator<object>.Current => CurrentValue;
@@ -88,7 +88,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager>
                     SoundManager.PlayJingle(2u);
                     // The callback clears IsCutInActive, which step 3 polls; without it the loop
                     // never ends.
-                    SingletonMonoBehaviour<BattleCutInManager>.Instance.StartCutIn(BattleCutInManager.CutInType.AllWin, this.CutInArguments, new Action(this.Context.ClearCutInActive3));
+                    SingletonMonoBehaviour<BattleCutInManager>.Instance.StartCutIn(BattleCutInManager.CutInType.AllWin, this.CutInArguments, new Action(this.Context.ClearCutInActive));
                     break;
                 case 3u:
                     if (!this.Context.IsCutInActive)

@@ -37,21 +37,21 @@ internal class CircleRenderer : DebugShape
 	{
 		GL.Begin(GL.LINES);
 		GL.Color(PCLNFHENMIA);
-		float num = 0f;
-		float num2 = 30f;
+		float angle = 0f;
+		float angleStep = 30f;
 		for (int i = 0; i < 12; i++)
 		{
-			Vector3 vector = Center;
-			vector.x += Mathf.Cos(AngleUtil.JNPJBLKGIAP(num)) * Radius;
-			vector.y += Mathf.Sin(AngleUtil.JNPJBLKGIAP(num)) * Radius;
-			GL.Vertex(vector);
-			Vector3 vector2 = Center;
+			Vector3 start = Center;
+			start.x += Mathf.Cos(AngleUtil.JNPJBLKGIAP(angle)) * Radius;
+			start.y += Mathf.Sin(AngleUtil.JNPJBLKGIAP(angle)) * Radius;
+			GL.Vertex(start);
+			Vector3 end = Center;
 			// Advancing the angle between the two vertices makes each segment start where the
 			// previous one ended.
-			num += num2;
-			vector2.x += Mathf.Cos(AngleUtil.JNPJBLKGIAP(num)) * Radius;
-			vector2.y += Mathf.Sin(AngleUtil.JNPJBLKGIAP(num)) * Radius;
-			GL.Vertex(vector2);
+			angle += angleStep;
+			end.x += Mathf.Cos(AngleUtil.JNPJBLKGIAP(angle)) * Radius;
+			end.y += Mathf.Sin(AngleUtil.JNPJBLKGIAP(angle)) * Radius;
+			GL.Vertex(end);
 		}
 		GL.End();
 	}

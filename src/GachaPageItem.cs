@@ -245,10 +245,10 @@ public class GachaPageItem : MonoBehaviour
 		// A fixed culture keeps the date format steady. Seconds get their own smaller size inside
 		// the coloured time.
 		CultureInfo provider = new CultureInfo("ja-JP");
-		string text = dateTime.ToString("yyyy/MM/dd", provider);
-		string text2 = dateTime.ToString("HH:mm", provider);
-		string text3 = dateTime.ToString(":ss", provider);
-		return string.Format("{0} <color=#A8932C>{1}<size=14>{2}</size></color>まで", text, text2, text3);
+		string date = dateTime.ToString("yyyy/MM/dd", provider);
+		string time = dateTime.ToString("HH:mm", provider);
+		string seconds = dateTime.ToString(":ss", provider);
+		return string.Format("{0} <color=#A8932C>{1}<size=14>{2}</size></color>まで", date, time, seconds);
 	}
 
 	public void OnUnionChangePopup()

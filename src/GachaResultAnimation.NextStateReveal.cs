@@ -255,9 +255,9 @@ public partial class GachaResultAnimation : BaseMenu
 		/// </summary>
 		public bool RunRareReveal()
 		{
-			int num = this.state;
+			int phase = this.state;
 			this.state = -1;
-			if (num == 0)
+			if (phase == 0)
 			{
 				if (this.owner.gachaIds.Count > 0)
 				{
@@ -283,7 +283,7 @@ public partial class GachaResultAnimation : BaseMenu
 				}
 				return false;
 			}
-			if (num == 1)
+			if (phase == 1)
 			{
 				this.animationStateName = this.owner.GetBgmType(this.closure.card.Rarity);
 				this.owner.m_GachaResultAnimator.SetBool(this.animationStateName, true);
@@ -302,9 +302,9 @@ public partial class GachaResultAnimation : BaseMenu
 					}
 					return true;
 				}
-				num = 2;
+				phase = 2;
 			}
-			if (num == 2)
+			if (phase == 2)
 			{
 				this.owner.m_GachaResultAnimator.enabled = true;
 				this.current = ScreenManager.FadeInImmediate(new Action(this.closure.ShowFadeInResult));
@@ -314,12 +314,12 @@ public partial class GachaResultAnimation : BaseMenu
 				}
 				return true;
 			}
-			if (num == 3)
+			if (phase == 3)
 			{
 				this.owner.isInitialized = false;
 				this.owner.currentAnimState = GachaResultAnimation.ResultStateHash;
 			}
-			else if (num == 4)
+			else if (phase == 4)
 			{
 				if (this.owner.isInitialized)
 				{
@@ -373,9 +373,9 @@ public partial class GachaResultAnimation : BaseMenu
 		/// </summary>
 		public bool RunNormalReveal()
 		{
-			int num = this.state;
+			int phase = this.state;
 			this.state = -1;
-			if (num == 0)
+			if (phase == 0)
 			{
 				if (this.owner.gachaIds.Count > 0)
 				{
@@ -399,7 +399,7 @@ public partial class GachaResultAnimation : BaseMenu
 				}
 				return false;
 			}
-			if (num == 1)
+			if (phase == 1)
 			{
 				this.animationStateName = this.owner.GetBgmType(this.closure.card.Rarity);
 				this.owner.m_GachaResultAnimator.SetBool(this.animationStateName, true);
@@ -417,9 +417,9 @@ public partial class GachaResultAnimation : BaseMenu
 					}
 					return true;
 				}
-				num = 2;
+				phase = 2;
 			}
-			if (num == 2)
+			if (phase == 2)
 			{
 				this.owner.m_GachaResultAnimator.enabled = true;
 				this.current = ScreenManager.FadeIn(new Action(this.closure.ShowPanelSilentResult));
@@ -429,12 +429,12 @@ public partial class GachaResultAnimation : BaseMenu
 				}
 				return true;
 			}
-			if (num == 3)
+			if (phase == 3)
 			{
 				this.owner.isInitialized = true;
 				this.owner.currentAnimState = GachaResultAnimation.ResultStateHash;
 			}
-			else if (num == 4)
+			else if (phase == 4)
 			{
 				if (this.owner.isInitialized)
 				{
@@ -470,12 +470,12 @@ public partial class GachaResultAnimation : BaseMenu
 
 		public bool MoveNext()
 		{
-			int num = this.state;
+			int phase = this.state;
 			// The state is parked at -1 before any work and restored only if not disposed. A
 			// Dispose, Stop, Cancel, Abort or Terminate call between steps therefore makes the
 			// next call reach the final else and return false.
 			this.state = -1;
-			if (num == 0)
+			if (phase == 0)
 			{
 				if (this.owner.gachaIds.Count > 0)
 				{
@@ -502,7 +502,7 @@ public partial class GachaResultAnimation : BaseMenu
 				}
 				return false;
 			}
-			if (num == 1)
+			if (phase == 1)
 			{
 				this.animationStateName = this.owner.GetBgmType(this.closure.card.Rarity);
 				this.owner.m_GachaResultAnimator.SetBool(this.animationStateName, true);
@@ -524,9 +524,9 @@ public partial class GachaResultAnimation : BaseMenu
 					}
 					return true;
 				}
-				num = 2;
+				phase = 2;
 			}
-			if (num == 2)
+			if (phase == 2)
 			{
 				// The animator is enabled only after the stand load has finished or been skipped.
 				// The rarity flag set in step 1 is therefore already in place when it first runs.
@@ -539,14 +539,14 @@ public partial class GachaResultAnimation : BaseMenu
 				}
 				return true;
 			}
-			if (num == 3)
+			if (phase == 3)
 			{
 				this.owner.isInitialized = false;
 				// currentAnimState holds 0 until here. From this point on it is the hash that the
 				// polling below checks.
 				this.owner.currentAnimState = GachaResultAnimation.ResultStateHash;
 			}
-			else if (num == 4)
+			else if (phase == 4)
 			{
 				if (this.owner.isInitialized)
 				{

@@ -599,34 +599,30 @@ public partial class FriendListMenu : BaseMenu {
         switch (sortKey) {
             case FriendSortKey.USER_LEVEL:
                 if (num == 1) {
-                    var list2 = list;
                     // This compares right minus left, so with order 1 higher levels come first.
                     // For example, levels 10 and 3 give 3 - 10 = -7, which puts 10 first.
                     // List.Sort is not stable, so players with equal levels can change places
                     // between sorts.
                     levelAscComparison ??= (left, right) =>
                         right.UserLevel - left.UserLevel;
-                    list2.Sort(levelAscComparison);
+                    list.Sort(levelAscComparison);
                 }
                 else {
-                    var list3 = list;
                     // Any order other than 1 puts lower levels first.
                     levelDescComparison ??= (left, right) =>
                         left.UserLevel - right.UserLevel;
-                    list3.Sort(levelDescComparison);
+                    list.Sort(levelDescComparison);
                 }
 
                 break;
             case FriendSortKey.LAST_LOGIN:
                 if (num == 1) {
-                    var list4 = list;
                     idAscComparison ??= CompareByNameDescending;
-                    list4.Sort(idAscComparison);
+                    list.Sort(idAscComparison);
                 }
                 else {
-                    var list5 = list;
                     idDescComparison ??= CompareByLastLogin;
-                    list5.Sort(idDescComparison);
+                    list.Sort(idDescComparison);
                 }
 
                 break;

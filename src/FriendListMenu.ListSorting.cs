@@ -79,28 +79,28 @@ public partial class FriendListMenu : BaseMenu {
     /// SortFriendList casts the value to FriendSortKey.
     /// </summary>
     private int GetSortType() {
-        var num = 1;
+        var sortType = 1;
         if (SelectedTab == 1) {
-            num = FollowPageIndex;
+            sortType = FollowPageIndex;
         }
         else {
-            num = FollowerPageIndex;
+            sortType = FollowerPageIndex;
         }
 
-        return num;
+        return sortType;
     }
 
     public void ShowSortPopup() {
         SoundManager.PlaySE(5u, false);
-        var num = 1;
+        var sortType = 1;
         if (SelectedTab == 1) {
-            num = FollowPageIndex;
+            sortType = FollowPageIndex;
         }
         else {
-            num = FollowerPageIndex;
+            sortType = FollowerPageIndex;
         }
 
-        PopupManager.ShowPopupFriendListSort(TextLocalizer.GetText(TextKeys.JDFELBPPMEH), num, OnSortTypeChanged);
+        PopupManager.ShowPopupFriendListSort(TextLocalizer.GetText(TextKeys.JDFELBPPMEH), sortType, OnSortTypeChanged);
     }
 
     private IEnumerator LoadFollowRoutine(List<UserProfile> friends) {
@@ -123,9 +123,9 @@ public partial class FriendListMenu : BaseMenu {
         // The reversed entries go into a new list because GetActiveList hands back the stored list
         // itself, and changing that list in place would also change the field it came from.
         var list = new List<UserProfile>();
-        var list2 = GetActiveList();
-        for (var i = list2.Count - 1; i >= 0; i--) {
-            list.Add(list2[i]);
+        var activeList = GetActiveList();
+        for (var i = activeList.Count - 1; i >= 0; i--) {
+            list.Add(activeList[i]);
         }
 
         SetActiveList(list);
@@ -404,8 +404,8 @@ public partial class FriendListMenu : BaseMenu {
     /// A direction of 1 shows the arrow unrotated. Any other value turns it 180 degrees about z.
     /// </summary>
     private void UpdateSortArrow2() {
-        var num = GetSortOrder2();
-        if (num == 1) {
+        var sortOrder = GetSortOrder2();
+        if (sortOrder == 1) {
             m_UpDownSortBtnLblImg.transform.eulerAngles = Vector3.zero;
         }
         else {
@@ -595,10 +595,10 @@ public partial class FriendListMenu : BaseMenu {
     private List<UserProfile> SortFriendList(List<UserProfile> friends) {
         var list = new List<UserProfile>(friends);
         var sortKey = (FriendSortKey)GetSortType();
-        var num = GetSortOrder2();
+        var sortOrder = GetSortOrder2();
         switch (sortKey) {
             case FriendSortKey.USER_LEVEL:
-                if (num == 1) {
+                if (sortOrder == 1) {
                     // This compares right minus left, so with order 1 higher levels come first.
                     // For example, levels 10 and 3 give 3 - 10 = -7, which puts 10 first.
                     // List.Sort is not stable, so players with equal levels can change places
@@ -616,7 +616,7 @@ public partial class FriendListMenu : BaseMenu {
 
                 break;
             case FriendSortKey.LAST_LOGIN:
-                if (num == 1) {
+                if (sortOrder == 1) {
                     idAscComparison ??= CompareByNameDescending;
                     list.Sort(idAscComparison);
                 }

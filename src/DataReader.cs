@@ -42,8 +42,7 @@ public class DataReader {
 	/// Any nonzero byte reads as true. A missing key reads as 0, so false.
 	/// </summary>
 	public bool ReadByteFlag(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	/// <summary>
 	/// Missing keys and records with no dictionary both give default(T) without calling
@@ -88,15 +87,13 @@ public class DataReader {
 		data = source as Dictionary<string, object>;
 	}
 	public bool ReadBoolFlag(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	public DataReader(object value) {
 		LoadRawValue(value);
 	}
 	public bool ReadBoolFlagAlt(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	public virtual string GetHeaderText() {
 		return string.Empty;
@@ -141,8 +138,7 @@ public class DataReader {
 		}
 	}
 	public bool ReadBoolFlagB(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	public virtual string GetCaptionText() {
 		return string.Empty;
@@ -160,8 +156,7 @@ public class DataReader {
 		return source;
 	}
 	public bool ReadBoolFlagC(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	/// <summary>
 	/// Every part is parsed, including the first, so "3(7" gives [3, 7]. Unparsable parts are
@@ -182,8 +177,7 @@ public class DataReader {
 		return result;
 	}
 	public bool ReadBoolFlagD(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	public DataReader() {}
 	public virtual string GetPrefixText() {
@@ -210,8 +204,7 @@ public class DataReader {
 		return result;
 	}
 	public bool ReadBoolFlagE(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	public virtual void SetRawPayload(object value) {
 		source	= value;
@@ -308,8 +301,7 @@ public class DataReader {
 		return data.ContainsKey(key) ? true : false;
 	}
 	public bool ReadBoolFlagF(string key) {
-		var flag = GetValue<byte>(key);
-		return Convert.ToBoolean(flag);
+		return Convert.ToBoolean(GetValue<byte>(key));
 	}
 	public virtual void SetRawContent(object value) {
 		source	= value;

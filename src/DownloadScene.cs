@@ -14,7 +14,7 @@ public class DownloadScene : BaseScene {
 		// Same mode test as in Init: mode 0 and Short4 set the ResourcesDownloading flag there, so
 		// only those modes clear it here. Keep the two tests matching or the flag stays set after
 		// the download.
-		if ((int)downloadMode == 0 || downloadMode == ContentDownloader.DownloadMode.Short4) {
+		if (downloadMode == ContentDownloader.DownloadMode.Normal || downloadMode == ContentDownloader.DownloadMode.Short4) {
 			PlayerPrefsHelper.SetIntPref(PrefKey.ResourcesDownloading, 0);
 		}
 		// With neither a menu nor a scene to go to, control passes back to GameFlowController; a
@@ -62,7 +62,7 @@ public class DownloadScene : BaseScene {
 		DownloadMenu.DownloadCategory tipsType = ParamReader.Get<DownloadMenu.DownloadCategory>(param, "tipsType", DownloadMenu.DownloadCategory.Random);
 		// The flag is written before the download starts and is cleared to 0 only in
 		// OnDownloadComplete, so a run that stops partway leaves it at 1.
-		if ((int)downloadMode == 0 || downloadMode == ContentDownloader.DownloadMode.Short4) {
+		if (downloadMode == ContentDownloader.DownloadMode.Normal || downloadMode == ContentDownloader.DownloadMode.Short4) {
 			PlayerPrefsHelper.SetIntPref(PrefKey.ResourcesDownloading, 1);
 		}
 		ScreenData downloadList = ParamReader.Get<ScreenData>(param, "downloadList", null);

@@ -610,10 +610,10 @@ public class DebugManager : SingletonMonoBehaviour<DebugManager>
         // IsInitialized is read before base.Awake so that only the instance that becomes the
         // singleton during this call creates the lists and material. A duplicate instance skips
         // this setup.
-        bool flag = IsInitialized;
+        bool wasInitialized = IsInitialized;
 		
         base.Awake();
-        if (!flag && IsInitialized)
+        if (!wasInitialized && IsInitialized)
         {
             // 初期化
             DontDestroyOnLoad(this);

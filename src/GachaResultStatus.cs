@@ -145,9 +145,9 @@ public class GachaResultStatus : MonoBehaviour
 			if (cardMaster != null)
 			{
 				// Only the first converted item is shown; an empty ConvertItems list throws here.
-				uint num = singleUnit.ConvertItems[0].ItemId;
+				uint itemId = singleUnit.ConvertItems[0].ItemId;
 				int quantity = singleUnit.ConvertItems[0].Count;
-				ItemMaster itemMaster = MasterTable<ItemMaster>.Lookup(num.ToString());
+				ItemMaster itemMaster = MasterTable<ItemMaster>.Lookup(itemId.ToString());
 				if (itemMaster != null)
 				{
 					m_ConvertItemNameLbl.text = itemMaster.Name;
@@ -156,7 +156,7 @@ public class GachaResultStatus : MonoBehaviour
 				m_CardCountLbl.text = string.Format(TextLocalizer.GetText(TextKeys.CountFormatKey, string.Empty), convertedItemCount);
 				// Waits for the icon load; the callback stores the sprite and its resource id so
 				// ResourceRelease can free it later.
-				yield return StartCoroutine(SpriteLoader.LoadItemIcon(num, delegate(ulong resourceId, ResourceHandle resourceHandle, Sprite sprite)
+				yield return StartCoroutine(SpriteLoader.LoadItemIcon(itemId, delegate(ulong resourceId, ResourceHandle resourceHandle, Sprite sprite)
 				{
 					m_ItemSprite = sprite;
 					m_ResourcesId = resourceId;

@@ -127,9 +127,9 @@ public class EventStoryVoiceMenu : BaseMenu
 
 	private void DeleteEventVoice(EventInfo source)
 	{
-		string text = source.EventId.ToString();
+		string eventId = source.EventId.ToString();
 		string message = string.Format(TextLocalizer.GetText(HelpTextKind.Menu, "voice_event", string.Empty), source.EventName);
-		StartCoroutine(VoiceDataManager.RunDeleteVoices(message, TextLocalizer.GetText(SERVER_FILE_NAME, string.Empty), null, new string[] { "event/" + text }));
+		StartCoroutine(VoiceDataManager.RunDeleteVoices(message, TextLocalizer.GetText(SERVER_FILE_NAME, string.Empty), null, new string[] { "event/" + eventId }));
 	}
 
 	/// <summary>

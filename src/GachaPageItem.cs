@@ -167,28 +167,28 @@ public class GachaPageItem : MonoBehaviour
 		// Transitions stay suppressed until the web view's close callback clears them.
 		ScreenManager.SuppressTransition = true;
 		SoundManager.PlaySE(2u);
-		string text = string.Empty;
+		string title = string.Empty;
 		// Type 4 shows SubName when it is non-empty, the same rule Init uses for the title.
 		if (m_GachaInfo.GachaType == 4)
 		{
 			if (!string.IsNullOrEmpty(m_GachaInfo.SubName))
 			{
-				text = m_GachaInfo.SubName;
+				title = m_GachaInfo.SubName;
 			}
 			else
 			{
-				text = m_GachaInfo.DisplayName;
+				title = m_GachaInfo.DisplayName;
 			}
 		}
 		else
 		{
-			text = m_GachaInfo.DisplayName;
+			title = m_GachaInfo.DisplayName;
 		}
 		if (!m_IsWebviewOpen)
 		{
 			// Toggles: the first click opens the web view and the second deletes it.
 			m_IsWebviewOpen = !m_IsWebviewOpen;
-			SingletonMonoBehaviour<WebviewManager>.Instance.CreatePopup(WebviewTopLeft, WebviewBottomRight, string.Format(TextLocalizer.GetText(TextKeys.PLGBNMKPJPM), text), BuildConfig.WebviewCommonPrefabPath, null, delegate
+			SingletonMonoBehaviour<WebviewManager>.Instance.CreatePopup(WebviewTopLeft, WebviewBottomRight, string.Format(TextLocalizer.GetText(TextKeys.PLGBNMKPJPM), title), BuildConfig.WebviewCommonPrefabPath, null, delegate
 			{
 				// Runs on close. It resets the open flag so the next click opens again.
 				m_IsWebviewOpen = !m_IsWebviewOpen;
@@ -460,7 +460,7 @@ public class GachaPageItem : MonoBehaviour
 	{
 		m_GachaInfo = gachaInfo;
 		m_DetailUrl = gachaInfo.DetailUrl;
-		string text = string.Empty;
+		string title = string.Empty;
 		// Each Init adds one handler and StoneItemUpdateEventDelete removes one, so the two calls
 		// must be paired.
 		UserSession.OnDataRefresh += UpdateItemCount;
@@ -469,18 +469,18 @@ public class GachaPageItem : MonoBehaviour
 			if (!string.IsNullOrEmpty(gachaInfo.SubName))
 			{
 				m_DescriptionTitleLbl.text = gachaInfo.SubName;
-				text = gachaInfo.SubName;
+				title = gachaInfo.SubName;
 			}
 			else
 			{
 				m_DescriptionTitleLbl.text = gachaInfo.DisplayName;
-				text = gachaInfo.DisplayName;
+				title = gachaInfo.DisplayName;
 			}
 		}
 		else
 		{
 			m_DescriptionTitleLbl.text = gachaInfo.DisplayName;
-			text = gachaInfo.DisplayName;
+			title = gachaInfo.DisplayName;
 		}
 		// Zero means "not captured yet". The prefab positions are stored once and restored on
 		// every Init, so the title-width offsets below never build up over repeated calls.
@@ -494,14 +494,14 @@ public class GachaPageItem : MonoBehaviour
 		}
 		m_DescriptionLeftArrowIcon.transform.localPosition = m_LeftArrowDefaultPos;
 		m_DescriptionRightArrowIcon.transform.localPosition = m_RightArrowDefaultPos;
-		Vector3 localPosition = m_DescriptionLeftArrowIcon.transform.localPosition;
-		Vector3 localPosition2 = m_DescriptionRightArrowIcon.transform.localPosition;
+		Vector3 leftArrowPos = m_DescriptionLeftArrowIcon.transform.localPosition;
+		Vector3 rightArrowPos = m_DescriptionRightArrowIcon.transform.localPosition;
 		// Each arrow moves 12 units per character beyond the first. A 5-character title moves each
 		// arrow 48 outward. An empty title moves each arrow 12 inward.
-		localPosition.x -= (text.Length - 1) * 12;
-		localPosition2.x += (text.Length - 1) * 12;
-		m_DescriptionLeftArrowIcon.transform.localPosition = localPosition;
-		m_DescriptionRightArrowIcon.transform.localPosition = localPosition2;
+		leftArrowPos.x -= (title.Length - 1) * 12;
+		rightArrowPos.x += (title.Length - 1) * 12;
+		m_DescriptionLeftArrowIcon.transform.localPosition = leftArrowPos;
+		m_DescriptionRightArrowIcon.transform.localPosition = rightArrowPos;
 		m_DescriptionLbl.text = gachaInfo.Description;
 		SetupPeriod(gachaInfo);
 		ImageHelper.SetAtlasSprite(m_GachaKeyVisualImg, keyVisualSprite, true);

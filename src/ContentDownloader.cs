@@ -156,24 +156,24 @@ public class ContentDownloader {
     {
         //全データ取得
         string path = ListFilePath;
-        string text = string.Empty;
+        string content = string.Empty;
         if(DataStorage.FileExists(path)) {
             DataStorage.JLAOKLGIMIN(path,
                 (reader) => {
-                    text = reader.ReadToEnd2();
+                    content = reader.ReadToEnd2();
                 },
                 (error) => {
                     entries = new Dictionary<string, object>();
                     onComplete();
                 },
                 () => {
-                    if(string.IsNullOrEmpty(text)) {
+                    if(string.IsNullOrEmpty(content)) {
                         entries = new Dictionary<string, object>();
                         onComplete();
                     }else {
                         // ParsePathList replaces entries, so keys from an earlier load do not
                         // survive.
-                        ParsePathList(text);
+                        ParsePathList(content);
                         onComplete();
                     }
                 }, false);
@@ -187,22 +187,22 @@ public class ContentDownloader {
     {
         //全データ取得
         string path = ListFilePath;
-        string text = string.Empty;
+        string content = string.Empty;
         if(DataStorage.FileExists(path)) {
             DataStorage.JLAOKLGIMIN(path,
                 (reader) => {
-                    text = reader.ReadToEnd2();
+                    content = reader.ReadToEnd2();
                 },
                 (error) => {
                     entries = new Dictionary<string, object>();
                     onComplete();
                 },
                 () => {
-                    if(string.IsNullOrEmpty(text)) {
+                    if(string.IsNullOrEmpty(content)) {
                         entries = new Dictionary<string, object>();
                         onComplete();
                     }else {
-                        ParseCardList(text);
+                        ParseCardList(content);
                         onComplete();
                     }
                 }, true);

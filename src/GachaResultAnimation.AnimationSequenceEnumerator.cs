@@ -16,11 +16,11 @@ public partial class GachaResultAnimation : BaseMenu
 		/// </summary>
 		public bool MoveNext()
 		{
-			uint num = (uint)this.State;
+			uint phase = (uint)this.State;
 			// Reset to -1 first so a re-entrant or faulting call ends the sequence instead of
 			// repeating a step.
 			this.State = -1;
-			switch (num)
+			switch (phase)
 			{
 			case 0u:
 				if (this.Arguments.ContainsKey("gachaResultList"))

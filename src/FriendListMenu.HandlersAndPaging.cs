@@ -175,8 +175,7 @@ public partial class FriendListMenu : BaseMenu
 	/// </summary>
 	private IEnumerator CreatePlaceholderIterator()
 	{
-		DelayOneFrameIterator iterator = new DelayOneFrameIterator();
-		return iterator;
+		return new DelayOneFrameIterator();
 	}
 
 	/// <summary>

@@ -1429,8 +1429,7 @@ public class GachaResult : BaseMenu
 	protected void OnConfirmPressed()
 	{
 		ScreenManager.FNOHEOJKIOF = false;
-		var phase = currentPhase ;
-		switch (phase)
+		switch (currentPhase)
 		{
 		// Phase 6 is set only by ShowCardListPhase6; in it the confirm button hides the list
 		// instead of leaving the screen.
@@ -1502,8 +1501,7 @@ public class GachaResult : BaseMenu
 	protected void OnConfirmNext()
 	{
 		ScreenManager.FNOHEOJKIOF = true;
-		var phase = currentPhase ;
-		switch (phase)
+		switch (currentPhase)
 		{
 		case (GachaPhase)7:
 			HideCardListAndReturn();

@@ -47,32 +47,32 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     }
 
     public void ScheduleGameDataPush() {
-        int num = 1;
+        int seconds = 1;
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.SpMax - UserSession.GetCurrentSp();
-            if (num2 <= 1) {
+            int missing = UserSession.SpMax - UserSession.GetCurrentSp();
+            if (missing <= 1) {
                 ClearNativeNotificationById(1);
                 return;
             }
-            num = UserSession.GetSpRecoverySeconds() * num2;
-            num += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
+            seconds = UserSession.GetSpRecoverySeconds() * missing;
+            seconds += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.Menu, "common/getUserGameData", string.Empty);
-            ScheduleIfFlagClear((PushSlot)5, num, message);
+            ScheduleIfFlagClear((PushSlot)5, seconds, message);
         }
     }
 
     public void ScheduleInventoryPush() {
-        int num = 0;
+        int seconds = 0;
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.SpMax - UserSession.GetCurrentSp();
-            if (num2 <= 1) {
+            int missing = UserSession.SpMax - UserSession.GetCurrentSp();
+            if (missing <= 1) {
                 DeleteLocalNotificationWithId(7);
                 return;
             }
-            num = UserSession.GetSpRecoverySeconds() * num2;
-            num += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
+            seconds = UserSession.GetSpRecoverySeconds() * missing;
+            seconds += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.Menu, "queryInventoryFailedEvent: ", string.Empty);
-            ScheduleIfFlagClear((PushSlot)7, num, message);
+            ScheduleIfFlagClear((PushSlot)7, seconds, message);
         }
     }
 
@@ -101,10 +101,10 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     /// pushFlags.
     /// </summary>
     private void ScheduleIfFlagClear(PushSlot slot, int seconds, string message) {
-        int num = (int)slot;
-        if (IsFlagClear(num)) {
-            ClearNativeNotificationById(num);
-            SendEnemySkillNotification(num, message, seconds);
+        int id = (int)slot;
+        if (IsFlagClear(id)) {
+            ClearNativeNotificationById(id);
+            SendEnemySkillNotification(id, message, seconds);
         }
     }
 
@@ -166,17 +166,17 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     }
 
     public void ScheduleBattlePush() {
-        int num = 1;
+        int seconds = 1;
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.BpMax - UserSession.CurrentBp;
-            if (num2 <= 0) {
+            int missing = UserSession.BpMax - UserSession.CurrentBp;
+            if (missing <= 0) {
                 DeleteLocalNotificationWithId(8);
                 return;
             }
-            num = UserSession.BpRecoverySeconds * num2;
-            num += UserSession.GetBpRecoverySeconds() - (int)CommonUI.SpTimeSpan.TotalSeconds;
+            seconds = UserSession.BpRecoverySeconds * missing;
+            seconds += UserSession.GetBpRecoverySeconds() - (int)CommonUI.SpTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.BattleMenu, "currentActivity", string.Empty);
-            ScheduleIfFlagClear((PushSlot)0, num, message);
+            ScheduleIfFlagClear((PushSlot)0, seconds, message);
         }
     }
 
@@ -185,17 +185,17 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     }
 
     public void ScheduleTipsPush() {
-        int num = 1;
+        int seconds = 1;
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.SpMax - UserSession.GetCurrentSpAlt();
-            if (num2 <= 0) {
+            int missing = UserSession.SpMax - UserSession.GetCurrentSpAlt();
+            if (missing <= 0) {
                 CancelNativeNotification(6);
                 return;
             }
-            num = UserSession.GetSpRecoverySeconds() * (num2 - 1);
-            num += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
+            seconds = UserSession.GetSpRecoverySeconds() * (missing - 1);
+            seconds += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.Tips, "PopupShopAgeCheck", string.Empty);
-            ScheduleIfBlocked(PushSlot.BPFull, num, message);
+            ScheduleIfBlocked(PushSlot.BPFull, seconds, message);
         }
     }
 
@@ -229,17 +229,17 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     }
 
     public void SchedulePopupPush() {
-        int num = 1;
+        int seconds = 1;
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.SpMax - UserSession.GetCurrentSpAlt();
-            if (num2 <= 1) {
+            int missing = UserSession.SpMax - UserSession.GetCurrentSpAlt();
+            if (missing <= 1) {
                 ClearNativeNotificationById(2);
                 return;
             }
-            num = UserSession.SpRecoverySeconds * (num2 - 1);
-            num += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
+            seconds = UserSession.SpRecoverySeconds * (missing - 1);
+            seconds += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.Option, "skinshipPoint4", string.Empty);
-            ScheduleVoiceIfAllowed(PushSlot.BPFull, num, message);
+            ScheduleVoiceIfAllowed(PushSlot.BPFull, seconds, message);
         }
     }
 
@@ -263,21 +263,21 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     /// missing, 120 s into the current tick gives 300*2 + (300-120) = 780 s.
     /// </summary>
     public void SetLocalPushSPFull() {
-        int num = 0;
+        int seconds = 0;
         // When pushes are blocked nothing is scheduled, and an existing reminder is also left as
         // it is.
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.SpMax - UserSession.CurrentSp;
+            int missing = UserSession.SpMax - UserSession.CurrentSp;
             // At or above max there is nothing to wait for, so any pending SP reminder is removed
             // instead of scheduling one with a zero or negative delay.
-            if (num2 <= 0) {
+            if (missing <= 0) {
                 DeleteLocalNotificationWithId(4);
                 return;
             }
-            num = UserSession.SpRecoverySeconds * (num2 - 1);
-            num += UserSession.SpRecoverySeconds - (int)CommonUI.AuxTimeSpan.TotalSeconds;
+            seconds = UserSession.SpRecoverySeconds * (missing - 1);
+            seconds += UserSession.SpRecoverySeconds - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.PushNotification, "spFullMessage", string.Empty);
-            ScheduleIfFlagSet(PushSlot.SPFull, num, message);
+            ScheduleIfFlagSet(PushSlot.SPFull, seconds, message);
         }
     }
 
@@ -295,10 +295,10 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     }
 
     private void ScheduleIfBlocked(PushSlot slot, int seconds, string message) {
-        int num = (int)slot;
-        if (IsFlagBlocked(num)) {
-            DeleteLocalNotificationWithId(num);
-            SendEnemySkillNotification(num, message, seconds);
+        int id = (int)slot;
+        if (IsFlagBlocked(id)) {
+            DeleteLocalNotificationWithId(id);
+            SendEnemySkillNotification(id, message, seconds);
         }
     }
 
@@ -307,18 +307,18 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     /// 450 s elapsed gives 0 + 150 = 150 s.
     /// </summary>
     public void SetLocalPushBPFull() {
-        int num = 0;
+        int seconds = 0;
         if (!UserSession.IsPushBlocked) {
-            int num2 = UserSession.BpMax - UserSession.CurrentBp;
+            int missing = UserSession.BpMax - UserSession.CurrentBp;
             // A full or over-full BP removes the pending BP reminder rather than scheduling it.
-            if (num2 <= 0) {
+            if (missing <= 0) {
                 DeleteLocalNotificationWithId(2);
                 return;
             }
-            num = UserSession.BpRecoverySeconds * (num2 - 1);
-            num += UserSession.BpRecoverySeconds - (int)CommonUI.SpTimeSpan.TotalSeconds;
+            seconds = UserSession.BpRecoverySeconds * (missing - 1);
+            seconds += UserSession.BpRecoverySeconds - (int)CommonUI.SpTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.PushNotification, "bpFullMessage", string.Empty);
-            ScheduleIfFlagSet(PushSlot.BPFull, num, message);
+            ScheduleIfFlagSet(PushSlot.BPFull, seconds, message);
         }
     }
 
@@ -354,10 +354,10 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     /// replaces the time from the last one.
     /// </summary>
     private void ScheduleIfFlagSet(PushSlot slot, int seconds, string message) {
-        int num = (int)slot;
-        if (IsFlagSet(num)) {
-            DeleteLocalNotificationWithId(num);
-            SetNativeNotification(num, message, seconds);
+        int id = (int)slot;
+        if (IsFlagSet(id)) {
+            DeleteLocalNotificationWithId(id);
+            SetNativeNotification(id, message, seconds);
         }
     }
 
@@ -394,12 +394,12 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     public void ScheduleMenuPush() {
         int seconds = 0;
         if (!UserSession.IsPushBlocked) {
-            int num = UserSession.SpMax - UserSession.GetCurrentSpAlt();
-            if (num <= 0) {
+            int missing = UserSession.SpMax - UserSession.GetCurrentSpAlt();
+            if (missing <= 0) {
                 ClearNativeNotificationById(0);
                 return;
             }
-            seconds = UserSession.GetSpRecoverySeconds() * (num - 1);
+            seconds = UserSession.GetSpRecoverySeconds() * (missing - 1);
             seconds += UserSession.GetSpRecoverySeconds() - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.Menu, "1", string.Empty);
             ScheduleIfFlagClear((PushSlot)1, seconds, message);
@@ -447,10 +447,10 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     public static void ScheduleStubNotification(int id, string message, int delaySeconds) { }
 
     private void ScheduleVoiceIfAllowed(PushSlot slot, int seconds, string message) {
-        int num = (int)slot;
-        if (IsFlagAllowed(num)) {
-            CancelNativeNotification(num);
-            SendVoiceOptionNotification(num, message, seconds);
+        int id = (int)slot;
+        if (IsFlagAllowed(id)) {
+            CancelNativeNotification(id);
+            SendVoiceOptionNotification(id, message, seconds);
         }
     }
 
@@ -481,12 +481,12 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     public void ScheduleProcessedDataPush() {
         int seconds = 1;
         if (!UserSession.IsPushBlocked) {
-            int num = UserSession.SpMax - UserSession.GetCurrentSpCopy();
-            if (num <= 0) {
+            int missing = UserSession.SpMax - UserSession.GetCurrentSpCopy();
+            if (missing <= 0) {
                 ClearNotificationSlot(1);
                 return;
             }
-            seconds = UserSession.GetSpRecoverySeconds() * num;
+            seconds = UserSession.GetSpRecoverySeconds() * missing;
             seconds += UserSession.SpRecoverySeconds - (int)CommonUI.AuxTimeSpan.TotalSeconds;
             string message = TextLocalizer.GetText(HelpTextKind.TutorialText, "処理済みのデータがあるので削除を行います。", string.Empty);
             ScheduleIfFlagSet((PushSlot)6, seconds, message);

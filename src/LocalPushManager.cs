@@ -334,8 +334,7 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
                 CancelNotificationById(6);
                 return;
             }
-            int num = UserSession.GetSpRecoverySeconds();
-            seconds = num * seconds;
+            seconds = UserSession.GetSpRecoverySeconds() * seconds;
             seconds = seconds + (UserSession.SpRecoverySeconds - (int)CommonUI.AuxTimeSpan.TotalSeconds);
             string message = TextLocalizer.GetText(HelpTextKind.Tips, "mstCardId", string.Empty);
             ScheduleIfFlagClear((PushSlot)7, seconds, message);

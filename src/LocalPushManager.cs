@@ -271,7 +271,7 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
             // At or above max there is nothing to wait for, so any pending SP reminder is removed
             // instead of scheduling one with a zero or negative delay.
             if (missing <= 0) {
-                DeleteLocalNotificationWithId(4);
+                DeleteLocalNotificationWithId((int)PushSlot.SPFull);
                 return;
             }
             seconds = UserSession.SpRecoverySeconds * (missing - 1);
@@ -312,7 +312,7 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
             int missing = UserSession.BpMax - UserSession.CurrentBp;
             // A full or over-full BP removes the pending BP reminder rather than scheduling it.
             if (missing <= 0) {
-                DeleteLocalNotificationWithId(2);
+                DeleteLocalNotificationWithId((int)PushSlot.BPFull);
                 return;
             }
             seconds = UserSession.BpRecoverySeconds * (missing - 1);
@@ -430,16 +430,16 @@ public class LocalPushManager : SingletonMonoBehaviour<LocalPushManager> {
     /// </summary>
     public void UpdateFlag() {
         if (AngleUtil.IsEnabled(UserSession.GetPushConfig().BpFullPush)) {
-            NumberFormatter.SetBits(ref pushFlags, 2);
+            NumberFormatter.SetBits(ref pushFlags, (int)PushSlot.BPFull);
         } else {
-            NumberFormatter.ClearBits(ref pushFlags, 2);
-            DeleteLocalNotificationWithId(2);
+            NumberFormatter.ClearBits(ref pushFlags, (int)PushSlot.BPFull);
+            DeleteLocalNotificationWithId((int)PushSlot.BPFull);
         }
         if (AngleUtil.IsEnabled(UserSession.GetPushConfig().SpFullPush)) {
-            NumberFormatter.SetBits(ref pushFlags, 4);
+            NumberFormatter.SetBits(ref pushFlags, (int)PushSlot.SPFull);
         } else {
-            NumberFormatter.ClearBits(ref pushFlags, 4);
-            DeleteLocalNotificationWithId(4);
+            NumberFormatter.ClearBits(ref pushFlags, (int)PushSlot.SPFull);
+            DeleteLocalNotificationWithId((int)PushSlot.SPFull);
         }
     }
 

@@ -186,7 +186,7 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 		}
 	}
 
-	private void onValueChanged(bool bIsOn, bool bValue, int num)
+	private void onValueChanged(bool bIsOn, bool bValue, int index)
 	{
 		if (!bIsOn)
 		{
@@ -194,14 +194,14 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 		}
 		// Only three tabs have lists; a higher toggle index is ignored so neither array is read
 		// past its end.
-		int num2 = 3;
-		if (num >= num2)
+		int tabCount = 3;
+		if (index >= tabCount)
 		{
 			return;
 		}
-		for (int i = 0; i < num2; i++)
+		for (int i = 0; i < tabCount; i++)
 		{
-			if (i == num)
+			if (i == index)
 			{
 				m_ItemListCreators[i].transform.localPosition = Vector3.zero;
 				continue;
@@ -215,7 +215,7 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 		// period label.
 		if (m_Time != null)
 		{
-			ChangePeriodLbl(m_Time[num]);
+			ChangePeriodLbl(m_Time[index]);
 		}
 	}
 
@@ -260,22 +260,22 @@ public class MenuUnionBattleRewardList : MenuEventRewardListBase
 				if (type == BuildConfig.ItemCategory.Card)
 				{
 					CardMaster card = MasterTable<CardMaster>.Lookup(_data.PresentValue.ToString());
-					string text2;
-					string value;
+					string rankName;
+					string pointName;
 					// Without a nickname both formats collapse to the plain card name.
 					if (string.IsNullOrEmpty(card.Nickname))
 					{
-						text2 = (value = card.CardName);
+						rankName = (pointName = card.CardName);
 					}
 					else
 					{
 						// Same layouts as RANKING_CARD_NAME_FORMAT and POINT_CARD_NAME_FORMAT,
 						// e.g. nickname "A", name "B" gives "[A]\nB" and "[A]B".
-						text2 = string.Format("[{0}]\n{1}", card.Nickname, card.CardName);
-						value = string.Format("[{0}]{1}", card.Nickname, card.CardName);
+						rankName = string.Format("[{0}]\n{1}", card.Nickname, card.CardName);
+						pointName = string.Format("[{0}]{1}", card.Nickname, card.CardName);
 					}
-					m_RankCardNameList[_data.PresentValue] = text2;
-					m_PointCardNameList[_data.PresentValue] = value;
+					m_RankCardNameList[_data.PresentValue] = rankName;
+					m_PointCardNameList[_data.PresentValue] = pointName;
 					m_CardSpriteList[_data.PresentValue] = sprite;
 					name = ((_type == RewardListType.POINT_REWARD) ? m_PointCardNameList[_data.PresentValue] : m_RankCardNameList[_data.PresentValue]);
 				}

@@ -81,15 +81,15 @@ public class PopupAreaDetail : PopupBase
 			// least m_MissionText.Length entries.
 			m_MissionImage[i].enabled = AreaDetailData.FlagList[i];
 		}
-		int num = 6;
-		string text2 = "btl_icon_tipe_{0}";
+		int maxEnemyIcons = 6;
+		string spriteNameFormat = "btl_icon_tipe_{0}";
 		m_UnitItems = new System.Collections.Generic.List<AppearEnemyItem>();
 		// At most six enemy icons are shown, and further entries in DataList are ignored.
-		for (int j = 0; j < AreaDetailData.DataList.Count && j < num; j++)
+		for (int j = 0; j < AreaDetailData.DataList.Count && j < maxEnemyIcons; j++)
 		{
 			AppearEnemyItem appearEnemyItem = Object.Instantiate(m_AppearEnemyItemPref);
 			// The colour name from GetColorName replaces {0} to give the atlas sprite name.
-			string spriteName = string.Format(text2, TextKeys2.GetColorName((int)AreaDetailData.DataList[j].GMBINMIDCHJ));
+			string spriteName = string.Format(spriteNameFormat, TextKeys2.GetColorName((int)AreaDetailData.DataList[j].GMBINMIDCHJ));
 			appearEnemyItem.Init(m_CommonAtlas.GetSprite(spriteName), AreaDetailData.DataList[j].NGDOEOPAPCH);
 			NumberFormatter.OFEPOMHCIBH(m_AppearEnemyItemParent, appearEnemyItem.gameObject);
 			m_UnitItems.Add(appearEnemyItem);
@@ -103,9 +103,9 @@ public class PopupAreaDetail : PopupBase
 		// The spawned enemy items are cleaned up before endCallBack runs.
 		Closed += delegate
 		{
-			for (int num2 = m_UnitItems.Count - 1; num2 >= 0; num2--)
+			for (int i = m_UnitItems.Count - 1; i >= 0; i--)
 			{
-				Object.Destroy(m_UnitItems[num2]);
+				Object.Destroy(m_UnitItems[i]);
 			}
 			if (endCallBack != null)
 			{

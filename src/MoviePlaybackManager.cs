@@ -184,8 +184,7 @@ public static class MoviePlaybackManager
             // skipped.
             if (!(gameObject == null))
             {
-                GameObject gameObject2 = MoviePlaybackManager.movies[current.Key].gameObject;
-                MoviePlayer component = gameObject2.GetComponent<MoviePlayer>();
+                MoviePlayer component = MoviePlaybackManager.movies[current.Key].gameObject.GetComponent<MoviePlayer>();
                 component.MovieRelease();
                 UnityEngine.Object.Destroy(component.gameObject);
             }

@@ -113,11 +113,11 @@ public partial class MenuCoopReward : BaseMenu
 		return enumerator;
 	}
 
-	private void onValueChanged(bool bIsOn, bool bValue, int num)
+	private void onValueChanged(bool bIsOn, bool bValue, int index)
 	{
 		if (bIsOn)
 		{
-			if (num == 0)
+			if (index == 0)
 			{
 				RankingShow();
 			}

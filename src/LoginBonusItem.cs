@@ -179,7 +179,7 @@ public class LoginBonusItem : MonoBehaviour
 	{
 		m_StampAnime.gameObject.SetActive(true);
 		m_StampAnime.Reset();
-		m_StampAnime.Play((Action)delegate
+		m_StampAnime.Play(delegate
 		{
 			SoundManager.PlaySE(14u);
 		});
@@ -190,7 +190,7 @@ public class LoginBonusItem : MonoBehaviour
 	{
 		m_StampAnime.gameObject.SetActive(true);
 		m_StampAnime.ResetStateZeroApply();
-		m_StampAnime.PlayIfZeroStatesB((Action)PlayStampLoopSound);
+		m_StampAnime.PlayIfZeroStatesB(PlayStampLoopSound);
 		return m_StampAnime.WaitWhilePlaying();
 	}
 

@@ -154,7 +154,7 @@ public partial class LoginBonusMenu : BaseMenu
                     // main menu loads on this same call.
                     if (ScreenManager.LDPFKFPJAJP != ScreenManager.ScreenState.FinishFadeOut)
                     {
-                        current = ScreenManager.FadeOut((Action)null);
+                        current = ScreenManager.FadeOut(null);
                         if (!isDisposed)
                         {
                             state = 4;

@@ -83,7 +83,7 @@ public partial class MenuCoopMain : BaseMenu
 			private static void NavigateToMenuCoopMain(uint id, uint subId)
 			{
 				// Always returns to MenuCoopMain, passing no arguments and no completion action.
-				UserSession.ChangeMenu(id, subId, SceneId.MenuCoopMain, (Dictionary<string, object>)null, (Action)null);
+				UserSession.ChangeMenu(id, subId, SceneId.MenuCoopMain, null, null);
 			}
 		}
 	}

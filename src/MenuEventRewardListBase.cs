@@ -138,7 +138,7 @@ public abstract class MenuEventRewardListBase : BaseMenu
 		{
 			// Only the first entry whose PresentType casts to 8 is used. With no such entry, the
 			// plain receive popup is shown instead.
-			if ((int)_data[i].PresentType == 8)
+			if (_data[i].PresentType == 8)
 			{
 				isJump = true;
 				J_Data = _data[i];

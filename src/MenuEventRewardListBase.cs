@@ -136,9 +136,9 @@ public abstract class MenuEventRewardListBase : BaseMenu
 		
 		for (int i = 0; i < _data.Length; i++)
 		{
-			// Only the first entry whose PresentType casts to 8 is used. With no such entry, the
+			// Only the first EventStory entry (PresentType 8) is used. With no such entry, the
 			// plain receive popup is shown instead.
-			if (_data[i].PresentType == 8)
+			if (_data[i].PresentType == (int)BuildConfig.ItemCategory.EventStory)
 			{
 				isJump = true;
 				J_Data = _data[i];

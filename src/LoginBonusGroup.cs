@@ -100,16 +100,16 @@ public class LoginBonusGroup : MonoBehaviour
 	{
 		// The current day is LoginBonusCount minus one; an index at or past the pool size falls
 		// through to the final item.
-		int num = this.BonusData.LoginBonusCount - 1;
-		if (num >= this.BonusData.BonusList.Count)
+		int dayIndex = this.BonusData.LoginBonusCount - 1;
+		if (dayIndex >= this.BonusData.BonusList.Count)
 		{
 			return null;
 		}
-		if (num >= this.ItemPool.Count)
+		if (dayIndex >= this.ItemPool.Count)
 		{
 			return this.m_LastItem.PlayStamp();
 		}
-		return this.ItemPool[num].PlayStamp();
+		return this.ItemPool[dayIndex].PlayStamp();
 	}
 
 	private IEnumerator LoadResourcesRoutine(Action onComplete)

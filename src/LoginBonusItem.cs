@@ -130,14 +130,14 @@ public class LoginBonusItem : MonoBehaviour
 	{
 		Index = index;
 		ItemData = data;
-		bool flag = ItemData == null;
-		m_ItemImage.enabled = !flag;
-		m_NumText.enabled = !flag;
+		bool isEmpty = ItemData == null;
+		m_ItemImage.enabled = !isEmpty;
+		m_NumText.enabled = !isEmpty;
 		if (m_IDText != null)
 		{
 			m_IDText.text = (Index + 1).ToString();
 		}
-		if (!flag)
+		if (!isEmpty)
 		{
 			// A RewardCount of 5 shows as "×5".
 			m_NumText.text = string.Format("×{0}", ItemData.RewardCount);

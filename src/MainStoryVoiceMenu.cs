@@ -19,11 +19,11 @@ public class MainStoryVoiceMenu : BaseMenu
 		SoundManager.PlaySE(2u, false);
 		// Button indices are zero-based while union ids in the master table start at 1, so index 0
 		// maps to id "1" and the voice path "main/1".
-		uint num = (uint)(index + 1);
-		UnionData item = MasterTable<UnionData>.Lookup(num.ToString());
+		uint unionId = (uint)(index + 1);
+		UnionData item = MasterTable<UnionData>.Lookup(unionId.ToString());
 		StartCoroutine(VoiceDataManager.RunDeleteVoices(item.Name + TextLocalizer.GetText(HelpTextKind.Menu, "voice_union"), string.Empty, null, new string[1]
 		{
-			"main/" + num
+			"main/" + unionId
 		}));
 	}
 

@@ -141,21 +141,21 @@ public class MenuStillStory : BaseMenu
 		for (int i = 0; i < MAX_SHOW_CNT; i++)
 		{
 			// Index into the filtered list: page 2 slot 3 maps to 3 + 6 * 2 = 15.
-			int num = i + (MAX_SHOW_CNT * m_NowPageIdx);
-			if (m_ShowStillList.Count <= num)
+			int stillIndex = i + (MAX_SHOW_CNT * m_NowPageIdx);
+			if (m_ShowStillList.Count <= stillIndex)
 				break;
 
-			yield return StartCoroutine(LoadImage(m_ShowStillList[num].FileName));
+			yield return StartCoroutine(LoadImage(m_ShowStillList[stillIndex].FileName));
 		}
 
 		for (int i = 0; i < MAX_SHOW_CNT; i++)
 		{
-			int num = i + (MAX_SHOW_CNT * m_NowPageIdx);
-			if (m_ShowStillList.Count > num){
+			int stillIndex = i + (MAX_SHOW_CNT * m_NowPageIdx);
+			if (m_ShowStillList.Count > stillIndex){
 				// m_ImageList[i] assumes the loader callback fired once per file in page order, so
-				// image i matches still num; a load that adds nothing shifts every later banner's
+				// image i matches stillIndex; a load that adds nothing shifts every later banner's
 				// image.
-				m_StillItemList[i].Init(num, m_ShowStillList[num], m_ImageList[i], OnClickBook);
+				m_StillItemList[i].Init(stillIndex, m_ShowStillList[stillIndex], m_ImageList[i], OnClickBook);
 			}else{
 				m_StillItemList[i].Hide();
 			}

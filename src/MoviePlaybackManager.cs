@@ -72,11 +72,11 @@ public static class MoviePlaybackManager
             // defaults.
             transform.localScale = new Vector3(640f, 1136f);
         }
-        int num = RegisterMovie(moviePath, movieFileName, gameObject, onFinished, useCpk);
+        int movieId = RegisterMovie(moviePath, movieFileName, gameObject, onFinished, useCpk);
         // Overrides the "movie" + id name set during registration, zero-padded, e.g. id 7 gives
         // "Movie_007".
-        gameObject.name = "Movie_" + num.ToString("000");
-        return num;
+        gameObject.name = "Movie_" + movieId.ToString("000");
+        return movieId;
     }
 
     private static int RegisterMovie(string moviePath, string movieFileName, GameObject movieObject, Action onFinished = null, bool useCpk = true)

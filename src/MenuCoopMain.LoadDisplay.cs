@@ -52,8 +52,8 @@ public partial class MenuCoopMain : BaseMenu
 			this.m_BG.SetNativeSize();
 			this.m_uKey.Add(key);
 		}));
-		bool flag = this.IsEventSession();
-		if (flag)
+		bool isEvent = this.IsEventSession();
+		if (isEvent)
 		{
 			yield return this.StartCoroutine(SpriteLoader.LoadEventBanner(this.m_Data.GetMultiPeriod().eventId, delegate(ulong key, ResourceHandle asset, Sprite sprite)
 			{
@@ -62,10 +62,10 @@ public partial class MenuCoopMain : BaseMenu
 			}));
 		}
 		// The banner shows only in an event session, even if a sprite was loaded earlier.
-		this.m_BannerImage.gameObject.SetActive(flag);
-		ImageHelper.SetAtlasSprite(this.m_QuestButton.image, this.m_QuestButtonSprites[(!flag) ? 0 : 1], true);
+		this.m_BannerImage.gameObject.SetActive(isEvent);
+		ImageHelper.SetAtlasSprite(this.m_QuestButton.image, this.m_QuestButtonSprites[(!isEvent) ? 0 : 1], true);
 		// The quest button is enabled only during an event session.
-		this.m_QuestButton.enabled = flag;
+		this.m_QuestButton.enabled = isEvent;
 		this.m_StoryButton.enabled = this.m_Data.StageInfo.IsHostOrCoopStage();
 		ImageHelper.SetAtlasSprite(this.m_StoryButton.image, this.m_StoryButtonSprites[(!this.m_Data.StageInfo.IsHostOrCoopStage()) ? 0 : 0], false);
 		Color color = Color.white;

@@ -159,7 +159,7 @@ public partial class MenuCoopReward : BaseMenu
 		CoopRewardHandlers handlers = new CoopRewardHandlers();
 		handlers.Owner = this;
 		DataReader reader = new DataReader(_result);
-		bool flag = false;
+		bool hasEventStory = false;
 		string _message = reader.GetValue<string>("rewardMessage");
 		handlers.Profile = null;
 		// Only the first entry with PresentType 8 is used. Its presence switches the popup to a
@@ -168,12 +168,12 @@ public partial class MenuCoopReward : BaseMenu
 		{
 			if (_data[i].PresentType == 8)
 			{
-				flag = true;
+				hasEventStory = true;
 				handlers.Profile = _data[i];
 				break;
 			}
 		}
-		if (flag)
+		if (hasEventStory)
 		{
 			// The button order is No, then Yes. The selection handler receives the index in this
 			// order.

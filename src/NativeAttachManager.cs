@@ -66,9 +66,9 @@ public class NativeAttachManager : SingletonMonoBehaviour<NativeAttachManager>
 			});
 			NativeAttachManager.RunRegistGcm();
 		}
-		string text = NativeAttachManager.gcmManager.Get<string>("mRegisterationId");
+		string registrationId = NativeAttachManager.gcmManager.Get<string>("mRegisterationId");
 		// Maps a null Java field to an empty string so callers only need an IsNullOrEmpty check.
-		return (text != null) ? text : string.Empty;
+		return (registrationId != null) ? registrationId : string.Empty;
 	}
 
 	public static int CheckNaitiveNotificationDelay(int id)
@@ -112,11 +112,11 @@ public class NativeAttachManager : SingletonMonoBehaviour<NativeAttachManager>
 
 	private void Awake()
 	{
-		bool flag = SingletonMonoBehaviour<NativeAttachManager>.IsInitialized;
+		bool wasInitialized = SingletonMonoBehaviour<NativeAttachManager>.IsInitialized;
 		base.Awake();
 		// Only the instance that just became the singleton survives scene loads; a duplicate
 		// leaves persistence alone.
-		if (!flag && SingletonMonoBehaviour<NativeAttachManager>.IsInitialized)
+		if (!wasInitialized && SingletonMonoBehaviour<NativeAttachManager>.IsInitialized)
 		{
 			UnityEngine.Object.DontDestroyOnLoad(this);
 		}

@@ -62,8 +62,8 @@ public class OptionItemList : BaseMenu
 		UserSession.OnSubRefresh -= new Action(OnItemListRefresh);
 		if (m_ItemListItemData != null)
 		{
-			int num = m_ItemListItemData.Length;
-			for (int i = 0; i < num; i++)
+			int count = m_ItemListItemData.Length;
+			for (int i = 0; i < count; i++)
 			{
 				// Every view created for the current list is released here.
 				m_ItemListItemData[i].ReleaseSelected();

@@ -166,7 +166,7 @@ public partial class MenuCoopReward : BaseMenu
 		// two-button confirmation; otherwise a plain message is shown.
 		for (int i = 0; i < _data.Length; i++)
 		{
-			if (_data[i].PresentType == 8)
+			if (_data[i].PresentType == (int)BuildConfig.ItemCategory.EventStory)
 			{
 				hasEventStory = true;
 				handlers.Profile = _data[i];

@@ -157,9 +157,9 @@ public class MenuRewardListItem : MonoBehaviour
 	{
 		// Shared index into m_ButtonSprites and BUTTON_TEXT; a ReceiveType of 0 gives -1 and
 		// throws.
-		int num = (int)(m_Data.ReceiveType - 1);
-		m_ButtonImage.sprite = m_ButtonSprites[num];
-		m_ButtonText.text = TextLocalizer.GetText(BUTTON_TEXT[num]);
+		int buttonIndex = (int)(m_Data.ReceiveType - 1);
+		m_ButtonImage.sprite = m_ButtonSprites[buttonIndex];
+		m_ButtonText.text = TextLocalizer.GetText(BUTTON_TEXT[buttonIndex]);
 		Color color = Color.white;
 		if (m_Data.ReceiveType == BuildConfig.AchievementStatus.NotAchieved)
 		{

@@ -220,19 +220,19 @@ public partial class MenuUnionSelect : BaseMenu
         // Music is chosen by offset from the army index, so index 0 plays scene id 5 and index 5
         // plays scene id 10.
         SoundManager.PlayBGM((BuildConfig.SceneId)(5 + index));
-        int num = 0;
+        int previousIndex = 0;
         // The tab that is on before the update is taken as the fade start; if none is on, the fade
         // starts from army 0.
         for (int i = 0; i < this.m_ArmyIconList.Count; i++)
         {
             if (this.m_ArmyIconList[i].IsOn())
             {
-                num = i;
+                previousIndex = i;
             }
             this.m_ArmyIconList[i].SetSellect(i == index);
         }
         // The crest and colour fade from the previously lit tab to the new one.
-        this.UnionDispChange(num, index);
+        this.UnionDispChange(previousIndex, index);
     }
     private void OnArmyShift()
     {
@@ -293,20 +293,20 @@ public partial class MenuUnionSelect : BaseMenu
         {
             // An unknown transfer kind leaves the key empty, so the popup gets the localiser's
             // result for an empty key.
-            string text = string.Empty;
+            string popupTextKey = string.Empty;
             switch (this.m_TransfersType)
             {
                 case MenuUnionSelect.HalfSelectKind.FirstHalfSelect:
-                    text = "select_unionbattle_firsthalf_popup_text";
+                    popupTextKey = "select_unionbattle_firsthalf_popup_text";
                     break;
                 case MenuUnionSelect.HalfSelectKind.LatterHalfSelect:
-                    text = "select_unionbattle_latterhalf_popup_text";
+                    popupTextKey = "select_unionbattle_latterhalf_popup_text";
                     break;
                 case MenuUnionSelect.HalfSelectKind.EverOrSecret:
-                    text = "select_unionbattle_move_popup_text";
+                    popupTextKey = "select_unionbattle_move_popup_text";
                     break;
             }
-            PopupManager.ShowPopupUnionSelect(MasterTable<UnionData>.Lookup(MenuUnionSelect.ARMY_ID[this.m_UnionIndex].ToString()).Name, TextLocalizer.GetText(text, string.Empty), new Action(this.Next), (int)this.m_EventType);
+            PopupManager.ShowPopupUnionSelect(MasterTable<UnionData>.Lookup(MenuUnionSelect.ARMY_ID[this.m_UnionIndex].ToString()).Name, TextLocalizer.GetText(popupTextKey, string.Empty), new Action(this.Next), (int)this.m_EventType);
         }
     }
     private void Next()

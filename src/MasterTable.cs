@@ -95,10 +95,10 @@ public class MasterTable<T> where T : MasterTable<T>, new()
     {
         loaded = false;
         T table = new T();
-        string text = string.Empty;
-        DataStorage.JLAOKLGIMIN(FilePath(name), reader => { text = reader.ReadToEnd2(); }, error => { DebugLog.LogError(kind + " load error " + error); }, () =>
+        string json = string.Empty;
+        DataStorage.JLAOKLGIMIN(FilePath(name), reader => { json = reader.ReadToEnd2(); }, error => { DebugLog.LogError(kind + " load error " + error); }, () =>
         {
-            if (!string.IsNullOrEmpty(text)) table.LoadFromJson(text);
+            if (!string.IsNullOrEmpty(json)) table.LoadFromJson(json);
             instance = table;
             loaded = true;
             if (onLoaded != null) onLoaded();

@@ -546,11 +546,11 @@ public partial class MenuCoopMain : BaseMenu
                 {
                     // Destroy takes effect at the end of the frame, so childCount stays the same
                     // during this loop. Counting the index up therefore visits every child.
-                    int num = 0;
-                    while (num < Owner.m_PersonRewardParent.childCount)
+                    int childIndex = 0;
+                    while (childIndex < Owner.m_PersonRewardParent.childCount)
                     {
-                        UnityEngine.Object.Destroy(Owner.m_PersonRewardParent.GetChild(num).gameObject);
-                        num++;
+                        UnityEngine.Object.Destroy(Owner.m_PersonRewardParent.GetChild(childIndex).gameObject);
+                        childIndex++;
                     }
                 }
                 // A reward id of 0 means there is no reward. The name is cleared and the function
@@ -649,11 +649,11 @@ public partial class MenuCoopMain : BaseMenu
                 Owner.m_BossButton.SetActive(Owner.m_Data.GetBossFlag());
                 if (Owner.m_PersonRewardParent.childCount != 0)
                 {
-                    int num = 1;
-                    while (num < Owner.m_PersonRewardParent.childCount)
+                    int childIndex = 1;
+                    while (childIndex < Owner.m_PersonRewardParent.childCount)
                     {
-                        UnityEngine.Object.Destroy(Owner.m_PersonRewardParent.GetChild(num).gameObject);
-                        num++;
+                        UnityEngine.Object.Destroy(Owner.m_PersonRewardParent.GetChild(childIndex).gameObject);
+                        childIndex++;
                     }
                 }
                 // A reward id of 0 clears the reward name and skips the item load.

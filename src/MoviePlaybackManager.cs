@@ -47,8 +47,7 @@ public static class MoviePlaybackManager
         }
         // The cube only carries the player component; its renderer is hidden.
         GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-        MeshRenderer component = gameObject.GetComponent<MeshRenderer>();
-        component.enabled = false;
+        gameObject.GetComponent<MeshRenderer>().enabled = false;
         // With no parent the object is left at the scene root and keeps its default layer.
         if (parent == null)
         {

@@ -634,8 +634,7 @@ public class Music : MonoBehaviour
     {
         if (m_voice.ContainsKey(soundKey))
         {
-            MusicPlayer obj = m_voice[soundKey];
-            obj.Resume();
+            m_voice[soundKey].Resume();
         }
     }
 

@@ -105,8 +105,7 @@ public class OptionItemList : BaseMenu
 
 	private void SetItem(int index, GameObject self)
 	{
-		OptionItemListItem component = self.GetComponent<OptionItemListItem>();
-		component.Set(m_ItemListItemData[index]);
+		self.GetComponent<OptionItemListItem>().Set(m_ItemListItemData[index]);
 	}
 
 	private IEnumerator OptionItemListResponse(object bodyObj, Action action)

@@ -95,8 +95,7 @@ public class NativeAttachManager : SingletonMonoBehaviour<NativeAttachManager>
 			message,
 			delay
 		});
-		AndroidJavaClass androidJavaClass = new AndroidJavaClass("jp.clinks.lib.notification.NotificationManager");
-		androidJavaClass.CallStatic("send", new object[]
+		new AndroidJavaClass("jp.clinks.lib.notification.NotificationManager").CallStatic("send", new object[]
 		{
 			androidJavaObject
 		});

@@ -43,8 +43,7 @@ public class PersonalBonus : MasterTable<PersonalBonus>
 		List<object> list = (Json.Deserialize(json) as List<object>);
 		for (int i = 0; i < list.Count; i++)
 		{
-			object current = list[i];
-			PersonalBonus bonus = new PersonalBonus(current);
+			PersonalBonus bonus = new PersonalBonus(list[i]);
 			// Dictionary-style Add, so a repeated bonus id in the JSON stops the load partway.
 			GINDJFDGICB.Add(bonus.PersonalBonusId.ToString(), bonus);
 		}

@@ -8,8 +8,7 @@ public class PersonalMaster : MasterTable<PersonalMaster>
 		List<object> list = (Json.Deserialize(json) as List<object>);
 		for (int i = 0; i < list.Count; i++)
 		{
-			object current = list[i];
-			PersonalMaster personal = new PersonalMaster(current);
+			PersonalMaster personal = new PersonalMaster(list[i]);
 			// Keyed by PersonalId as a string; a duplicate id in the list throws here.
 			GINDJFDGICB.Add(personal.PersonalId.ToString(), personal);
 		}

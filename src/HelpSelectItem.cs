@@ -93,13 +93,13 @@ public class HelpSelectItem : MonoBehaviour
 		// releases nothing if the entry is destroyed before loading finishes.
 		if (mst_r != null)
 		{
-			StartCoroutine(SpriteLoader.LoadItemIcon(mst_r.IconId, delegate (ulong key, ResourceHandle handle, Sprite sp1) {
+			StartCoroutine(SpriteLoader.LoadItemIcon(mst_r.IconId, delegate (ulong key, ResourceHandle handle, Sprite sprite) {
 				if (m_ResourceKey != 0)
 				{
 					SpriteLoader.ReleaseAsset(m_ResourceKey);
 				}
 				m_ResourceKey = key;
-				ImageHelper.SetAtlasSprite(m_ItemIconImg, sp1, false);
+				ImageHelper.SetAtlasSprite(m_ItemIconImg, sprite, false);
 			}));
 		}
 

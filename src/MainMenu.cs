@@ -412,14 +412,14 @@ public class MainMenu : BaseMenu
 	private void BiteMarkScenario(string script)
 	{
 		Dictionary<string, object> dic = new Dictionary<string, object>();
-		Dictionary<string, object> dic2 = new Dictionary<string, object>();
-		dic2.Add("biteMarkFinish", null);
+		Dictionary<string, object> backData = new Dictionary<string, object>();
+		backData.Add("biteMarkFinish", null);
 		dic.Add("story_name", script);
 		dic.Add("type", StoryScene.StoryCategory.EVENT);
 		dic.Add("back_menu", SceneId.MainMenu);
 		// back_data comes back to this menu's Init. Its "biteMarkFinish" key is what makes
 		// InitCoroutine send the finish report.
-		dic.Add("back_data", dic2);
+		dic.Add("back_data", backData);
 
 		ScreenManager.FadeOut(0.0f, Color.black, () =>
 		{

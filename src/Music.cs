@@ -181,13 +181,13 @@ public class Music : MonoBehaviour
                 m_fadeInTime = fadeInDelay;
 
                 // 曲入れ替え
-                MusicPlayer player2 = m_mainBGM;
+                MusicPlayer oldMainBGM = m_mainBGM;
                 // The roles are swapped rather than a new player always being made. The old main
                 // track becomes the fading-out track. The previous cross track, if one is still
                 // alive, is reused for the new cue through Change.
                 m_mainBGM = m_crossBGM;	// 元メインBGMをクロスフェード用へ
 
-                m_crossBGM = player2;
+                m_crossBGM = oldMainBGM;
 
                 // メインBGMを新規作成かどうか
                 if (m_mainBGM == null)

@@ -147,20 +147,20 @@ public class PersonalMapMenu : MonoBehaviour
 		{
 			animationTime = Time.timeSinceLevelLoad - beginTime;
 			float rate = animationTime / duration;
-			float evaluate1 = m_MapCurve.Evaluate(rate);
-			float evaluate2 = m_ColorCurve.Evaluate(rate);
+			float shapeRate = m_MapCurve.Evaluate(rate);
+			float colorRate = m_ColorCurve.Evaluate(rate);
 
 			var m_afterVertices = new List<Vector2>();
 			// The five Lerp calls assume exactly five vertices in both lists; fewer throws, extra
 			// ones are dropped. The names are swapped: afterVertices holds the old values and
-			// beforeVertices the new ones, so evaluate1 at 0 draws the old shape.
-			m_afterVertices.Add(Vector2.Lerp(afterVertices[0], beforeVertices[0], evaluate1));
-			m_afterVertices.Add(Vector2.Lerp(afterVertices[1], beforeVertices[1], evaluate1));
-			m_afterVertices.Add(Vector2.Lerp(afterVertices[2], beforeVertices[2], evaluate1));
-			m_afterVertices.Add(Vector2.Lerp(afterVertices[3], beforeVertices[3], evaluate1));
-			m_afterVertices.Add(Vector2.Lerp(afterVertices[4], beforeVertices[4], evaluate1));
+			// beforeVertices the new ones, so shapeRate at 0 draws the old shape.
+			m_afterVertices.Add(Vector2.Lerp(afterVertices[0], beforeVertices[0], shapeRate));
+			m_afterVertices.Add(Vector2.Lerp(afterVertices[1], beforeVertices[1], shapeRate));
+			m_afterVertices.Add(Vector2.Lerp(afterVertices[2], beforeVertices[2], shapeRate));
+			m_afterVertices.Add(Vector2.Lerp(afterVertices[3], beforeVertices[3], shapeRate));
+			m_afterVertices.Add(Vector2.Lerp(afterVertices[4], beforeVertices[4], shapeRate));
 			m_AfterPersonalMap.SetVerticesNoUpdate(m_afterVertices);
-			m_AfterPersonalMap.color = Color.Lerp(OLD_COLOR, NEW_COLOR, evaluate2);
+			m_AfterPersonalMap.color = Color.Lerp(OLD_COLOR, NEW_COLOR, colorRate);
 			// The flag is only raised after the full two seconds have passed; the curves are
 			// evaluated past rate 1 on the final frame.
 			if (animationTime > duration)

@@ -106,7 +106,7 @@ public class MenuPvPBattleSelect : BaseMenu
 				// The load is awaited before the row is built, which is why the m_CardList[CardId]
 				// lookup below can assume the key exists.
 				yield return StartCoroutine(SpriteLoader.OEBOEDOPCGP(CardId
-						, delegate (ulong PhysicalKey, ResourceHandle cardIndex, Sprite tex) {
+						, delegate (ulong PhysicalKey, ResourceHandle handle, Sprite tex) {
 							m_CardList.Add(CardId, tex);
 						})
 					);
@@ -128,32 +128,32 @@ public class MenuPvPBattleSelect : BaseMenu
 		//ユニットカード画像ロード
 
 		//部隊ごと
-		for( int n1 = 0; n1 < m_PvPData.UserData.JLPFFKDFKJA.Count; ++n1 )
+		for( int deckIndex = 0; deckIndex < m_PvPData.UserData.JLPFFKDFKJA.Count; ++deckIndex )
 		{
 			//部隊内のカード
-			for(int n2 = 0; n2 < m_PvPData.UserData.JLPFFKDFKJA[n1].CardIds.Count; ++n2)
+			for(int cardIndex = 0; cardIndex < m_PvPData.UserData.JLPFFKDFKJA[deckIndex].CardIds.Count; ++cardIndex)
 			{
-				var CardId = m_PvPData.UserData.JLPFFKDFKJA[n1].CardIds[n2];
+				var CardId = m_PvPData.UserData.JLPFFKDFKJA[deckIndex].CardIds[cardIndex];
 
 				if( !m_CardList.ContainsKey(CardId) )
 				{
 					yield return StartCoroutine(SpriteLoader.OEBOEDOPCGP(CardId
-							, delegate (ulong PhysicalKey, ResourceHandle cardIndex, Sprite tex) {
+							, delegate (ulong PhysicalKey, ResourceHandle handle, Sprite tex) {
 								m_CardList.Add(CardId, tex);
 							})
 						);
 				}
 
-                if( 0 == n2 )
+                if( 0 == cardIndex )
                 {
                     // The first card of each deck is its character, loaded into a separate cache
                     // because it uses a different sprite load than the card art.
-                    var CharaId = m_PvPData.UserData.JLPFFKDFKJA[n1].CardIds[0];
+                    var CharaId = m_PvPData.UserData.JLPFFKDFKJA[deckIndex].CardIds[0];
 
                     if( !m_CharaList.ContainsKey(CharaId) )
 				    {
 					    yield return StartCoroutine(SpriteLoader.FHHFKOLNDEK(CharaId
-							    , delegate (ulong PhysicalKey, ResourceHandle cardIndex, Sprite tex) {
+							    , delegate (ulong PhysicalKey, ResourceHandle handle, Sprite tex) {
 								    m_CharaList.Add(CharaId, tex);
 							    })
 						    );

@@ -32,7 +32,7 @@ public partial class PopupGachaDisChargeList : PopupBase
         /// and closes. State is set to -1 before the switch, so an unknown state or a repeated call
         /// does nothing.
         /// </summary>
-        public bool MoveNext68()
+        public bool CloseInTwoSteps()
         {
             var state = State;
             State = -1;
@@ -43,7 +43,7 @@ public partial class PopupGachaDisChargeList : PopupBase
                     ScreenManager.NNCPIHMHKJI(true);
                     SoundManager.PlaySE(5, false);
                     Current = null;
-                    // After Dispose66, State stays at -1, so the close step never runs.
+                    // After MarkDisposed, State stays at -1, so the close step never runs.
                     if (!IsDisposed)
                     {
                         State = 1;
@@ -67,7 +67,7 @@ public partial class PopupGachaDisChargeList : PopupBase
         /// This enumerator cannot be restarted through the interface; use Rewind or a similar
         /// method to return it to idle.
         /// </summary>
-        public void Reset65()
+        public void RefuseReset()
         {
             throw new NotSupportedException();
         }
@@ -132,7 +132,7 @@ public partial class PopupGachaDisChargeList : PopupBase
         }
 
         /// <summary>
-        /// Same shape as MoveNext68 but loops back to step 0 and reports true, so each call replays
+        /// Same shape as CloseInTwoSteps but loops back to step 0 and reports true, so each call replays
         /// the effects and sound.
         /// </summary>
         public bool ScrollOffPlaySe7()
@@ -216,7 +216,7 @@ public partial class PopupGachaDisChargeList : PopupBase
         }
 
         /// <summary>
-        /// The only variant besides MoveNext68 that moves on to the close step.
+        /// The only variant besides CloseInTwoSteps that moves on to the close step.
         /// </summary>
         public bool ScrollShowSe3()
         {
@@ -249,7 +249,7 @@ public partial class PopupGachaDisChargeList : PopupBase
         /// <summary>
         /// Marks the routine disposed and idle, so no step can re-arm it.
         /// </summary>
-        public void Dispose66()
+        public void MarkDisposed()
         {
             IsDisposed = true;
             State = -1;

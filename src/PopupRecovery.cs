@@ -92,9 +92,9 @@ public class PopupRecovery : PopupBase
 			PopupManager.ShowPopupLackCube(TextLocalizer.GetText(ConfirmTitleKey), 1);
 			return;
 		}
-		string desc = TextLocalizer.GetText(ConfirmTitleKey);
-		string desc2 = TextLocalizer.GetText(ConfirmTextKey);
-		PopupManager.ShowTwoSelect(desc, desc2, delegate(bool isYes, Action close)
+		string confirmTitle = TextLocalizer.GetText(ConfirmTitleKey);
+		string confirmText = TextLocalizer.GetText(ConfirmTextKey);
+		PopupManager.ShowTwoSelect(confirmTitle, confirmText, delegate(bool isYes, Action close)
 		{
 			if (isYes)
 			{

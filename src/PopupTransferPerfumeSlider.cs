@@ -142,24 +142,24 @@ public class PopupTransferPerfumeSlider : PopupBase
 	private void SetNowPerfumeNum(int nowValue)
 	{
 		nowPerfumeNum = nowValue;
-		int value = UserSession.IMIBFONJNOD(0, nowValue);
-		int value2 = UserSession.IMIBFONJNOD(1, nowValue);
-		int value3 = UserSession.IMIBFONJNOD(2, nowValue);
+		int onesDigit = UserSession.IMIBFONJNOD(0, nowValue);
+		int tensDigit = UserSession.IMIBFONJNOD(1, nowValue);
+		int hundredsDigit = UserSession.IMIBFONJNOD(2, nowValue);
 		// Each digit value indexes foodImagelist, so the list passed to Open must hold a sprite
 		// for every value IMIBFONJNOD can return.
-		ImageHelper.SetAtlasSprite(m_OneDigitImg, foodImagelist[value], false);
-		ImageHelper.SetAtlasSprite(m_TwoDigitImg, foodImagelist[value2], false);
-		ImageHelper.SetAtlasSprite(m_ThreeDigitImg, foodImagelist[value3], false);
+		ImageHelper.SetAtlasSprite(m_OneDigitImg, foodImagelist[onesDigit], false);
+		ImageHelper.SetAtlasSprite(m_TwoDigitImg, foodImagelist[tensDigit], false);
+		ImageHelper.SetAtlasSprite(m_ThreeDigitImg, foodImagelist[hundredsDigit], false);
 	}
 
 	private void UpdateDigit()
 	{
-		int value = UserSession.IMIBFONJNOD(0, nowPerfumeNum);
-		int value2 = UserSession.IMIBFONJNOD(1, nowPerfumeNum);
-		int value3 = UserSession.IMIBFONJNOD(2, nowPerfumeNum);
-		ImageHelper.SetAtlasSprite(m_OneDigitImg, foodImagelist[value], false);
-		ImageHelper.SetAtlasSprite(m_TwoDigitImg, foodImagelist[value2], false);
-		ImageHelper.SetAtlasSprite(m_ThreeDigitImg, foodImagelist[value3], false);
+		int onesDigit = UserSession.IMIBFONJNOD(0, nowPerfumeNum);
+		int tensDigit = UserSession.IMIBFONJNOD(1, nowPerfumeNum);
+		int hundredsDigit = UserSession.IMIBFONJNOD(2, nowPerfumeNum);
+		ImageHelper.SetAtlasSprite(m_OneDigitImg, foodImagelist[onesDigit], false);
+		ImageHelper.SetAtlasSprite(m_TwoDigitImg, foodImagelist[tensDigit], false);
+		ImageHelper.SetAtlasSprite(m_ThreeDigitImg, foodImagelist[hundredsDigit], false);
 	}
 
 	public void OnCountUp()

@@ -166,9 +166,9 @@ public class PopupStillFilter : FilterPopupBase
 		for (int l = 0; l < num; l++)
 		{
 			// Each kind has two text slots, so kind 2 fills m_TextsKind[4] and [5].
-			int num2 = l * 2;
-			m_TextsKind[num2].text = TextLocalizer.GetText(PopupStillFilter.STILLFILTER_KIND_ALL[l], string.Empty);
-			m_TextsKind[num2 + 1].text = TextLocalizer.GetText(PopupStillFilter.STILLFILTER_KIND_ALL[l], string.Empty);
+			int textIndex = l * 2;
+			m_TextsKind[textIndex].text = TextLocalizer.GetText(PopupStillFilter.STILLFILTER_KIND_ALL[l], string.Empty);
+			m_TextsKind[textIndex + 1].text = TextLocalizer.GetText(PopupStillFilter.STILLFILTER_KIND_ALL[l], string.Empty);
 		}
 		num = PopupStillFilter.STILLFILTER_POPUP_BUTTON.Length;
 		for (int m = 0; m < num; m++)

@@ -130,8 +130,8 @@ public partial class PopupGachaDisChargeList : PopupBase
 		}
 		for (int j = 0; j < rateData.Emissions.Count; j++)
 		{
-			RareEmissionRecord record2 = rateData.Emissions[j];
-			gachaDecisionDisChargeRareTypeListItem.SetNormalRateLbl(record2.Rare, record2.RareRate);
+			RareEmissionRecord normalRecord = rateData.Emissions[j];
+			gachaDecisionDisChargeRareTypeListItem.SetNormalRateLbl(normalRecord.Rare, normalRecord.RareRate);
 		}
 	}
 
@@ -296,8 +296,8 @@ public partial class PopupGachaDisChargeList : PopupBase
 		// Starts at 1, so the first regular record fills no slot.
 		for (int j = 1; j < rateData.Emissions.Count; j++)
 		{
-			RareEmissionRecord record2 = rateData.Emissions[j];
-			gachaDecisionDisChargeRareTypeListItem.SetNormalRateLbl(record2.Rare, record2.RareRate);
+			RareEmissionRecord normalRecord = rateData.Emissions[j];
+			gachaDecisionDisChargeRareTypeListItem.SetNormalRateLbl(normalRecord.Rare, normalRecord.RareRate);
 		}
 	}
 

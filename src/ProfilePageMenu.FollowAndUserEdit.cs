@@ -37,8 +37,7 @@ public partial class ProfilePageMenu : BaseMenu {
     }
     private IEnumerator EmptyRoutineOne()
     {
-        DelayRoutineState state = new DelayRoutineState();
-        return state;
+        return new DelayRoutineState();
     }
 
     private static void GoToMainMenu()
@@ -276,8 +275,7 @@ public partial class ProfilePageMenu : BaseMenu {
     }
     private IEnumerator EmptyRoutineTwo()
     {
-        DelayRoutineState state = new DelayRoutineState();
-        return state;
+        return new DelayRoutineState();
     }
     public void OnHome()
     {
@@ -470,8 +468,7 @@ public partial class ProfilePageMenu : BaseMenu {
     }
     private IEnumerator EmptyRoutineThree()
     {
-        DelayRoutineState state = new DelayRoutineState();
-        return state;
+        return new DelayRoutineState();
     }
     private IEnumerator LoadDataRoutineAlt(Dictionary<string, object> args)
     {
@@ -500,8 +497,7 @@ public partial class ProfilePageMenu : BaseMenu {
     [DebuggerHidden]
     private IEnumerator WaitRoutine()
     {
-        IdleRoutineState state = new IdleRoutineState();
-        return state;
+        return new IdleRoutineState();
     }
     private void RequestFollowRelease()
     {

@@ -58,9 +58,9 @@ public class PopupDataConfirm : PopupBase
 	}
 
 	// the same opening under the names the other openers use
-	public void ShowDialogFirstLoop(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null) { Open(title, message_text, type, api_cont, act1, act2); }
-	public void ShowDialogCenterAlt(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null) { Open(title, message_text, type, api_cont, act1, act2); }
-	public void ShowDialogStepZero(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null) { Open(title, message_text, type, api_cont, act1, act2); }
+	public void ShowDialogFirstLoop(string title, string message_text, int type, int api_cont, Action onEnter = null, Action onClose = null) { Open(title, message_text, type, api_cont, onEnter, onClose); }
+	public void ShowDialogCenterAlt(string title, string message_text, int type, int api_cont, Action onEnter = null, Action onClose = null) { Open(title, message_text, type, api_cont, onEnter, onClose); }
+	public void ShowDialogStepZero(string title, string message_text, int type, int api_cont, Action onEnter = null, Action onClose = null) { Open(title, message_text, type, api_cont, onEnter, onClose); }
 
 	/// <summary>
 	///   <para>Open popup data confirm.</para>
@@ -69,9 +69,9 @@ public class PopupDataConfirm : PopupBase
 	/// <param name="message_text">Message text.</param>
 	/// <param name="type">Show Button Count.</param>
 	/// <param name="api_cont">Selecct btn use api control check.</param>
-	/// <param name="act1 = null">Click ok Return event.</param>
-	/// <param name="act2 = null">Click no Return event.</param>
-	public void Open(string title, string message_text, int type, int api_cont, Action act1 = null, Action act2 = null)
+	/// <param name="onEnter = null">Click ok Return event.</param>
+	/// <param name="onClose = null">Click no Return event.</param>
+	public void Open(string title, string message_text, int type, int api_cont, Action onEnter = null, Action onClose = null)
 	{
 		// Scrolling stays off until OpenEnd, so the list cannot move during the opening animation.
 		m_ScrollRectSe.ScrollEnabled = false;
@@ -112,13 +112,13 @@ public class PopupDataConfirm : PopupBase
 		m_YesBtnSwitch.IsOn = api_cont == 1;
 		// A null argument leaves any callback set by an earlier Open in place rather than clearing
 		// it.
-		if (act1 != null)
+		if (onEnter != null)
 		{
-			m_EnterAction = act1;
+			m_EnterAction = onEnter;
 		}
-		if (act2 != null)
+		if (onClose != null)
 		{
-			m_CloseAction = act2;
+			m_CloseAction = onClose;
 		}
 		// 1 is the top of the content, so every open starts at the first line of the message.
 		m_ScrollRect.verticalNormalizedPosition = 1f;

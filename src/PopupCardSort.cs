@@ -98,17 +98,17 @@ public class PopupCardSort : PopupBase
 
 	private static int CompareCards(CardData4 x, CardData4 y)
 	{
-		int num = 0;
+		int order = 0;
 		// Descending: the card with the larger key value sorts first, and for GetOrder the most
 		// recently acquired card comes first. Subtraction can overflow for extreme values, and
 		// time gaps are truncated to whole seconds.
-		num = ((currentSortKey != SortKey.GetOrder) ? (GetSortValue(y) - GetSortValue(x)) : ((int)(y.GetTime - x.GetTime).TotalSeconds));
-		if (num == 0)
+		order = ((currentSortKey != SortKey.GetOrder) ? (GetSortValue(y) - GetSortValue(x)) : ((int)(y.GetTime - x.GetTime).TotalSeconds));
+		if (order == 0)
 		{
 			// Ties fall back to ascending card id, so equal-key cards keep a stable order.
-			num = (int)(x.CardId - y.CardId);
+			order = (int)(x.CardId - y.CardId);
 		}
-		return num;
+		return order;
 	}
 
 	private static int GetSortValue(CardData4 card)

@@ -30,7 +30,7 @@ public class PopupRewardItem : PopupBase
         {
             ScreenManager.FNOHEOJKIOF = false;
             // Placeholder {0} gets the item name and {1} the reward count.
-            this.m_Text.text = string.Format(format_text, (object)name, (object)data.RewardCount);
+            this.m_Text.text = string.Format(format_text, name, data.RewardCount);
             this.m_Reward.Init(sprite, data.RewardCount, itemtype, data.RewardValue);
             this.m_EventHandler = handler;
             this.isLoading = false;

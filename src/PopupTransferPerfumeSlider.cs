@@ -243,27 +243,27 @@ public class PopupTransferPerfumeSlider : PopupBase
 		};
 		transferPerfumeSliderAction = action;
 		foodImagelist = imgList;
-		string empty = string.Empty;
+		string perfumeSpriteName = string.Empty;
 		switch (imgType)
 		{
 		case 1:
-			empty = string.Format(perfumeImgStr, colorRed);
+			perfumeSpriteName = string.Format(perfumeImgStr, colorRed);
 			m_PerfumeNameLbl.text = TextLocalizer.GetText(TextKeys.ABKPKGGOIGD, string.Empty);
 			break;
 		case 2:
-			empty = string.Format(perfumeImgStr, colorYellow);
+			perfumeSpriteName = string.Format(perfumeImgStr, colorYellow);
 			m_PerfumeNameLbl.text = TextLocalizer.GetText(TextKeys.JBPIFHMMPKM, string.Empty);
 			break;
 		case 3:
-			empty = string.Format(perfumeImgStr, colorBlue);
+			perfumeSpriteName = string.Format(perfumeImgStr, colorBlue);
 			m_PerfumeNameLbl.text = TextLocalizer.GetText(TextKeys.DLHNDODMMKO, string.Empty);
 			break;
 		case 4:
-			empty = string.Format(perfumeImgStr, colorGreen);
+			perfumeSpriteName = string.Format(perfumeImgStr, colorGreen);
 			m_PerfumeNameLbl.text = TextLocalizer.GetText(TextKeys.AACGDHGFJNB, string.Empty);
 			break;
 		}
-		ImageHelper.SetAtlasSprite(m_PerfumeImage, m_SkinShipAtlas.GetSprite(empty), false);
+		ImageHelper.SetAtlasSprite(m_PerfumeImage, m_SkinShipAtlas.GetSprite(perfumeSpriteName), false);
 		SetMaxPerfumeNum(maxValue);
 		SetNowPerfumeNum(countValue);
 		// maxValue is set before value so the slider does not clamp countValue against the old

@@ -30,7 +30,7 @@ public class PopupEventRewardOpen : MonoBehaviour
 	{
 		// Polls once per frame until the item's icon is assigned; if it never loads, this
 		// coroutine keeps running on the BattleManager.
-		while ((UnityEngine.Object)rewardData.Reward.Image == (UnityEngine.Object)null)
+		while (rewardData.Reward.Image == null)
 		{
 			yield return null;
 		}

@@ -296,7 +296,7 @@ public class PopupCardFilter : FilterPopupBase
 			m_ArmyButtonGroup.onClickEvent += OnClickArmyButton;
 			for(int i=0; i<Hashes.Length; ++i)
 			{
-				var UnionButton = GameObject.Instantiate(m_UnionButton,m_UnionButtonParent,true) as FilterButtonItem;
+				var UnionButton = GameObject.Instantiate(m_UnionButton,m_UnionButtonParent,true);
 				UnionButton.Init(i+1,Names[i]);
 			}
 			// The template button itself becomes the "all armies" button at index 0, and the

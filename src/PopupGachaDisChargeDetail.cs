@@ -37,7 +37,7 @@ public class PopupGachaDisChargeDetail : PopupBase
     /// </summary>
     private IEnumerator CoOpen(string resKey, uint cardid, string specialEffectText, string effectText )
     {
-        CardInfo obj = Instantiate(m_CardInfoPrefabObj) as CardInfo;
+        CardInfo obj = Instantiate(m_CardInfoPrefabObj);
         yield return obj.InitSetCoroutine(cardid, 0);
         obj.transform.localPosition = Vector3.zero;
         // Passing false keeps the zeroed local position instead of recomputing it to preserve the

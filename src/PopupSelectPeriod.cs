@@ -124,7 +124,7 @@ public class PopupSelectPeriod : FilterPopupBase{
             // The first period reuses the template object itself, and only later periods get
             // clones under the same parent.
             if(i != 0) {
-                item = GameObject.Instantiate(m_Item) as GameObject;
+                item = GameObject.Instantiate(m_Item);
                 NumberFormatter.OFEPOMHCIBH(m_Item.transform.parent, item.transform);
             }
 

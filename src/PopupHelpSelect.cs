@@ -132,7 +132,7 @@ public partial class PopupHelpSelect : PopupBase
         // the normal battle one.
         Api.Request(
             TutorialManager.IsNotEnded ? "tutorial/helpList" : "battle/getHelpUserDataList", 
-            hash , handler.OpenHelpUserData, (Func<IEnumerator>)null);
+            hash , handler.OpenHelpUserData, null);
     }
 
 	IEnumerator StartHelpRoutineD()

@@ -340,7 +340,7 @@ public class PresentBoxList : MonoBehaviour {
 
 	private IEnumerator APIReceiveSucsess(object result) {
 		ApiResponse GetResult = new ApiResponse(result);
-		PopupManager.ShowMessage(TextLocalizer.GetText(TEXT_ID_GETTING_TITLE, string.Empty), GetResult.Text, (callback) => { ClosePopUp(); callback(); }, (string)null);
+		PopupManager.ShowMessage(TextLocalizer.GetText(TEXT_ID_GETTING_TITLE, string.Empty), GetResult.Text, (callback) => { ClosePopUp(); callback(); }, null);
 		yield return null;
 	}
 	void OnAllReceive() {

@@ -25,7 +25,7 @@ public partial class ProfilePageMenu : BaseMenu
             card.transform.SetParent(m_UnitsCardListRoot, false);
             card.Init(cardSprites[n], false, UserSession.MJOGAJOIOMC(cards[n]), cards[n], groupId,
                       0,
-                      (uint cid, uint tid)  => {UserSession.PFICNBHOINL(cid, tid, SceneId.MissionBeginner, (Dictionary<string, object>)null, (Action)null);
+                      (uint cid, uint tid)  => {UserSession.PFICNBHOINL(cid, tid, SceneId.MissionBeginner, null, null);
                                                }, 1, 1, null);
         }
 	}

@@ -88,17 +88,17 @@ public class PvPConfirmContent : MonoBehaviour
 
 				// Reuses cardType above, so a deck list shorter than CardNum yields an empty slot.
 				var cardId = cardType;
-				var cardBatansiatID = m_pvpUserData.UserId;
-				m_Cards[i].CardDetailSetCallback(cardId, cardBatansiatID, (cardNum, batansiatID) =>
+				var ownerUserId = m_pvpUserData.UserId;
+				m_Cards[i].CardDetailSetCallback(cardId, ownerUserId, (cardNum, cardUserId) =>
 				{
 					if (cardNum != 0)
 					{
 						// A user id of 0 falls back to the session's own user id before the detail
 						// screen opens.
-						uint effectID = batansiatID;
-						if (effectID == 0)
-							effectID = UserSession.UserId;
-						UserSession.PFICNBHOINL(cardNum, effectID, SceneId.MenuPvPBattleConfirm, null, null);
+						uint userId = cardUserId;
+						if (userId == 0)
+							userId = UserSession.UserId;
+						UserSession.PFICNBHOINL(cardNum, userId, SceneId.MenuPvPBattleConfirm, null, null);
 						SoundManager.PlaySE(2u, false);
 					}
 				});
@@ -152,13 +152,13 @@ public class PvPConfirmContent : MonoBehaviour
 
 		m_isLongClick = true;
 		
-		var cardBatansiatID = m_pvpUserData.UserId;
-		uint effectID = cardBatansiatID;
+		var ownerUserId = m_pvpUserData.UserId;
+		uint userId = ownerUserId;
 
-		if (effectID == 0)
-			effectID = UserSession.UserId;
+		if (userId == 0)
+			userId = UserSession.UserId;
 
-		UserSession.PFICNBHOINL(cardId, effectID, SceneId.MenuPvPBattleConfirm, null, () => { m_isLongClick = false; });
+		UserSession.PFICNBHOINL(cardId, userId, SceneId.MenuPvPBattleConfirm, null, () => { m_isLongClick = false; });
 		SoundManager.PlaySE(2u, false);
 	}
 

@@ -152,8 +152,7 @@ public class PvPConfirmContent : MonoBehaviour
 
 		m_isLongClick = true;
 		
-		var ownerUserId = m_pvpUserData.UserId;
-		uint userId = ownerUserId;
+		uint userId = m_pvpUserData.UserId;
 
 		if (userId == 0)
 			userId = UserSession.UserId;

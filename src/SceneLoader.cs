@@ -156,15 +156,13 @@ public class SceneLoader
         host = GetVisibleHostF();
         // The coroutine runs on the persistent host, so it keeps going after the calling object or
         // its scene is destroyed.
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineN(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineN(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static YieldInstruction StartSceneLoadBravo(string sceneName, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetVisibleHostB();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineL(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineL(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static void LoadSceneByNameGamma(string sceneName)
     {
@@ -178,8 +176,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostB();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineN(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineN(sceneName, loadMode, onReady));
     }
     public static void LoadSceneByNameDelta(string sceneName)
     {
@@ -189,8 +186,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostG();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineM(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineM(sceneName, LoadSceneMode.Additive, onReady));
     }
     /// <summary>
     /// Starts a scene load, waits each frame until it is ready, then gives onReady an action that
@@ -245,22 +241,19 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostG();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineO(sceneName, LoadSceneMode.Single, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineO(sceneName, LoadSceneMode.Single, onReady));
     }
     public static YieldInstruction StartSceneLoadFoxtrot(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetVisibleHostB();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineK(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineK(sceneName, loadMode, onReady));
     }
     public static YieldInstruction StartSceneLoadGolf(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetHiddenHostF();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineC(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineC(sceneName, loadMode, onReady));
     }
     private static MonoBehaviour GetVisibleHostE()
     {
@@ -307,8 +300,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostC();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineA(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineA(sceneName, loadMode, onReady));
     }
     public static void UnloadSceneAsyncByNameEpsilon(string sceneName)
     {
@@ -399,36 +391,31 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostF();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineO(sceneName, LoadSceneMode.Single, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineO(sceneName, LoadSceneMode.Single, onReady));
     }
     public static YieldInstruction StartSceneLoadJuliet(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetHiddenHostD();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineJ(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineJ(sceneName, loadMode, onReady));
     }
     public static YieldInstruction StartSceneLoadKilo(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetVisibleHostC();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineH(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineH(sceneName, loadMode, onReady));
     }
     public static YieldInstruction StartSceneLoadLima(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetHiddenHostA();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineK(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineK(sceneName, loadMode, onReady));
     }
     public static YieldInstruction StartSceneLoadMike(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetVisibleHostB();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineB(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineB(sceneName, loadMode, onReady));
     }
     private static MonoBehaviour GetHiddenHostC()
     {
@@ -445,8 +432,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostA();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineC(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineC(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static void LoadSceneByNameEta(string sceneName)
     {
@@ -475,8 +461,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostC();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineG(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineG(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static void LoadSceneByIndexBeta(int sceneIndex)
     {
@@ -489,8 +474,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = HiddenHost;
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineF(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineF(sceneName, loadMode, onReady));
     }
     public static void LoadSceneByNameSigma(string sceneName)
     {
@@ -515,8 +499,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostH();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineJ(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineJ(sceneName, loadMode, onReady));
     }
     private static IEnumerator LoadSceneRoutineH(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
@@ -535,15 +518,13 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostB();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineK(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineK(sceneName, loadMode, onReady));
     }
     public static YieldInstruction StartSceneLoadSierra(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetVisibleHostH();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineA(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineA(sceneName, loadMode, onReady));
     }
     public static void LoadSceneByIndexLambda(int sceneIndex)
     {
@@ -583,8 +564,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostA();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineB(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineB(sceneName, loadMode, onReady));
     }
     public static void LoadSceneByNameIota(string sceneName)
     {
@@ -598,8 +578,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostH();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineE(sceneName, LoadSceneMode.Single, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineE(sceneName, LoadSceneMode.Single, onReady));
     }
     public static void UnloadSceneAsyncByNameIota(string sceneName)
     {
@@ -613,8 +592,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostD();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineB(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineB(sceneName, loadMode, onReady));
     }
     public static void LoadSceneByNameLambda(string sceneName)
     {
@@ -624,8 +602,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostB();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineD(sceneName, LoadSceneMode.Single, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineD(sceneName, LoadSceneMode.Single, onReady));
     }
     public static void LoadSceneByIndexZeta(int sceneIndex)
     {
@@ -664,8 +641,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = HiddenHost;
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineF(sceneName, LoadSceneMode.Single, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineF(sceneName, LoadSceneMode.Single, onReady));
     }
     public static void LoadSceneByIndexIota(int sceneIndex)
     {
@@ -675,8 +651,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostF();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineM(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineM(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static void LoadSceneByNameNu(string sceneName)
     {
@@ -686,8 +661,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostF();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineP(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineP(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static void LoadSceneByNameXi(string sceneName)
     {
@@ -746,8 +720,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetHiddenHostE();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineA(sceneName, LoadSceneMode.Additive, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineA(sceneName, LoadSceneMode.Additive, onReady));
     }
     public static void UnloadSceneAsyncByNameNu(string sceneName)
     {
@@ -819,15 +792,13 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostE();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineP(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineP(sceneName, loadMode, onReady));
     }
     public static YieldInstruction StartSceneLoadUniform(string sceneName, Action<Action> onReady)
     {
         MonoBehaviour host;
         host = GetVisibleHostD();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineK(sceneName, LoadSceneMode.Single, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineK(sceneName, LoadSceneMode.Single, onReady));
     }
     public static void LoadSceneByIndexKappa(int sceneIndex)
     {
@@ -837,8 +808,7 @@ public class SceneLoader
     {
         MonoBehaviour host;
         host = GetVisibleHostE();
-        YieldInstruction coroutine = host.StartCoroutine(LoadSceneRoutineI(sceneName, loadMode, onReady));
-        return coroutine;
+        return host.StartCoroutine(LoadSceneRoutineI(sceneName, loadMode, onReady));
     }
     private static IEnumerator LoadSceneRoutineO(string sceneName, LoadSceneMode loadMode, Action<Action> onReady)
     {

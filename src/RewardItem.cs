@@ -51,8 +51,7 @@ public class RewardItem : MonoBehaviour
 				NumberFormatter.MPFFCEIEDFB(m_Card.transform);
 			}
 			m_Card.Init(image, false, UserSession.MJOGAJOIOMC(presentId), presentId, 0u, 0, null, 1, 0, null);
-			string text = TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(num);
-			SetNumText(text);
+			SetNumText(TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(num));
 			m_Card.gameObject.SetActive(value: true);
 			// Hiding the image row keeps a reused entry from showing the previous item's sprite
 			// beside the card.
@@ -62,8 +61,7 @@ public class RewardItem : MonoBehaviour
 		case BuildConfig.ItemCategory.Item:
 		{
 			m_Image.sprite = image;
-			string text2 = TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(num);
-			SetNumText(text2);
+			SetNumText(TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(num));
 			m_Image.transform.parent.gameObject.SetActive(value: true);
 			// m_Card may never have been created if this entry has only shown items, so it is
 			// checked before hiding.
@@ -76,8 +74,7 @@ public class RewardItem : MonoBehaviour
 		default:
 		{
 			m_Image.sprite = image;
-			string text2 = TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(num);
-			SetNumText(text2);
+			SetNumText(TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(num));
 			m_Image.transform.parent.gameObject.SetActive(value: true);
 			if ((bool)m_Card)
 			{
@@ -109,8 +106,7 @@ public class RewardItem : MonoBehaviour
 			NumberFormatter.MPFFCEIEDFB(m_Card.transform);
 		}
 		m_Card.Init(_img, false, UserSession.MJOGAJOIOMC(mstCardId), mstCardId, userId, 0, onLongClickCallback, longTapType, 0, null);
-		string text = TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(_num);
-		SetNumText(text);
+		SetNumText(TextLocalizer.GetText("common_symbol_cross", string.Empty) + NumberFormatter.NCLBKHLNDNG(_num));
 		m_Card.gameObject.SetActive(value: true);
 		m_Image.transform.parent.gameObject.SetActive(value: false);
 	}

@@ -208,8 +208,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		List<object> list = Json.Deserialize(json) as List<object>;
 		for (int i = 0; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			// Keys come from the id alone, so two elements with the same id produce the same key.
 			this.GINDJFDGICB.Add(entry.Id.ToString(), entry);
 		}
@@ -233,8 +232,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		List<object> list = Json.Deserialize(json) as List<object>;
 		for (int i = 0; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetId().ToString(), entry);
 		}
 		return false;
@@ -252,8 +250,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		// skipped.
 		for (int i = 1; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetIdFromRecordD().ToString(), entry);
 		}
 		return true;
@@ -265,8 +262,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		// Also starts at 1, so the first array element is skipped here too.
 		for (int i = 1; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetIdFromJson().ToString(), entry);
 		}
 		return true;
@@ -277,8 +273,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		List<object> list = Json.Deserialize(json) as List<object>;
 		for (int i = 0; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetIdFromRecord().ToString(), entry);
 		}
 		return true;
@@ -289,8 +284,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		List<object> list = Json.Deserialize(json) as List<object>;
 		for (int i = 1; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetIdFromJson().ToString(), entry);
 		}
 		return true;
@@ -301,8 +295,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		List<object> list = Json.Deserialize(json) as List<object>;
 		for (int i = 0; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetIdFromRecordC().ToString(), entry);
 		}
 		return true;
@@ -316,8 +309,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		List<object> list = Json.Deserialize(json) as List<object>;
 		for (int i = 0; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.GetIdFromRecordC().ToString(), entry);
 		}
 		return false;
@@ -329,8 +321,7 @@ public class PersonalStatus : MasterTable<PersonalStatus>
 		// Starts at 0 despite the name, so every element, including the first, is loaded.
 		for (int i = 0; i < list.Count; i++)
 		{
-			object item = list[i];
-			PersonalStatus entry = new PersonalStatus(item);
+			PersonalStatus entry = new PersonalStatus(list[i]);
 			this.GINDJFDGICB.Add(entry.Id.ToString(), entry);
 		}
 		return true;

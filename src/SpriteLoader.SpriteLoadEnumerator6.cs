@@ -19,10 +19,10 @@ public static partial class SpriteLoader {
                 this.AssetHash = ResourceHandle.PackHandle(23U, 3U, this.ItemId, 6U, 3U);
                 this.AssetPath = "card_list_thum/ca_list_thum_" + this.ItemId.ToString("000000000");
                 if (ResourceManager.loadType == ResourceManager.LoadType.Downloaded) {
-                    string a2 = this.AssetPath;
-                    string b2 = string.Empty;
-                    SpriteLoader.SplitAssetPath(this.AssetPath, ref a2, ref b2);
-                    if (!ResourceManager.IsFileExists(a2, this.AssetHash, b2)) {
+                    string relativePath = this.AssetPath;
+                    string rootPath = string.Empty;
+                    SpriteLoader.SplitAssetPath(this.AssetPath, ref relativePath, ref rootPath);
+                    if (!ResourceManager.IsFileExists(relativePath, this.AssetHash, rootPath)) {
                         this.ItemId = 1U;
                         this.AssetHash = ResourceHandle.PackHandle(23U, 3U, this.ItemId, 6U, 3U);
                         this.AssetPath = "card_list_thum/ca_list_thum_" + this.ItemId.ToString("000000000");

@@ -31,10 +31,10 @@ public static partial class SpriteLoader
 				// on disk.
 				if (ResourceManager.loadType == ResourceManager.LoadType.Downloaded)
 				{
-					string text = AssetPath;
+					string relativePath = AssetPath;
 					string subFolder = string.Empty;
-					SplitAssetPath(AssetPath, ref text, ref subFolder);
-					if (!ResourceManager.IsFileExists(text, AssetKey, subFolder))
+					SplitAssetPath(AssetPath, ref relativePath, ref subFolder);
+					if (!ResourceManager.IsFileExists(relativePath, AssetKey, subFolder))
 					{
 						EntryId = 1u;
 						AssetKey = ResourceHandle.PackHandle(10u, 0u, EntryId, 6u, 3u);

@@ -207,11 +207,11 @@ public class PvPCardDrum : MonoBehaviour
 	/// </summary>
 	public int ZSortCard(Transform trnsA, Transform trnsB)
 	{
-		float z1 = ArrayUtility.GetCardZpos(trnsA) - ArrayUtility.GetCardZpos(trnsB);
+		float zDiff = ArrayUtility.GetCardZpos(trnsA) - ArrayUtility.GetCardZpos(trnsB);
 		int ret = 0;
-		if (z1 < 0) {
+		if (zDiff < 0) {
 			ret = 1;
-		} else if (z1 == 0) {
+		} else if (zDiff == 0) {
 			ret = 0;
 		} else {
 			ret = -1;

@@ -85,13 +85,13 @@ public class ResourceHandle {
 			}
 			break;
 		case AssetLoadType.Texture2D:
-			Texture2D tempapture1 = GetCachedObject(0) as Texture2D;
+			Texture2D texture = GetCachedObject(0) as Texture2D;
 			// Unity's bool conversion also treats an already destroyed object as missing, so a
 			// second dispose does not destroy it again.
-			if(tempapture1) 
+			if(texture) 
 			{
-				Object.Destroy(tempapture1);
-				tempapture1 = null;
+				Object.Destroy(texture);
+				texture = null;
 			}
 			break;
 		case AssetLoadType.Sprite:
@@ -231,11 +231,11 @@ public class ResourceHandle {
 			}
 			break;
 		case AssetLoadType.Texture2D:
-			Texture2D tempapture1 = GetObject(1) as Texture2D;
-			if(tempapture1) 
+			Texture2D texture = GetObject(1) as Texture2D;
+			if(texture) 
 			{
-				Object.Destroy(tempapture1);
-				tempapture1 = null;
+				Object.Destroy(texture);
+				texture = null;
 			}
 			break;
 		case AssetLoadType.Sprite:
@@ -260,11 +260,11 @@ public class ResourceHandle {
 			}
 			break;
 		case AssetLoadType.Texture2D:
-			Texture2D tempapture1 = GetObject(1) as Texture2D;
-			if(tempapture1) 
+			Texture2D texture = GetObject(1) as Texture2D;
+			if(texture) 
 			{
-				Object.Destroy(tempapture1);
-				tempapture1 = null;
+				Object.Destroy(texture);
+				texture = null;
 			}
 			break;
 		case AssetLoadType.Sprite:
@@ -312,11 +312,11 @@ public class ResourceHandle {
 			}
 			break;
 		case AssetLoadType.Texture2D:
-			Texture2D tempapture1 = GetCachedObject(1) as Texture2D;
-			if(tempapture1) 
+			Texture2D texture = GetCachedObject(1) as Texture2D;
+			if(texture) 
 			{
-				Object.Destroy(tempapture1);
-				tempapture1 = null;
+				Object.Destroy(texture);
+				texture = null;
 			}
 			break;
 		case AssetLoadType.Sprite:
@@ -397,11 +397,11 @@ public class ResourceHandle {
 			}
 			break;
 		case AssetLoadType.Texture2D:
-			Texture2D tempapture1 = GetObject(0) as Texture2D;
-			if(tempapture1) 
+			Texture2D texture = GetObject(0) as Texture2D;
+			if(texture) 
 			{
-				Object.Destroy(tempapture1);
-				tempapture1 = null;
+				Object.Destroy(texture);
+				texture = null;
 			}
 			break;
 		case AssetLoadType.Sprite:

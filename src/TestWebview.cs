@@ -10,7 +10,7 @@ public class TestWebview : MonoBehaviour {
 
     void Start () 
     {
-        WebviewManager.Instance.CreatePopup("Title", BuildConfig.WebviewPrefabPath, null, (Action)(() => {}));
+        WebviewManager.Instance.CreatePopup("Title", BuildConfig.WebviewPrefabPath, null, () => {});
 
         WebviewManager.Instance.LoadUrl("https://www.google.co.jp/", null);
     }

@@ -133,7 +133,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
 	private void HighlightSmallTarget(object[] args)
 	{
-		ShowStepPopup((Action)null);
+		ShowStepPopup(null);
 		// The target control is the second argument; the first one is not used here.
 		HighlightTarget(args[1], null, PopupSize.Small);
 		MarkTutorialAcknowledged();

@@ -169,7 +169,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
     {
         // The response is handed to ApplyUserItemData. Null parameters and a null routine are
         // passed through to Api.Request as they stand.
-        Api.Request("tutorial/userHeader", (Hashtable)null, new Action<object>(ApplyUserItemData), (Func<IEnumerator>)null);
+        Api.Request("tutorial/userHeader", null, new Action<object>(ApplyUserItemData), null);
     }
 
     /// <summary>
@@ -998,7 +998,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
         // The header request is not awaited: the button binding and the popup start while the
         // request is still in flight.
         Api.Request("tutorial/userHeader",
-            (Hashtable)null, new Action<object>(context.ApplyUserItemResponse), (Func<IEnumerator>)null, false);
+            null, new Action<object>(context.ApplyUserItemResponse), null, false);
         // context.Arguments[0] is read here without a check, so args must be non-null and
         // non-empty.
         base.StartCoroutine(CreateButtonBindingIterator(context.Arguments[0], new Action(context.PlayAdvanceStepB)));

@@ -512,7 +512,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 
     private void HandleSkinshipMenuStartDesc( params object[] args )
     {
-        ShowStepPopup( (Action)null );
+        ShowStepPopup( null );
         HighlightTarget( args[ 0 ], null, PopupSize.Middle );
         ShowTouchGuard();
         this.StartCoroutine( CreateButtonBindingIterator( args[ 0 ], AdvanceAfterSe ) );

@@ -247,7 +247,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 
 			private static void OpenUnionBattleReward(uint rewardId, uint rewardType)
 			{
-				UserSession.PFICNBHOINL(rewardId, rewardType, SceneId.UnionBattleMainMenu, (Dictionary<string, object>)null, (Action)null);
+				UserSession.PFICNBHOINL(rewardId, rewardType, SceneId.UnionBattleMainMenu, null, null);
 			}
 
 			/// <summary>
@@ -292,7 +292,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			/// </summary>
 			private static void OpenRewardMinus114(uint rewardId, uint rewardType)
 			{
-				UserSession.PFICNBHOINL(rewardId, rewardType, (SceneId)(-114), (Dictionary<string, object>)null, (Action)null);
+				UserSession.PFICNBHOINL(rewardId, rewardType, (SceneId)(-114), null, null);
 			}
 
 			internal void InitRewardByRankTwo(string name, ulong resourceKey, Sprite icon)
@@ -417,7 +417,7 @@ public partial class UnionBattleMainMenu : BaseMenu
 			/// </summary>
 			private static void OpenReward117(uint rewardId, uint rewardType)
 			{
-				UserSession.PFICNBHOINL(rewardId, rewardType, (SceneId)117, (Dictionary<string, object>)null, (Action)null);
+				UserSession.PFICNBHOINL(rewardId, rewardType, (SceneId)117, null, null);
 			}
 
 			/// <summary>

@@ -707,8 +707,7 @@ public class UnitEditGroup : MonoBehaviour {
     /// </summary>
     void UpdateTotalPowerLbl()
     {
-        // The sum is cut to an int and shown with thousands separators, so 12345.6 displays as
-        // "12,345".
-        m_TotalPower.text = ((int)m_EditingCards.Sum(c => c.power)).ToString("#,0");
+        // The sum is shown with thousands separators, so 12345 displays as "12,345".
+        m_TotalPower.text = m_EditingCards.Sum(c => c.power).ToString("#,0");
     }
 }

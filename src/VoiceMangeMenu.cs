@@ -84,7 +84,7 @@ public class VoiceMangeMenu : BaseMenu
 		CommonUI.ShowTitle(CommonUI.ContentCategory.Battle, TextLocalizer.GetText(HelpTextKind.TutorialText, "file://", string.Empty));
 		CommonUI.SetButtonLayout(CommonUI.LayoutKind.LayoutA);
 		CommonUI.ShowHome();
-		ScreenManager.FadeIn((Action)null);
+		ScreenManager.FadeIn(null);
 	}
 
 	public void InitSignatureMenu(Dictionary<string, object> data)
@@ -93,7 +93,7 @@ public class VoiceMangeMenu : BaseMenu
 		CommonUI.ShowTitle(CommonUI.ContentCategory.CardShopFVP, TextLocalizer.GetText(HelpTextKind.Menu, "signature", string.Empty));
 		CommonUI.SetButtonLayout(CommonUI.LayoutKind.LayoutB);
 		CommonUI.ShowHome();
-		ScreenManager.FadeIn((Action)null);
+		ScreenManager.FadeIn(null);
 	}
 
 	public void OnClickMainStory()
@@ -121,7 +121,7 @@ public class VoiceMangeMenu : BaseMenu
 		CommonUI.ShowTitle(CommonUI.ContentCategory.Other, TextLocalizer.GetText(HelpTextKind.Menu, "voice_manage_menu_title", string.Empty));
 		CommonUI.SetButtonLayout(CommonUI.LayoutKind.LayoutA);
 		CommonUI.ShowHome();
-		ScreenManager.FadeIn((Action)null);
+		ScreenManager.FadeIn(null);
 	}
 
 	public void OnClickVoiceMenuTransition()
@@ -210,7 +210,7 @@ public class VoiceMangeMenu : BaseMenu
 		CommonUI.ShowTitle(CommonUI.ContentCategory.CharaTraining, TextLocalizer.GetText(HelpTextKind.TutorialText, "color", string.Empty));
 		CommonUI.ApplyLayout(CommonUI.LayoutKind.LayoutB);
 		CommonUI.ShowHome();
-		ScreenManager.FadeIn((Action)null);
+		ScreenManager.FadeIn(null);
 	}
 
 	protected void HandleBackNavigation()

@@ -743,8 +743,7 @@ public class StoryChara : MonoBehaviour
 	
 	public RectTransform GetFormRectTrans()
 	{
-		var retTran = m_FormNow.gameObject.transform as RectTransform;
-		return retTran;
+		return m_FormNow.gameObject.transform as RectTransform;
 	}
 
 	/// <summary>

@@ -15,9 +15,7 @@ public partial class StoryScenario : MonoBehaviour
         // A zero delay skips the timed wait.
         if (!Mathf.Approximately(time, 0f))
         {
-            var wait_time = new WaitForSeconds(time);
-
-            yield return wait_time;
+            yield return new WaitForSeconds(time);
         }
 
         while (true)

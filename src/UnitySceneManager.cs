@@ -515,8 +515,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
     {
         UnitySceneManager instance = CommonBehaviour<UnitySceneManager>.Access();
 
-        var tTransform = _go.transform;
-        NumberFormatter.SetParent(instance.m_Root, tTransform);
+        NumberFormatter.SetParent(instance.m_Root, _go.transform);
     }
     public static void AttachToRootTransform(GameObject _go) { SetObjParentRoot(_go); }
     public static void AttachGameObjectToRoot(GameObject _go) { SetObjParentRoot(_go); }

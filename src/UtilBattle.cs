@@ -411,8 +411,7 @@ public partial class UtilBattle
 		time /= maxTime;
 		--time;
 		float _value = (time * time * time + 1);
-		float _changedValue = endVal * _value + startVal; 
-		return _changedValue;
+		return endVal * _value + startVal;
 	}
 
 	/// <summary>
@@ -425,8 +424,7 @@ public partial class UtilBattle
 		float _value = (time * time * time * time * time + 1);
 		// Vector3.Lerp clamps the rate, so this form ends at endVal itself and doesn't overshoot
 		// after maxTime.
-		Vector3 _changedValue = Vector3.Lerp(startVal, endVal, _value); 
-		return _changedValue;
+		return Vector3.Lerp(startVal, endVal, _value);
 	}
 	public static float Ease_Quintic_Out(float time, float startVal, float endVal, float maxTime)
 	{
@@ -434,8 +432,7 @@ public partial class UtilBattle
 		--time;
 		float _value = (time * time * time * time * time + 1);
 		// As in Ease_Cubic_Out, endVal is added to startVal as a change amount.
-		float _changedValue = endVal * _value + startVal; 
-		return _changedValue;
+		return endVal * _value + startVal;
 	}
 	//減速、加速アニメーション
 	public static Vector3 Ease_Quintic_InOut(float time, Vector3 startVal, Vector3 endVal, float maxTime)
@@ -449,8 +446,7 @@ public partial class UtilBattle
 			time -= 2;
 			_value = (time * time * time * time * time + 2);
 		}
-		Vector3 _changedValue = Vector3.Lerp(startVal, endVal, _value / 2); 
-		return _changedValue;
+		return Vector3.Lerp(startVal, endVal, _value / 2);
 	}
 	/// <summary>
 	/// 減速アニメーション
@@ -460,8 +456,7 @@ public partial class UtilBattle
 		// At time == maxTime the rate is 1 - 2^-10, about 0.999, so the result stops just short of
 		// endVal.
 		float _value = (-Mathf.Pow(2, -10 * time / maxTime) + 1);
-		Vector3 _changedValue = Vector3.Lerp(startVal, endVal, _value); 
-		return _changedValue;
+		return Vector3.Lerp(startVal, endVal, _value);
 	}
 }
 

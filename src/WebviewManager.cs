@@ -42,8 +42,7 @@ public class WebviewManager : SingletonMonoBehaviour<WebviewManager>
         // 640 by 780 units.
         Vector3 start = new Vector3(-320f, 390f);
         Vector3 end = new Vector3(320f, -390f);
-        string path = url;
-        this.CreateBuiltIn(start, end, path, messageCallback, onFinish);
+        this.CreateBuiltIn(start, end, url, messageCallback, onFinish);
     }
 
     public void CreateBuiltIn(Vector3 start, Vector3 end, string url, System.Action<WebMediatorMessage> messageCallback = null, System.Action onFinish = null)
@@ -69,8 +68,7 @@ public class WebviewManager : SingletonMonoBehaviour<WebviewManager>
         // down).
         Vector3 start = new Vector3(-530f, 300f);
         Vector3 end = new Vector3(530f, -315f);
-        string path = url;
-        this.CreatePopup(start, end, path, prefabPath, messageCallback, onFinish);
+        this.CreatePopup(start, end, url, prefabPath, messageCallback, onFinish);
     }
 
     public void CreatePopup(Vector3 start, Vector3 end, string url, string prefabPath, System.Action<WebMediatorMessage> messageCallback = null, System.Action onFinish = null)

@@ -54,8 +54,8 @@ public class StoryMaster : MonoBehaviour
 			{
 				// Requires a closing bracket after the opening one; without it IndexOf returns -1
 				// and Substring yields an empty string.
-				string text2 = text.Substring(0, text.IndexOf(']') + 1);
-				list.Add(CommandSub(text2));
+				string command = text.Substring(0, text.IndexOf(']') + 1);
+				list.Add(CommandSub(command));
 				text = text.Remove(0, text.IndexOf(']') + 1);
 				continue;
 			}
@@ -63,15 +63,15 @@ public class StoryMaster : MonoBehaviour
 			{
 				// Requires a closing quote; a missing one makes the length negative and Substring
 				// throws.
-				string text3 = text.Substring(1, text.IndexOf('」') - 1);
+				string dialogue = text.Substring(1, text.IndexOf('」') - 1);
 				for (int i = 0; i < NEW_LINE.Length; i++)
 				{
 					// Both the yen-sign and backslash spellings of the newline marker become real
 					// line breaks.
-					text3 = text3.Replace(NEW_LINE[i], Environment.NewLine);
+					dialogue = dialogue.Replace(NEW_LINE[i], Environment.NewLine);
 				}
 				Dictionary<string, object> dictionary = new Dictionary<string, object>();
-				dictionary.Add(ScriptCommand.text.ToString(), text3);
+				dictionary.Add(ScriptCommand.text.ToString(), dialogue);
 				list.Add(new ScenarioCommand(ScriptCommand.text.ToString(), dictionary));
 				text = text.Remove(0, text.IndexOf('」') + 1);
 				continue;
@@ -86,25 +86,25 @@ public class StoryMaster : MonoBehaviour
 		// The command name runs from after '[' to the first space, or to ']' when there are no
 		// arguments; "[wait]" gives "wait".
 		int length = ((!_txt.Contains(" ")) ? (_txt.IndexOf(']') - 1) : (_txt.IndexOf(" ") - 1));
-		string text = _txt.Substring(1, length);
+		string commandName = _txt.Substring(1, length);
 		char[] array = new char[8] { ' ', '"', '“', '”', ']', '[', '」', '「' };
 		// Stripping every space and quote means argument values can't contain spaces.
 		_txt = array.Aggregate(_txt, (string s, char c) => s.Replace(c.ToString(), string.Empty));
-		_txt = _txt.Substring(text.Length);
+		_txt = _txt.Substring(commandName.Length);
 		Dictionary<string, object> dictionary = new Dictionary<string, object>();
 		if (_txt.Length > 0)
 		{
-			string[] array2 = _txt.Split(',');
-			for (int i = 0; i < array2.Length; i++)
+			string[] args = _txt.Split(',');
+			for (int i = 0; i < args.Length; i++)
 			{
-				int num = (array2[i].Contains("=") ? array2[i].IndexOf("=") : array2[i].Length);
+				int equalsIndex = (args[i].Contains("=") ? args[i].IndexOf("=") : args[i].Length);
 				// Keys are lower-cased; a repeated key makes Dictionary.Add throw.
-				string key = array2[i].Substring(0, num).ToLower();
+				string key = args[i].Substring(0, equalsIndex).ToLower();
 				// An argument without '=' gets an empty value.
-				string value = ((num < array2[i].Length) ? array2[i].Substring(num + 1) : string.Empty);
+				string value = ((equalsIndex < args[i].Length) ? args[i].Substring(equalsIndex + 1) : string.Empty);
 				dictionary.Add(key, value);
 			}
 		}
-		return new ScenarioCommand(text, dictionary);
+		return new ScenarioCommand(commandName, dictionary);
 	}
 }

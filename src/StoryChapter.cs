@@ -212,30 +212,30 @@ public class StoryChapter : MasterTable<StoryChapter>
 			return null;
 		}
 		List<StoryChapter> list = new List<StoryChapter>(OENLOOLKOLA.GINDJFDGICB.Values);
-		List<StoryChapter> list2 = new List<StoryChapter>();
-		int num = 0;
+		List<StoryChapter> chapters = new List<StoryChapter>();
+		int chapterId = 0;
 		while (true)
 		{
-			bool flag = false;
+			bool found = false;
 			for (int i = 0; i < list.Count; i++)
 			{
 				// Only the first entry found for each chapter number is taken, so duplicates for
 				// the same union and chapter are skipped; which one wins depends on the order of
 				// the dictionary's values.
-				if (list[i].ChapterId == num && list[i].MstUnionId == unionId)
+				if (list[i].ChapterId == chapterId && list[i].MstUnionId == unionId)
 				{
-					list2.Add(list[i]);
-					flag = true;
+					chapters.Add(list[i]);
+					found = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				break;
 			}
-			num++;
+			chapterId++;
 		}
-		return list2;
+		return chapters;
 	}
 
 	protected override bool LoadEntriesByMainStoryIdOverride(string json)

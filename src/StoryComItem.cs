@@ -98,7 +98,7 @@ public class StoryComItem : StoryComBase
         string key = _param.GetValue("name", string.Empty);
         // Throws if the name was not preloaded through Init.
         Sprite activeSprite = m_ImageDic[key];
-        float num = _param.GetValue("time", 0f) * StoryScenario.PlaySpeed;
+        float fadeTime = _param.GetValue("time", 0f) * StoryScenario.PlaySpeed;
         m_isEnable = _param.GetValue("enable", false);
         m_ShowCall = _callback;
         m_State = StoryComState.Show;
@@ -107,8 +107,8 @@ public class StoryComItem : StoryComBase
         if (m_isOpen)
         {
             m_InactiveImage.sprite = activeSprite;
-            m_InactiveMove.FadeIn(num);
-            m_ActiveMove.FadeOut(num, delegate
+            m_InactiveMove.FadeIn(fadeTime);
+            m_ActiveMove.FadeOut(fadeTime, delegate
             {
                 StartCoroutine(ShowEnd());
             });
@@ -118,7 +118,7 @@ public class StoryComItem : StoryComBase
         {
             m_ActiveImage.sprite = activeSprite;
             m_ActiveMove.SetAlpha(1f);
-            m_Move.FadeIn(num, delegate
+            m_Move.FadeIn(fadeTime, delegate
             {
                 StartCoroutine(ShowEnd());
             });

@@ -20,12 +20,12 @@ public class TapAction : MonoBehaviour {
 		}
 
 		if (Input.GetMouseButtonDown(0)) {
-			Vector3 no2 = Input.mousePosition;	
-			Vector3 no3 = cameraPrg.ScreenToWorldPoint(no2);
+			Vector3 screenPos = Input.mousePosition;	
+			Vector3 worldPos = cameraPrg.ScreenToWorldPoint(screenPos);
 			// Fixed depth ignores the camera distance.
-			no3.z = 1f;
+			worldPos.z = 1f;
 
-			ieffects[no].gameObject.transform.position = no3;
+			ieffects[no].gameObject.transform.position = worldPos;
 
 			ieffects[no].Play(false);
             // Wraps after the last child so taps cycle through the effects in turn; with no

@@ -161,20 +161,20 @@ public class TextKeys2
 	public static string GetDisplayFollowLabel(int followState)
 	{
 		string format = "com_display_{0}";
-		string text = "follow";
+		string followKey = "follow";
 		switch (followState)
 		{
 		case 1:
-			text = "follow";
+			followKey = "follow";
 			break;
 		case 2:
-			text = "followers";
+			followKey = "followers";
 			break;
 		case 3:
-			text = "friend";
+			followKey = "friend";
 			break;
 		}
-		return string.Format(format, text);
+		return string.Format(format, followKey);
 	}
 
 	public static string GetWeekdayCaption(DayOfWeek dayOfWeek)

@@ -22,9 +22,9 @@ public class TroopItem2 : MonoBehaviour
 	{
 		// One lookup fills both the title and the unit-organize button, so they always show the
 		// same text.
-		string text = TextLocalizer.GetText("battlemenu_troopselect_unitorganize_title", string.Empty);
-		m_Title.text = text;
-		m_BtnUnitOrganize.text = text;
+		string title = TextLocalizer.GetText("battlemenu_troopselect_unitorganize_title", string.Empty);
+		m_Title.text = title;
+		m_BtnUnitOrganize.text = title;
 		// Passes an empty string as the fallback when the key has no translation.
 		m_BtnRecommendedOrganize.text = TextLocalizer.GetText("battlemenu_troopselect_recommended", string.Empty);
 	}

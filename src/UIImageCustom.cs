@@ -45,11 +45,11 @@ public class UIImageCustom : MonoBehaviour
 				this.m_Atlas = value;
 				if (!string.IsNullOrEmpty(this.m_SpriteName))
 				{
-					string text = this.m_SpriteName;
+					string spriteName = this.m_SpriteName;
 					this.m_SpriteName = string.Empty;
 					// Blanked first so the setter sees a change from empty and reassigns the same
 					// name; the setter itself does nothing else with the atlas.
-					this.SpriteName = text;
+					this.SpriteName = spriteName;
 				}
 			}
 		}

@@ -47,8 +47,8 @@ public class UnitEdit : BaseMenu
 		CommonUI.ShowTitle(CommonUI.ContentCategory.Other, TextLocalizer.GetText(HelpTextKind.Menu, "unitedit_menu_title", string.Empty));
 		CommonUI.SetButtonLayout(CommonUI.LayoutKind.LayoutA);
 		CommonUI.ShowHome();
-		bool flag = hash.ContainsKey("cardStatus");
-		if (flag)
+		bool hasCardStatus = hash.ContainsKey("cardStatus");
+		if (hasCardStatus)
 		{
 			ScreenManager.FadeIn();
 		}
@@ -59,7 +59,7 @@ public class UnitEdit : BaseMenu
 		}
 		// The back target is read only on a fresh open; returning with card data keeps the
 		// previously stored target.
-		if (!hash.ContainsKey("cardSelectBase") && !flag)
+		if (!hash.ContainsKey("cardSelectBase") && !hasCardStatus)
 		{
 			m_BackMenu = (SceneId)ParamReader.DNEIPADMFPB(hash, "back_menu", 1);
 		}

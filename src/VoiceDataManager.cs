@@ -66,13 +66,13 @@ public static class VoiceDataManager
         Dictionary<string , object> passHash // シーン間で受け渡す為のやつ
     )
     {
-        Dictionary<string,object> passHash2 = new Dictionary<string , object>();
-        passHash2.Add( "downloadList",voiceData );
-        passHash2.Add( "nextScene",nextScene );
-        passHash2.Add( "passHash",passHash );
-        passHash2.Add( "dlType",5 );
+        Dictionary<string,object> sceneArgs = new Dictionary<string , object>();
+        sceneArgs.Add( "downloadList",voiceData );
+        sceneArgs.Add( "nextScene",nextScene );
+        sceneArgs.Add( "passHash",passHash );
+        sceneArgs.Add( "dlType",5 );
         
-        UnitySceneManager.LoadScene( AppState.Download,passHash2,true );
+        UnitySceneManager.LoadScene( AppState.Download,sceneArgs,true );
     }
 
     public static IEnumerator RunDeleteVoices( string voiceId, string voiceLabel, Action onFinished, params string[] voicePaths )

@@ -343,10 +343,10 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		context.ArgMap = dictionary;
 		// Without a first argument the scene loads at once, with no fade. bool.Parse accepts only
 		// "True" or "False" text in any letter case, and anything else throws here.
-		bool flag = false;
+		bool fadeOut = false;
 		if (!ArrayUtility.IsNullOrEmpty(DestStringToTarget))
 		{
-			flag = bool.Parse(DestStringToTarget[0].ToString());
+			fadeOut = bool.Parse(DestStringToTarget[0].ToString());
 		}
 
 		// The scene load always receives a dictionary, even when the caller passes null.
@@ -355,7 +355,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			context.ArgMap = new Dictionary<string, object>();
 		}
 		Action action = context.LoadDownloadScene;
-		if (flag)
+		if (fadeOut)
 		{
 			ScreenManager.FadeOut(action);
 		}
@@ -431,16 +431,16 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		// if intro_1 and intro_2 exist but intro_3 does not, the result has 2 entries. A gap ends
 		// the list, and a missing _1 gives an empty array.
 		List<string> list = new List<string>();
-		string text = APIKey + "_";
+		string keyPrefix = APIKey + "_";
 		int i = 1;
 		while (true)
 		{
-			string text2 = TextLocalizer.GetText(text + i.ToString(), string.Empty);
-			if (string.IsNullOrEmpty(text2))
+			string line = TextLocalizer.GetText(keyPrefix + i.ToString(), string.Empty);
+			if (string.IsNullOrEmpty(line))
 			{
 				break;
 			}
-			list.Add(text2);
+			list.Add(line);
 			i++;
 		}
 		return list.ToArray();

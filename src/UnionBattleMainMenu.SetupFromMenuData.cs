@@ -169,10 +169,10 @@ public partial class UnionBattleMainMenu : BaseMenu
 									// entry are left uninitialised.
 									for (int i = 0; i < rankingItems.Count; i++)
 									{
-										UnionData unionData2 = MasterTable<UnionData>.Lookup(this.EventUnionData.GetRankingList()[i].GetUnionId().ToString());
-										if (unionData2 != null)
+										UnionData rankedUnion = MasterTable<UnionData>.Lookup(this.EventUnionData.GetRankingList()[i].GetUnionId().ToString());
+										if (rankedUnion != null)
 										{
-											rankingItems[i].Init(this.EventUnionData.GetRankingEntries()[i].GetRank(), unionData2.ReadNameFull(), this.EventUnionData.GetRankingEntries()[i].Score);
+											rankingItems[i].Init(this.EventUnionData.GetRankingEntries()[i].GetRank(), rankedUnion.ReadNameFull(), this.EventUnionData.GetRankingEntries()[i].Score);
 										}
 									}
 								}

@@ -219,14 +219,14 @@ public partial class UtilBattle
 					// The cast throws InvalidCastException if the loaded asset is not a
 					// GameObject. The exception escapes before Ids.Add and OnComplete, so that
 					// load is never counted as done.
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
 					// Deactivating right after Instantiate keeps the unit hidden until it is
 					// activated later. Its components stay disabled until then.
-					gameObject2.SetActive(false);
+					unitInstance.SetActive(false);
 					// Index is fixed for this context, so every callback on the same context
 					// writes the same slot. A second call replaces the earlier reference without
 					// destroying the earlier instance.
-					GameObjectSlots[Index] = gameObject2;
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -267,10 +267,10 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
 					// Active at once, so the unit can appear in the scene before OnComplete runs.
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -300,9 +300,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -330,9 +330,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -360,9 +360,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -390,9 +390,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -420,9 +420,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -450,9 +450,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -480,9 +480,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -510,9 +510,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -540,9 +540,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -570,9 +570,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -600,9 +600,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -630,9 +630,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -660,9 +660,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -690,9 +690,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -720,9 +720,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -754,9 +754,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -784,9 +784,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -814,9 +814,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -844,9 +844,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(false);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(false);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -874,9 +874,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:
@@ -904,9 +904,9 @@ public partial class UtilBattle
 				case BattleConfig.UnitKind.Player:
 				case BattleConfig.UnitKind.PvPEnemy:
 				{
-					GameObject gameObject2 = (GameObject)UnityEngine.Object.Instantiate(prefab);
-					gameObject2.SetActive(true);
-					GameObjectSlots[Index] = gameObject2;
+					GameObject unitInstance = (GameObject)UnityEngine.Object.Instantiate(prefab);
+					unitInstance.SetActive(true);
+					GameObjectSlots[Index] = unitInstance;
 					break;
 				}
 				case BattleConfig.UnitKind.Enemy:

@@ -126,12 +126,12 @@ public class ToggleContents : MonoBehaviour
                 this.m_InactiveObjects[i].SetActive(!active);
             }
             if (!active) {
-                int num = this.m_OnObjects.Length;
-                for (int i = 0; i < num; i++) {
+                int count = this.m_OnObjects.Length;
+                for (int i = 0; i < count; i++) {
                     this.m_OnObjects[i].SetActive(false);
                 }
-                num = this.m_OffObjects.Length;
-                for (int i = 0; i < num; i++) {
+                count = this.m_OffObjects.Length;
+                for (int i = 0; i < count; i++) {
                     this.m_OffObjects[i].SetActive(false);
                 }
                 // Resetting to false means that after re-enabling, the next change to on counts as
@@ -139,12 +139,12 @@ public class ToggleContents : MonoBehaviour
                 this.m_PrevIsOn = false;
             } else {
                 bool isOn = this.ToggleComponent.isOn;
-                int num = this.m_OnObjects.Length;
-                for (int i = 0; i < num; i++) {
+                int count = this.m_OnObjects.Length;
+                for (int i = 0; i < count; i++) {
                     this.m_OnObjects[i].SetActive(isOn);
                 }
-                num = this.m_OffObjects.Length;
-                for (int i = 0; i < num; i++) {
+                count = this.m_OffObjects.Length;
+                for (int i = 0; i < count; i++) {
                     this.m_OffObjects[i].SetActive(!isOn);
                 }
             }
@@ -191,12 +191,12 @@ public class ToggleContents : MonoBehaviour
             if (this.ToggleComponent.targetGraphic) {
                 this.ToggleComponent.targetGraphic.enabled = !isOn;
             }
-            int num = this.m_OnObjects.Length;
-            for (int i = 0; i < num; i++) {
+            int count = this.m_OnObjects.Length;
+            for (int i = 0; i < count; i++) {
                 this.m_OnObjects[i].SetActive(isOn);
             }
-            num = this.m_OffObjects.Length;
-            for (int i = 0; i < num; i++) {
+            count = this.m_OffObjects.Length;
+            for (int i = 0; i < count; i++) {
                 this.m_OffObjects[i].SetActive(!isOn);
             }
             // Must be updated last, because the callback and sound checks above rely on the

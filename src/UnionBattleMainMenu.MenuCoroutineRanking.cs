@@ -11,11 +11,11 @@ public partial class UnionBattleMainMenu : BaseMenu
 		{
 			// Casting to uint turns -1 (finished or running) into a large value that falls to the
 			// default branch and does nothing.
-			uint num = (uint)State;
+			uint step = (uint)State;
 			State = -1;
 			bool showUnion = false;
 			bool showRanking = false;
-			switch (num)
+			switch (step)
 			{
 			case 0u:
 				// With no raw menu data, nothing is shown, but music, common UI setup and the
@@ -252,11 +252,11 @@ public partial class UnionBattleMainMenu : BaseMenu
 		/// </summary>
 		public bool AdvanceRankingFlow()
 		{
-			uint num = (uint)State;
+			uint step = (uint)State;
 			State = -1;
 			bool showUnion = false;
 			bool showRanking = false;
-			switch (num)
+			switch (step)
 			{
 			case 0u:
 				if (RawMenuData == null)

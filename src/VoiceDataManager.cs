@@ -70,7 +70,7 @@ public static class VoiceDataManager
         sceneArgs.Add( "downloadList",voiceData );
         sceneArgs.Add( "nextScene",nextScene );
         sceneArgs.Add( "passHash",passHash );
-        sceneArgs.Add( "dlType",5 );
+        sceneArgs.Add( "dlType",(int)ContentDownloader.DownloadMode.Voice );
         
         UnitySceneManager.LoadScene( AppState.Download,sceneArgs,true );
     }

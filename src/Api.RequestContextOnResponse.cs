@@ -700,7 +700,7 @@ public partial class Api : SingletonMonoBehaviour<Api>
 
 			if( reader.GetValue<int>("usrId") == 0 )
 			{
-				Owner.SendApiRequest( RequestPath, Parameters, OnSuccess, Continuation, ShowLoading, IgnoreCache, AllowCache, RetryCount );
+				Owner.SendApiRequest( RequestPath, Parameters, OnSuccess, Continuation, ShowLoading, IgnoreCache, AllowCache, RetryCount - 1 );
 			}
 		}
 	}

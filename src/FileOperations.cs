@@ -65,19 +65,19 @@ public static class FileOperations
 		var OnError = (Action<FileErrorCode> )argv[3];
 		var OnFinish = (Action )argv[4];
 
-		var directoryPath = Path.GetDirectoryName(path);
-		// GetDirectoryName gives empty or null for a bare file name, so the directory is only
-		// created when one is named.
-		if (!string.IsNullOrEmpty (directoryPath) && !Directory.Exists(directoryPath))
-		{
-			Directory.CreateDirectory (directoryPath);
-		}
-
 		Stream encryptStream = null;
 		Stream fileStream = null;
 		IFileWriter fileIO = null;
 		try
 		{
+			var directoryPath = Path.GetDirectoryName(path);
+			// GetDirectoryName gives empty or null for a bare file name, so the directory is only
+			// created when one is named.
+			if (!string.IsNullOrEmpty (directoryPath) && !Directory.Exists(directoryPath))
+			{
+				Directory.CreateDirectory (directoryPath);
+			}
+
 			fileStream = new FileStream( path, FileMode.Create, FileAccess.Write, FileShare.None, 8, true );
 			// Any key of 0 or more turns on encryption, so a negative key means plain bytes. Use
 			// the same key when reading.

@@ -29,7 +29,7 @@ public partial class MenuCoopMain : BaseMenu
                     {
                         State = 1;
                     }
-                    return false;
+                    return true;
                 case 1:
                     // m_Data is replaced first because both branches below read it through Owner,
                     // in DisplayInit or StoryCheck.
@@ -52,7 +52,7 @@ public partial class MenuCoopMain : BaseMenu
                     State = -1;
                     break;
             }
-            return true;
+            return false;
         }
         private object GetStoredResult1()
         {
@@ -91,8 +91,8 @@ public partial class MenuCoopMain : BaseMenu
             return CurrentValue;
         }
         /// <summary>
-        /// Same two-step pattern as MoveNext57. It differs only in the tutorial step it checks and
-        /// in returning true on its first entry.
+        /// Same two-step pattern as MoveNext57. It differs in the tutorial step it checks and in
+        /// returning true once the sequence is done.
         /// </summary>
         public bool RunBattleLossFlow()
         {

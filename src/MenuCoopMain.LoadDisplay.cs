@@ -63,7 +63,7 @@ public partial class MenuCoopMain : BaseMenu
 		}
 		// The banner shows only in an event session, even if a sprite was loaded earlier.
 		this.m_BannerImage.gameObject.SetActive(isEvent);
-		ImageHelper.SetAtlasSprite(this.m_QuestButton.image, this.m_QuestButtonSprites[(!isEvent) ? 0 : 1], true);
+		ImageHelper.SetAtlasSprite(this.m_QuestButton.image, this.m_QuestButtonSprites[(!isEvent) ? 1 : 0], true);
 		// The quest button is enabled only during an event session.
 		this.m_QuestButton.enabled = isEvent;
 		this.m_StoryButton.enabled = this.m_Data.StageInfo.IsHostOrCoopStage();

@@ -67,7 +67,7 @@ public partial class MenuCoopMain : BaseMenu
 		// The quest button is enabled only during an event session.
 		this.m_QuestButton.enabled = isEvent;
 		this.m_StoryButton.enabled = this.m_Data.StageInfo.IsHostOrCoopStage();
-		ImageHelper.SetAtlasSprite(this.m_StoryButton.image, this.m_StoryButtonSprites[(!this.m_Data.StageInfo.IsHostOrCoopStage()) ? 0 : 0], false);
+		ImageHelper.SetAtlasSprite(this.m_StoryButton.image, this.m_StoryButtonSprites[(!this.m_Data.StageInfo.IsHostOrCoopStage()) ? 1 : 0], false);
 		Color color = Color.white;
 		color.a = ((!this.m_Data.StageInfo.IsChangeDataAssist) ? 1f : 0.8f);
 		this.m_StoryButtonText.color = color;

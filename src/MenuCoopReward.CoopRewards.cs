@@ -28,7 +28,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		StartCoroutine(LoadResourceEvent(m_PointData, () => pendingCount--));
 		StartCoroutine(LoadResourceRanking(m_RankingData, () => { }));
-		yield return new WaitForSeconds(785f);
+		yield return new WaitForSeconds(0.5f);
 
 		//ランキング報酬
 		m_RankingList.SetItem(m_RankingData.Count, m_RankingListItem, (int index, GameObject obj) =>

@@ -78,7 +78,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		StartCoroutine(LoadResourceEvent(m_PointData, () => { }));
 		StartCoroutine(LoadResourceRanking(m_RankingData, () => pendingCount--));
-		yield return new WaitForSeconds(168f);
+		yield return new WaitForSeconds(0.5f);
 
 		//ランキング報酬
 		m_RankingList.SetItem(m_RankingData.Count, m_RankingListItem, (int index, GameObject obj) =>
@@ -129,7 +129,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		StartCoroutine(LoadResourceEvent(m_PointData, () => pendingCount--));
 		StartCoroutine(LoadResourceRanking(m_RankingData, () => pendingCount--));
-		yield return new WaitForSeconds(560f);
+		yield return new WaitForSeconds(0.5f);
 
 		//ランキング
 		m_RankingList.SetItem(m_RankingData.Count, m_RankingListItem, (int index, GameObject obj) =>
@@ -179,7 +179,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		StartCoroutine(LoadResourceEvent(m_PointData, () => pendingCount--));
 		StartCoroutine(LoadResourceRanking(m_RankingData, () => { }));
-		yield return new WaitForSeconds(1863f);
+		yield return new WaitForSeconds(0.5f);
 
 		//ランキング報酬
 		m_RankingList.SetItem(m_RankingData.Count, m_RankingListItem, (int index, GameObject obj) =>
@@ -230,7 +230,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		StartCoroutine(LoadResourceEvent(m_PointData, () => { }));
 		StartCoroutine(LoadResourceRanking(m_RankingData, () => pendingCount--));
-		yield return new WaitForSeconds(1675f);
+		yield return new WaitForSeconds(0.5f);
 
 		//ランキング報酬
 		m_RankingList.SetItem(m_RankingData.Count, m_RankingListItem, (int index, GameObject obj) =>

@@ -329,8 +329,8 @@ public partial class MenuCoopReward : BaseMenu
 		}
 
 		/// <summary>
-		/// Entry state 0 starts at index 1, so the first item is never loaded here; state 1 moves
-		/// one item on. Any other state returns true at once.
+		/// Entry state 0 starts at index 0; state 1 moves one item on. Any other state returns true
+		/// at once.
 		/// </summary>
 		public bool MoveNext59()
 		{
@@ -340,7 +340,7 @@ public partial class MenuCoopReward : BaseMenu
 			State = -1;
 			if (state == 0)
 			{
-				Index = 1;
+				Index = 0;
 			}
 			else if (state == 1)
 			{
@@ -353,17 +353,16 @@ public partial class MenuCoopReward : BaseMenu
 			if (Index < Items.Count)
 			{
 				Current = Owner.SetLoadItemData(Items[Index].GetTextFormatter(), MenuRewardListItem.RewardCategory.Point, null);
-				// When LoadFlag is false, State returns to 0, so the next call starts again at
-				// index 1 instead of moving on.
+				// When LoadFlag is false, State 1 makes the next call move on by one.
 				if (!LoadFlag)
 				{
-					State = 0;
+					State = 1;
 				}
 				// In this method false means an item was loaded and true means the list is done.
 				return false;
 			}
-			// OnComplete runs once, when Index reaches Items.Count. With an empty list, or with
-			// only one item when starting at index 1, it runs on the first call.
+			// OnComplete runs once, when Index reaches Items.Count. With an empty list it runs on
+			// the first call.
 			if (OnComplete != null)
 			{
 				OnComplete();
@@ -373,7 +372,7 @@ public partial class MenuCoopReward : BaseMenu
 		}
 
 		/// <summary>
-		/// Same as MoveNext59 but starts at index 0, so the first item is loaded too.
+		/// Same as MoveNext59.
 		/// </summary>
 		public bool MoveNextPointItemsRestart()
 		{
@@ -396,7 +395,7 @@ public partial class MenuCoopReward : BaseMenu
 				Current = Owner.SetLoadItemData(Items[Index].GetTextFormatter(), MenuRewardListItem.RewardCategory.Point, null);
 				if (!LoadFlag)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			}

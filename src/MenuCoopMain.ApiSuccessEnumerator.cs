@@ -142,7 +142,7 @@ public partial class MenuCoopMain : BaseMenu
                     CurrentValue = null;
                     if (!IsDisposed)
                     {
-                        State = 0;
+                        State = 1;
                     }
                     return true;
                 case 1:
@@ -316,7 +316,7 @@ public partial class MenuCoopMain : BaseMenu
                     CurrentValue = null;
                     if (!IsDisposed)
                     {
-                        State = 0;
+                        State = 1;
                     }
                     return true;
                 case 1:

@@ -567,7 +567,7 @@ public partial class MenuCoopReward : BaseMenu
 				Current = Owner.SetLoadItemData(Items[Index].Formatter, MenuRewardListItem.RewardCategory.All, null);
 				if (!LoadFlag)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			}

@@ -95,7 +95,7 @@ public partial class MenuUnionSelect : BaseMenu
         }
         internal void OnBackgroundLoaded(ulong _nId, ResourceHandle _eType, Sprite _vSprite)
         {
-            Owner.m_BackGround.gameObject.SetActive(false);
+            Owner.m_BackGround.gameObject.SetActive(true);
             ImageHelper.SetAtlasSprite(Owner.m_BackGround, _vSprite, false);
             Owner.m_uKeys.Add(_nId);
         }

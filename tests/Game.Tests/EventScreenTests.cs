@@ -205,6 +205,14 @@ public class EventScreenTests
         Assert.Contains("m_DescText text \"後半戦はこの軍で戦いますか？\"", Section(second, "tree\n"));
     }
 
+    // E6: the background is shown once its sprite has loaded
+    [Fact]
+    public void UnionSelectShowsItsLoadedBackground()
+    {
+        using (var program = Program.NewPlayer())
+            Assert.Contains("MenuUnionSelect(Clone)/m_BackGround\n", Section(program.RunScript("Release", "union-select.txt"), "tree MenuUnionSelect"));
+    }
+
     [Fact]
     public void UnionRewardListsOpenTheirTabsAndClaim()
     {

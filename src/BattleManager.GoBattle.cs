@@ -10,10 +10,10 @@ BattleManager
     {
         m_BattleUIMgr.InitMove();
         bool isFadeOutEnd = false;
+        m_BattleUIMgr.FadeOutEnemy(() => {isFadeOutEnd = true;}, m_IsSkip);
         while (!isFadeOutEnd)
         {
-            // Called again each frame until its callback sets the flag this loop checks.
-            m_BattleUIMgr.FadeOutEnemy(() => {isFadeOutEnd = true;}, m_IsSkip);
+            // Waits each frame until the fade-out's callback sets the flag this loop checks.
             yield return null;
         }
     }

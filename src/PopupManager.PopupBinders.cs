@@ -63,7 +63,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			Popup = InstantiatePopup<PopupMultiSelect>("beginner_mission_receive_type", manager, true);
 
-			var buttons = new string[0];
+			var buttons = new string[1];
 			buttons[0] = ButtonLabel ?? TextLocalizer.GetText("gachaResultList", "battle_retire_button");
 			//ポップアップ内容
 			Popup.Open(Title, Message, RunCallback2, buttons);

@@ -133,8 +133,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			Popup = InstantiatePopup<PopupMultiSelect>("MenuRanking", manager, true);
 
-			var buttons = new string[0];
-			buttons[1] = ButtonLabel ?? TextLocalizer.GetText("coop_title", "correlationTitle");
+			var buttons = new string[1];
+			buttons[0] = ButtonLabel ?? TextLocalizer.GetText("coop_title", "correlationTitle");
 			//ポップアップ内容
 			Popup.Open(Title, Message, RunCallback, buttons);
 			//ポップアップ追加
@@ -150,8 +150,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			Popup = InstantiatePopup<PopupMultiSelect>("battleData", manager, true);
 
-			var buttons = new string[0];
-			buttons[1] = ButtonLabel ?? TextLocalizer.GetText("battle_effect/ef_battle_cardskill_op_", "stillstory_title");
+			var buttons = new string[1];
+			buttons[0] = ButtonLabel ?? TextLocalizer.GetText("battle_effect/ef_battle_cardskill_op_", "stillstory_title");
 			//ポップアップ内容
 			Popup.Open(Title, Message, InvokeCancelCallback, buttons);
 			//ポップアップ追加
@@ -163,7 +163,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("unionGachaList", manager, false);
 
 			var buttons = new string[1];
-			buttons[1] = ButtonLabel ?? TextLocalizer.GetText("IDToken", "spd");
+			buttons[0] = ButtonLabel ?? TextLocalizer.GetText("IDToken", "spd");
 			//ポップアップ内容
 			Popup.Open(Title, Message, RunCallback4, buttons);
 			//ポップアップ追加
@@ -201,8 +201,8 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			Popup = InstantiatePopup<PopupMultiSelect>("id", manager, false);
 
-			var buttons = new string[1];
-			buttons[1] = FirstOption;
+			var buttons = new string[2];
+			buttons[0] = FirstOption;
 			buttons[1] = SecondOption;
 			//ポップアップ内容
 			Popup.Open(Title, Message, selectHandler, buttons);

@@ -9,6 +9,11 @@ using UnityEngine;
 public class ApplicationLayerManager
 {
     /// <summary>
+    /// ゲームのサーバー・Webページのドメイン(トークンを渡してよいホスト)
+    /// </summary>
+    private const string GAME_DOMAIN = "game.example";
+
+    /// <summary>
     /// webViewからのメッセージをトレース処理するstatic用
     /// </summary>
     public static void WebMediatorTransMessage(WebMediatorMessage message)
@@ -129,6 +134,13 @@ public class ApplicationLayerManager
                 {
                     int removeIndex = message.IndexOf("/") + 1;
                     string url = message.Substring(removeIndex);
+                    //トークンはゲーム自身のサイト(https)にだけ渡す
+                    Uri uri;
+                    if (!Uri.TryCreate(url, UriKind.Absolute, out uri) || uri.Scheme != Uri.UriSchemeHttps
+                        || (uri.Host != GAME_DOMAIN && !uri.Host.EndsWith("." + GAME_DOMAIN)))
+                    {
+                        break;
+                    }
                     var param = new Hashtable();
                     param["id_token"] = UserSession.DFHKOPMBMEE().CPIJOMHFHGM;
                     param["access_token"] = UserSession.DFHKOPMBMEE().FOPDBKHJDDP;

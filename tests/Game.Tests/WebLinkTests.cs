@@ -39,4 +39,24 @@ public class WebLinkTests
         Assert.Contains("WebviewBuiltIn(Clone) [UtilWebViewBuiltIn]", tree);
         Assert.Contains("PopupTermsOfService(Clone)", tree);
     }
+
+    // the help page's question link opens the game's own site with the saved tokens; a link to another site is not
+    // opened, so the tokens go nowhere else
+    [Theory]
+    [InlineData("https://support.game.example/ask", true)]
+    [InlineData("https://example.org/ask", false)]
+    public void AQuestionLinkTakesTheTokensOnlyToTheGamesOwnSite(string url, bool opens)
+    {
+        using (var program = Program.NewPlayer())
+        {
+            string login = System.IO.File.ReadAllText(System.IO.Path.Combine(program.ServerData, "common", "userLogin.json"));
+            program.Reply("common/userLogin.json", login.Replace("\"result\":", "\"appIdToken\":\"idt-1\",\"appAccessToken\":\"acc-1\",\"result\":"));
+            string output = program.Run("Release", "until ID: 60", "seconds 3", "call TitleMenu TitleMenu OnClickGameStart", "until お知らせ 15",
+                "call PopupNews(Clone) PopupNews Close", "seconds 2", "call MainMenu(Clone) MainMenu OnClickInfoButton 1", "seconds 2",
+                "press PopupOptionMain(Clone)/MenuButtonContents10", "seconds 2", "web open_URL_Question/" + url, "frames 5");
+            Assert.Contains("cdn.game-help.example/webview/help/ sent open_URL_Question/" + url, output);
+            Assert.Equal(opens, output.Contains("opened " + url + "?"));
+            Assert.Equal(opens, output.Contains("id_token=idt-1") && output.Contains("access_token=acc-1"));
+        }
+    }
 }

@@ -233,9 +233,8 @@ public class ItemListCreator : MonoBehaviour
 
     public virtual void AddList(int nGap, bool isScrollTo = false)
     {
-        // The added amount in the cross axis is the current cross size, so that dimension is
-        // doubled.
-        m_ContentRect.sizeDelta += m_Direction == ListDirection.Horizontal ? new Vector2((this.ItemSize + m_Padding) * nGap, m_ContentRect.sizeDelta.y) : new Vector2(m_ContentRect.sizeDelta.x, (this.ItemSize + m_Padding) * nGap);
+        // Only the list's own axis grows, by the added rows; the cross size is kept.
+        m_ContentRect.sizeDelta += m_Direction == ListDirection.Horizontal ? new Vector2((this.ItemSize + m_Padding) * nGap, 0) : new Vector2(0, (this.ItemSize + m_Padding) * nGap);
         if (isScrollTo)
         {
             var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * nGap) : m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * nGap);

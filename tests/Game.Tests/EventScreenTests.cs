@@ -181,6 +181,22 @@ public class EventScreenTests
         }
     }
 
+    // E4: the player at the band's fifth row: the list scrolls to it and asks the page below, whose rows are added to
+    // the list's length only; its width stays
+    [Fact]
+    public void APageAddedBelowKeepsTheListsWidth()
+    {
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("eventRaid/ranking.json", Shipped("eventRaid/ranking.json").Replace("\"userRecordID\":3,\"userRank\":3", "\"userRecordID\":5,\"userRank\":5"));
+            var commands = File.ReadAllLines(Path.Combine(Program.Root, "host", "rankings.txt")).TakeWhile(l => !l.StartsWith("tree")).Concat(new[] {
+                "seconds 5", "call MenuRanking(Clone)/m_List/m_ContentRect RectTransform get_sizeDelta" });
+            string output = program.Run("Release", commands.ToArray());
+            Assert.True(program.Server.Requests.Count(r => r.Path == "eventRaid/ranking") > 2);   // the page below was asked
+            Assert.Contains("get_sizeDelta -> (100.0, ", output);
+        }
+    }
+
     [Fact]
     public void UnionSelectPagesThroughSixUnionsAndConfirmsThePickedOne()
     {

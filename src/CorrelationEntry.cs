@@ -220,7 +220,7 @@ public class CorrelationEntry : MasterTable<CorrelationEntry>
 	public CorrelationEntry(object jsonObject)
 	{
 		FAJPLCNAFAE(jsonObject);
-		Id = OHKLMINIGFA<uint>("");
+		Id = OHKLMINIGFA<uint>("mst_correlation_txt_id");
 		CorrelationId = OHKLMINIGFA<uint>("mst_correlation_id");
 		TextNo = OHKLMINIGFA<int>("correlation_txt_no");
 		Title = OHKLMINIGFA<string>("correlation_title");

@@ -386,9 +386,7 @@ public class GachaResult : BaseMenu
 		m_CardList.gameObject.SetActive (false);
 
 		List<System.Action<CardGridItem>> callbacks = new List<System.Action<CardGridItem>>();
-		// Starts at 1, so the callback list is one shorter than the card list; for 10 cards it
-		// holds 9 callbacks.
-		for (int i = 1; i < resultData.CardList.Count; i++)
+		for (int i = 0; i < resultData.CardList.Count; i++)
 		{
 			callbacks.Add(OnMultiItemOpenClick);
 		}

@@ -276,7 +276,7 @@ public partial class GachaResultAnimation : BaseMenu
 						this.current = null;
 						if (!this.isDisposed)
 						{
-							this.state = 0;
+							this.state = 1;
 						}
 						return true;
 					}
@@ -298,7 +298,7 @@ public partial class GachaResultAnimation : BaseMenu
 					this.current = this.owner.LoadBushoStand(0, this.effectEntry.JLHDKGIMEGA);
 					if (!this.isDisposed)
 					{
-						this.state = 3;
+						this.state = 2;
 					}
 					return true;
 				}
@@ -310,7 +310,7 @@ public partial class GachaResultAnimation : BaseMenu
 				this.current = ScreenManager.FadeInImmediate(new Action(this.closure.ShowFadeInResult));
 				if (!this.isDisposed)
 				{
-					this.state = 5;
+					this.state = 3;
 				}
 				return true;
 			}
@@ -338,7 +338,7 @@ public partial class GachaResultAnimation : BaseMenu
 			this.current = null;
 			if (!this.isDisposed)
 			{
-				this.state = 6;
+				this.state = 4;
 			}
 			return true;
 		}

@@ -413,7 +413,7 @@ public partial class GachaResultAnimation : BaseMenu
 					this.current = this.owner.LoadBushoStand(1, this.effectEntry.JLHDKGIMEGA);
 					if (!this.isDisposed)
 					{
-						this.state = 0;
+						this.state = 2;
 					}
 					return true;
 				}
@@ -425,7 +425,7 @@ public partial class GachaResultAnimation : BaseMenu
 				this.current = ScreenManager.FadeIn(new Action(this.closure.ShowPanelSilentResult));
 				if (!this.isDisposed)
 				{
-					this.state = 7;
+					this.state = 3;
 				}
 				return true;
 			}
@@ -453,7 +453,7 @@ public partial class GachaResultAnimation : BaseMenu
 			this.current = null;
 			if (!this.isDisposed)
 			{
-				this.state = 5;
+				this.state = 4;
 			}
 			return true;
 		}

@@ -334,16 +334,14 @@ public partial class ProfilePageMenu : BaseMenu {
     }
 
 	public void OnNickNameNextCheck(){
-        // This starts as true, and the matching condition below sets it to false. That is the
-        // reverse of OnUserNickNameValueCheck.
-        bool isChangeBtnActive = true;
+        bool isChangeBtnActive = false;
 
         string filteredString = UserSession.IGLLMJAMPGF(m_UserProfileUI.m_UserNickNameInput.text, "multi_next");
         m_UserProfileUI.m_UserNickNameInput.text = filteredString;
 
         filteredString = filteredString.Trim();
         if ((string.Compare(filteredString, UserSession.GCDIACBAGCN) != 0) && (filteredString.Length >= BuildConfig.StartStep) && (filteredString.Trim().Length <= BuildConfig.MaxPartyCount)) {
-            isChangeBtnActive = false;
+            isChangeBtnActive = true;
         }
 
 		ImageHelper.SetAtlasSprite( m_UserProfileUI.m_UserNickNameChangeBtnImg
@@ -355,7 +353,7 @@ public partial class ProfilePageMenu : BaseMenu {
     }
 
 	public void ApplyNickNameFrameStyle(){
-        bool isChangeBtnActive = true;
+        bool isChangeBtnActive = false;
 
         string filteredString = UserSession.MHGJFJHBHPD(m_UserProfileUI.m_UserNickNameInput.text, "com_chara_frame_bright");
         m_UserProfileUI.m_UserNickNameInput.text = filteredString;

@@ -148,6 +148,27 @@ public class OptionJobTests
         }
     }
     [Fact]
+    public void TheNicknameChecksAfterAnUpdateLightTheButtonOnlyForAGoodNickname()
+    {
+        using (var program = Home(out _))
+        {
+            var script = File.ReadAllLines(Path.Combine(Program.Root, "host", "profile.txt")).Take(13).ToList();
+            foreach (string check in new[] { "OnNickNameNextCheck", "ApplyNickNameFrameStyle" })
+                foreach (string nickname in new[] { "ABCDEFG", "ABCDEF" })
+                    script.AddRange(new[] { "type ProfilePageMenu(Clone)/m_UserProfileUI/m_UserNickNameInput " + nickname,
+                        "call ProfilePageMenu(Clone) ProfilePageMenu " + check, "tree" });
+            string output = program.Run("Release", script.ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            var trees = output.Split("> tree").Skip(1).Select(t => t.Split("\n> ")[0]).ToArray();
+            Assert.Equal(4, trees.Length);
+            for (int i = 0; i < 4; i += 2)
+            {
+                Assert.Contains("m_UserNickNameChangeBtn button(not interactable)", trees[i]);   // 7 letters
+                Assert.Contains("m_UserNickNameChangeBtn button\n", trees[i + 1]);               // 6 letters
+            }
+        }
+    }
+    [Fact]
     public void AFriendsProfileFollowsUnfollowsAndBlocksWithTheButtonsTheRepliesGive()
     {
         using (var program = Home(out int sent))

@@ -338,7 +338,7 @@ public static partial class SpriteLoader {
                 this.Context.LoadedSprite = null;
                 this.CoroutineHandle = SpriteLoader.CoroutineHost.StartCoroutine(SpriteLoader.EKPNKPIMMAB(this.AssetPath, this.AssetKey, new Action<ulong, ResourceHandle, Sprite>(this.Context.OnSpriteLoaded32)));
                 if (!this.IsCancelled) {
-                    this.State = 0;
+                    this.State = 1;
                 }
                 return true;
             case 1u:

@@ -41,7 +41,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				// of resuming it.
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1u:
@@ -63,7 +63,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 1);
 				if (!IsDisposed)
 				{
-					State = 3;
+					State = 2;
 				}
 				return true;
 			case 2u:
@@ -74,7 +74,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 6);
 				if (!IsDisposed)
 				{
-					State = 2;
+					State = 3;
 				}
 				return true;
 			case 3u:
@@ -94,7 +94,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.GetCharaId(), Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 1;
+						State = 4;
 					}
 					return true;
 				}
@@ -246,7 +246,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = null;
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 1;
 				}
 				// Returning false here means a coroutine runner driving this variant never waits
 				// on the null set just above.
@@ -265,7 +265,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 0);
 				if (!IsDisposed)
 				{
-					State = 3;
+					State = 2;
 				}
 				return false;
 			case 2u:
@@ -274,7 +274,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.CardNo, 2);
 				if (!IsDisposed)
 				{
-					State = 5;
+					State = 3;
 				}
 				return false;
 			case 3u:
@@ -292,7 +292,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.GetCharaId(), Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 6;
+						State = 4;
 					}
 					return false;
 				}
@@ -325,7 +325,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = null;
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1u:
@@ -346,7 +346,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 0);
 				if (!IsDisposed)
 				{
-					State = 1;
+					State = 2;
 				}
 				return true;
 			case 2u:
@@ -355,7 +355,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 0);
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 3;
 				}
 				return true;
 			case 3u:
@@ -371,7 +371,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.CharaId, Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 3;
+						State = 4;
 					}
 					return true;
 				}
@@ -408,7 +408,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = null;
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			case 1u:
@@ -425,7 +425,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 0);
 				if (!IsDisposed)
 				{
-					State = 5;
+					State = 2;
 				}
 				return true;
 			case 2u:
@@ -434,7 +434,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 3);
 				if (!IsDisposed)
 				{
-					State = 8;
+					State = 3;
 				}
 				return true;
 			case 3u:
@@ -452,7 +452,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.CharaId, Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 5;
+						State = 4;
 					}
 					return true;
 				}
@@ -489,7 +489,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = null;
 				if (!IsDisposed)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			case 1u:
@@ -508,7 +508,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 0);
 				if (!IsDisposed)
 				{
-					State = 1;
+					State = 2;
 				}
 				return false;
 			case 2u:
@@ -517,7 +517,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.CardNo, 2);
 				if (!IsDisposed)
 				{
-					State = 1;
+					State = 3;
 				}
 				return false;
 			case 3u:
@@ -533,7 +533,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.CharaId, Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 0;
+						State = 4;
 					}
 					return false;
 				}
@@ -594,7 +594,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 0);
 				if (!IsDisposed)
 				{
-					State = 5;
+					State = 2;
 				}
 				return false;
 			case 2u:
@@ -603,7 +603,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 0);
 				if (!IsDisposed)
 				{
-					State = 8;
+					State = 3;
 				}
 				return false;
 			case 3u:
@@ -619,7 +619,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.CharaId, Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 7;
+						State = 4;
 					}
 					return false;
 				}
@@ -681,7 +681,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = BeforeCard.InitSetCoroutine(Stage, 1);
 				if (!IsDisposed)
 				{
-					State = 6;
+					State = 2;
 				}
 				return false;
 			case 2u:
@@ -690,7 +690,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.CardNo, 5);
 				if (!IsDisposed)
 				{
-					State = 8;
+					State = 3;
 				}
 				return false;
 			case 3u:
@@ -706,7 +706,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 					CurrentValue = SetStandChara(AfterRecord.CharaId, Owner.m_CharaRoot);
 					if (!IsDisposed)
 					{
-						State = 0;
+						State = 4;
 					}
 					return false;
 				}

@@ -106,9 +106,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				ScreenManager.FadeWithColor(884f, Color.white, PlayEvolveJingle2);
 				break;
 			}
-			// This variant reports true here as well, while most of the other MoveNext variants
-			// report false at the end. Callers that read the result see that difference.
-			return true;
+			return false;
 		}
 
 		private object GetCurrentValue1()
@@ -462,7 +460,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				ScreenManager.FadeWithColor3(821f, Color.white, PlayJingleShowScreen);
 				break;
 			}
-			return true;
+			return false;
 		}
 
 		public void ResetNotSupported11()

@@ -5,6 +5,13 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 {
 	private sealed partial class ProgressActions
 	{
+		// Delegate caches of the handlers below, one per callback target.
+		internal static Action CachedStopTutorialFlowA, CachedStopTutorialFlowB, CachedStopTutorialFlowC, CachedStopTutorialFlowD,
+			CachedRunBoardCallbackOne, CachedRunBoardCallbackTwo, CachedRunBoardCallbackFour, CachedRunBoardCallbackFive,
+			CachedRunBoardCallbackSix, CachedRunBoardCallbackSeven, CachedRunBoardCallbackNine, CachedRunBoardCallbackEleven,
+			CachedRunBoardCallbackTwelve, CachedRunBoardCallbackThirteen, CachedRunBoardCallbackFourteen, CachedRunBoardCallbackSixteen,
+			CachedRunBoardCallbackNineteen, CachedRunProcessCallbackA, CachedRunProcessCallbackC, CachedRunProcessCallbackE,
+			CachedRunProcessCallbackF, CachedRunProcessCallbackG, CachedRunProcessCallbackI, CachedRunTutorialProcessE;
 		/// <summary>
 		/// Plays a sound, opens the credit panel, then records progress 178 with a cached
 		/// parameterless callback.
@@ -20,11 +27,11 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			// accepts any int in that cast, including values with no named member.
 			int progress = 178;
 			Action callback;
-			// The delegate is built at most once while the shared static field is null and reused
+			// The delegate is built at most once while its target's static field is null and reused
 			// after that, so repeated calls allocate no new Action.
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedStopTutorialFlowC) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.StopTutorialFlowC));
+				callback = (TutorialManager.ProgressActions.CachedStopTutorialFlowC = new Action(TutorialManager.ProgressActions.StopTutorialFlowC));
 			}
 			// The last argument is false here. The handlers in this class pass true or false with
 			// no other change in their steps.
@@ -42,11 +49,11 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			// Negative progress values reach SetFirstProgress unchanged through the enum cast.
 			int progress = -88;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackNine) == null)
 			{
-				// This assignment runs only when the shared field is still null. Once it is set,
+				// This assignment runs only when this target's field is still null. Once it is set,
 				// the existing delegate is returned.
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackNine));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackNine = new Action(TutorialManager.ProgressActions.RunBoardCallbackNine));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -60,9 +67,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 62;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackNine) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackNine));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackNine = new Action(TutorialManager.ProgressActions.RunBoardCallbackNine));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -108,9 +115,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 190;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedStopTutorialFlowA) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.StopTutorialFlowA));
+				callback = (TutorialManager.ProgressActions.CachedStopTutorialFlowA = new Action(TutorialManager.ProgressActions.StopTutorialFlowA));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -124,9 +131,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -138;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackG) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackG));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackG = new Action(TutorialManager.ProgressActions.RunProcessCallbackG));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -140,9 +147,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 93;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackNineteen) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackNineteen));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackNineteen = new Action(TutorialManager.ProgressActions.RunBoardCallbackNineteen));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -157,9 +164,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 140;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunTutorialProcessE) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunTutorialProcessE));
+				callback = (TutorialManager.ProgressActions.CachedRunTutorialProcessE = new Action(TutorialManager.ProgressActions.RunTutorialProcessE));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -177,9 +184,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -96;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackF) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackF));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackF = new Action(TutorialManager.ProgressActions.RunProcessCallbackF));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -201,9 +208,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 118;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackSix) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackSix));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackSix = new Action(TutorialManager.ProgressActions.RunBoardCallbackSix));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -250,9 +257,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 81;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackSeven) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackSeven));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackSeven = new Action(TutorialManager.ProgressActions.RunBoardCallbackSeven));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -281,9 +288,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -133;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackEleven) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackEleven));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackEleven = new Action(TutorialManager.ProgressActions.RunBoardCallbackEleven));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -305,9 +312,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -167;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackC) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackC));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackC = new Action(TutorialManager.ProgressActions.RunProcessCallbackC));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -322,9 +329,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -144;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackSixteen) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackSixteen));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackSixteen = new Action(TutorialManager.ProgressActions.RunBoardCallbackSixteen));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -342,9 +349,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 98;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackNine) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackNine));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackNine = new Action(TutorialManager.ProgressActions.RunBoardCallbackNine));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -366,9 +373,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 119;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunTutorialProcessE) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunTutorialProcessE));
+				callback = (TutorialManager.ProgressActions.CachedRunTutorialProcessE = new Action(TutorialManager.ProgressActions.RunTutorialProcessE));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -387,9 +394,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 18;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedStopTutorialFlowB) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.StopTutorialFlowB));
+				callback = (TutorialManager.ProgressActions.CachedStopTutorialFlowB = new Action(TutorialManager.ProgressActions.StopTutorialFlowB));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -421,9 +428,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -80;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackTwo) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackTwo));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackTwo = new Action(TutorialManager.ProgressActions.RunBoardCallbackTwo));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -460,9 +467,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 45;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackSix) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackSix));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackSix = new Action(TutorialManager.ProgressActions.RunBoardCallbackSix));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -476,9 +483,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -86;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedStopTutorialFlowA) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.StopTutorialFlowA));
+				callback = (TutorialManager.ProgressActions.CachedStopTutorialFlowA = new Action(TutorialManager.ProgressActions.StopTutorialFlowA));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -497,9 +504,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -56;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackFour) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackFour));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackFour = new Action(TutorialManager.ProgressActions.RunBoardCallbackFour));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -532,9 +539,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -144;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedStopTutorialFlowD) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.StopTutorialFlowD));
+				callback = (TutorialManager.ProgressActions.CachedStopTutorialFlowD = new Action(TutorialManager.ProgressActions.StopTutorialFlowD));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -556,9 +563,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 61;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackA) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackA));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackA = new Action(TutorialManager.ProgressActions.RunProcessCallbackA));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -576,9 +583,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -46;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackTwo) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackTwo));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackTwo = new Action(TutorialManager.ProgressActions.RunBoardCallbackTwo));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -600,9 +607,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -84;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackThirteen) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackThirteen));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackThirteen = new Action(TutorialManager.ProgressActions.RunBoardCallbackThirteen));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -620,9 +627,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -5;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackOne) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackOne));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackOne = new Action(TutorialManager.ProgressActions.RunBoardCallbackOne));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -637,9 +644,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -7;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackC) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackC));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackC = new Action(TutorialManager.ProgressActions.RunProcessCallbackC));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -653,9 +660,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -148;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackFourteen) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackFourteen));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackFourteen = new Action(TutorialManager.ProgressActions.RunBoardCallbackFourteen));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -669,9 +676,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 19;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackI) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackI));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackI = new Action(TutorialManager.ProgressActions.RunProcessCallbackI));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -697,9 +704,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -7;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackFive) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackFive));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackFive = new Action(TutorialManager.ProgressActions.RunBoardCallbackFive));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -713,9 +720,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -104;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackC) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackC));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackC = new Action(TutorialManager.ProgressActions.RunProcessCallbackC));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -729,9 +736,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -48;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedStopTutorialFlowB) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.StopTutorialFlowB));
+				callback = (TutorialManager.ProgressActions.CachedStopTutorialFlowB = new Action(TutorialManager.ProgressActions.StopTutorialFlowB));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -757,9 +764,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = -106;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackE) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackE));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackE = new Action(TutorialManager.ProgressActions.RunProcessCallbackE));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, true);
 		}
@@ -788,9 +795,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 35;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunProcessCallbackG) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunProcessCallbackG));
+				callback = (TutorialManager.ProgressActions.CachedRunProcessCallbackG = new Action(TutorialManager.ProgressActions.RunProcessCallbackG));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}
@@ -804,9 +811,9 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 			TutorialManager manager = this.Manager;
 			int progress = 34;
 			Action callback;
-			if ((callback = TutorialManager.ProgressActions.CachedProgressCallback) == null)
+			if ((callback = TutorialManager.ProgressActions.CachedRunBoardCallbackTwelve) == null)
 			{
-				callback = (TutorialManager.ProgressActions.CachedProgressCallback = new Action(TutorialManager.ProgressActions.RunBoardCallbackTwelve));
+				callback = (TutorialManager.ProgressActions.CachedRunBoardCallbackTwelve = new Action(TutorialManager.ProgressActions.RunBoardCallbackTwelve));
 			}
 			manager.SetFirstProgress((TutorialManager.TutorialProgress)progress, callback, false);
 		}

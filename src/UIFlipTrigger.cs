@@ -63,7 +63,7 @@ public class UIFlipTrigger : MonoBehaviour, IBeginDragHandler, IDragHandler, IEn
 		float disMaxPar = maxDis * 0.01f;
 
 		if (disTenPar >= disMaxPar) {
-			Vector2 disVec = (Vector2)Input.mousePosition - m_BeginDragPos;
+			Vector2 disVec = m_BeginDragPos - (Vector2)Input.mousePosition;
 
 			// Vertical wins only when strictly larger, so equal movement on both axes counts as
 			// horizontal.

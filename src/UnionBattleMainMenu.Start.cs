@@ -211,7 +211,7 @@ public partial class UnionBattleMainMenu : BaseMenu
                         // uninitialised instead of aborting the whole list.
                         if (mstPresentClanMemberColors != null)
                         {
-                            rankingObjPool[i].Init(EventUnionData.RankingDataList[i].Score, mstPresentClanMemberColors.ReadNameLabel(), EventUnionData.RankingDataList[i].Rank);
+                            rankingObjPool[i].Init(EventUnionData.RankingDataList[i].Rank, mstPresentClanMemberColors.ReadNameLabel(), EventUnionData.RankingDataList[i].Score);
                         }
                     }
                 }

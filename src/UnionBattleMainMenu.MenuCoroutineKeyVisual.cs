@@ -148,11 +148,11 @@ public partial class UnionBattleMainMenu : BaseMenu
 				}
 				else
 				{
-					if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.StoryCorrelation))
+					if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))
 					{
 						TutorialManager.SeccondTutorialRun(TutorialManager.ProgressStepInfo.UnionBattle, LockBackKey3);
 					}
-					// The union selection guide runs only while the story correlation tutorial is
+					// The union selection guide runs only while the union battle tutorial is
 					// unfinished. The walk then skips the ranking and goes straight to music and
 					// fade-in.
 					step = 4;

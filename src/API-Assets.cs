@@ -8,9 +8,9 @@ public partial class Api : SingletonMonoBehaviour<Api> {
 		}
 
 		WWW request = null;
+		bool retry = false;
 
-		// Retries with no limit or delay; the coroutine ends only after a download without an
-		// error.
+		// A first error retries once; a second error ends the coroutine without calling onLoaded.
 		while(true) {
 			request = new WWW(url);
 			while(!request.isDone) {
@@ -20,7 +20,11 @@ public partial class Api : SingletonMonoBehaviour<Api> {
 			if(!string.IsNullOrEmpty(request.error)) {
 				request.Dispose();
 				request = null;
-				continue;
+				if(!retry) {
+					retry = true;
+					continue;
+				}
+				yield break;
 			}
 			break;
 		}

@@ -80,4 +80,18 @@ public class ResumeAndMissionTests
             Assert.Contains("PopupMultiSelect(Clone)/m_Text text \"Received 50 stones\"", output);
         }
     }
+
+    // a background image the server can't give is asked for twice, then the beginner missions show without it
+    [Fact]
+    public void AMissingMissionBackgroundIsAskedForTwiceAndTheMissionsStillShow()
+    {
+        using (var program = ReturningWith("\"beginnerMissionFlg\":1", "\"beginnerMissionFlg\":0"))
+        {
+            string list = File.ReadAllText(Path.Combine(Program.Root, "stubs", "GameServer", "data", "mission", "beginnerMissionList.json"));
+            program.Reply("mission/beginnerMissionList.json", list.Replace("\"background_image\":\"/files/mission/bg_01.png\"", "\"background_image\":\"/files/mission/missing.png\""));
+            string output = program.RunScript("Release", "missions.txt");
+            Assert.Contains("MissionItemBeginner1/m_MissionDescription text \"Win one PvP battle\"", output);
+            Assert.Equal(2, program.Server.Requests.Count(r => r.Path == "files/mission/missing.png"));
+        }
+    }
 }

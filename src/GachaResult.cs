@@ -349,8 +349,7 @@ public class GachaResult : BaseMenu
 	{
 		currentPhase = GachaResult.GachaPhase.None;
 
-		// Reads index 1, so CardList needs at least two entries here.
-		m_GachaResultStatus.Init(resultData.CardList[1], currentPhase, maxLevel,
+		m_GachaResultStatus.Init(resultData.CardList[0], currentPhase, maxLevel,
 				BuildConfig.MaxFriendCount, ()=> {
 			OnSingleFinished();
 			});

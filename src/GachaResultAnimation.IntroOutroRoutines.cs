@@ -91,7 +91,7 @@ public partial class GachaResultAnimation : BaseMenu
 	{
 		if (gachaIds.Count > 0)
 		{
-			displayMode = BattleMode.None;
+			displayMode = BattleMode.Multi;
 			currentCoroutine = EnableAnimSkip(1);
 			StartCoroutine(currentCoroutine);
 		}

@@ -235,6 +235,7 @@ public class ItemListCreator : MonoBehaviour
     {
         // Only the list's own axis grows, by the added rows; the cross size is kept.
         m_ContentRect.sizeDelta += m_Direction == ListDirection.Horizontal ? new Vector2((this.ItemSize + m_Padding) * nGap, 0) : new Vector2(0, (this.ItemSize + m_Padding) * nGap);
+        TotalItemCount += nGap;
         if (isScrollTo)
         {
             var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * nGap) : m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * nGap);

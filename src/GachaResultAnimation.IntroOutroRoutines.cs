@@ -92,7 +92,7 @@ public partial class GachaResultAnimation : BaseMenu
 		if (gachaIds.Count > 0)
 		{
 			displayMode = BattleMode.Multi;
-			currentCoroutine = EnableAnimSkip(1);
+			currentCoroutine = EnableAnimSkip(0);
 			StartCoroutine(currentCoroutine);
 		}
 		else

@@ -515,7 +515,7 @@ public partial class LoginBonusMenu : BaseMenu
 			&& ArrayUtility.JKBEBHHCBAD<MasterDataRecord2>(loginBonus.FetchEventList())
 			))
 		{
-			UnitySceneManager.LoadScene(AppState.Length, null, true);
+			UnitySceneManager.LoadScene(AppState.TestHudMainMenu, null, true);
 			
 		}
 		else

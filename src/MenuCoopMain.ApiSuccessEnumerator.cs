@@ -91,8 +91,7 @@ public partial class MenuCoopMain : BaseMenu
             return CurrentValue;
         }
         /// <summary>
-        /// Same two-step pattern as MoveNext57. It differs in the tutorial step it checks and in
-        /// returning true once the sequence is done.
+        /// Same two-step pattern as MoveNext57. It differs only in the tutorial step it checks.
         /// </summary>
         public bool RunBattleLossFlow()
         {
@@ -122,7 +121,7 @@ public partial class MenuCoopMain : BaseMenu
                     State = -1;
                     break;
             }
-            return true;
+            return false;
         }
         private object GetStoredResult4()
         {
@@ -158,7 +157,7 @@ public partial class MenuCoopMain : BaseMenu
                     State = -1;
                     break;
             }
-            return true;
+            return false;
         }
         public void ThrowNotSupportedA()
         {

@@ -356,7 +356,7 @@ public static partial class SpriteLoader {
                 }
                 break;
             }
-            return true;
+            return false;
         }
 
         public void RejectReset5() {
@@ -459,7 +459,7 @@ public static partial class SpriteLoader {
                 }
                 break;
             }
-            return true;
+            return false;
         }
 
         private object ReadCurrent11() {

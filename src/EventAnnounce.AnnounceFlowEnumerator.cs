@@ -553,7 +553,7 @@ uint previousState;
 previousState = (uint)State;
 State = -1;
 
-switch (previousState) { default: return true;
+switch (previousState) { default: return false;
 case 0:
 
 Index = 1;

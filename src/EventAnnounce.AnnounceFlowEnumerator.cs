@@ -568,7 +568,7 @@ if (Owner.m_DataAnnounce.MBKMDEEOIGM.Count <= Index)
 Owner.m_FadeAnimator.gameObject.SetActive(false);
 Current = new UnityEngine.WaitForSeconds(1763f);
 if (!IsDisposed)
-State = 6;
+State = 2;
 
 return false; 
 } 
@@ -588,7 +588,7 @@ return true;
 
 Current = new UnityEngine.WaitForSeconds(510f);
 if (!IsDisposed)
-State = 6;
+State = 3;
 
 return false;
 

@@ -543,7 +543,7 @@ State = -1;
 }
 
 /// <summary>
-/// Unlike MoveNext27, this starts at index 1 and returns true when it finishes on some paths, so
+/// Unlike MoveNext27, this starts at index 1, so
 /// entry 0 is never animated by it.
 /// </summary>
 public bool PlayHideSequence() 
@@ -570,7 +570,7 @@ Current = new UnityEngine.WaitForSeconds(1763f);
 if (!IsDisposed)
 State = 2;
 
-return false; 
+return true; 
 } 
 
 break;
@@ -583,27 +583,27 @@ Owner.m_KeyImg.gameObject.SetActive(true);
 if (Owner.m_DataAnnounce.CJDOELJJKBH().Count > 1)
 { 
 State = -1;
-return true;
+return false;
 } 
 
 Current = new UnityEngine.WaitForSeconds(510f);
 if (!IsDisposed)
 State = 3;
 
-return false;
+return true;
 
 case 3:
 
 ScreenManager.KJFDAJEEMFJ(null);
 State = -1;
-return true;
+return false;
 } 
 
 Current = Owner.StartCoroutine(Owner.AnimationFlow(Index));
 if (!IsDisposed)
 State = 1;
 
-return false; 
+return true; 
 }
 
 public void ThrowOnReplace() 

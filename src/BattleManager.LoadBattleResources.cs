@@ -221,7 +221,7 @@ public partial class BattleManager : SingletonMonoBehaviour<BattleManager> {
 		}
 		// Clears the handle before the state change, since this coroutine ends here.
 		this.m_Coroutine = null;
-		this.ChangeBattleMode(BattleState.Lose);
+		this.ChangeBattleMode(BattleState.CreateResourceFirst);
 		yield break;
 	}
 }

@@ -444,9 +444,6 @@ public partial class MenuCoopReward : BaseMenu
 			return true;
 		}
 
-		/// <summary>
-		/// State 1 does not increment Index here, so a following call loads the same item again.
-		/// </summary>
 		public bool MoveNextAllEntries()
 		{
 			int state = State;
@@ -455,7 +452,11 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				Index = 1;
 			}
-			else if (state != 1)
+			else if (state == 1)
+			{
+				Index++;
+			}
+			else
 			{
 				return true;
 			}

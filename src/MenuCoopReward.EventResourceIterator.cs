@@ -489,7 +489,11 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				Index = 1;
 			}
-			else if (state != 1)
+			else if (state == 1)
+			{
+				Index++;
+			}
+			else
 			{
 				return false;
 			}

@@ -516,7 +516,7 @@ public partial class MenuCoopReward : BaseMenu
 
 		/// <summary>
 		/// This loads from index 0 with the Point category and uses the same true-while-loading
-		/// convention as MoveNextAllEntriesSkip. Index is never advanced here.
+		/// convention as MoveNextAllEntriesSkip.
 		/// </summary>
 		public bool MoveNextPointEntries()
 		{
@@ -605,7 +605,7 @@ public partial class MenuCoopReward : BaseMenu
 				Current = Owner.SetLoadItemData(Items[Index].GetTextFormatter(), MenuRewardListItem.RewardCategory.All, null);
 				if (!LoadFlag)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			}
@@ -617,10 +617,6 @@ public partial class MenuCoopReward : BaseMenu
 			return true;
 		}
 
-		/// <summary>
-		/// Index is never advanced, and State 0 resets it to 0, so each call reloads the first item
-		/// until LoadFlag changes.
-		/// </summary>
 		public bool MoveNextAllItemsNoStep()
 		{
 			int state = State;
@@ -629,7 +625,11 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				Index = 0;
 			}
-			else if (state != 1)
+			else if (state == 1)
+			{
+				Index++;
+			}
+			else
 			{
 				return true;
 			}
@@ -638,7 +638,7 @@ public partial class MenuCoopReward : BaseMenu
 				Current = Owner.SetLoadItemData(Items[Index].GetTextFormatter(), MenuRewardListItem.RewardCategory.All, null);
 				if (!LoadFlag)
 				{
-					State = 0;
+					State = 1;
 				}
 				return false;
 			}
@@ -688,8 +688,7 @@ public partial class MenuCoopReward : BaseMenu
 		}
 
 		/// <summary>
-		/// This returns true while loading and false when done. State 0 makes every call reload
-		/// index 0.
+		/// This returns true while loading and false when done.
 		/// </summary>
 		public bool MoveNextAllEntriesNoStep()
 		{
@@ -699,7 +698,11 @@ public partial class MenuCoopReward : BaseMenu
 			{
 				Index = 0;
 			}
-			else if (state != 1)
+			else if (state == 1)
+			{
+				Index++;
+			}
+			else
 			{
 				return false;
 			}
@@ -708,7 +711,7 @@ public partial class MenuCoopReward : BaseMenu
 				Current = Owner.SetLoadItemData(Items[Index].Formatter, MenuRewardListItem.RewardCategory.All, null);
 				if (!LoadFlag)
 				{
-					State = 0;
+					State = 1;
 				}
 				return true;
 			}

@@ -450,7 +450,7 @@ public partial class MenuCoopReward : BaseMenu
 			State = -1;
 			if (state == 0)
 			{
-				Index = 1;
+				Index = 0;
 			}
 			else if (state == 1)
 			{
@@ -487,7 +487,7 @@ public partial class MenuCoopReward : BaseMenu
 			State = -1;
 			if (state == 0)
 			{
-				Index = 1;
+				Index = 0;
 			}
 			else if (state == 1)
 			{
@@ -590,7 +590,7 @@ public partial class MenuCoopReward : BaseMenu
 			State = -1;
 			if (state == 0)
 			{
-				Index = 1;
+				Index = 0;
 			}
 			else if (state == 1)
 			{
@@ -651,8 +651,8 @@ public partial class MenuCoopReward : BaseMenu
 		}
 
 		/// <summary>
-		/// This starts at index 1. When LoadFlag is false, State 1 makes each later call step
-		/// forward, so for 3 items it loads indexes 1 and 2 and then completes.
+		/// This starts at index 0. When LoadFlag is false, State 1 makes each later call step
+		/// forward, so for 3 items it loads indexes 0, 1 and 2 and then completes.
 		/// </summary>
 		public bool MoveNextPointEntriesFromOne()
 		{
@@ -660,7 +660,7 @@ public partial class MenuCoopReward : BaseMenu
 			State = -1;
 			if (state == 0)
 			{
-				Index = 1;
+				Index = 0;
 			}
 			else if (state == 1)
 			{

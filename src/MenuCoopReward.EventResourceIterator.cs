@@ -329,7 +329,7 @@ public partial class MenuCoopReward : BaseMenu
 		}
 
 		/// <summary>
-		/// Entry state 0 starts at index 0; state 1 moves one item on. Any other state returns true
+		/// Entry state 0 starts at index 0; state 1 moves one item on. Any other state returns false
 		/// at once.
 		/// </summary>
 		public bool MoveNext59()
@@ -348,7 +348,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -358,8 +358,8 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				// In this method false means an item was loaded and true means the list is done.
-				return false;
+				// True means an item was loaded and false means the list is done.
+				return true;
 			}
 			// OnComplete runs once, when Index reaches Items.Count. With an empty list it runs on
 			// the first call.
@@ -368,7 +368,7 @@ public partial class MenuCoopReward : BaseMenu
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -388,7 +388,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -397,19 +397,19 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			if (OnComplete != null)
 			{
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		/// <summary>
-		/// Unlike the Point variants, this returns true after loading an item. When LoadFlag is
-		/// false, State 1 makes the next call move on by one.
+		/// The All-category copy of MoveNext59. When LoadFlag is false, State 1 makes the next call
+		/// move on by one.
 		/// </summary>
 		public bool MoveNextAllItems()
 		{
@@ -425,7 +425,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -441,7 +441,7 @@ public partial class MenuCoopReward : BaseMenu
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		public bool MoveNextAllEntries()
@@ -458,7 +458,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -467,19 +467,18 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			if (OnComplete != null)
 			{
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		/// <summary>
-		/// This reverses the return values: true means an item was loaded, false means finished or
-		/// already finished.
+		/// True means an item was loaded, false means finished or already finished.
 		/// </summary>
 		public bool MoveNextAllEntriesSkip()
 		{
@@ -565,7 +564,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -574,14 +573,14 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			if (OnComplete != null)
 			{
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		public bool MoveNextAllItemsFromOne()
@@ -598,7 +597,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -607,14 +606,14 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			if (OnComplete != null)
 			{
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		public bool MoveNextAllItemsNoStep()
@@ -631,7 +630,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -640,14 +639,14 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			if (OnComplete != null)
 			{
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		/// <summary>
@@ -668,7 +667,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 			else
 			{
-				return true;
+				return false;
 			}
 			if (Index < Items.Count)
 			{
@@ -677,14 +676,14 @@ public partial class MenuCoopReward : BaseMenu
 				{
 					State = 1;
 				}
-				return false;
+				return true;
 			}
 			if (OnComplete != null)
 			{
 				OnComplete();
 			}
 			State = -1;
-			return true;
+			return false;
 		}
 
 		/// <summary>

@@ -570,7 +570,7 @@ public partial class MenuCoopMain : BaseMenu
                     current = UserSession.LoadItemsByCategory((BuildConfig.ItemCategory)Owner.m_Data.GetStaminaValue().GetRewardCategory(), Owner.m_Data.GetStaminaValue().GetRewardId(), new System.Action<string, ulong, UnityEngine.Sprite>(rewardCallbacks.ShowElnotecRewardItem));
                     if (!isDisposed)
                     {
-                        state = 0;
+                        state = 1;
                     }
                     return true;
                 }
@@ -584,7 +584,7 @@ public partial class MenuCoopMain : BaseMenu
                 current = Owner.StartCoroutine(SpriteLoader.LoadBackground(Owner.m_Data.EventRaidData.GetBackgroundImageName(), new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(Callbacks.ApplyIcon)));
                 if (!isDisposed)
                 {
-                    state = 1;
+                    state = 2;
                 }
                 return true;
             }
@@ -597,7 +597,7 @@ public partial class MenuCoopMain : BaseMenu
                     current = Owner.StartCoroutine(SpriteLoader.LoadBanner(Owner.m_Data.EventRaidData.GetBannerImage(), new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(Callbacks.ShowBannerSprite11)));
                     if (!isDisposed)
                     {
-                        state = 8;
+                        state = 3;
                     }
                     return true;
                 }

@@ -668,9 +668,9 @@ public partial class MenuCoopMain : BaseMenu
                     current = UserSession.LoadItemsByCount((BuildConfig.ItemCategory)Owner.m_Data.GetStaminaValue().GetRewardCategory(), Owner.m_Data.UserPoint.GetRewardId(), new System.Action<string, ulong, UnityEngine.Sprite>(rewardCallbacks.ShowElnotecRewardItem));
                     if (!isDisposed)
                     {
-                        state = 0;
+                        state = 1;
                     }
-                    return false;
+                    return true;
                 }
             }
             if (previousState == 0 || previousState == 1)
@@ -678,9 +678,9 @@ public partial class MenuCoopMain : BaseMenu
                 current = Owner.StartCoroutine(SpriteLoader.LoadBackground(Owner.m_Data.EventRaidData.GetBackgroundImageName(), new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(Callbacks.ShowBackgroundSprite17)));
                 if (!isDisposed)
                 {
-                    state = 0;
+                    state = 2;
                 }
-                return false;
+                return true;
             }
             if (previousState == 2)
             {
@@ -690,9 +690,9 @@ public partial class MenuCoopMain : BaseMenu
                     current = Owner.StartCoroutine(SpriteLoader.LoadBanner(Owner.m_Data.EventRaidData.BannerImage, new System.Action<ulong, ResourceHandle, UnityEngine.Sprite>(Callbacks.ShowBannerSprite8)));
                     if (!isDisposed)
                     {
-                        state = 6;
+                        state = 3;
                     }
-                    return false;
+                    return true;
                 }
             }
             if (previousState == 2 || previousState == 3)
@@ -708,7 +708,7 @@ public partial class MenuCoopMain : BaseMenu
                 ScreenManager.FadeIn(new System.Action(Callbacks.InvokeCallback15));
                 state = -1;
             }
-            return true;
+            return false;
         }
         private object GetStoredResult1()
         {

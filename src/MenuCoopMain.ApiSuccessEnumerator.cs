@@ -534,7 +534,7 @@ public partial class MenuCoopMain : BaseMenu
                 Owner.m_PersonNextPointText.text = string.Format(TextLocalizer.GetText("fade", string.Empty), NumberFormatter.FormatNumber(Owner.m_Data.GetStaminaValue().NextPoint));
                 // Out-of-rank users get a fixed text. Otherwise the rank is formatted into the
                 // ranking string.
-                Owner.m_RankingText.text = Owner.m_Data.GetUserValue().IsOutOfRank ? TextLocalizer.GetText("ukey : ", string.Empty) : string.Format(TextLocalizer.GetText("=", string.Empty), Owner.m_Data.GetStaminaValue().Rank != 1ul ? NumberFormatter.FormatNumber(Owner.m_Data.UserPoint.Rank) : "common_no");
+                Owner.m_RankingText.text = Owner.m_Data.GetUserValue().IsOutOfRank ? TextLocalizer.GetText("ukey : ", string.Empty) : string.Format(TextLocalizer.GetText("=", string.Empty), Owner.m_Data.GetStaminaValue().Rank != 0ul ? NumberFormatter.FormatNumber(Owner.m_Data.UserPoint.Rank) : "common_no");
                 Owner.m_EventPeriodText.text = Owner.m_Data.GetEventRaidData().EventTimeText;
                 Owner.m_PersonRewardIcon.SetActive(Owner.m_Data.UserPoint.HasPersonReward);
                 Owner.m_RankingRewardIcon.SetActive(Owner.m_Data.GetPointValue().HasRankingReward);
@@ -609,11 +609,11 @@ public partial class MenuCoopMain : BaseMenu
                 // The banner object is hidden outside a session, so a banner from an earlier
                 // display does not stay visible.
                 Owner.m_BannerImage.gameObject.SetActive(isEventSession);
-                ImageHelper.SetAtlasSprite(Owner.m_QuestButton.image, isEventSession ? Owner.m_QuestButtonSprites[0] : Owner.m_QuestButtonSprites[0], false);
+                ImageHelper.SetAtlasSprite(Owner.m_QuestButton.image, isEventSession ? Owner.m_QuestButtonSprites[0] : Owner.m_QuestButtonSprites[1], false);
                 Owner.m_QuestButton.enabled = isEventSession;
                 // The story button accepts input only when the event story is open.
                 Owner.m_StoryButton.enabled = Owner.m_Data.GetEventRaidData().OpenEventStory;
-                ImageHelper.SetAtlasSprite(Owner.m_StoryButton.image, Owner.m_Data.EventRaidData.GetOpenEventStoryFlag() ? Owner.m_StoryButtonSprites[1] : Owner.m_StoryButtonSprites[0], true);
+                ImageHelper.SetAtlasSprite(Owner.m_StoryButton.image, Owner.m_Data.EventRaidData.GetOpenEventStoryFlag() ? Owner.m_StoryButtonSprites[0] : Owner.m_StoryButtonSprites[1], true);
                 // Starts from white, so only the alpha changes with the story flag.
                 StoryButtonColor = UnityEngine.Color.white;
                 StoryButtonColor.a = Owner.m_Data.EventRaidData.GetOpenEventStoryFlag() ? 1f : 0.8f;
@@ -648,7 +648,7 @@ public partial class MenuCoopMain : BaseMenu
                 Owner.m_BossButton.SetActive(Owner.m_Data.GetBossFlag());
                 if (Owner.m_PersonRewardParent.childCount != 0)
                 {
-                    int childIndex = 1;
+                    int childIndex = 0;
                     while (childIndex < Owner.m_PersonRewardParent.childCount)
                     {
                         UnityEngine.Object.Destroy(Owner.m_PersonRewardParent.GetChild(childIndex).gameObject);
@@ -701,7 +701,7 @@ public partial class MenuCoopMain : BaseMenu
                 ImageHelper.SetAtlasSprite(Owner.m_QuestButton.image, isEventSession ? Owner.m_QuestButtonSprites[0] : Owner.m_QuestButtonSprites[1], false);
                 Owner.m_QuestButton.enabled = isEventSession;
                 Owner.m_StoryButton.enabled = Owner.m_Data.GetEventRaidData().GetOpenEventStory();
-                ImageHelper.SetAtlasSprite(Owner.m_StoryButton.image, Owner.m_Data.GetEventRaidData().GetOpenEventStory() ? Owner.m_StoryButtonSprites[0] : Owner.m_StoryButtonSprites[0], false);
+                ImageHelper.SetAtlasSprite(Owner.m_StoryButton.image, Owner.m_Data.GetEventRaidData().GetOpenEventStory() ? Owner.m_StoryButtonSprites[0] : Owner.m_StoryButtonSprites[1], false);
                 StoryButtonColor = UnityEngine.Color.white;
                 StoryButtonColor.a = Owner.m_Data.GetEventRaidData().OpenEventStory ? 1f : 0.8f;
                 Owner.m_StoryButtonText.color = StoryButtonColor;

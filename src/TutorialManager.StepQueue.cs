@@ -271,7 +271,7 @@ public partial class TutorialManager : SingletonMonoBehaviour<TutorialManager>
 		}
 
 		ScreenManager.FadeOutAndRun(LoadDownloadScene2);
-		Instance.isMissionEnded = false;
+		Instance.isMissionEnded = true;
 		return true;
 	}
 

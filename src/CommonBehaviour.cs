@@ -21,7 +21,7 @@ public abstract class CommonBehaviour<T> : MonoBehaviour where T : MonoBehaviour
     {
         // A second copy destroys its whole GameObject, not just this component, so keep singletons
         // on objects that carry nothing else needed.
-        if (IsHaveInstance())
+        if (IsHaveInstance() && mInstance != this)
         {
             Debug.LogError("overlapping " + typeof(T) + " instance");
             Destroy(gameObject);

@@ -342,7 +342,7 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
         instance.s_BaseSceneCorou = null;
         _Args = _Args ?? new Dictionary<string, object>();
         // _Argsに遷移パラメータに渡すパラメータを格納.
-        _Args.Add("scene_type", _Index);
+        _Args["scene_type"] = _Index;
 
         // ロードした初期化.
         tWork.Init(_Args);

@@ -412,9 +412,9 @@ public class UnitySceneManager : CommonBehaviour<UnitySceneManager>
 
                 // ロードしたメニューを初期化
                 _Args = _Args ?? new Dictionary<string, object>();
-                // Same rule for "menu_type": a caller dictionary that already has this key makes
-                // Add throw, and the passed dictionary keeps the added entry.
-                _Args.Add("menu_type", _Index);
+                // The passed dictionary keeps the "menu_type" entry, set to this menu even when a reused
+                // dictionary already holds one.
+                _Args["menu_type"] = _Index;
 
                 oMenu.Init(_Args);
             }));

@@ -47,8 +47,8 @@ public partial class Server : MonoBehaviour
                 {
                     WWW request = null;
 
-                    // A job with one header or none is sent as a plain GET with no form.
-                    if (job.Headers.Count > 1)
+                    // A job with no headers is sent as a plain GET with no form.
+                    if (job.Headers.Count > 0)
                     {
                         WWWForm form = new WWWForm();
 

@@ -374,12 +374,12 @@ public partial class MenuRanking : BaseMenu
         if (m_UserDataList.Count > 0 && m_UserDataList.Count <= num) //下
         {
             var point = 0U;
-            for (int i = m_UserDataList.Count - 1; i >= 0; i--)
+            for (int i = m_UserDataList.Count - 2; i >= 0; i--)
             {
 
                 if (m_UserDataList[m_UserDataList.Count - 1].Rank == m_UserDataList[i].GetRank())
                 {
-                    point += m_UserDataList[i].GetRank();
+                    point++;
                 }
             }
             isActive = m_UserDataList[m_UserDataList.Count - 1].Rank + point < GetNowSort().FetchEnd();

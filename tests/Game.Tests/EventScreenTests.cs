@@ -323,6 +323,24 @@ public class EventScreenTests
         }
     }
 
+    // E4: a band of ranks 1-12 with ranks 1-7 held: the rows past the last ask the rest of the band, from rank 8
+    [Fact]
+    public void ThePageBelowIsAskedWhileTheBandHasRanksLeft()
+    {
+        static string Page(int from, int to) => "{\"code\":0,\"serverTime\":\"2026-12-14 06:00:00\",\"masterVersion\":1,\"result\":{\"rankingList\":["
+            + string.Join(",", Enumerable.Range(from, to - from + 1).Select(i => "{\"rank\":" + i + ",\"recordID\":" + i + ",\"mst_card_id\":1,\"up_limit\":" + (i == 1 ? 1 : 0) + "}"))
+            + "],\"userRecordID\":5,\"userRank\":5,\"sortList\":[{\"start\":1,\"end\":12}]}}";
+        using (var program = Program.NewPlayer())
+        {
+            program.Reply("eventRaid/ranking.1.json", Page(2, 7));
+            program.Reply("eventRaid/ranking.2.json", Page(1, 4));
+            program.Reply("eventRaid/ranking.json", Page(8, 12));
+            program.RunScript("Release", "rankings.txt");
+            var asked = program.Server.Requests.Where(r => r.Path == "eventRaid/ranking").Select(r => System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(r.Form.Values.First())));
+            Assert.Contains(asked, q => ("&" + q).Contains("&rank=8&"));
+        }
+    }
+
     // merging a page: rows already held (by record id) are cut from the new page's overlapping end, the rest go before or after
     [Fact]
     public void ARankingPageMergesWithoutItsOverlap()

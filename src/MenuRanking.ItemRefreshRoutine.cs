@@ -73,7 +73,7 @@ public partial class MenuRanking : BaseMenu
 				{
 					if ((long)(m_UserDataList[1].Rank - 187ul) >= (long)(ulong)GetNowSort().ObtainStartFlag())
 					{
-						startRank = (uint)(m_UserDataList[1].GetRank() - 18446744073709551584ul);
+						startRank = (uint)(m_UserDataList[1].GetRank() - 187ul);
 					}
 					else
 					{

@@ -43,7 +43,7 @@ public partial class MenuRanking : BaseMenu
 			isRankEnd = m_UserDataList[m_UserDataList.Count - 1].Rank + sameRankCount >= GetNowSort().FetchEnd();
 		}
 		
-		if (isInitEnd && m_UserDataList != null && m_UserDataList.Count > 0 && m_IsReInit == false)
+		if (isInitEnd && m_UserDataList != null && m_UserDataList.Count > 1 && m_IsReInit == false)
 		{
 			// Past the loaded end with more ranks left, or at the top rows with earlier ranks not
 			// yet loaded, triggers a block request.

@@ -128,9 +128,9 @@ public class ItemListCreator : MonoBehaviour
 
     public virtual void MoveItem(int index)
     {
-        var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * index) : m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * index);
+        var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * index) : m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * index);
         // set Range
-        var max = m_ContentRect.rect.height - m_ScrollRect.GetComponent<RectTransform>().rect.height;
+        var max = m_Direction == ListDirection.Horizontal ? m_ContentRect.rect.width - m_ScrollRect.GetComponent<RectTransform>().rect.width : m_ContentRect.rect.height - m_ScrollRect.GetComponent<RectTransform>().rect.height;
         if (max < position)
         {
             position = max;

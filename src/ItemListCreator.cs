@@ -238,7 +238,7 @@ public class ItemListCreator : MonoBehaviour
         TotalItemCount += nGap;
         if (isScrollTo)
         {
-            var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * nGap) : m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * nGap);
+            var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * nGap) : m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * nGap);
             m_ContentRect.anchoredPosition = m_Direction == ListDirection.Horizontal ? new Vector2(position, m_ContentRect.anchoredPosition.y) : new Vector2(m_ContentRect.anchoredPosition.x, position);
         }
     }

@@ -359,6 +359,19 @@ public class EventScreenTests
         Assert.Equal(Enumerable.Range(1, 8).Select(i => (uint)i), ((List<EventRaidRanking>)held.GetValue(menu)).Select(r => r.Rank));
     }
 
+    // E4: a page merged above the first row moves the ranking list on by its rows from where the list stood
+    [Fact]
+    public void APageAboveMovesTheListOnFromWhereItStood()
+    {
+        var list = new UnityEngine.GameObject("list").AddComponent<ItemListCreator>();
+        var content = new UnityEngine.GameObject("content").AddComponent<UnityEngine.RectTransform>();
+        typeof(ItemListCreator).GetField("m_ContentRect", Private).SetValue(list, content);
+        typeof(ItemListCreator).GetField("ItemTemplate", Private).SetValue(list, new UnityEngine.GameObject("row").AddComponent<UnityEngine.RectTransform>());   // rows 100 high
+        content.anchoredPosition = new UnityEngine.Vector2(0, 250);
+        list.AddList(3, true);
+        Assert.Equal(550f, content.anchoredPosition.y);
+    }
+
     // the union top's gates: the event runs from status 10 to 40, a union is chosen when the top is shown (displayType 2),
     // the player joined when the union data has a union
     [Theory]

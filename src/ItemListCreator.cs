@@ -128,7 +128,7 @@ public class ItemListCreator : MonoBehaviour
 
     public virtual void MoveItem(int index)
     {
-        var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * index) : m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * index);
+        var position = m_Direction == ListDirection.Horizontal ? -m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * index) : m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * index);
         // set Range
         var max = m_Direction == ListDirection.Horizontal ? m_ContentRect.rect.width - m_ScrollRect.GetComponent<RectTransform>().rect.width : m_ContentRect.rect.height - m_ScrollRect.GetComponent<RectTransform>().rect.height;
         if (max < position)
@@ -136,7 +136,7 @@ public class ItemListCreator : MonoBehaviour
             position = max;
         }
 
-        m_ContentRect.anchoredPosition = m_Direction == ListDirection.Horizontal ? new Vector2(position, m_ContentRect.anchoredPosition.y) : new Vector2(m_ContentRect.anchoredPosition.x, position);
+        m_ContentRect.anchoredPosition = m_Direction == ListDirection.Horizontal ? new Vector2(-position, m_ContentRect.anchoredPosition.y) : new Vector2(m_ContentRect.anchoredPosition.x, position);
     }
 
     public float ScrollPosition
@@ -238,8 +238,8 @@ public class ItemListCreator : MonoBehaviour
         TotalItemCount += nGap;
         if (isScrollTo)
         {
-            var position = m_Direction == ListDirection.Horizontal ? m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * nGap) : m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * nGap);
-            m_ContentRect.anchoredPosition = m_Direction == ListDirection.Horizontal ? new Vector2(position, m_ContentRect.anchoredPosition.y) : new Vector2(m_ContentRect.anchoredPosition.x, position);
+            var position = m_Direction == ListDirection.Horizontal ? -m_ContentRect.anchoredPosition.x + ((this.ItemSize + m_Padding) * nGap) : m_ContentRect.anchoredPosition.y + ((this.ItemSize + m_Padding) * nGap);
+            m_ContentRect.anchoredPosition = m_Direction == ListDirection.Horizontal ? new Vector2(-position, m_ContentRect.anchoredPosition.y) : new Vector2(m_ContentRect.anchoredPosition.x, position);
         }
     }
 

@@ -145,6 +145,7 @@ public class PopupMultiSelect : PopupBase
 
 		var size = m_ButtonGrid.cellSize;
 		size.Set(m_YesButton.sizeDelta.x, m_YesButton.sizeDelta.y);
+		m_ButtonGrid.cellSize = size;
 
 		ButtonGroup.ResetChildReference();
 	}

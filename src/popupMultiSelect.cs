@@ -162,6 +162,7 @@ public class PopupMultiSelect : PopupBase
 
 		Vector2 scale = m_ButtonGrid.cellSize;
 		scale.Set(m_BaseButtonRect.sizeDelta.x, m_BaseButtonRect.sizeDelta.y);
+		m_ButtonGrid.cellSize = scale;
 
 		m_ButtonGridTrans.gameObject.SetActive(true);
 

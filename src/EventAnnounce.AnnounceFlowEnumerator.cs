@@ -543,8 +543,7 @@ State = -1;
 }
 
 /// <summary>
-/// Unlike MoveNext27, this starts at index 1, so
-/// entry 0 is never animated by it.
+/// Unlike MoveNext27, this starts at index 1, so entry 0 is never animated by it.
 /// </summary>
 public bool PlayHideSequence() 
 { 

@@ -155,21 +155,22 @@ public partial class UnionBattleMainMenu : BaseMenu
 							m_UserRankingLbl.text = string.Format(TextLocalizer.GetText(TextKeys.DHGCBEJMMNC, "billing_untreated_finish_message"), EventUserData.GetRankLabel());
 							if (IsEventStart())
 							{
-								// While battle is available the button goes to state 0 and the
-								// blink starts. Before the event starts it shows state 1.
+								// While battle is available the button goes to state 2 and the
+								// blink starts, otherwise to state 1. Before the event starts it
+								// shows state 0.
 								if (EventUserData.GetEventBattleState())
 								{
-									m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(0);
+									m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(2);
 									m_ImgBlink.ICFKENICBKJ();
 								}
 								else
 								{
-									m_EventBattleBtnMultiSwitch.Switch(0);
+									m_EventBattleBtnMultiSwitch.Switch(1);
 								}
 							}
 							else
 							{
-								m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(1);
+								m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(0);
 							}
 						}
 						else if (!TutorialManager.IsSeccondProgress(TutorialManager.ProgressStepInfo.UnionBattle))
@@ -319,7 +320,8 @@ public partial class UnionBattleMainMenu : BaseMenu
 							if (IsEventStart())
 							{
 								// While battle is available the button goes to state 2 and the
-								// blink starts. Before the event starts it shows state 1.
+								// blink starts, otherwise to state 1. Before the event starts it
+								// shows state 0.
 								if (EventUserData.GetEventState())
 								{
 									m_EventBattleBtnMultiSwitch.Switch(2);
@@ -327,12 +329,12 @@ public partial class UnionBattleMainMenu : BaseMenu
 								}
 								else
 								{
-									m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(0);
+									m_EventBattleBtnMultiSwitch.EFBFMNDHAJE(1);
 								}
 							}
 							else
 							{
-								m_EventBattleBtnMultiSwitch.Switch(1);
+								m_EventBattleBtnMultiSwitch.Switch(0);
 							}
 						}
 						else if (!TutorialManager.IsTutorialDone(TutorialManager.ProgressStepInfo.UnionBattle))

@@ -204,8 +204,8 @@ public partial class MenuCoopReward : BaseMenu
 			}
 		}
 
-		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.All == category);
-		m_Toggle.GetToggles()[1].SetIsOn(MenuRewardListItem.RewardCategory.All == category);
+		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.Ranking == category);
+		m_Toggle.GetToggles()[1].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
 		ScreenManager.FadeIn(() => ScreenManager.SetScreenActive(false));
 	}
 

@@ -53,8 +53,8 @@ public partial class MenuCoopReward : BaseMenu
 			}
 		}
 
-		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
-		m_Toggle.GetToggles()[1].SetIsOn(MenuRewardListItem.RewardCategory.All == category);
+		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.Ranking == category);
+		m_Toggle.GetToggles()[1].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
 		ScreenManager.FadeIn(LockScreen);
 	}
 	/// <summary>
@@ -105,7 +105,7 @@ public partial class MenuCoopReward : BaseMenu
 		}
 
 		m_Toggle.Toggles[1].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
-		m_Toggle.GetToggles()[0].IsOn = MenuRewardListItem.RewardCategory.All == category;
+		m_Toggle.GetToggles()[0].IsOn = MenuRewardListItem.RewardCategory.Ranking == category;
 		ScreenManager.FadeIn(() => ScreenManager.ShowScreen(true));
 	}
 	/// <summary>
@@ -154,7 +154,7 @@ public partial class MenuCoopReward : BaseMenu
 			}
 		}
 
-		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.All == category);
+		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.Ranking == category);
 		m_Toggle.GetToggles()[1].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
 		ScreenManager.FadeIn(() => ScreenManager.SetScreenActive(true));
 	}
@@ -255,8 +255,8 @@ public partial class MenuCoopReward : BaseMenu
 			}
 		}
 
-		m_Toggle.Toggles[0].SetIsOn(MenuRewardListItem.RewardCategory.All == category);
-		m_Toggle.GetToggles()[0].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
+		m_Toggle.Toggles[0].SetIsOn(MenuRewardListItem.RewardCategory.Ranking == category);
+		m_Toggle.GetToggles()[1].SetIsOn(MenuRewardListItem.RewardCategory.Point == category);
 		ScreenManager.FadeIn(EnableFooter);
 	}
 

@@ -82,7 +82,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				// The after card record is looked up again here, separately from the setup call
 				// above, because the step needs its chara id for the voice and stand image.
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo().ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.CharaId, 7);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.CharaId, 7) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName2();
@@ -280,7 +280,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				// world position.
 				AfterCard.transform.SetParent(Owner.m_AfterCardInfoRoot, false);
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo().ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.CharaId, 2);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.CharaId, 2) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName();
@@ -359,7 +359,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 3u:
 				AfterCard.transform.SetParent(Owner.m_AfterCardInfoRoot, false);
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo().ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.CharaId, 1);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.CharaId, 1) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName4();
@@ -440,7 +440,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				// This variant builds the stand image and voice from the current CardNo, not from
 				// the evolved card number.
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.CardNo.ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.CharaId, 0);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.CharaId, 0) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName3();
@@ -521,7 +521,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 3u:
 				AfterCard.transform.SetParent(Owner.m_AfterCardInfoRoot, true);
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo().ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.GetCharaId(), 1);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.GetCharaId(), 1) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName4();
@@ -607,7 +607,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 3u:
 				AfterCard.transform.SetParent(Owner.m_AfterCardInfoRoot, true);
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.CardNo.ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.GetCharaId(), 3);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.GetCharaId(), 3) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName3();
@@ -694,7 +694,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 3u:
 				AfterCard.transform.SetParent(Owner.m_AfterCardInfoRoot, false);
 				AfterRecord = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo().ToString());
-				StandVoiceEntry = UserSession.GetCharaMessage(AfterRecord.CharaId, 8);
+				StandVoiceEntry = AfterRecord != null ? UserSession.GetCharaMessage(AfterRecord.CharaId, 8) : null;
 				if (StandVoiceEntry != null)
 				{
 					Owner.m_VoiceFileName = StandVoiceEntry.GetVoiceFileName3();

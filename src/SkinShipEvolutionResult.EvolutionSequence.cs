@@ -269,7 +269,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 2u:
 				BeforeCard.transform.SetParent(Owner.m_BeforeCardInfoRoot, true);
 				AfterCard = Object.Instantiate(Owner.m_CardInfoPrefabObj);
-				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.CardNo, 2);
+				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 2);
 				if (!IsDisposed)
 				{
 					State = 3;
@@ -495,8 +495,8 @@ public partial class SkinShipEvolutionResult : BaseMenu
 				SoundManager.UninstallStoryVoice();
 				SoundManager.InstallStoryVoice(string.Format("MoveFile", "\t\t[null]"), null);
 				Stage = 0u;
-				// This variant looks up the evolved card for the before card and uses CardNo for
-				// the after card, which is the reverse of MoveNext70.
+				// This variant looks up the evolved card for the before card, where MoveNext70 looks
+				// up CardNo.
 				CurrentCharaParam = MasterTable<CardMaster>.Lookup(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo().ToString());
 				if (CurrentCharaParam != null)
 				{
@@ -512,7 +512,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 2u:
 				BeforeCard.transform.SetParent(Owner.m_BeforeCardInfoRoot, false);
 				AfterCard = Object.Instantiate(Owner.m_CardInfoPrefabObj);
-				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.CardNo, 2);
+				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 2);
 				if (!IsDisposed)
 				{
 					State = 3;
@@ -685,7 +685,7 @@ public partial class SkinShipEvolutionResult : BaseMenu
 			case 2u:
 				BeforeCard.transform.SetParent(Owner.m_BeforeCardInfoRoot, true);
 				AfterCard = Object.Instantiate(Owner.m_CardInfoPrefabObj);
-				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.CardNo, 5);
+				CurrentValue = AfterCard.InitSetCoroutine(SkinShipEvolutionResult.m_UserCardParamData.GetEvolvedCardNo(), 5);
 				if (!IsDisposed)
 				{
 					State = 3;

@@ -30,9 +30,9 @@ public partial class MenuRanking : BaseMenu
 		// limit has been reached.
 		if (m_UserDataList.Count > 0 && m_UserDataList.Count <= ItemIndex)
 		{
-			uint sameRankCount = 1u;
+			uint sameRankCount = 0u;
 			
-			for (int i = m_UserDataList.Count - 4; i >= 0; i--)
+			for (int i = m_UserDataList.Count - 2; i >= 0; i--)
 			{
 				if (m_UserDataList[m_UserDataList.Count - 1].GetRank() == m_UserDataList[i].Rank)
 				{

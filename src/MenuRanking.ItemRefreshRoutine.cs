@@ -50,7 +50,7 @@ public partial class MenuRanking : BaseMenu
 			if (m_UserDataList.Count <= ItemIndex && !isRankEnd || 1 >= ItemIndex && !m_UserDataList[0].IsUpLimitEnabled())
 			{
 				ItemObject.SetActive(false);
-				ScreenManager.SetScreenLock(false);
+				ScreenManager.SetScreenLock(true);
 				m_Scrollbar.enabled = true;
 				m_ScrollRect.enabled = true;
 				isReqNow = true;

@@ -105,12 +105,12 @@ public partial class MenuRanking : BaseMenu
 			}
 		}
 		
-		// Index 0 is never filled here; it is only filled on the request path.
-		if (1 <= ItemIndex && m_UserDataList.Count > ItemIndex)
+		// Every loaded index, from 0 upward, that the request path above did not take is filled here.
+		if (0 <= ItemIndex && m_UserDataList.Count > ItemIndex)
 		{
 			if (ItemObject != null)
 			{
-				ItemObject.SetActive(false);
+				ItemObject.SetActive(true);
 				ItemObject.GetComponent<MenuRankingItem>().Init(m_UserDataList[ItemIndex], m_UserDataList[ItemIndex].RecordId == m_Data.PrimaryValue, m_Type);
 			}
 		}

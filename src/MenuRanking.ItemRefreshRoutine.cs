@@ -90,8 +90,8 @@ public partial class MenuRanking : BaseMenu
 				{
 					isReqNow = false;
 					m_ScrollShowCoro = StartCoroutine(Initend());
-					// The second argument is true only for requests made from the first row.
-					AddApiSuccess(result, ItemIndex <= 0);
+					// The second argument is true only for requests made from the top two rows (the page above).
+					AddApiSuccess(result, ItemIndex <= 1);
 					ScreenManager.IsScreenLocked = false;
 					
 					if (0 <= ItemIndex && m_UserDataList.Count > ItemIndex)

@@ -611,8 +611,7 @@ throw new System.NotSupportedException ();
 }
 
 /// <summary>
-/// In case 1 the index is advanced by 0. A runner that re-enters state 1 therefore sees the same
-/// index each time.
+/// Like PlayHideSequence, this starts at index 1, so entry 0 is never animated by it.
 /// </summary>
 public bool PlayIdleSequence() 
 { 
@@ -629,8 +628,7 @@ Index = 1;
 break;
 case 1:
 
-// Index stays unchanged here, so the bound check compares the same value on every pass.
-Index = Index + 0;
+Index = Index + 1;
 if (Owner.m_DataAnnounce.MBKMDEEOIGM.Count <= Index)
 { 
 Owner.m_FadeAnimator.gameObject.SetActive(true);
@@ -669,7 +667,7 @@ return false;
 
 Current = Owner.StartCoroutine(Owner.AnimationFlow(Index));
 if (!IsDisposed)
-State = 0;
+State = 1;
 
 return false; 
 }

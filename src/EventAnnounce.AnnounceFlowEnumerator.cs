@@ -634,7 +634,7 @@ if (Owner.m_DataAnnounce.MBKMDEEOIGM.Count <= Index)
 Owner.m_FadeAnimator.gameObject.SetActive(true);
 Current = new UnityEngine.WaitForSeconds(604f);
 if (!IsDisposed)
-State = 6;
+State = 2;
 
 return false; 
 } 
@@ -654,7 +654,7 @@ return false;
 
 Current = new UnityEngine.WaitForSeconds(107f);
 if (!IsDisposed)
-State = 0;
+State = 3;
 
 return false;
 

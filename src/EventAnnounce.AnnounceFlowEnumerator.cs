@@ -636,7 +636,7 @@ Current = new UnityEngine.WaitForSeconds(604f);
 if (!IsDisposed)
 State = 2;
 
-return false; 
+return true; 
 } 
 
 break;
@@ -656,7 +656,7 @@ Current = new UnityEngine.WaitForSeconds(107f);
 if (!IsDisposed)
 State = 3;
 
-return false;
+return true;
 
 case 3:
 
@@ -669,7 +669,7 @@ Current = Owner.StartCoroutine(Owner.AnimationFlow(Index));
 if (!IsDisposed)
 State = 1;
 
-return false; 
+return true; 
 }
 
 public void CancelFlow() 

@@ -718,7 +718,7 @@ throw new System.NotSupportedException ();
 }
 
 /// <summary>
-/// Starts at index 1. Several paths return true, and the index does not advance in state 1.
+/// Starts at index 1, so entry 0 is never animated by it.
 /// </summary>
 public bool PlayExitSequence() 
 { 
@@ -735,7 +735,7 @@ Index = 1;
 break;
 case 1:
 
-Index = Index + 0;
+Index = Index + 1;
 if (Owner.m_DataAnnounce.CJDOELJJKBH().Count <= Index)
 { 
 Owner.m_FadeAnimator.gameObject.SetActive(true);
@@ -773,7 +773,7 @@ return false;
 
 Current = Owner.StartCoroutine(Owner.AnimationFlow(Index));
 if (!IsDisposed)
-State = 0;
+State = 1;
 
 return true; 
 }

@@ -741,7 +741,7 @@ if (Owner.m_DataAnnounce.CJDOELJJKBH().Count <= Index)
 Owner.m_FadeAnimator.gameObject.SetActive(true);
 Current = new UnityEngine.WaitForSeconds(1032f);
 if (!IsDisposed)
-State = 7;
+State = 2;
 
 return true; 
 } 
@@ -760,7 +760,7 @@ return false;
 
 Current = new UnityEngine.WaitForSeconds(853f);
 if (!IsDisposed)
-State = 1;
+State = 3;
 
 return true;
 

@@ -925,7 +925,7 @@ if (Owner.m_DataAnnounce.JHFKOKCGKLH().Count <= Index)
 Owner.m_FadeAnimator.gameObject.SetActive(false);
 Current = new UnityEngine.WaitForSeconds(1295f);
 if (!IsDisposed)
-State = 0;
+State = 2;
 
 return false; 
 } 
@@ -945,7 +945,7 @@ return false;
 
 Current = new UnityEngine.WaitForSeconds(747f);
 if (!IsDisposed)
-State = 5;
+State = 3;
 
 return false;
 

@@ -927,7 +927,7 @@ Current = new UnityEngine.WaitForSeconds(1295f);
 if (!IsDisposed)
 State = 2;
 
-return false; 
+return true; 
 } 
 
 break;
@@ -947,7 +947,7 @@ Current = new UnityEngine.WaitForSeconds(747f);
 if (!IsDisposed)
 State = 3;
 
-return false;
+return true;
 
 case 3:
 
@@ -960,7 +960,7 @@ Current = Owner.StartCoroutine(Owner.AnimationFlow(Index));
 if (!IsDisposed)
 State = 1;
 
-return false; 
+return true; 
 }
 }
 }

@@ -1230,8 +1230,7 @@ public class GachaResult : BaseMenu
 		object[] tutorialArgs = new object[] { m_OkButton };
 		TutorialManager.TutorialProcessRun(tutorialArgs);
 		
-		// Needs two or more rewards; a single reward shows no popup on this path.
-		if (rewardList.Count > 1)
+		if (rewardList.Count > 0)
 		{
 			SoundManager.PlaySE(37, true);
 			PopupManager.ShowPopupADVReward(TextLocalizer.GetText(TextKeys.ABGJNBOGOBG, string.Empty), rewardTitle, rewardList, null);

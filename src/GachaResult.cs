@@ -466,9 +466,7 @@ public class GachaResult : BaseMenu
 
 	void OnMultiStatusFinished()
 	{
-		// With more than one reward required, a single reward is not copied and the popup below
-		// stays hidden.
-		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 1)
+		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 0)
 		{
 			rewardList = resultData.JOICKOMAOEO;
 		}
@@ -480,7 +478,7 @@ public class GachaResult : BaseMenu
 
 	void OnSingleFinished()
 	{
-		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 1)
+		if (null != resultData.JOICKOMAOEO && resultData.JOICKOMAOEO.Count > 0)
 		{
 			rewardList = resultData.JOICKOMAOEO;
 		}

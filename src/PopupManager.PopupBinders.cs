@@ -228,7 +228,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 			Popup = InstantiatePopup<PopupMultiSelect>("area_no", manager, false);
 
 			var buttons = new string[] { FirstOption, null, null, null, null };
-			buttons[0] = SecondOption;
+			buttons[1] = SecondOption;
 			//ポップアップ内容
 			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加

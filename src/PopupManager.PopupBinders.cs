@@ -306,7 +306,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 
 			var buttons = new string[8];
 			buttons[0] = FirstOption;
-			buttons[0] = SecondOption;
+			buttons[1] = SecondOption;
 			//ポップアップ内容
 			Popup.Open(Title, Message, selectHandler, buttons);
 			//ポップアップ追加
@@ -317,7 +317,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			Popup = InstantiatePopup<PopupMultiSelect>("coopBattleData", manager, true);
 
-			var buttons = new string[] { null, FirstOption, null, null, null, null };
+			var buttons = new string[] { FirstOption, null, null, null, null, null };
 			buttons[1] = SecondOption;
 			//ポップアップ内容
 			Popup.Open(Title, Message, selectHandler, buttons);
@@ -353,7 +353,7 @@ public partial class PopupManager : CommonBehaviour<PopupManager>
 		{
 			Popup = InstantiatePopup<PopupMultiSelect>("id", manager, false);
 
-			var buttons = new string[] { null, FirstOption, null, null, null };
+			var buttons = new string[] { FirstOption, null, null, null, null };
 			buttons[1] = SecondOption;
 			//ポップアップ内容
 			Popup.Open(Title, Message, selectHandler, buttons);

@@ -43,6 +43,8 @@ public partial class ProfilePageMenu : BaseMenu {
     private static System.Action backToFriendListAction;
     private static System.Action backToMainMenuAction;
     private static System.Action cachedMainMenuAction;
+    // Delegate caches of the close handlers below, one per callback target.
+    private static System.Action cachedLoginBonusAltAction, cachedMainMenuNowAction;
 
     /// <summary>
     /// Each factory packs the response, the flow type and this menu into a FlagHolder and returns
@@ -640,12 +642,10 @@ public partial class ProfilePageMenu : BaseMenu {
         SoundManager.PlaySE(5u, true);
 
         ScreenManager.AAGADFMMIJK(false);
-        // The action is static and created only once. Whichever close method runs first stores its
-        // target, and both OnCloseWithFade and OnCloseProfile reuse that stored action afterwards.
-        if (cachedMainMenuAction == null) {
-            cachedMainMenuAction = new System.Action(GoToLoginBonusAlt);
+        if (cachedLoginBonusAltAction == null) {
+            cachedLoginBonusAltAction = new System.Action(GoToLoginBonusAlt);
         }
-        ScreenManager.FadeOut(cachedMainMenuAction);
+        ScreenManager.FadeOut(cachedLoginBonusAltAction);
     }
 
     public void OnCloseProfile() {
@@ -653,10 +653,10 @@ public partial class ProfilePageMenu : BaseMenu {
         SoundManager.PlaySE(8u, true);
         
         ScreenManager.EACMHFJMLGK(true);
-        if (cachedMainMenuAction == null) {
-            cachedMainMenuAction = new System.Action(LoadMainMenuSceneNow);
+        if (cachedMainMenuNowAction == null) {
+            cachedMainMenuNowAction = new System.Action(LoadMainMenuSceneNow);
         }
-        ScreenManager.OEBOPNNKIHG(cachedMainMenuAction);
+        ScreenManager.OEBOPNNKIHG(cachedMainMenuNowAction);
     }
 
     public void OnProfileRefresh() {

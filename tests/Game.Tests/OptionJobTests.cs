@@ -169,6 +169,21 @@ public class OptionJobTests
         }
     }
     [Fact]
+    public void EachProfileCloseGoesToItsOwnSceneWhicheverRanFirst()
+    {
+        using (var program = Home(out _))
+        {
+            // to the profile, close it to the main menu, back to the profile (lines 10-13 reopen it), close with fade
+            var lines = File.ReadAllLines(Path.Combine(Program.Root, "host", "profile.txt"));
+            var script = lines.Take(13).Append("call ProfilePageMenu(Clone) ProfilePageMenu OnCloseProfile").Append("seconds 4").Concat(lines.Skip(9).Take(4))
+                .Concat(new[] { "call ProfilePageMenu(Clone) ProfilePageMenu OnCloseWithFade", "seconds 4", "tree" }).ToList();
+            string output = program.Run("Release", script.ToArray());
+            Assert.DoesNotContain("FAIL:", output);
+            // closing with fade goes to the login bonus, though closing the profile (to the main menu) ran first
+            Assert.Contains("UnitySceneManager/m_Root/LoginBonus(Clone)", output.Split("> tree").Last());
+        }
+    }
+    [Fact]
     public void AFriendsProfileFollowsUnfollowsAndBlocksWithTheButtonsTheRepliesGive()
     {
         using (var program = Home(out int sent))

@@ -43,8 +43,8 @@ public partial class ProfilePageMenu : BaseMenu {
     private static System.Action backToFriendListAction;
     private static System.Action backToMainMenuAction;
     private static System.Action cachedMainMenuAction;
-    // Delegate caches of the close handlers below, one per callback target.
-    private static System.Action cachedLoginBonusAltAction, cachedMainMenuNowAction;
+    // Delegate caches of the close and back handlers below, one per callback target.
+    private static System.Action cachedLoginBonusAltAction, cachedMainMenuNowAction, friendListMenuAction;
 
     /// <summary>
     /// Each factory packs the response, the flow type and this menu into a FlagHolder and returns
@@ -683,10 +683,10 @@ public partial class ProfilePageMenu : BaseMenu {
         if (pageMode == PageMode.Friend) {
             // The lambda is stored in a static field, so every instance after the first reuses it
             // without allocating a new one.
-            if (backToFriendListAction == null) {
-                backToFriendListAction = new System.Action(() => UnitySceneManager.LoadMenu(SceneId.FriendListMenu, null, true));
+            if (friendListMenuAction == null) {
+                friendListMenuAction = new System.Action(() => UnitySceneManager.LoadMenu(SceneId.FriendListMenu, null, true));
             }
-            ScreenManager.FadeOut(backToFriendListAction);
+            ScreenManager.FadeOut(friendListMenuAction);
         } else {
             if (backToMainMenuAction == null) {
                 backToMainMenuAction = new System.Action(LoadMainMenuScene);
@@ -696,8 +696,7 @@ public partial class ProfilePageMenu : BaseMenu {
     }
 
     /// <summary>
-    /// This shares its static fields with OnBack. If OnBack ran first, the friend path here reuses
-    /// the friend-list loader instead of GoToBootScene, and the reverse holds too.
+    /// This shares its main-menu static field with OnBack, which stores the same target there.
     /// </summary>
     protected void OnBackToFriendOrMain() {
         base.OnBack();

@@ -426,9 +426,7 @@ public partial class ProfilePageMenu : BaseMenu
 				{
 					UserSession.SetPendingName(this.UserData.GetValue<string>("mst_event_id"));
 					UserSession.GetProfile().DisplayName = this.UserData.GetValue<string>("item_limit_count");
-					// Unlike the other flows, the name branch here leaves IsNameChecked false
-					// before sending.
-					this.Flags.IsNameChecked = false;
+					this.Flags.IsNameChecked = true;
 					UserSession.RequestNickNameUpdate(new Action<bool>(this.Flags.ClearPrimary7));
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsPrimarySet1));
 					if (!this.IsDisposed)

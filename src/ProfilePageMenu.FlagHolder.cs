@@ -589,9 +589,7 @@ public partial class ProfilePageMenu : BaseMenu
 				{
 					UserSession.PendingNickName = this.UserData.GetValue<string>("common_army");
 					UserSession.GetCachedProfile().SetComment(this.UserData.GetValue<string>("×{0}"));
-					// IsNicknameChecked starts false here. The predicate is read against flags
-					// that only the request callback will change.
-					this.Flags.IsNicknameChecked = false;
+					this.Flags.IsNicknameChecked = true;
 					UserSession.RequestNickNameUpdate(new Action<bool>(this.Flags.SetSecondary6));
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsNicknameSaved));
 					if (!this.IsDisposed)
@@ -663,7 +661,7 @@ public partial class ProfilePageMenu : BaseMenu
 					// RequestNickNameUpdate reads the session.
 					UserSession.SetPendingToken(this.UserData.GetValue<string>("appAccessToken"));
 					UserSession.GetCachedProfile().UpdateComment(this.UserData.GetValue<string>("result_reward_cammaformat"));
-					this.Flags.IsNicknameChecked = false;
+					this.Flags.IsNicknameChecked = true;
 					UserSession.RequestNickNameUpdate(new Action<bool>(this.Flags.ClearSecondary3));
 					this.CurrentValue = new WaitUntil(new Func<bool>(this.Flags.IsSecondaryClear5));
 					if (!this.IsDisposed)
